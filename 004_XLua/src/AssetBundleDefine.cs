@@ -1,0 +1,6 @@
+/// <summary>
+/// Empty placeholder with no members.
+/// </summary>
+public class AssetBundleDefine {
+
+}

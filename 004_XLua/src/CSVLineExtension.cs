@@ -1,0 +1,24 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Object = UnityEngine.Object;
+
+public static class CSVLineExtension
+{
+    /// <summary>
+    /// Removes every row for which filter is true, calling method on each row first if given.
+    /// </summary>
+    public static void Remove(this IList<CSVLine> source, BackFuncB filter, Action<CSVLine> method)
+    {
+        // IndexOf returns the first equal row, so a row repeated in the list yields the same index
+        // twice.
+        List<int> indexList = source.Where((CSVLine d) => { return filter(d); }).Select((CSVLine d) => { return source.IndexOf(d); }).ToList();
+        indexList.Sort();
+        // Removes from the highest index down so earlier indices stay valid.
+        for (int i = indexList.Count - 1; i >= 0; i--)
+        {
+            if (method != null) method(source[indexList[i]]);
+            source.RemoveAt(indexList[i]);
+        }
+    }
+}

@@ -1,0 +1,104 @@
+using DG.Tweening;
+using UnityEngine;
+
+//寒冰震爆
+
+public class Skill1037 : Skill
+{
+    protected Entity m_entity;
+    protected Transform m_root;
+    protected Bullet m_bullet;
+
+    protected RangeBackData m_backData;
+
+    protected float m_waitTime;
+
+    /*-----------------------------------------*/
+
+    //起始函数，不可做复杂的操作
+    private void Awake()
+    {
+        SkillAwake();
+    }
+
+    //循环函数
+    void Update()
+    {
+        SkillUpdate();
+    }
+
+    //初始化
+    public override void SkillAwake()
+    {
+        base.SkillAwake();
+
+        m_entity = gameObject.GetComponent<Entity>();
+        m_root = gameObject.GetComponent<Transform>();
+    }
+
+    //循环
+    protected override void SkillUpdate()
+    {
+        base.SkillUpdate();
+    }
+
+    //使用
+    public override void UseSkill(Entity target, RangeBackData backData)
+    {
+        Debuger.Log("override UseSkill");
+        base.UseSkill(target, backData);
+
+        m_backData = backData;
+
+        // Stop moving and rotating before facing the target cell.
+        m_entity.MoveStop();
+        //转向
+        m_entity.m_action.StopRotate();
+        m_entity.PlayAni("Throw");
+
+        if (backData != null)
+        {
+            // Faces the cell centre instead of the raw aim point.
+            m_root.LookAt(MonoSingleton<MapManager>.instance.GetMapPos(backData.pos,  MapDirection.Center));
+        }
+        
+    }
+    //cd结束
+    protected override void OnCDOk()
+    {
+        base.OnCDOk();
+    }
+    //指向描述结束
+    protected override void OnGuideEnd()
+    {
+        base.OnGuideEnd();
+
+    }
+
+    public override void OnEffect(Entity target, RangeBackData backData)
+    {
+        base.OnEffect(target, backData);
+
+        // Needs a Hero owner for the weapon point.
+        GameObject bullet = MonoSingleton<EffectManager>.instance.PlayEffect("Prefabs/Effect/Skill/FlyIceBomb", (m_entity as Hero).m_mainWeaponPoint.position);
+        if (backData != null)
+            bullet.transform.LookAt(backData.pos);
+        if (backData != null)
+        {
+            // Flight time is m_delayHurtTime - m_waitTime, so the landing matches the hurt moment.
+            bullet.transform.DOJump(backData.pos, 0.4f, 1, m_delayHurtTime - m_waitTime).SetEase(Ease.OutQuad);
+        }
+        // Removed at the hurt delay whether or not it jumped.
+        Destroy(bullet, m_delayHurtTime);
+    }
+
+    //伤害
+    protected override void OnHurt()
+    {
+        base.OnHurt();
+
+        // The ice burst spawns at the stored aim point; no aim point means no burst.
+        if (m_backData != null)
+            MonoSingleton<EffectManager>.instance.PlayEffect("Prefabs/Effect/Skill/IceBoomEffect", m_backData.pos);
+    }
+}

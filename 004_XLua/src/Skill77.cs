@@ -1,0 +1,57 @@
+using UnityEngine;
+
+/// <summary>
+/// Shockwave of the tornado slash. It adds nothing beyond the base skill behaviour.
+/// </summary>
+public class Skill77 : Skill
+{
+	//龙卷风斩的冲击波
+
+	protected Entity m_entity;
+	protected Transform m_root;
+
+
+	private void Awake()
+	{
+		SkillAwake ();
+	}
+		
+	private void Update()
+	{
+		SkillUpdate ();
+	}
+
+	public override void SkillAwake()
+	{
+		base.SkillAwake ();
+
+		m_entity = gameObject.GetComponent<Entity> ();
+		m_root = gameObject.GetComponent<Transform> ();
+	}
+
+	protected override void SkillUpdate()
+	{
+		base.SkillUpdate ();
+	}
+
+	public override void UseSkill( Entity target, RangeBackData backData)
+	{
+		Debuger.Log("override UseSkill");
+		base.UseSkill (target,backData);
+	}
+
+	protected override void OnCDOk ()
+	{
+		base.OnCDOk ();
+	}
+
+	protected override void OnGuideEnd ()
+	{
+		base.OnGuideEnd ();
+	}
+
+    public override void OnEffect(Entity target, RangeBackData backData)
+	{
+		base.OnEffect (target,backData);
+	}
+}

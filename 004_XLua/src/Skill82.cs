@@ -1,0 +1,67 @@
+using UnityEngine;
+
+/// <summary>
+/// Throw skill. It stops rotation, plays the throw, then faces the aim point.
+/// </summary>
+public class Skill82 : Skill
+{
+	//七龙珠
+
+	protected Entity m_entity;
+	protected Transform m_root;
+
+	private void Awake()
+	{
+		SkillAwake ();
+	}
+
+	private void Update()
+	{
+		SkillUpdate ();
+	}
+
+	public override void SkillAwake()
+	{
+		base.SkillAwake ();
+
+		m_entity = gameObject.GetComponent<Entity> ();
+		m_root = gameObject.GetComponent<Transform> ();
+	}
+
+	protected override void SkillUpdate()
+	{
+		base.SkillUpdate ();
+	}
+
+	public override void UseSkill( Entity target, RangeBackData backData)
+	{
+		Debuger.Log("override UseSkill");
+		base.UseSkill (target,backData);
+
+		// Stops turning first so the LookAt facing below is kept.
+		m_entity.m_action.StopRotate ();
+
+		m_entity.PlayAni ("Throw");
+
+		if (backData != null) {
+			m_root.LookAt (backData.pos);
+		}
+	}
+
+	protected override void OnCDOk ()
+	{
+		base.OnCDOk ();
+
+	}
+
+	protected override void OnGuideEnd ()
+	{
+		base.OnGuideEnd ();
+	}
+
+    public override void OnEffect(Entity target, RangeBackData backData)
+	{
+		base.OnEffect (target,backData);
+
+	}
+}

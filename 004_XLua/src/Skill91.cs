@@ -1,0 +1,77 @@
+using UnityEngine;
+
+/// <summary>
+/// Throw skill that ends the shoot state on effect and sends the aim direction for the local
+/// player.
+/// </summary>
+public class Skill91 : Skill
+{
+	//怀兰含冤
+
+	protected Entity m_entity;
+	protected Transform m_root;
+
+	private void Awake()
+	{
+		SkillAwake ();
+	}
+
+	private void Update()
+	{
+		SkillUpdate ();
+	}
+
+	public override void SkillAwake()
+	{
+		base.SkillAwake ();
+
+		m_entity = gameObject.GetComponent<Entity> ();
+		m_root = gameObject.GetComponent<Transform> ();
+	}
+
+	protected override void SkillUpdate()
+	{
+		base.SkillUpdate ();
+	}
+
+	public override void UseSkill( Entity target, RangeBackData backData)
+	{
+		Debuger.Log("override UseSkill");
+		base.UseSkill (target,backData);
+
+		m_entity.m_action.StopRotate ();
+
+		m_entity.PlayAni ("Throw");
+
+		if (backData != null) {
+			m_root.LookAt (backData.pos);
+		}
+	}
+
+	protected override void OnCDOk ()
+	{
+		base.OnCDOk ();
+
+	}
+
+	protected override void OnGuideEnd ()
+	{
+		base.OnGuideEnd ();
+	}
+
+    public override void OnEffect(Entity target, RangeBackData backData)
+	{
+		base.OnEffect (target,backData);
+
+		// The Hero cast is guarded by the HERO type check.
+		if (m_entity.m_entityData.m_entityType == EntityType.HERO)
+		{
+			((Hero)m_entity).ExitShootState ();
+		}
+
+		// m_isMe entities are cast to HeroWithControl to send the direction.
+		if (m_entity.m_entityData.m_isMe) {
+			((HeroWithControl)m_entity).SendShootDir ();
+		} 
+	}
+}
