@@ -77,7 +77,7 @@ public sealed partial class PelneMex : TypeModel
                     obj.ds_scene = num;
                 }
                 break;
-            case true:
+            case false:
                 if (obj == null)
                 {
                     LOGIC_SC_REC_DS_PROTO value = new LOGIC_SC_REC_DS_PROTO();
@@ -120,14 +120,14 @@ public sealed partial class PelneMex : TypeModel
         {
             // The header byte is (field << 3) | wire type, here (1 << 3) | 0 = 0x08. Field numbers
             // and wire types must match the peer that reads this message.
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(num1, writer);
         }
         int num2 = obj.result;
         if (num2 != 0)
         {
             // Header for field 2 as a varint is (2 << 3) | 0 = 0x10.
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(num2, writer);
         }
         // Unknown fields kept by an earlier Read are written after the known ones, so a message
@@ -165,7 +165,7 @@ public sealed partial class PelneMex : TypeModel
                 num = reader.ReadInt32();
                 obj.result = num;
                 break;
-            case true:
+            case false:
                 if (obj == null)
                 {
                     LOGIC_SC_RES_ACHIEVE_GRADE_RWD_PROTO value = new LOGIC_SC_RES_ACHIEVE_GRADE_RWD_PROTO();
@@ -198,13 +198,13 @@ public sealed partial class PelneMex : TypeModel
         int num1 = obj.achieve_id;
         if (num1 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(num1, writer);
         }
         int num2 = obj.result;
         if (num2 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(num2, writer);
         }
         ACHIEVE_INFO_PROTO achieveInfoProto = obj.achieve_info;
@@ -286,7 +286,7 @@ public sealed partial class PelneMex : TypeModel
                     obj.result = num1;
                 }
                 break;
-            case true:
+            case false:
                 if (obj == null)
                 {
                     LOGIC_SC_RES_ACHIEVE_RWD_PROTO value = new LOGIC_SC_RES_ACHIEVE_RWD_PROTO();
@@ -318,7 +318,7 @@ public sealed partial class PelneMex : TypeModel
         int num = obj.choice;
         if (num != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(num, writer);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData((IExtensible)obj, writer);
@@ -340,7 +340,7 @@ public sealed partial class PelneMex : TypeModel
                 }
                 reader.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
                 break;
-            case true:
+            case false:
                 if (obj == null)
                 {
                     LOGIC_SC_SEAZON_ADMIRE_RET_PROTO value = new LOGIC_SC_SEAZON_ADMIRE_RET_PROTO();
@@ -373,13 +373,13 @@ public sealed partial class PelneMex : TypeModel
         int num1 = obj.sysId;
         if (num1 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(num1, writer);
         }
         int num2 = obj.textId;
         if (num2 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(num2, writer);
         }
         List<string> stringList = obj.param;
@@ -408,7 +408,7 @@ public sealed partial class PelneMex : TypeModel
         if (num3 != 0)
         {
             // Header for field 4 as a varint is (4 << 3) | 0 = 0x20.
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(num3, writer);
         }
         string str = obj.servieNoticeMsg;
@@ -514,7 +514,7 @@ public sealed partial class PelneMex : TypeModel
                     obj.textId = num1;
                 }
                 break;
-            case true:
+            case false:
                 if (obj == null)
                 {
                     LOGIC_SC_SEND_CLIENT_TEXT_PROTO value = new LOGIC_SC_SEND_CLIENT_TEXT_PROTO();
@@ -570,7 +570,7 @@ public sealed partial class PelneMex : TypeModel
                 }
                 reader.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
                 break;
-            case true:
+            case false:
                 if (obj == null)
                 {
                     LOGIC_SC_SET_DESC_RET_PROTO value = new LOGIC_SC_SET_DESC_RET_PROTO();
@@ -609,13 +609,13 @@ public sealed partial class PelneMex : TypeModel
         int num1 = obj.signDays;
         if (num1 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(num1, writer);
         }
         int num2 = obj.hasSign;
         if (num2 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(num2, writer);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData((IExtensible)obj, writer);
@@ -650,7 +650,7 @@ public sealed partial class PelneMex : TypeModel
                 num = reader.ReadInt32();
                 obj.hasSign = num;
                 break;
-            case true:
+            case false:
                 if (obj == null)
                 {
                     LOGIC_SC_SIGN_UPDATE_PROTO value = new LOGIC_SC_SIGN_UPDATE_PROTO();
@@ -683,13 +683,13 @@ public sealed partial class PelneMex : TypeModel
         int num1 = obj.friend_id;
         if (num1 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(num1, writer);
         }
         int num2 = obj.is_invite;
         if (num2 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(num2, writer);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData((IExtensible)obj, writer);
@@ -724,7 +724,7 @@ public sealed partial class PelneMex : TypeModel
                 num = reader.ReadInt32();
                 obj.is_invite = num;
                 break;
-            case true:
+            case false:
                 if (obj == null)
                 {
                     LOGIC_SC_SYS_FLAG_FRIEND_PROTO value = new LOGIC_SC_SYS_FLAG_FRIEND_PROTO();
@@ -756,20 +756,20 @@ public sealed partial class PelneMex : TypeModel
         int num1 = obj.mainTalent;
         if (num1 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(num1, writer);
         }
         int num2 = obj.subTalent1;
         if (num2 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(num2, writer);
         }
         int num3 = obj.subTalent2;
         if (num3 != 0)
         {
             // Header for field 3 as a varint is (3 << 3) | 0 = 0x18.
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(num3, writer);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData((IExtensible)obj, writer);
@@ -820,7 +820,7 @@ public sealed partial class PelneMex : TypeModel
                     obj.subTalent1 = num;
                 }
                 break;
-            case true:
+            case false:
                 if (obj == null)
                 {
                     LOGIC_SC_TALENT_UPDATE_PROTO value = new LOGIC_SC_TALENT_UPDATE_PROTO();
@@ -852,13 +852,13 @@ public sealed partial class PelneMex : TypeModel
         int num1 = obj.face_id;
         if (num1 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(num1, writer);
         }
         int num2 = obj.face_type;
         if (num2 != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(num2, writer);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData((IExtensible)obj, writer);

@@ -10,7 +10,7 @@ public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel
     /// run from 0 to 221 with no gaps, so adding or removing a message type shifts every later key,
     /// and the table has to stay in step with that assignment.
     /// </summary>
-    protected internal override object Deserialize(int key, object value, ProtoReader source)
+    protected override object Deserialize(int key, object value, ProtoReader source)
     {
         // Cases are laid out in alphabetical order of type name, with upper case coming before
         // lower case. That is why FightPBProp follows FIGHT2_SC_SCORE_PROTO, and why

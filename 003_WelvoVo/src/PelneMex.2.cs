@@ -93,7 +93,7 @@ public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel {
       // field 1 as varint ((1 << 3) | 0), plus the varint. A negative int32 takes 10 bytes.
       if (val != default(int)) {
         ProtoBuf.ProtoWriter.WriteFieldHeader(
-            1, ProtoBuf.WireType.Varint, writer);
+            1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(val, writer);
       }
     }
@@ -104,7 +104,7 @@ public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel {
       // headers ((2 << 3) | 0), each followed by its varint.
       foreach (int val in list) {
         ProtoBuf.ProtoWriter.WriteFieldHeader(
-            2, ProtoBuf.WireType.Varint, writer);
+            2, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(val, writer);
       }
     }
@@ -141,7 +141,7 @@ public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel {
             // This loops until the block's declared length is used up. A block of length 0 adds
             // nothing.
             while (ProtoBuf.ProtoReader.HasSubValue(
-                ProtoBuf.WireType.Varint, reader))
+                ProtoBuf.WireType.Variant, reader))
               subList.Add(reader.ReadInt32());
             // This closes the block and checks that the reader ended exactly at its declared
             // length.
@@ -182,7 +182,7 @@ public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel {
       uint val = obj.entityID;
       if (val != default(uint)) {
         ProtoBuf.ProtoWriter.WriteFieldHeader(
-            1, ProtoBuf.WireType.Varint, writer);
+            1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteUInt32(val, writer);
       }
     }
@@ -190,7 +190,7 @@ public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel {
       int val = obj.skillID;
       if (val != default(int)) {
         ProtoBuf.ProtoWriter.WriteFieldHeader(
-            2, ProtoBuf.WireType.Varint, writer);
+            2, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(val, writer);
       }
     }
@@ -241,7 +241,7 @@ public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel {
       List<int> list = obj.buffs;
       foreach (int val in list) {
         ProtoBuf.ProtoWriter.WriteFieldHeader(
-            1, ProtoBuf.WireType.Varint, writer);
+            1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(val, writer);
       }
     }
@@ -266,7 +266,7 @@ public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel {
             ProtoBuf.SubItemToken token =
                 ProtoBuf.ProtoReader.StartSubItem(reader);
             while (ProtoBuf.ProtoReader.HasSubValue(
-                ProtoBuf.WireType.Varint, reader))
+                ProtoBuf.WireType.Variant, reader))
               subList.Add(reader.ReadInt32());
             ProtoBuf.ProtoReader.EndSubItem(token, reader);
           } else {
@@ -303,7 +303,7 @@ public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel {
       uint val = obj.entityID;
       if (val != default(uint)) {
         ProtoBuf.ProtoWriter.WriteFieldHeader(
-            1, ProtoBuf.WireType.Varint, writer);
+            1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteUInt32(val, writer);
       }
     }
@@ -311,7 +311,7 @@ public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel {
       uint val = obj.killerID;
       if (val != default(uint)) {
         ProtoBuf.ProtoWriter.WriteFieldHeader(
-            2, ProtoBuf.WireType.Varint, writer);
+            2, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteUInt32(val, writer);
       }
     }
@@ -319,7 +319,7 @@ public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel {
       int val = obj.reliveTime;
       if (val != default(int)) {
         ProtoBuf.ProtoWriter.WriteFieldHeader(
-            3, ProtoBuf.WireType.Varint, writer);
+            3, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(val, writer);
       }
     }
@@ -372,7 +372,7 @@ public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel {
       int val = obj.target;
       if (val != default(int)) {
         ProtoBuf.ProtoWriter.WriteFieldHeader(
-            1, ProtoBuf.WireType.Varint, writer);
+            1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(val, writer);
       }
     }
@@ -414,7 +414,7 @@ public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel {
       int val = obj.bulletID;
       if (val != default(int)) {
         ProtoBuf.ProtoWriter.WriteFieldHeader(
-            1, ProtoBuf.WireType.Varint, writer);
+            1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(val, writer);
       }
     }
@@ -456,7 +456,7 @@ public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel {
       int val = obj.cnt;
       if (val != default(int)) {
         ProtoBuf.ProtoWriter.WriteFieldHeader(
-            1, ProtoBuf.WireType.Varint, writer);
+            1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(val, writer);
       }
     }
@@ -497,7 +497,7 @@ public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel {
       int val = obj.success;
       if (val != default(int)) {
         ProtoBuf.ProtoWriter.WriteFieldHeader(
-            1, ProtoBuf.WireType.Varint, writer);
+            1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(val, writer);
       }
     }
@@ -505,7 +505,7 @@ public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel {
       int val = obj.target;
       if (val != default(int)) {
         ProtoBuf.ProtoWriter.WriteFieldHeader(
-            2, ProtoBuf.WireType.Varint, writer);
+            2, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(val, writer);
       }
     }
@@ -553,7 +553,7 @@ public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel {
       bool val = obj.isMe;
       if (val) {
         ProtoBuf.ProtoWriter.WriteFieldHeader(
-            1, ProtoBuf.WireType.Varint, writer);
+            1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteBoolean(val, writer);
       }
     }
@@ -561,7 +561,7 @@ public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel {
       uint val = obj.entityID;
       if (val != default(uint)) {
         ProtoBuf.ProtoWriter.WriteFieldHeader(
-            2, ProtoBuf.WireType.Varint, writer);
+            2, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteUInt32(val, writer);
       }
     }
@@ -571,7 +571,7 @@ public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel {
       int val = obj.x;
       if (val != default(int)) {
         ProtoBuf.ProtoWriter.WriteFieldHeader(
-            3, ProtoBuf.WireType.Varint, writer);
+            3, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(val, writer);
       }
     }
@@ -579,7 +579,7 @@ public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel {
       int val = obj.y;
       if (val != default(int)) {
         ProtoBuf.ProtoWriter.WriteFieldHeader(
-            4, ProtoBuf.WireType.Varint, writer);
+            4, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(val, writer);
       }
     }
@@ -587,7 +587,7 @@ public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel {
       int val = obj.type;
       if (val != default(int)) {
         ProtoBuf.ProtoWriter.WriteFieldHeader(
-            5, ProtoBuf.WireType.Varint, writer);
+            5, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(val, writer);
       }
     }

@@ -17,7 +17,7 @@ public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel {
 			if(tmp30 != (int)0) {
 				// The header is (field << 3) | wire type, so field 1 as a varint is the byte 0x08.
 				// Field numbers up to 15 fit in one header byte, and every field here does.
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp30, dest);
 			}
 		}
@@ -25,14 +25,14 @@ public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel {
 			// target is unsigned. Values up to 127 take one byte, and 4294967295 takes five.
 			uint tmp34 = obj.target;
 			if(tmp34 != (uint)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)2, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)2, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteUInt32(tmp34, dest);
 			}
 		}
 		{ // x
 			int tmp36 = obj.x;
 			if(tmp36 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)3, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)3, ProtoBuf.WireType.Variant, dest);
 				// x is signed and written as a plain varint, not zigzag. The value -1 takes 10
 				// bytes on the wire, while 1 takes one byte.
 				ProtoBuf.ProtoWriter.WriteInt32(tmp36, dest);
@@ -41,35 +41,35 @@ public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel {
 		{ // y
 			int tmp38 = obj.y;
 			if(tmp38 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)4, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)4, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp38, dest);
 			}
 		}
 		{ // clientParam1
 			int tmp40 = obj.clientParam1;
 			if(tmp40 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)5, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)5, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp40, dest);
 			}
 		}
 		{ // clientParam2
 			int tmp42 = obj.clientParam2;
 			if(tmp42 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)6, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)6, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp42, dest);
 			}
 		}
 		{ // clientParam3
 			int tmp44 = obj.clientParam3;
 			if(tmp44 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)7, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)7, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp44, dest);
 			}
 		}
 		{ // clientParam4
 			int tmp46 = obj.clientParam4;
 			if(tmp46 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)8, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)8, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp46, dest);
 			}
 		}
@@ -171,28 +171,28 @@ public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel {
 		{ // entityID
 			uint tmp8 = obj.entityID;
 			if(tmp8 != (uint)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteUInt32(tmp8, dest);
 			}
 		}
 		{ // kill
 			int tmp10 = obj.kill;
 			if(tmp10 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)2, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)2, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp10, dest);
 			}
 		}
 		{ // dead
 			int tmp12 = obj.dead;
 			if(tmp12 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)3, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)3, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp12, dest);
 			}
 		}
 		{ // deadTime
 			int tmp14 = obj.deadTime;
 			if(tmp14 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)4, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)4, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp14, dest);
 			}
 		}
@@ -254,14 +254,14 @@ public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel {
 		{ // targetID
 			uint tmp16 = obj.targetID;
 			if(tmp16 != (uint)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteUInt32(tmp16, dest);
 			}
 		}
 		{ // bulletID
 			int tmp18 = obj.bulletID;
 			if(tmp18 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)2, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)2, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp18, dest);
 			}
 		}
@@ -310,7 +310,7 @@ public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel {
 		{ // player_id
 			long tmp48 = obj.player_id;
 			if(tmp48 != (long)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, ProtoBuf.WireType.Variant, dest);
 				// A negative player_id takes 10 bytes as a varint, and long.MaxValue takes nine.
 				ProtoBuf.ProtoWriter.WriteInt64(tmp48, dest);
 			}
@@ -329,77 +329,77 @@ public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel {
 		{ // model_id
 			int tmp54 = obj.model_id;
 			if(tmp54 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)3, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)3, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp54, dest);
 			}
 		}
 		{ // weapon
 			int tmp56 = obj.weapon;
 			if(tmp56 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)4, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)4, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp56, dest);
 			}
 		}
 		{ // rank
 			int tmp58 = obj.rank;
 			if(tmp58 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)5, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)5, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp58, dest);
 			}
 		}
 		{ // kill
 			int tmp60 = obj.kill;
 			if(tmp60 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)6, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)6, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp60, dest);
 			}
 		}
 		{ // dead
 			int tmp62 = obj.dead;
 			if(tmp62 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)7, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)7, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp62, dest);
 			}
 		}
 		{ // point
 			int tmp64 = obj.point;
 			if(tmp64 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)8, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)8, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp64, dest);
 			}
 		}
 		{ // comp_rune
 			int tmp66 = obj.comp_rune;
 			if(tmp66 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)9, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)9, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp66, dest);
 			}
 		}
 		{ // rune1
 			int tmp68 = obj.rune1;
 			if(tmp68 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)10, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)10, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp68, dest);
 			}
 		}
 		{ // rune2
 			int tmp70 = obj.rune2;
 			if(tmp70 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)11, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)11, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp70, dest);
 			}
 		}
 		{ // rune3
 			int tmp72 = obj.rune3;
 			if(tmp72 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)12, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)12, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp72, dest);
 			}
 		}
 		{ // big_pi
 			int tmp74 = obj.big_pi;
 			if(tmp74 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)13, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)13, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp74, dest);
 			}
 		}
@@ -543,14 +543,14 @@ public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel {
 		{ // dser
 			int tmp20 = obj.dser;
 			if(tmp20 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp20, dest);
 			}
 		}
 		{ // index
 			int tmp22 = obj.index;
 			if(tmp22 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)2, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)2, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp22, dest);
 			}
 		}
@@ -599,21 +599,21 @@ public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel {
 		{ // entity_id
 			uint tmp0 = obj.entity_id;
 			if(tmp0 != (uint)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteUInt32(tmp0, dest);
 			}
 		}
 		{ // new_x
 			int tmp2 = obj.new_x;
 			if(tmp2 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)2, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)2, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp2, dest);
 			}
 		}
 		{ // new_y
 			int tmp4 = obj.new_y;
 			if(tmp4 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)3, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)3, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp4, dest);
 			}
 		}
@@ -671,42 +671,42 @@ public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel {
 			// WriteUInt32, and the reader must use ReadUInt32.
 			uint tmp24 = obj.entityID;
 			if(tmp24 != (uint)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteUInt32(tmp24, dest);
 			}
 		}
 		{ // buffID
 			int tmp26 = obj.buffID;
 			if(tmp26 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)2, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)2, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp26, dest);
 			}
 		}
 		{ // param1
 			int tmp28 = obj.param1;
 			if(tmp28 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)3, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)3, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp28, dest);
 			}
 		}
 		{ // param2
 			int tmp30 = obj.param2;
 			if(tmp30 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)4, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)4, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp30, dest);
 			}
 		}
 		{ // param3
 			int tmp32 = obj.param3;
 			if(tmp32 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)5, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)5, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp32, dest);
 			}
 		}
 		{ // param4
 			int tmp34 = obj.param4;
 			if(tmp34 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)6, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader((int)6, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp34, dest);
 			}
 		}

@@ -1,3 +1,4 @@
+global using WelvoVoSerializer = PelneMex;
 public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel
 {
     /// <summary>
@@ -269,5 +270,13 @@ public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel
         // This is the last entry, at index 221. The total number of Add calls must stay equal to
         // the capacity set on the dictionary, which is 222 entries for indices 0 through 221.
         knownTypes.Add(typeof(WelvoVo.WEAPON_LEVEL_PROTO), 221);
+    }
+    /// <summary>
+    /// Returns the fixed index of a registered type, or -1 when the model does not know it.
+    /// </summary>
+    protected override int GetKeyImpl(System.Type key)
+    {
+        int index;
+        return knownTypes.TryGetValue(key, out index) ? index : -1;
     }
 }

@@ -1,5 +1,4 @@
-namespace WelvoVo
-{
+using WelvoVo;
     using ProtoBuf;
     using ProtoBuf.Meta;
     using System;
@@ -835,4 +834,3 @@ namespace WelvoVo
             return obj;
         }
     }
-}

@@ -1,4 +1,4 @@
-namespace WelvoVo{
+using WelvoVo;
     using ProtoBuf;
     using ProtoBuf.Compiler;
     using ProtoBuf.Meta;
@@ -236,7 +236,7 @@ namespace WelvoVo{
         /// Writes one message into dest. The key picks the message type and so which Write overload
         /// runs. The value must be an instance of exactly that type.
         /// </summary>
-        protected internal override void Serialize(int key, object value, global::ProtoBuf.ProtoWriter dest) {
+        protected override void Serialize(int key, object value, global::ProtoBuf.ProtoWriter dest) {
 #pragma warning disable 0675
             // The keys run from 0 to 221 with no gaps, in the same order as the type list in the
             // class remarks, so the key is simply the type's position in that list. Inserting a
@@ -492,4 +492,3 @@ namespace WelvoVo{
 #pragma warning restore 0675
         }
     }
-}

@@ -2,10 +2,9 @@ using System;
 using System.Collections.Generic;
 using ProtoBuf.Meta;
 using ProtoBuf;
-namespace WelvoVo{
+using WelvoVo;
 public sealed partial class PelneMex : TypeModel
 {
-        private static readonly System.Collections.Generic.Dictionary<System.Type, int> knownTypes;
         /// <summary>
         /// Writes each non-default field in ascending field-number order, then any retained unknown
         /// fields.
@@ -415,4 +414,4 @@ public sealed partial class PelneMex : TypeModel
                 if (obj == null) ProtoReader.NoteObject(obj = new global::WelvoVo.FIGHT_CS_CHOOSE_LEVEL_BUFF_RET_PROTO(), pr);
                 return obj;
         }
-}}
+}

@@ -1,8 +1,9 @@
 using System.Collections.Generic;
+using ProtoBuf;
 
 namespace WelvoVo
 {
-	public sealed partial class FIGHT_SC_ENTITY_ENTER_PROTO
+	public sealed partial class FIGHT_SC_ENTITY_ENTER_PROTO : IExtensible
 	{
 		/// <summary>
 		/// Every scalar here is left off the wire when it is 0 or false, so a receiver cannot tell
@@ -17,28 +18,27 @@ namespace WelvoVo
 		/// Starts non-null, and Read appends decoded items to this same list.
 		/// </summary>
 		public List<FightPBProp> props = new List<FightPBProp>();
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
 	}
 
-	public sealed partial class FIGHT_SC_ENTITY_EXIT_PROTO
+	public sealed partial class FIGHT_SC_ENTITY_EXIT_PROTO : IExtensible
 	{
 		public uint entityID = default(uint);
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
 	}
 
-	public sealed partial class FIGHT_SC_EVENT_NOTIFY_PROTO
+	public sealed partial class FIGHT_SC_EVENT_NOTIFY_PROTO : IExtensible
 	{
 		public int event_type = default(int);
 		public int time = default(int);
 		public List<posInfo> grids = new List<posInfo>();
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
 	}
 
-	public sealed partial class FIGHT_SC_FIGHT_CONST_PROTO
-	{
-		public int point = default(int);
-		public int model = default(int);
-		public int match_type = default(int);
-	}
-
-	public sealed partial class FIGHT_SC_FIGHT_END_PROTO
+	public sealed partial class FIGHT_SC_FIGHT_END_PROTO : IExtensible
 	{
 		public int exp = default(int);
 		public int addExp = default(int);
@@ -58,12 +58,16 @@ namespace WelvoVo
 		public int new_count_score = default(int);
 		public int battle_type = default(int);
 		public List<REWARD_ITEM_PROTO> reward = new List<REWARD_ITEM_PROTO>();
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
 	}
 
-	public sealed partial class FIGHT_SC_KILL_COUNT_PROTO
+	public sealed partial class FIGHT_SC_KILL_COUNT_PROTO : IExtensible
 	{
 		public uint entitID = default(uint);
 		public int killCount = default(int);
 		public int dieCount = default(int);
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
 	}
 }
