@@ -1,5 +1,3 @@
-using LJM;
-using LJM.Table;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -104,7 +102,7 @@ public class AchieveRewardList : PanelBase {
             this.Refresh();
         });
         // Any press on the panel broadcasts OutsideClick.
-        EventTriggerListener.Get(base.gameObject).onDown += delegate (GameObject go) {
+        EventListener.Get(base.gameObject).onDown += delegate (GameObject go) {
             MonoSingleton<BrodcastManager>.instance.Brosat(BroadCastIDEnum.OutsideClick);
         };
         this.Refresh();

@@ -1,6 +1,4 @@
 using WelvoVo;
-using LJM;
-using LJM.Table;
 using System;
 using System.Collections;
 using System.Collections.Generic;

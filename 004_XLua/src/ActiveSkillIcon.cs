@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using WelvoVo;
-using Debuger = Debuger;
 
 /// <summary>
 /// Active skill slot icon. Child objects are found by path under the root, so the prefab must

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.IO;
 using System.Collections.Generic;
-using Debuger = Logger.Debuger;
 using System.Text;
 
 public class AssetBundleManager : MonoSingleton<AssetBundleManager>

@@ -137,7 +137,7 @@ public class BackgroundSound : Sound {
     }
 
 
-    public void PlaySound(string fileName, bool isLoop, float delayTime = 0f)
+    public void PlaySound(string fileName, bool isLoop = true, float delayTime = 0f)
     {
         if(!fileName.Equals(string.Empty))
         {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using WelvoVo;
-using LJM;
-using LJM.Table;
 
 /// <summary>
 /// One stack of an item in the bag; the parameterless constructor makes an empty slot with isNull

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using WelvoVo;
-using Logger;
 
 public class killInfo
 {
@@ -44,7 +43,7 @@ public class BattleInfoManager : MonoSingleton<BattleInfoManager>
     void InitNetMsg()
     {
         int[] msgIDs = new int[]{
-		    (int)msg_fight_to_client.MSG_FIGHT_SC_KILL_COUNT
+		    (int)Net_Event.FIGHT_SC_KILL_COUNT
 	    };
         Debuger.Log("InitNetMsg");
         MonoSingleton<NetworkManager>.instance.RegisterMsgHandler(msgIDs, NetMsgHandler);
@@ -52,9 +51,9 @@ public class BattleInfoManager : MonoSingleton<BattleInfoManager>
 
     void NetMsgHandler(int nMessageID, byte[] pBuffer, int nSize)
     {
-        switch ((msg_fight_to_client)nMessageID)
+        switch ((Net_Event)nMessageID)
         {
-            case msg_fight_to_client.MSG_FIGHT_SC_KILL_COUNT:
+            case Net_Event.FIGHT_SC_KILL_COUNT:
                 FIGHT_SC_KILL_COUNT_PROTO proto = ProtobufHelper.ToProtoBuf<FIGHT_SC_KILL_COUNT_PROTO>(pBuffer, nSize);
                 Debuger.Log("<color=red>FIGHT_SC_KILL_COUNT_PROTO:" + CommonTools.ObjectToJson(proto) + "</color>");
                 if(proto.entitID!=0 && proto.killCount>=0 && proto.dieCount>=0)

@@ -39,4 +39,13 @@ public static class BelvitorExtension
     {
         btn.gameObject.SetActive(false);
     }
+
+    /// <summary>
+    /// The RectTransform of the component's object (a Transform or an Image); null when it has
+    /// none.
+    /// </summary>
+    public static RectTransform rectTransform(this Component comp)
+    {
+        return comp.GetComponent<RectTransform>();
+    }
 }

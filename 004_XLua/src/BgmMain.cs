@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using System.Collections.Generic;
 using System.Collections;
 using WelvoVo;
-using BelvitorExtensions;
 
 /// <summary>
 /// BGM主界面
@@ -60,16 +59,16 @@ public class BgmMain : SceneBase
         base.OnInitSkinDown();
         this.InitComponent();
 
-        int[] serverRevList = { (int)MSG.MSG_BGM_GET_LIST_RET, (int)MSG.MSG_BGM_USE_RET, (int)MSG.MSG_BGM_COMPOSE_RET };
+        int[] serverRevList = { (int)Net_Event.LOGIC_SC_GET_BGM_RET, (int)Net_Event.LOGIC_SC_USE_BGM_RET, (int)Net_Event.LOGIC_SC_COMPOSE_BGM_RET };
         MonoSingleton<NetworkManager>.instance.RegisterMsgHandler(serverRevList, new NetOnRecvMessageDelegate(NetBackcall));
-        MonoSingleton<NetworkManager>.instance.SendMsg((int)MSG.MSG_BGM_GET_LIST, new LOGIC_CS_GET_BGM_PROTO());
+        MonoSingleton<NetworkManager>.instance.SendMsg((int)Net_Event.LOGIC_CS_GET_BGM, new LOGIC_CS_GET_BGM_PROTO());
     }
 
     protected override void NetBackcall(int nMessageID, byte[] pBuffer, int nSize)
     {
         switch (nMessageID)
         {
-            case (int)MSG.MSG_BGM_GET_LIST_RET:
+            case (int)Net_Event.LOGIC_SC_GET_BGM_RET:
                 LOGIC_SC_GET_BGM_RET_PROTO succ0 = ProtobufHelper.ToProtoBuf<LOGIC_SC_GET_BGM_RET_PROTO>(pBuffer, nSize);
 
                 // The server list replaces the local copy; both item pools are rebuilt from it by
@@ -182,7 +181,7 @@ public class BgmMain : SceneBase
                     }
                 }
                 break;
-            case (int)MSG.MSG_BGM_USE_RET:
+            case (int)Net_Event.LOGIC_SC_USE_BGM_RET:
                 LOGIC_SC_USE_BGM_RET_PROTO succ1 = ProtobufHelper.ToProtoBuf<LOGIC_SC_USE_BGM_RET_PROTO>(pBuffer, nSize);
                 // Clears the old in-use mark first, then marks the track the server reports; only
                 // the first marked item is cleared, since at most one is marked at a time.
@@ -207,10 +206,10 @@ public class BgmMain : SceneBase
                 BtnUse.SetActive(!curItem.IsUse);
                 ObjUsed.SetActive(curItem.IsUse);
                 break;
-            case (int)MSG.MSG_BGM_COMPOSE_RET:
+            case (int)Net_Event.LOGIC_SC_COMPOSE_BGM_RET:
                 // The compose reply does not carry the new inventory, so the list is requested
                 // again; its reply redraws the compose tab with the new counts.
-                MonoSingleton<NetworkManager>.instance.SendMsg((int)MSG.MSG_BGM_GET_LIST, new LOGIC_CS_GET_BGM_PROTO());
+                MonoSingleton<NetworkManager>.instance.SendMsg((int)Net_Event.LOGIC_CS_GET_BGM, new LOGIC_CS_GET_BGM_PROTO());
                 LOGIC_SC_COMPOSE_BGM_RET_PROTO compsucc = ProtobufHelper.ToProtoBuf<LOGIC_SC_COMPOSE_BGM_RET_PROTO>(pBuffer, nSize);
                 // Shows the result panel for the newly made track ID.
                 MonoSingleton<PanelManager>.instance.ShowPanel(PanelType.WeaponLevelUp, compsucc.bgm_id);
@@ -693,7 +692,7 @@ public class BgmMain : SceneBase
             case "UseBtn":
                 LOGIC_CS_USE_BGM_PROTO usesent = new LOGIC_CS_USE_BGM_PROTO();
                 usesent.bgm_id = curItem.ID;
-                MonoSingleton<NetworkManager>.instance.SendMsg((int)MSG.MSG_BGM_USE, usesent);
+                MonoSingleton<NetworkManager>.instance.SendMsg((int)Net_Event.LOGIC_CS_USE_BGM, usesent);
                 break;
             case "ComposeBtn":
                 // Checked again on click because the warning can be stale after counts change.
@@ -707,7 +706,7 @@ public class BgmMain : SceneBase
                     composend.three_star_id = allPieceDic.ContainsKey(3) ? allPieceDic[3] : 0;
                     composend.four_star_id1 = allPieceDic.ContainsKey(4) ? allPieceDic[4] : 0;
                     composend.four_star_id2 = allPieceDic.ContainsKey(44) ? allPieceDic[44] : 0;
-                    MonoSingleton<NetworkManager>.instance.SendMsg((int)MSG.MSG_BGM_COMPOSE, composend);
+                    MonoSingleton<NetworkManager>.instance.SendMsg((int)Net_Event.LOGIC_CS_COMPOSE_BGM, composend);
                 }
                 else Tips.instance.Show(new TipsInfo(TipsType.normal, StringDefine.NumberLess));
                 break;

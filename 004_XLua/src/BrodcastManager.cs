@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Debuger = Logger.Debuger;
 
 public class BrodcastManager : MonoSingleton<BrodcastManager>
 {

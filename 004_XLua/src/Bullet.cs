@@ -88,7 +88,7 @@ public class Bullet : Fly
         msg.blockY      = y;
         Debuger.DLog("FIGHT_CS_TRRIGER_SKILL_EFFECT:msg.bulletID=" + msg.bulletID + " targetID=" + msg.targetID 
             + "blockX= " + msg.blockX + " blockY=" + msg.blockY);
-        MonoSingleton<NetworkManager>.instance.SendMsg(Protocol.FIGHT_CS_TRRIGER_SKILL_EFFECT, msg);
+        MonoSingleton<NetworkManager>.instance.SendMsg((int)Net_Event.FIGHT_CS_TRRIGER_SKILL_EFFECT, msg);
     }
 
     public override void InitData(FlyData flyData, SkillData skillData)

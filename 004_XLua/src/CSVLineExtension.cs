@@ -8,7 +8,7 @@ public static class CSVLineExtension
     /// <summary>
     /// Removes every row for which filter is true, calling method on each row first if given.
     /// </summary>
-    public static void Remove(this IList<CSVLine> source, BackFuncB filter, Action<CSVLine> method)
+    public static void Remove(this IList<CSVLine> source, BackFuncB filter, Action<CSVLine> method = null)
     {
         // IndexOf returns the first equal row, so a row repeated in the list yields the same index
         // twice.

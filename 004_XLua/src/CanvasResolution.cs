@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Debuger;
 
 public class CanvasResolution : MonoBehaviour
 {

@@ -117,8 +117,8 @@ public class ChestLayer : SceneBase {
 
             go.AddComponent<Button>();
 
-            EventTriggerListener.Get(go).onDown += OnClickSkillDown;
-            EventTriggerListener.Get(go).onUp += OnClickSkillUp;
+            EventListener.Get(go).onDown += OnClickSkillDown;
+            EventListener.Get(go).onUp += OnClickSkillUp;
             go.transform.parent = m_Bg.transform;
             // Sin for x and cos for y put index 0 straight up at (0, 100) and step clockwise.
             Vector3 posGetTreasure = new Vector3((Mathf.Sin(space * i * Mathf.Deg2Rad)) * 100, (Mathf.Cos(space * i * Mathf.Deg2Rad)) * 100, 0);
@@ -135,8 +135,8 @@ public class ChestLayer : SceneBase {
 
             go.AddComponent<Button>();
 
-            EventTriggerListener.Get(go).onDown += OnClickEquipDown;
-            EventTriggerListener.Get(go).onUp += OnClickEquipUp;
+            EventListener.Get(go).onDown += OnClickEquipDown;
+            EventListener.Get(go).onUp += OnClickEquipUp;
             go.transform.parent = m_Bg.transform;
             // Equipment indices continue after the skills, so both lists share one circle.
             Vector2 pos = new Vector3((Mathf.Sin(space * (m_skillList.Count + i) * Mathf.Deg2Rad)) * 100, (Mathf.Cos(space * (m_skillList.Count + i) * Mathf.Deg2Rad)) * 100, 0);

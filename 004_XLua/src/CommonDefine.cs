@@ -114,12 +114,120 @@ public enum BroadCastIDEnum
     Guide_End = 64,
 }
 
+/// <summary>
+/// chat_type of a private message; the channel types start at 2 (EnumMessageType).
+/// </summary>
+public enum ChatType
+{
+    toOne = 1,
+}
+
+/// <summary>
+/// Chat channels in the order of CoseLayer's tabs; HallUI sends chat_type 2 and up to
+/// CoseMessageData.
+/// </summary>
+public enum EnumMessageType
+{
+    ALL_SERVER = 2,
+    FAMILY = 3,
+    WORLD_RAID_GROUP = 4,
+    NEIGHBOUR = 5,
+}
+
 public enum EquipType
 {
     WEAPON = 1,
     HEAD = 2,
     CLOTHES = 3,
     SHOES = 4,
+}
+
+/// <summary>
+/// Slots of the expression wheel: 1 to 3 on the right half (4 to 6 on the left), 0 for none.
+/// </summary>
+public enum ExpressLevel
+{
+    NotAvailable = 0,
+    One = 1,
+    Two = 2,
+    Three = 3,
+}
+
+/// <summary>
+/// Inner and outer radius of the wheel's ring in its local units; the prefab is not in the
+/// project, so they are chosen to fit the 600-wide floor that holds it.
+/// </summary>
+public enum ExpressLvWidth
+{
+    MaxMin = 60,
+    MaxMax = 250,
+}
+
+/// <summary>
+/// Expression.cs reads 1 as unlockable (red dot) and 2 as owned.
+/// </summary>
+public enum ExpressStatus
+{
+    NotAvailable = 0,
+    Active = 1,
+    Activated = 2,
+}
+
+/// <summary>
+/// Three cards are dealt.
+/// </summary>
+public enum Flag_CardIndex
+{
+    Denominator = 3,
+}
+
+/// <summary>
+/// flag_result of a finished task.
+/// </summary>
+public enum Flag_CardString
+{
+    NoSuccess = 0,
+}
+
+/// <summary>
+/// is_in_flag of LOGIC_SC_GET_FLAG_DATA_RET.
+/// </summary>
+public enum Flag_Finish_Status
+{
+    No_Doing = 0,
+    Is_Doing = 1,
+    Task_Finish = 2,
+}
+
+/// <summary>
+/// Index of the page tabs.
+/// </summary>
+public enum Flag_Page
+{
+    Page1 = 0,
+    Page2 = 1,
+}
+
+/// <summary>
+/// What Flag's FlagBtn does. Task and Finish_Fail are the Is_Doing and Task_Finish values of
+/// is_in_flag; with no flag yet (Fail) the button chooses the selected card, which is Success.
+/// </summary>
+public enum Flag_Status
+{
+    Fail = 0,
+    Task = 1,
+    Finish_Fail = 2,
+    Success = Fail,
+}
+
+/// <summary>
+/// The title over the current card; Flag passes 2 (Other) to hide it.
+/// </summary>
+public enum Flag_status
+{
+    Doing = 0,
+    FinishTrue = 1,
+    Other = 2,
 }
 
 public enum FriendType
@@ -129,6 +237,15 @@ public enum FriendType
     Apply = 2,
     Shield = 3,
     Chat = 4,
+}
+
+/// <summary>
+/// FIGHT_SC_UPDATE_GAME_STATE state 3, which PlayerDeadPage and PanelScoreRank also test as a
+/// number.
+/// </summary>
+public enum GameState
+{
+    GS_PLAG = 3,
 }
 
 public enum ItemType
@@ -195,26 +312,25 @@ public enum PanelType
 }
 
 /// <summary>
-/// Only 0, 3 and 5 are defined; other mode numbers have no name.
+/// 4 has no name. The names after wildWar repeat a number: a fight end sets monkey (battle_type
+/// 1, a 3v3 team, so the group page) or battle; WildMode is the solo mode.
 /// </summary>
 public enum ReadTeamMode
 {
     Null = 0,
+    PVPMode = 1,
+    PVEMode = 2,
     FightMode = 3,
     wildWar = 5,
+    monkey = FightMode,
+    battle = wildWar,
+    WildMode = wildWar,
 }
 
 public enum ResourceQuality
 {
     LOW = 0,
     NORMAL = 1,
-}
-
-public enum SceneChange
-{
-    ToRegister = 0,
-    BackToLogin = 1,
-    ToPlayerInfoBg = 2,
 }
 
 public enum SceneType
@@ -234,6 +350,15 @@ public enum SettingProp
     EFFECT_VOICE = 4,
     IS_MUTE_OPEN = 5,
     AUTO_AIM_TYPE = 6,
+}
+
+/// <summary>
+/// Index into ExpressData.m_csvLines: the hero's own rows (actions) first, then the shared ones.
+/// </summary>
+public enum TableKind
+{
+    ExpressAction = 0,
+    ExpressFace = 1,
 }
 
 /// <summary>
@@ -264,4 +389,12 @@ public enum TipsType
     normal = 0,
     bloom = 1,
     roll = 2,
+}
+
+/// <summary>
+/// result of FIGHT_SC_USE_SKILL; any other value is a refusal.
+/// </summary>
+public enum UseSkillResult
+{
+    SUCCESS = 0,
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using WelvoVo;
-using WelvoVoSerializer;
 using DG.Tweening;
 using UnityEngine.Events;
 

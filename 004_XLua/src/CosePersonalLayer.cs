@@ -48,7 +48,7 @@ public class CosePersonalLayer : MonoBehaviour
     /// <summary>
     /// 目标添加聊天
     /// </summary>
-    public void SetTarget(System.Nullable<StructFriendItemData> _data)
+    public void SetTarget(System.Nullable<StructFriendItemData> _data = null)
     {
         // A null target only hides the panel; m_Data keeps the previous friend, so Send would
         // still address that friend.

@@ -24,7 +24,7 @@ public class EffectManager : MonoSingleton<EffectManager>
     /// <param name="imagePath1">图文组合第二个图片路径</param>
     /// <param name="color">文字显示除了+-0 9以外的颜色</param>
     /// <param name="isCritical">是否需要用暴击表现动画</param>
-    public void AddSkillEffectNum(Entity entity, Color color, string text, bool isCritical, int showWay = 1, bool isNeedImage = false, bool isAltas = false, string imagePath = "", string imagePath1 = "")
+    public void AddSkillEffectNum(Entity entity, Color color, string text, bool isCritical = false, int showWay = 1, bool isNeedImage = false, bool isAltas = false, string imagePath = "", string imagePath1 = "")
     {
         GameObject flyObj = null;
         string strpath = "Prefabs/UI/Entity/FlyText";

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System;
 using System.Text;
-using Assets.Scripts.UI.Tips;
 /// <summary>
 /// Text subclass that turns &lt;a=name&gt;text&lt;/a&gt; into red text, draws atlas emoji over the
 /// character runs that spell an emoji key, and reports clicks that land on link text.

@@ -266,7 +266,7 @@ public class Entity : MonoBehaviour
         InitSkillData();
         if(m_entityData.m_entityType == EntityType.HERO)
         { 
-            SetName(m_entityData.GetString (EntityParName.ROLE_NAME+string.Empty), entityData.m_isMe);
+            SetName(m_entityData.GetString ((int)EntityProp.ROLE_NAME+string.Empty), entityData.m_isMe);
         }
         else if (m_entityData.m_entityType == EntityType.MONSTER)
         {
@@ -356,7 +356,7 @@ public class Entity : MonoBehaviour
     /// replaces the component, found by the type name "Skill" + id; the same id and level keep it
     /// and its state. index must be within 0..maxSkillCount-1.
     /// </summary>
-    public virtual void UpdateSkillData(int skillID, int level ,int index ,float cd, int count , int soltLevel = 0)
+    public virtual void UpdateSkillData(int skillID, int level ,int index ,float cd = 0, int count = 0, int soltLevel = 0)
     {
         if (skillID == 0)
         {
@@ -659,7 +659,7 @@ public class Entity : MonoBehaviour
     /// </summary>
     public void WantToUseSkill(int skillIndex , Entity target,RangeBackData backData)
     {
-        int skillID = m_skillList[skillIndex].m_skillData.GetInt(SkillConst.PROTOID);
+        int skillID = m_skillList[skillIndex].m_skillData.GetInt("protoID");
         uint targetID = 0;
         int posX = 0;
         int posY= 0;
@@ -793,8 +793,8 @@ public class Entity : MonoBehaviour
     /// </summary>
     public bool IsGlassViewVisible(Entity entity)
     {
-        int grassID = m_entityData.GetInt(SkillConst.AREANUM + string.Empty);
-        int entityGrassID = entity.m_entityData.GetInt(SkillConst.AREANUM + string.Empty);
+        int grassID = m_entityData.GetInt((int)EntityProp.ROLE_AREA_NUM + string.Empty);
+        int entityGrassID = entity.m_entityData.GetInt((int)EntityProp.ROLE_AREA_NUM + string.Empty);
         if (grassID <= 0)
         {
             if (entityGrassID <= 0)
@@ -1091,7 +1091,7 @@ public class Entity : MonoBehaviour
     {
         for(int i = 0; i < m_skillList.Length; i++)
         {
-            if (m_skillList[i] != null && m_skillList[i].m_skillData.GetInt(SkillConst.PROTOID) == skillId)
+            if (m_skillList[i] != null && m_skillList[i].m_skillData.GetInt("protoID") == skillId)
             {
                 return i;
             }
@@ -1198,7 +1198,7 @@ public class Entity : MonoBehaviour
         entityData.SetInt("gridX", (int)gridPos.x);
         entityData.SetInt("gridY", (int)gridPos.y);
         entityData.SetInt("dir", 1);
-        entityData.InitDataByID(entityData.m_entityType, m_entityData.GetInt(EntityParName.ROLE_MODEL + string.Empty));
+        entityData.InitDataByID(entityData.m_entityType, m_entityData.GetInt((int)EntityProp.ROLE_MODEL + string.Empty));
         GameObject gameObject = MonoSingleton<EntityManager>.instance.CreateEntityType(entityData);
         gameObject.transform.position = m_root.position;
         entityData.CopyData(m_entityData);
@@ -1236,7 +1236,7 @@ public class Entity : MonoBehaviour
     /// </summary>
     public bool IsInGrass()
     {
-        return ( m_entityData.GetInt(SkillConst.AREANUM + string.Empty) > 0 && m_entityData.GetInt(SkillConst.AREANUM + string.Empty) % 10 == 0);
+        return ( m_entityData.GetInt((int)EntityProp.ROLE_AREA_NUM + string.Empty) > 0 && m_entityData.GetInt((int)EntityProp.ROLE_AREA_NUM + string.Empty) % 10 == 0);
     }
     /// <summary>
     /// Hides the unit by scaling it to zero. ChangeToNoAlpha brings back the uniform m_scale.
@@ -1296,7 +1296,7 @@ public class Entity : MonoBehaviour
     /// </summary>
     public bool IsAlly(Entity entity)
     {
-        return (m_entityData.GetInt(EntityParName.TEAM + string.Empty) == entity.m_entityData.GetInt(EntityParName.TEAM + string.Empty));
+        return (m_entityData.GetInt((int)EntityProp.ROLE_CAMPID + string.Empty) == entity.m_entityData.GetInt((int)EntityProp.ROLE_CAMPID + string.Empty));
     }
 
     /// <summary>
@@ -1333,23 +1333,23 @@ public class Entity : MonoBehaviour
             {
                 // Bonus HP is the sum of ROLE_ADDHP and ROLE_ADDPVP_HP. Only monsters die here
                 // when HP reaches 0 or below.
-                case EntityParName.ROLE_HP:
-                    float p = m_entityData.GetInt(EntityParName.ROLE_ADDHP + string.Empty) + m_entityData.GetInt(EntityParName.ROLE_ADDPVP_HP + string.Empty);
-                    m_bloodSlider.UpdatehSlider((int)value, m_entityData.GetInt(EntityParName.ROLE_HP + string.Empty), m_entityData.GetInt(EntityParName.ROLE_MAXHP + string.Empty), p);
+                case (int)EntityProp.ROLE_HP:
+                    float p = m_entityData.GetInt((int)EntityProp.ROLE_ADDHP + string.Empty) + m_entityData.GetInt((int)EntityProp.ROLE_ADDPVP_HP + string.Empty);
+                    m_bloodSlider.UpdatehSlider((int)value, m_entityData.GetInt((int)EntityProp.ROLE_HP + string.Empty), m_entityData.GetInt((int)EntityProp.ROLE_MAX_HP + string.Empty), p);
                     if ((int)value <= 0 && m_entityData.m_entityType == EntityType.MONSTER)
                     {
                         Die(0, 0);
                     }
                     break;
 
-                case EntityParName.ROLE_MAXHP:
-                    m_bloodSlider.UpdatehSlider(m_entityData.GetInt(EntityParName.ROLE_HP + string.Empty), m_entityData.GetInt(EntityParName.ROLE_HP + string.Empty), (int)value);
+                case (int)EntityProp.ROLE_MAX_HP:
+                    m_bloodSlider.UpdatehSlider(m_entityData.GetInt((int)EntityProp.ROLE_HP + string.Empty), m_entityData.GetInt((int)EntityProp.ROLE_HP + string.Empty), (int)value);
                     break;
 
                 // Speed arrives in thousandths. For example, 3500 becomes 3.5. Other units ignore
                 // 0 or negative values. The own hero takes any value, and a value of 0 or less
                 // makes MoveTo refuse.
-                case EntityParName.ROLE_MOVE_SPEED:
+                case (int)EntityProp.ROLE_MOVE_SPEED:
                     if (!m_entityData.m_isMe)
                     {
                         if ((int)value > 0)
@@ -1363,20 +1363,20 @@ public class Entity : MonoBehaviour
                     }
                     break;
 
-                case EntityParName.ROLE_BUFFLIST:
+                case (int)EntityProp.ROLE_BUFF:
                     m_buff.SetBuff(value.ToString());
                     break;
 
-                case EntityParName.ROLE_STATUSLIST:
+                case (int)EntityProp.ROLE_SPECIAL_STATE:
                     m_status.SetStatus((int)value);
                     break;
 
                 // The level-up effect plays only when the stored level is nonzero, lower than the
                 // incoming value, and the incoming value isn't 1. So 3 -> 4 plays it, while 0 -> 5
                 // and a reset to 1 do not. The slider level updates for any positive value.
-                case EntityParName.ROLE_LEVEL:
-                    if (m_entityData.GetInt(EntityParName.ROLE_LEVEL + string.Empty)!=0)
-                    if (m_entityData.GetInt(EntityParName.ROLE_LEVEL + string.Empty) < (int)value && (int)value != 1)
+                case (int)EntityProp.ROLE_LEVEL:
+                    if (m_entityData.GetInt((int)EntityProp.ROLE_LEVEL + string.Empty)!=0)
+                    if (m_entityData.GetInt((int)EntityProp.ROLE_LEVEL + string.Empty) < (int)value && (int)value != 1)
                     {
                         LevelUp();              
                     }
@@ -1389,34 +1389,34 @@ public class Entity : MonoBehaviour
                     break;
 
                 // Fraction of the next-level XP. For example, 50 of 200 gives 0.25.
-                case EntityParName.ROLE_XP:
-                    m_bloodSlider.SetXP((float)(int)value / (float)m_entityData.GetInt(EntityParName.PLAYER_NEXT_XP + string.Empty));
+                case (int)EntityProp.PLAYER_XP:
+                    m_bloodSlider.SetXP((float)(int)value / (float)m_entityData.GetInt((int)EntityProp.PLAYER_NEXT_XP + string.Empty));
                     break;
-                case EntityParName.PLAYER_NEXT_XP:
+                case (int)EntityProp.PLAYER_NEXT_XP:
                     Debuger.DLog("<color=yellow> PLAYER_NEXT_XP" + value + "</color>");
-                    int curXP = m_entityData.GetInt(EntityParName.ROLE_XP + string.Empty);
-                    float per = (float)m_entityData.GetInt(EntityParName.ROLE_XP + string.Empty) / (float)(int)value;
+                    int curXP = m_entityData.GetInt((int)EntityProp.PLAYER_XP + string.Empty);
+                    float per = (float)m_entityData.GetInt((int)EntityProp.PLAYER_XP + string.Empty) / (float)(int)value;
                     m_bloodSlider.SetXP(per);
                     break;
 
                 // Only a positive value is stored, and it is stored under the ROLE_MODEL key.
-                case EntityParName.ROLE_CHANGE_MODEL:
-                    Debuger.DLog("ROLE_MODEL:" + m_entityData.GetInt(EntityParName.ROLE_MODEL + string.Empty));
+                case (int)EntityPropLogic.ROLE_MODEL:
+                    Debuger.DLog("ROLE_MODEL:" + m_entityData.GetInt((int)EntityProp.ROLE_MODEL + string.Empty));
                     if ((int)value > 0)
                     {
-                        m_entityData.SetInt(EntityParName.ROLE_MODEL + string.Empty, (int)value);
+                        m_entityData.SetInt((int)EntityProp.ROLE_MODEL + string.Empty, (int)value);
                     }
                     break;
                 // Model switch for heroes that already have a model. Both rows are read at key 1
                 // of the hero table. The entity is rebuilt through Evolution only when modelDir or
                 // model differ. For value 1001 the previous model is kept under "DirverModel". The
                 // data is then re-initialised from the new id in every case.
-                case EntityParName.ROLE_MODEL:
-                    Debuger.DLog("ROLE_MODEL:" + m_entityData.GetInt(EntityParName.ROLE_MODEL + string.Empty));
-                    int oldModel = m_entityData.GetInt(EntityParName.ROLE_MODEL + string.Empty);
+                case (int)EntityProp.ROLE_MODEL:
+                    Debuger.DLog("ROLE_MODEL:" + m_entityData.GetInt((int)EntityProp.ROLE_MODEL + string.Empty));
+                    int oldModel = m_entityData.GetInt((int)EntityProp.ROLE_MODEL + string.Empty);
                     if (oldModel > 0 && m_entityData.m_entityType == EntityType.HERO)
                     {
-                        Dictionary<int, CSVLine> oldLine = MonoSingleton<DataManager>.instance.GetTableLineByKey("hero", CSVData.KEY_ID, m_entityData.GetInt(EntityParName.ROLE_MODEL + string.Empty));
+                        Dictionary<int, CSVLine> oldLine = MonoSingleton<DataManager>.instance.GetTableLineByKey("hero", CSVData.KEY_ID, m_entityData.GetInt((int)EntityProp.ROLE_MODEL + string.Empty));
                         Dictionary<int, CSVLine> newLine = MonoSingleton<DataManager>.instance.GetTableLineByKey("hero", CSVData.KEY_ID, (int)value);
                         if (!oldLine[1]["modelDir"].Equals(newLine[1]["modelDir"]) || !oldLine[1]["model"].Equals(newLine[1]["model"]))
                         {
@@ -1431,41 +1431,41 @@ public class Entity : MonoBehaviour
 
                     break;
 
-                case EntityParName.ROLE_NAME:
+                case (int)EntityProp.ROLE_NAME:
                     if (m_entityData.m_entityType == EntityType.HERO)
                     {
                         SetName(value.ToString(), m_entityData.m_isMe);
                     }
                     break;
 
-                case EntityParName.ROLE_GRASS_ID:
+                case (int)EntityProp.PLAYER_GRASS_ID:
 
                     break;
 
-                case EntityParName.ROLE_SHIELD:
+                case (int)EntityProp.ROLE_SHEILD:
 
                     break;
 
-                case EntityParName.ROLE_SKELL_LIST:
+                case (int)EntityProp.ROLE_SKELL_LIST:
 
                     break;
 
-                case EntityParName.ROLE_TYPE:
+                case (int)EntityProp.ROLE_TYPE:
 
                     break;
 
-                case EntityParName.ROLE_DIE:
+                case (int)EntityProp.ROLE_DIE:
                     break;
 
-                case EntityParName.ROLE_REBORN:
+                case (int)EntityProp.ROLE_REBORN:
                     break;
 
-                case EntityParName.ROLE_REBORN_TIME:
+                case (int)EntityProp.ROLE_REBORN_TIME:
                     break;
 
                 // The own hero re-evaluates grass for everyone. Other units are checked against
                 // the own hero's current area number.
-                case EntityParName.ROLE_AREA_NUM:
+                case (int)EntityProp.ROLE_AREA_NUM:
                     Debuger.DLog("<color=yellow>" + value + "</color>");
                     if (m_entityData.m_isMe)
                     {
@@ -1475,67 +1475,67 @@ public class Entity : MonoBehaviour
                     {
                         if (MonoSingleton<HeroManager>.instance.m_heroWC)
                         {
-                            MonoSingleton<HeroManager>.instance.ChangeGrassView(MonoSingleton<HeroManager>.instance.m_heroWC.m_entityData.GetInt(EntityParName.ROLE_AREA_NUM + string.Empty), this, (int)value);
+                            MonoSingleton<HeroManager>.instance.ChangeGrassView(MonoSingleton<HeroManager>.instance.m_heroWC.m_entityData.GetInt((int)EntityProp.ROLE_AREA_NUM + string.Empty), this, (int)value);
                         }
                     }
                     break;
 
-                case EntityParName.ROLE_IS_PARTNER:
+                case (int)EntityProp.ROLE_IS_PARTNER:
                     break;
 
-                case EntityParName.ROLE_MAIN_WEAPON_ID:
+                case (int)EntityProp.ROLE_MAIN_WEAPON_ID:
                     Debuger.DLog("ROLE_MAIN_WEAPON_ID:" + (int)value);
                     if (m_entityData.m_entityType == EntityType.HERO)
                     {
-                        ((Hero)(this)).UpdateMainWeapon((int)value + string.Empty, m_entityData.GetInt(EntityParName.ROLE_MAIN_WEAPON_LEVEL + string.Empty));
+                        ((Hero)(this)).UpdateMainWeapon((int)value + string.Empty, m_entityData.GetInt((int)EntityProp.ROLE_MAIN_WEAPON_LEVEL + string.Empty));
                     }
                     break;
 
-                case EntityParName.ROLE_MAIN_WEAPON_LEVEL:
+                case (int)EntityProp.ROLE_MAIN_WEAPON_LEVEL:
                     Debuger.DLog("ROLE_MAIN_WEAPON_LEVEL:" + (int)value);
                     if (m_entityData.m_entityType == EntityType.HERO)
                     {
-                        ((Hero)(this)).UpdateMainWeapon(m_entityData.GetInt(EntityParName.ROLE_MAIN_WEAPON_ID + string.Empty) + string.Empty, (int)value);
+                        ((Hero)(this)).UpdateMainWeapon(m_entityData.GetInt((int)EntityProp.ROLE_MAIN_WEAPON_ID + string.Empty) + string.Empty, (int)value);
                     }
                     break;
 
-                case EntityParName.ROLE_ADDHP:
-                    float pp = m_entityData.GetInt(EntityParName.ROLE_ADDPVP_HP + string.Empty) + (int)value;
-                    m_bloodSlider.UpdatehSlider(m_entityData.GetInt(EntityParName.ROLE_HP + string.Empty), m_entityData.GetInt(EntityParName.ROLE_HP + string.Empty), m_entityData.GetInt(EntityParName.ROLE_MAXHP + string.Empty), pp);
+                case (int)EntityProp.ROLE_ADDHP:
+                    float pp = m_entityData.GetInt((int)EntityProp.ROLE_ADDPVP_HP + string.Empty) + (int)value;
+                    m_bloodSlider.UpdatehSlider(m_entityData.GetInt((int)EntityProp.ROLE_HP + string.Empty), m_entityData.GetInt((int)EntityProp.ROLE_HP + string.Empty), m_entityData.GetInt((int)EntityProp.ROLE_MAX_HP + string.Empty), pp);
                     break;
 
-                case EntityParName.ROLE_ADDPVP_HP:
-                    float ppp = m_entityData.GetInt(EntityParName.ROLE_ADDHP + string.Empty) + (int)value;
-                    m_bloodSlider.UpdatehSlider(m_entityData.GetInt(EntityParName.ROLE_HP + string.Empty), m_entityData.GetInt(EntityParName.ROLE_HP + string.Empty), m_entityData.GetInt(EntityParName.ROLE_MAXHP + string.Empty), ppp);
+                case (int)EntityProp.ROLE_ADDPVP_HP:
+                    float ppp = m_entityData.GetInt((int)EntityProp.ROLE_ADDHP + string.Empty) + (int)value;
+                    m_bloodSlider.UpdatehSlider(m_entityData.GetInt((int)EntityProp.ROLE_HP + string.Empty), m_entityData.GetInt((int)EntityProp.ROLE_HP + string.Empty), m_entityData.GetInt((int)EntityProp.ROLE_MAX_HP + string.Empty), ppp);
                     break;
 
-                case EntityParName.ROLE_ENERGY:
+                case (int)EntityProp.ROLE_ENERGY:
                     Debuger.DLog("ROLE_ENERGY:" + (int)value);
                     float percent = (int)value;
-                    m_bloodSlider.UpdateLoadSlider(percent, m_entityData.GetInt(EntityParName.ROLE_ENERGY_MAX + string.Empty));
+                    m_bloodSlider.UpdateLoadSlider(percent, m_entityData.GetInt((int)EntityProp.ROLE_ENERGY_MAX + string.Empty));
                     break;
 
-                case EntityParName.ROLE_ENERGY_MAX:
+                case (int)EntityProp.ROLE_ENERGY_MAX:
                     Debuger.DLog("ROLE_ENERGY_MAX:" + (int)value);
                     float per1 = (int)value;
-                    m_bloodSlider.UpdateLoadSlider(m_entityData.GetInt(EntityParName.ROLE_ENERGY + string.Empty), per1);
+                    m_bloodSlider.UpdateLoadSlider(m_entityData.GetInt((int)EntityProp.ROLE_ENERGY + string.Empty), per1);
                     break;
                 // The progress ratio is only broadcast when the maximum is positive. For example,
                 // 30 of 120 gives 0.25.
-                case EntityParName.PLAYER_SUPER_ENERGY:
+                case (int)EntityProp.PLAYER_SUPER_ENERGY:
                     Debuger.DLog("PLAYER_SUPER_ENERGY:" + (int)value);
                     float superempercent = (int)value;
-                    if ( m_entityData.GetInt(EntityParName.PLAYER_SUPER_ENERGY_MAX + string.Empty) > 0) {
-                        int lv = m_entityData.GetInt(EntityParName.PLAYER_SUPER_ENERGY_MAX + string.Empty);
+                    if ( m_entityData.GetInt((int)EntityProp.PLAYER_SUPER_ENERGY_MAX + string.Empty) > 0) {
+                        int lv = m_entityData.GetInt((int)EntityProp.PLAYER_SUPER_ENERGY_MAX + string.Empty);
                         float superPer = (int)value * 1f / lv;
                         MonoSingleton<BrodcastManager>.instance.Brosat(BroadCastIDEnum.TopStone_Progress, superPer);
                     }
                     
                     break;
-                case EntityParName.PLAYER_SUPER_ENERGY_MAX:
+                case (int)EntityProp.PLAYER_SUPER_ENERGY_MAX:
                     Debuger.DLog("PLAYER_SUPER_ENERGY_MAX:" + (int)value);
                     break;
-                case EntityParName.PLAYER_POINT:
+                case (int)EntityProp.PLAYER_POINT:
                     if (m_entityData.m_entityType == EntityType.HERO)
                     {
                         m_bloodSlider.UpdateRevolution((int)value);
@@ -1545,31 +1545,31 @@ public class Entity : MonoBehaviour
                         
                     break;
                 // The pickup sound plays only when the stored PLAYER_POINT is below the new total.
-                case EntityParName.TOTAL_POINT:
+                case (int)EntityProp.PLAYER_ACCUMULATE_POINT:
                     if (m_entityData.m_entityType == EntityType.HERO && m_entityData.m_isMe)
                     {
                         MonoSingleton<BrodcastManager>.instance.Brosat(BroadCastIDEnum.PlayerPoint, (int)value);
-                        int curP = m_entityData.GetInt(EntityParName.PLAYER_POINT + string.Empty);
+                        int curP = m_entityData.GetInt((int)EntityProp.PLAYER_POINT + string.Empty);
                         if (curP < (int)value)
                         {
-                            MonoSingleton<HeroManager>.instance.m_heroWC.audioManager.PlaySound((int)AudioTypeEnum.OtherAudioSource, "Sounds/Effects/Other/pickpi");
+                            MonoSingleton<HeroManager>.instance.m_heroWC.audioManager.PlaySound((int)AudioType.Other, "Sounds/Effects/Other/pickpi");
                         }
                     }
                     break;
-                case EntityParName.ROLE_AP:
+                case (int)EntityProp.PLAYER_SKILL_POINT:
                     if (m_entityData.m_entityType == EntityType.HERO && m_entityData.m_isMe)
                     {
                         MonoSingleton<BrodcastManager>.instance.Brosat(BroadCastIDEnum.PlayerSkillPoint, (int)value);
                     }
                         
                     break;
-                case EntityParName.PLAYER_MUFANGYU:
+                case (int)EntityProp.PLAYER_MUFANGYU:
                     break;
 
                 // Outside the hall the own hero is outlined yellow, allies blue at alpha 60/255,
                 // and others red at 150/255. The bottom ring is only set for allies and enemies.
                 // The ally test needs m_heroWC to be set.
-                case EntityParName.TEAM:
+                case (int)EntityProp.ROLE_CAMPID:
                     if (m_entityData.m_isMe)
                     {
                         MonoSingleton<BrodcastManager>.instance.Brosat(BroadCastIDEnum.MiniMapUpdate_Camp);
@@ -1584,7 +1584,7 @@ public class Entity : MonoBehaviour
                         {
                             outsideColor = Color.yellow;
                         }
-                        else if (((int)value).Equals(MonoSingleton<HeroManager>.instance.m_heroWC.m_entityData.GetInt((EntityParName.TEAM + string.Empty))))
+                        else if (((int)value).Equals(MonoSingleton<HeroManager>.instance.m_heroWC.m_entityData.GetInt(((int)EntityProp.ROLE_CAMPID + string.Empty))))
                         {
                             outsideColor = new Color(0f / 255f, 0f / 255f, 255f / 255f, 60f / 255f);
                             indexType = 1;
@@ -1604,7 +1604,7 @@ public class Entity : MonoBehaviour
                     }
                     break;
                 // The status is applied 0.5 s later through a coroutine.
-                case EntityParName.PLAYER_STATE:
+                case (int)EntityPropLogic.PLAYER_FIGHT_FLAG:
                    StartCoroutine(SetHallStatus(m_entityData.m_entityID, (int)value));
                     break;
                 default:

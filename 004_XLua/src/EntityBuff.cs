@@ -3,7 +3,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
-using Debuger = Quaroto.Debuger;
 using UnityEngine.SceneManagement;
 
 #endregion

@@ -120,6 +120,20 @@ public enum EntityProp
     ROLE_SELF_SHEILD = 120,
     ROLE_MAIN_WEAPON_LEVEL = 121,
     ROLE_HOST_ID = 123,
+    /// <summary>
+    /// No number is known for ROLE_ADDHP to ROLE_USE_SKILL_GROUP_INDEX and PLAYER_MUFANGYU to
+    /// ITEM_TOUCH; they take free ones.
+    /// </summary>
+    ROLE_ADDHP = 124,
+    ROLE_ADDPVP_HP = 125,
+    ROLE_SKELL_LIST = 126,
+    ROLE_TYPE = 127,
+    ROLE_DIE = 128,
+    ROLE_REBORN = 129,
+    ROLE_REBORN_TIME = 130,
+    ROLE_AREA_NUM = 131,
+    ROLE_IS_PARTNER = 132,
+    ROLE_USE_SKILL_GROUP_INDEX = 133,
     ROLE_MAX_BASEPROP = 157,
     PLAYER_BASE = 157,
     PLAYER_XP = 158,
@@ -137,6 +151,13 @@ public enum EntityProp
     PLAYER_SKILL_POINT = 170,
     PLAYER_SUPER_ENERGY = 171,
     PLAYER_SUPER_ENERGY_MAX = 172,
+    PLAYER_MUFANGYU = 173,
+    ITEM_F_TYPE = 174,
+    ITEM_VIEW_TYPE = 175,
+    ITEM_EFFECT_NAME = 176,
+    ITEM_LET_MY_GO = 177,
+    ITEM_QUALITY = 178,
+    ITEM_TOUCH = 179,
 }
 
 /// <summary>
@@ -247,4 +268,8 @@ public enum MonsterType
     Normal = 0,
     Special = 1,
     Boss = 2,
+    /// <summary>
+    /// The "type" a box monster has, as Monster.IsBox reads it.
+    /// </summary>
+    TREASURE_CHEST = 3,
 }

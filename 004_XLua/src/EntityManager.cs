@@ -723,7 +723,7 @@ public class EntityManager : MonoSingleton<EntityManager>
         {
             entity = EntityManager.instance.CreateEntity<Hero>(entityData);
             // The skill ID is stored under the useSkill_groupIndex key of the hero data.
-            entity.EntityDataHandler((int)HeroDefine.useSkill_groupIndex + "", skillId);           
+            entity.EntityDataHandler((int)EntityProp.ROLE_USE_SKILL_GROUP_INDEX + "", skillId);           
         }
         else if (entityData.m_entityType == EntityType.MONSTER)
         {
@@ -761,29 +761,29 @@ public class EntityManager : MonoSingleton<EntityManager>
         // FIGHT_SC_CANCEL_SKILL appears twice in this list.
         int[] MsgIds = new int[]
         {
-            (int)MsgIDDefine.FIGHT_SC_ENTITY_ENTER,
-            (int)MsgIDDefine.FIGHT_SC_PROP_UPDATE,
-            (int)MsgIDDefine.FIGHT2_SC_MOVE,
-            (int)MsgIDDefine.FIGHT_SC_USE_SKILL, 
-            (int)MsgIDDefine.FIGHT_SC_RELEASE_SKILL, 
-            (int)MsgIDDefine.FIGHT_SC_DESTORY_BULLET,
-            (int)MsgIDDefine.FIGHT_SC_SKILL_EFFECT, 
-            (int)MsgIDDefine.FIGHT_SC_ENTITY_EXIT,
-            (int)MsgIDDefine.FIGHT_SC_RELIVE, 
-            (int)MsgIDDefine.FIGHT_SC_SKILL_UPDATE,
-            (int)MsgIDDefine.FIGHT_SC_CANCEL_SKILL,
-            (int)MsgIDDefine.FIGHT_SC_DEAD,
-            (int)MsgIDDefine.FIGHT_SC_BUFF_EFFECT_TRIGGER,
+            (int)Net_Event.FIGHT_SC_ENTITY_ENTER,
+            (int)Net_Event.FIGHT_SC_PROP_UPDATE,
+            (int)Net_Event.FIGHT2_SC_MOVE,
+            (int)Net_Event.FIGHT_SC_USE_SKILL, 
+            (int)Net_Event.FIGHT_SC_RELEASE_SKILL, 
+            (int)Net_Event.FIGHT_SC_DESTORY_BULLET,
+            (int)Net_Event.FIGHT_SC_SKILL_EFFECT, 
+            (int)Net_Event.FIGHT_SC_ENTITY_EXIT,
+            (int)Net_Event.FIGHT_SC_RELIVE, 
+            (int)Net_Event.FIGHT_SC_SKILL_UPDATE,
+            (int)Net_Event.FIGHT_SC_CANCEL_SKILL,
+            (int)Net_Event.FIGHT_SC_DEAD,
+            (int)Net_Event.FIGHT_SC_BUFF_EFFECT_TRIGGER,
 
-            (int)MsgIDDefine.LOGIC_SC_ENTITY_ENTER,
-            (int)MsgIDDefine.LOGIC_SC_ENTITY_EXIT,
-            (int)MsgIDDefine.LOGIC_SC_MOVE2,
-            (int)MsgIDDefine.LOGIC_SC_ENTITY_PROP_UPDATE,
+            (int)Net_Event.LOGIC_SC_ENTITY_ENTER,
+            (int)Net_Event.LOGIC_SC_ENTITY_EXIT,
+            (int)Net_Event.LOGIC_SC_MOVE2,
+            (int)Net_Event.LOGIC_SC_ENTITY_PROP_UPDATE,
 
-            (int)MsgIDDefine.FIGHT_SC_ROOM_INFO,
-            (int)MsgIDDefine.FIGHT_SC_BLOW_PI,
-            (int)MsgIDDefine.FIGHT_SC_CANCEL_SKILL,
-            (int)MsgIDDefine.FIGHT_SC_FIGHT_CONST
+            (int)Net_Event.FIGHT_SC_ROOM_INFO,
+            (int)Net_Event.FIGHT_SC_BLOW_PI_PROTO,
+            (int)Net_Event.FIGHT_SC_CANCEL_SKILL,
+            (int)Net_Event.FIGHT_SC_FIGHT_CONST
         };
 
         Debuger.Log("InitNetMsg");
@@ -816,9 +816,9 @@ public class EntityManager : MonoSingleton<EntityManager>
     /// <param name="nSize"></param>
     private void NetMsgHandler(int nMessageID, byte[] pBuffer, int nSize)
     {
-        switch ((MsgIDDefine)(nMessageID))
+        switch ((Net_Event)(nMessageID))
         {
-            case MsgIDDefine.LOGIC_SC_ENTITY_ENTER:
+            case Net_Event.LOGIC_SC_ENTITY_ENTER:
                 // The logic-server enter message is handled only while the Hall scene is active;
                 // in other scenes it is ignored.
                 if (SceneManager.GetActiveScene().name.Equals(SceneType.Hall.ToString()))
@@ -835,14 +835,14 @@ public class EntityManager : MonoSingleton<EntityManager>
                     entityData.SetInt("gridY", protoInfo.y);
                     entityData.SetInt("dir", 1);
 
-                    entityData.SetInt(((int)HeroDefine.model).ToString(), protoInfo.modelID);
-                    entityData.SetInt(((int)HeroDefine.petID).ToString(), protoInfo.petID);
-                    entityData.SetInt(((int)HeroDefine.level).ToString(), protoInfo.level);
-                    entityData.SetString(((int)HeroDefine.name).ToString(), protoInfo.name);
-                    entityData.SetInt(((int)HeroDefine.speed).ToString(), protoInfo.speed);
+                    entityData.SetInt(((int)EntityProp.ROLE_MODEL).ToString(), protoInfo.modelID);
+                    entityData.SetInt(((int)EntityProp.PLAYER_PET_ID).ToString(), protoInfo.petID);
+                    entityData.SetInt(((int)EntityProp.ROLE_LEVEL).ToString(), protoInfo.level);
+                    entityData.SetString(((int)EntityProp.ROLE_NAME).ToString(), protoInfo.name);
+                    entityData.SetInt(((int)EntityProp.ROLE_MOVE_SPEED).ToString(), protoInfo.speed);
 
                     // Table data is loaded from the model ID after the message values are set.
-                    entityData.InitDataByID(entityData.m_entityType, entityData.GetInt(((int)HeroDefine.model).ToString()));
+                    entityData.InitDataByID(entityData.m_entityType, entityData.GetInt(((int)EntityProp.ROLE_MODEL).ToString()));
                     entityData.SetString("PLAYER_ID", protoInfo.player_id.ToString());
            
                     if (protoInfo.isMe)
@@ -864,10 +864,10 @@ public class EntityManager : MonoSingleton<EntityManager>
 
                     // fightFlag is set after queuing; the data object is shared by reference, so
                     // the queued create still sees it.
-                    entityData.SetInt(((int)HeroDefine.fightFlag).ToString(), protoInfo.fightFlag);
+                    entityData.SetInt(((int)EntityPropLogic.PLAYER_FIGHT_FLAG).ToString(), protoInfo.fightFlag);
                 }
                 break;
-            case MsgIDDefine.FIGHT_SC_ENTITY_ENTER:
+            case Net_Event.FIGHT_SC_ENTITY_ENTER:
                 FIGHT_SC_ENTITY_ENTER_PROTO fightSCEntityEnter = ProtobufHelper.ToProtoBuf<FIGHT_SC_ENTITY_ENTER_PROTO>(pBuffer, nSize);
                 Debuger.DLog("<color=yellow>FIGHT_SC_ENTITY_ENTER:" + CommonTools.ObjectToJson(fightSCEntityEnter) + "</color>");
 
@@ -900,7 +900,7 @@ public class EntityManager : MonoSingleton<EntityManager>
                     }
                 }
 
-                entityData1.InitDataByID(entityData1.m_entityType, entityData1.GetInt(((int)HeroDefine.model).ToString()));
+                entityData1.InitDataByID(entityData1.m_entityType, entityData1.GetInt(((int)EntityProp.ROLE_MODEL).ToString()));
 
                 if (!entityData1.m_isMe && IsLocalViewType(entityData1.m_entityType))
                 {
@@ -912,7 +912,7 @@ public class EntityManager : MonoSingleton<EntityManager>
                     WorkListAdd(entityData1, 0, null, EntityWork.CREATE);
                 }
                 break;
-            case MsgIDDefine.LOGIC_SC_ENTITY_PROP_UPDATE:
+            case Net_Event.LOGIC_SC_ENTITY_PROP_UPDATE:
                 LOGIC_SC_ENTITY_PROP_UPDATE_PROTO entityUpdate = ProtobufHelper.ToProtoBuf<LOGIC_SC_ENTITY_PROP_UPDATE_PROTO>(pBuffer, nSize);
                 Debuger.DLog("<color=yellow>LOGIC_SC_ENTITY_PROP_UPDATE_PROTO:" + CommonTools.ObjectToJson(entityUpdate) + "</color>");
 
@@ -940,19 +940,19 @@ public class EntityManager : MonoSingleton<EntityManager>
 
                 if (null != updateEntityData)
                 {
-                    updateEntityData.SetInt(((int)HeroDefine.fightFlag).ToString(), entityUpdate.fightFlag);
-                    updateEntityData.SetInt(((int)HeroDefine.newModel).ToString(), entityUpdate.modelID);
+                    updateEntityData.SetInt(((int)EntityPropLogic.PLAYER_FIGHT_FLAG).ToString(), entityUpdate.fightFlag);
+                    updateEntityData.SetInt(((int)EntityPropLogic.ROLE_MODEL).ToString(), entityUpdate.modelID);
 
                     // An empty buff string is stored as "0".
                     if (entityUpdate.buff.Equals(string.Empty))
                     {
                         entityUpdate.buff = "0";
                     }
-                    updateEntityData.SetString(((int)HeroDefine.buff).ToString(), entityUpdate.buff);
+                    updateEntityData.SetString(((int)EntityProp.ROLE_BUFF).ToString(), entityUpdate.buff);
                 }
                 break;
 
-            case MsgIDDefine.FIGHT_SC_PROP_UPDATE:
+            case Net_Event.FIGHT_SC_PROP_UPDATE:
                 FIGHT_SC_PROP_UPDATE_PROTO entityUpdate2 = ProtobufHelper.ToProtoBuf<FIGHT_SC_PROP_UPDATE_PROTO>(pBuffer, nSize);
                 Debuger.DLog("<color=yellow>FIGHT_SC_PROP_UPDATE:" + CommonTools.ObjectToJson(entityUpdate2) + "</color>");
 
@@ -992,7 +992,7 @@ public class EntityManager : MonoSingleton<EntityManager>
                     }
                 }
                 break;
-            case MsgIDDefine.LOGIC_SC_MOVE2:
+            case Net_Event.LOGIC_SC_MOVE2:
                 LOGIC_SC_MOVE2_PROTO movoeMsg = ProtobufHelper.ToProtoBuf<LOGIC_SC_MOVE2_PROTO>(pBuffer, nSize);
                 Debuger.DLog("<color=green>LOGIC_SC_MOVE2_PROTO:" + CommonTools.ObjectToJson(movoeMsg) + "</color>");
 
@@ -1120,7 +1120,7 @@ public class EntityManager : MonoSingleton<EntityManager>
                     }
                 }
                 break;
-            case MsgIDDefine.FIGHT2_SC_MOVE:
+            case Net_Event.FIGHT2_SC_MOVE:
                 FIGHT2_SC_MOVE_PROTO movoeMsg2 = ProtobufHelper.ToProtoBuf<FIGHT2_SC_MOVE_PROTO>(pBuffer, nSize);
                 Debuger.DLog("<color=yellow>FIGHT2_SC_MOVE_PROTO:" + CommonTools.ObjectToJson(movoeMsg2) + "</color>");
    
@@ -1231,7 +1231,7 @@ public class EntityManager : MonoSingleton<EntityManager>
 
 
                 break;
-            case MsgIDDefine.FIGHT_SC_USE_SKILL:
+            case Net_Event.FIGHT_SC_USE_SKILL:
                 FIGHT_SC_USE_SKILL_PROTO releaseSkill1 = ProtobufHelper.ToProtoBuf<FIGHT_SC_USE_SKILL_PROTO>(pBuffer, nSize);
                 Debuger.DLog("<color=yellow>FIGHT_SC_USE_SKILL:" + CommonTools.ObjectToJson(releaseSkill1) + "</color>");
 
@@ -1310,7 +1310,7 @@ public class EntityManager : MonoSingleton<EntityManager>
 
                 }
                 break;
-            case MsgIDDefine.FIGHT_SC_RELEASE_SKILL:
+            case Net_Event.FIGHT_SC_RELEASE_SKILL:
                 FIGHT_SC_RELEASE_SKILL_PROTO releaseSkill = ProtobufHelper.ToProtoBuf<FIGHT_SC_RELEASE_SKILL_PROTO>(pBuffer, nSize);
                 Debuger.DLog("<color=yellow>FIGHT_SC_RELEASE_SKILL:" + CommonTools.ObjectToJson(releaseSkill) + "</color>");
 
@@ -1479,13 +1479,13 @@ public class EntityManager : MonoSingleton<EntityManager>
                     }
                 }
                 break;
-            case MsgIDDefine.FIGHT_SC_DESTORY_BULLET:
+            case Net_Event.FIGHT_SC_DESTORY_BULLET:
                 FIGHT_SC_DESTORY_BULLET_PROTO recvMsg = ProtobufHelper.ToProtoBuf<FIGHT_SC_DESTORY_BULLET_PROTO>(pBuffer, nSize);
                 Debuger.Log("FIGHT_SC_DESTORY_BULLET:" + CommonTools.ObjectToJson(recvMsg));
 
                 MonoSingleton<FlyManager>.instance.RemoveFly(recvMsg.bulletID);
                 break;
-            case MsgIDDefine.FIGHT_SC_SKILL_EFFECT:
+            case Net_Event.FIGHT_SC_SKILL_EFFECT:
                 FIGHT_SC_SKILL_EFFECT_PROTO damageInfo = ProtobufHelper.ToProtoBuf<FIGHT_SC_SKILL_EFFECT_PROTO>(pBuffer, nSize);
                 Debuger.Log("<color=yellow>FIGHT_SC_SKILL_EFFECT:" + CommonTools.ObjectToJson(damageInfo) + "</color>");
 
@@ -1508,7 +1508,7 @@ public class EntityManager : MonoSingleton<EntityManager>
                         {
                             // Numbers are hidden for entities under InvincibleSkill, except the
                             // local player, who always sees them.
-                            if (!damageToEntity.m_status.IsStatusOn((int)StatusType.InvincibleSkill)  
+                            if (!damageToEntity.m_status.IsStatusOn((int)EntityStatusType.SPECIAL_STATE_TYPE_CANNOT_BE_HURT)  
                                 || damageToEntity.m_entityData.m_isMe)
                             {
                                 if (damageInfo.damage != 0)
@@ -1525,7 +1525,7 @@ public class EntityManager : MonoSingleton<EntityManager>
                     }
                 }
                 break;
-            case MsgIDDefine.LOGIC_SC_ENTITY_EXIT:
+            case Net_Event.LOGIC_SC_ENTITY_EXIT:
                 LOGIC_SC_ENTITY_EXIT_PROTO exitInfo = ProtobufHelper.ToProtoBuf<LOGIC_SC_ENTITY_EXIT_PROTO>(pBuffer, nSize);
 
                 // Destroy is queued before the view data is removed; the job looks up live
@@ -1537,7 +1537,7 @@ public class EntityManager : MonoSingleton<EntityManager>
                     LocalViewRemoveData(exitInfo.entityID);
                 }
                 break;
-            case MsgIDDefine.FIGHT_SC_ENTITY_EXIT:
+            case Net_Event.FIGHT_SC_ENTITY_EXIT:
                 FIGHT_SC_ENTITY_EXIT_PROTO exitInfo2 = ProtobufHelper.ToProtoBuf<FIGHT_SC_ENTITY_EXIT_PROTO>(pBuffer, nSize);
                 Debuger.DLog("<color=yellow>FIGHT_SC_ENTITY_EXIT:" + CommonTools.ObjectToJson(exitInfo2) + "</color>");
 
@@ -1548,7 +1548,7 @@ public class EntityManager : MonoSingleton<EntityManager>
                     LocalViewRemoveData(exitInfo2.entityID);
                 }
                 break;
-            case MsgIDDefine.FIGHT_SC_RELIVE:
+            case Net_Event.FIGHT_SC_RELIVE:
                 FIGHT_SC_RELIVE_PROTO reliveInfo = ProtobufHelper.ToProtoBuf<FIGHT_SC_RELIVE_PROTO>(pBuffer, nSize);
                 Debuger.Log("<color=yellow>FIGHT_SC_RELIVE:" + CommonTools.ObjectToJson(reliveInfo) + "</color>");
 
@@ -1559,12 +1559,12 @@ public class EntityManager : MonoSingleton<EntityManager>
                 {
                     reliveEntity.SetTo(MapManager.instance.GridToPos(reliveInfo.x, reliveInfo.y));
 
-                    reliveEntity.m_entityData.SetInt(((int)HeroDefine.hp).ToString(), reliveInfo.hp);
+                    reliveEntity.m_entityData.SetInt(((int)EntityProp.ROLE_HP).ToString(), reliveInfo.hp);
 
                     reliveEntity.Revive();
                 }
                 break;
-            case MsgIDDefine.FIGHT_SC_SKILL_UPDATE:
+            case Net_Event.FIGHT_SC_SKILL_UPDATE:
                 FIGHT_SC_SKILL_UPDATE_PROTO skillUpdate = ProtobufHelper.ToProtoBuf<FIGHT_SC_SKILL_UPDATE_PROTO>(pBuffer, nSize);
                 Debuger.DLog("<color=yellow>FIGHT_SC_SKILL_UPDATE:" + CommonTools.ObjectToJson(skillUpdate) + "</color>");
 
@@ -1586,7 +1586,7 @@ public class EntityManager : MonoSingleton<EntityManager>
                     WorkListAdd(null, 0, skillAgent, EntityWork.SKILL_UPDATE);
                 }
                 break;
-            case MsgIDDefine.FIGHT_SC_DEAD:
+            case Net_Event.FIGHT_SC_DEAD:
                 FIGHT_SC_DEAD_PROTO deadInfo = ProtobufHelper.ToProtoBuf<FIGHT_SC_DEAD_PROTO>(pBuffer, nSize);
                 Debuger.DLog("<color=yellow>FIGHT_SC_DEAD:" + CommonTools.ObjectToJson(deadInfo) + "</color>");
 
@@ -1596,7 +1596,7 @@ public class EntityManager : MonoSingleton<EntityManager>
                     deadEntity.Die(deadInfo.killerID, deadInfo.reliveTime);
                 }
                 break;
-            case MsgIDDefine.FIGHT_SC_BUFF_EFFECT_TRIGGER:
+            case Net_Event.FIGHT_SC_BUFF_EFFECT_TRIGGER:
                 FIGHT_SC_BUFF_EFFECT_TRIGGER_PROTO buffEffectTrigger = ProtobufHelper.ToProtoBuf<FIGHT_SC_BUFF_EFFECT_TRIGGER_PROTO>(pBuffer, nSize);
                 Debuger.DLog("<color=yellow>FIGHT_SC_BUFF_EFFECT_TRIGGER:" + CommonTools.ObjectToJson(buffEffectTrigger) + "</color>");
                 Entity buffEffectEntity = GetEntity(buffEffectTrigger.entityID);
@@ -1605,13 +1605,13 @@ public class EntityManager : MonoSingleton<EntityManager>
                     buffEffectEntity.m_buffEffect.AddBuffEffect(buffEffectTrigger.buffID, buffEffectTrigger.param1, buffEffectTrigger.param2, buffEffectTrigger.param3, buffEffectTrigger.param4);
                 }
                 break;
-            case MsgIDDefine.FIGHT_SC_ROOM_INFO:
+            case Net_Event.FIGHT_SC_ROOM_INFO:
                 FIGHT_SC_ROOM_INFO_PROTO roomInfo = ProtobufHelper.ToProtoBuf<FIGHT_SC_ROOM_INFO_PROTO>(pBuffer, nSize);
                 VoiceSDKMgr.instance.SetRoomId(roomInfo.room_id.ToString());
                 VoiceSDKMgr.instance.JoinChannel();
                 MainManager.curTeamMode = roomInfo.battle_type;
                 break;
-            case MsgIDDefine.FIGHT_SC_BLOW_PI:
+            case Net_Event.FIGHT_SC_BLOW_PI_PROTO:
 
                 FIGHT_SC_BLOW_PI_PROTO blowPi = ProtobufHelper.ToProtoBuf<FIGHT_SC_BLOW_PI_PROTO>(pBuffer, nSize);
 
@@ -1645,7 +1645,7 @@ public class EntityManager : MonoSingleton<EntityManager>
                     
                 }
                 break;
-            case MsgIDDefine.FIGHT_SC_CANCEL_SKILL:
+            case Net_Event.FIGHT_SC_CANCEL_SKILL:
                 FIGHT_SC_CANCEL_SKILL_PROTO cancelSkill = ProtobufHelper.ToProtoBuf<FIGHT_SC_CANCEL_SKILL_PROTO>(pBuffer, nSize);
                 Entity cancelEntity = MonoSingleton<EntityManager>.instance.GetEntity(cancelSkill.entityID);
                 if (null != cancelEntity)
@@ -1657,7 +1657,7 @@ public class EntityManager : MonoSingleton<EntityManager>
                     }
                 }
                 break;
-            case MsgIDDefine.FIGHT_SC_FIGHT_CONST:
+            case Net_Event.FIGHT_SC_FIGHT_CONST:
                 FIGHT_SC_FIGHT_CONST_PROTO fightConst = ProtobufHelper.ToProtoBuf<FIGHT_SC_FIGHT_CONST_PROTO>(pBuffer, nSize);
                 Debuger.DLog("<color=yellow>FIGHT_SC_FIGHT_CONST:" + CommonTools.ObjectToJson(fightConst) + "</color>");
                 break;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using WelvoVo;
-using WelvoVoSerializer;
 using UnityEngine.UI;
 using System.Collections.Generic;
 

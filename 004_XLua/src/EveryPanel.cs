@@ -28,13 +28,13 @@ public class EveryPanel : SceneBase
     {
         switch(nMessageID)
         {
-            case (int)MESS_ID.ID_SC_RET_GET_TASK_DATA_Value:
+            case (int)Net_Event.LOGIC_SC_GET_TASK_DATA_RET:
                 data = ProtobufHelper.ToProtoBuf<LOGIC_SC_GET_TASK_DATA_RET_PROTO>(pBuffer, nSize);
                 RefreshData();
                 RedCheck();
                 break;
 
-            case (int)MESS_ID.ID_SC_RESULT_PICK_TASK_REWARD_Value:
+            case (int)Net_Event.LOGIC_SC_PICK_TASK_REWARD_RET:
                 LOGIC_SC_PICK_TASK_REWARD_RET_PROTO _reward = ProtobufHelper.ToProtoBuf<LOGIC_SC_PICK_TASK_REWARD_RET_PROTO>(pBuffer, nSize);
                 int _itemID = 0;
 
@@ -96,7 +96,7 @@ public class EveryPanel : SceneBase
     {
         base.OnInitSkinDown();
         // Handlers are registered before the request is sent, so the reply is never missed.
-        SetNetRec(new int[] { (int)MESS_ID.ID_SC_RET_GET_TASK_DATA_Value, (int)MESS_ID.ID_SC_RESULT_PICK_TASK_REWARD_Value });
+        SetNetRec(new int[] { (int)Net_Event.LOGIC_SC_GET_TASK_DATA_RET, (int)Net_Event.LOGIC_SC_PICK_TASK_REWARD_RET });
         itemDesc = AwardDesc.instance;
         itemAward = Podium.instance;
 
@@ -115,7 +115,7 @@ public class EveryPanel : SceneBase
         extraAward = SkinTransform.Find("extraAward");
         extraAward.transform.Find("AwardCell").gameObject.AddComponent<AwardCell>();
 
-        NetworkManager.instance.SendMsg((int)MESS_ID.ID_CS_GET_TASK_DATA, new LOGIC_CS_GET_TASK_DATA_PROTO());
+        NetworkManager.instance.SendMsg((int)Net_Event.LOGIC_CS_GET_TASK_DATA, new LOGIC_CS_GET_TASK_DATA_PROTO());
     }
 
     void RefreshData()
@@ -187,7 +187,7 @@ public class EveryPanel : SceneBase
                     if (compelteNum == 3 && data.extra_reward_pick == 0)
                     {
                         info.reward_index = 4;
-                        NetworkManager.instance.SendMsg((int)MESS_ID.ID_CS_PICK_TASK_REWARD, info);
+                        NetworkManager.instance.SendMsg((int)Net_Event.LOGIC_CS_PICK_TASK_REWARD, info);
                     }                    
                 }
                 else
@@ -198,7 +198,7 @@ public class EveryPanel : SceneBase
                         // Zero-based row becomes a one-based reward_index; 4 is reserved for the
                         // extra reward.
                         info.reward_index = int.Parse(_gameObject[1]) + 1;
-                        NetworkManager.instance.SendMsg((int)MESS_ID.ID_CS_PICK_TASK_REWARD, info);
+                        NetworkManager.instance.SendMsg((int)Net_Event.LOGIC_CS_PICK_TASK_REWARD, info);
                     }
                 }
 

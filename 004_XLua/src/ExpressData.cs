@@ -45,7 +45,7 @@ public class ExpressData
         m_biaoqing = new List<int>();
         _isRed = false;
         _isFirstIn = true;
-        int[] msgIDsList = new int[] { (int)NET_MSG_ID.LOGIC_SC_GET_OWN_FACE };
+        int[] msgIDsList = new int[] { (int)Net_Event.LOGIC_SC_GET_OWN_FACE_RET };
         NetworkManager.instance.RegisterMsgHandler(msgIDsList, NetCallBack);
         BrodcastManager.instance.RegedistEventCallBack(BroadCastIDEnum.Bag_UpData, CheckItem);
         // Handlers are registered before SetTableData because SetTableData sends the list request
@@ -88,7 +88,7 @@ public class ExpressData
     public void RequestList()
     {
         LOGIC_CS_GET_OWN_FACE_PROTO msg = new LOGIC_CS_GET_OWN_FACE_PROTO();
-        NetworkManager.instance.SendMsg((uint)NET_MSG_ID.LOGIC_CS_GET_OWN_FACE, msg);
+        NetworkManager.instance.SendMsg((int)Net_Event.LOGIC_CS_GET_OWN_FACE, msg);
     }
 
     private void CheckItem(BroadCastIDEnum eventID, params object[] args)
@@ -162,9 +162,9 @@ public class ExpressData
 
     private void NetCallBack(int nMessageID, byte[] pBuffer, int nSize)
     {
-        switch ((NET_MSG_ID)nMessageID)
+        switch ((Net_Event)nMessageID)
         {
-            case NET_MSG_ID.LOGIC_SC_GET_OWN_FACE:
+            case Net_Event.LOGIC_SC_GET_OWN_FACE_RET:
                 LOGIC_SC_GET_OWN_FACE_RET_PROTO msg2 = ProtobufHelper.ToProtoBuf<LOGIC_SC_GET_OWN_FACE_RET_PROTO>(pBuffer, nSize);
                 m_biaoqing.Clear();
                 m_dongzuo.Clear();

@@ -25,7 +25,7 @@ public class ExpressRound : SceneBase
         m_activeIcons = new List<int>();
         ExpressData.instance.expressRound = this;
         LOGIC_CS_GET_OWN_FACE_PROTO msg = new LOGIC_CS_GET_OWN_FACE_PROTO();
-        NetworkManager.instance.SendMsg((uint)NET_MSG_ID.LOGIC_CS_GET_OWN_FACE, msg);
+        NetworkManager.instance.SendMsg((int)Net_Event.LOGIC_CS_GET_OWN_FACE, msg);
 
         m_round= SkinTransform.Find("ERound");
         RectTransform rectTransform = SkinTransform.GetComponent<RectTransform>();
@@ -94,7 +94,7 @@ public class ExpressRound : SceneBase
             // Taunt type 1 is a face for slots 1 to 3, type 2 an action for later slots.
             msg.taunt_type= posId<= 3? 1:2;
             msg.taunt_id = m_activeIcons[posId - 1];
-            NetworkManager.instance.SendMsg((uint)NET_MSG_ID.FIGHT_CS_TAUNT, msg);
+            NetworkManager.instance.SendMsg((int)Net_Event.FIGHT_CS_TAUNT, msg);
             DestroyThis();
         }
     }

@@ -1,5 +1,4 @@
 using WelvoVo;
-using Net;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -3,6 +3,7 @@ using System.Collections;
 using UnityEngine.UI;
 using DG.Tweening;
 using System.Collections.Generic;
+using WelvoVo;
 
 public class Flag : SceneBase
 {
@@ -144,14 +145,14 @@ public class Flag : SceneBase
         m_recordDI.InitRendererList<RecordItem>(null, null);
 
         //注册消息
-        m_netId = new int[] { NetMessageId.LOGIC_SC_GET_FLAG_DATA_RET_PROTO, NetMessageId.LOGIC_SC_CHOOSE_FLAG_RET_PROTO, NetMessageId.LOGIC_SC_INJECT_POWER_RET_PROTO,
-        NetMessageId.LOGIC_SC_GET_FLAG_BOX_RET_PROTO,NetMessageId.LOGIC_SC_OPEN_FLAG_BOX_RET_PROTO,NetMessageId.LOGIC_SC_GET_INJECT_RECORD_RET_PROTO};
+        m_netId = new int[] { (int)Net_Event.LOGIC_SC_GET_FLAG_DATA_RET, (int)Net_Event.LOGIC_SC_CHOOSE_FLAG_RET, (int)Net_Event.LOGIC_SC_INJECT_POWER_RET,
+        (int)Net_Event.LOGIC_SC_GET_FLAG_BOX_RET,(int)Net_Event.LOGIC_SC_OPEN_FLAG_BOX_RET,(int)Net_Event.LOGIC_SC_GET_INJECT_RECORD_RET};
         // The same id array is passed to UnRegisterMessageHandler in OnDestroyEnd, so this field
         // must not be replaced while the screen is alive.
         NetworkManager.instance.RegisterMsgHandler(m_netId, NetCallBack);
         #endregion
         LOGIC_CS_GET_FLAG_DATA_PROTO mm = new LOGIC_CS_GET_FLAG_DATA_PROTO();
-        NetworkManager.instance.SendMsg(NetMessageId.LOGIC_CS_GET_FLAG_DATA_PROTO, mm);
+        NetworkManager.instance.SendMsg((int)Net_Event.LOGIC_CS_GET_FLAG_DATA, mm);
         StartCoroutine(Timer());
         // Drives the eased progress bar every 0.1 s. RepeatProgress does nothing unless an easing
         // is pending.
@@ -308,7 +309,7 @@ public class Flag : SceneBase
     {
         LOGIC_CS_GET_FLAG_BOX_PROTO msg = new LOGIC_CS_GET_FLAG_BOX_PROTO();
         msg.player_id = long.Parse(m_playerId);
-        NetworkManager.instance.SendMsg(NetMessageId.LOGIC_CS_GET_FLAG_BOX_PROTO, msg);
+        NetworkManager.instance.SendMsg((int)Net_Event.LOGIC_CS_GET_FLAG_BOX, msg);
     }
 
     #endregion
@@ -374,7 +375,7 @@ public class Flag : SceneBase
                         // The card list is 0-based here, but the server index is 1-based, so the
                         // first card is sent as 1.
                         msg.index = m_selectCard + 1;
-                        NetworkManager.instance.SendMsg(NetMessageId.LOGIC_CS_CHOOSE_FLAG_PROTO, msg);
+                        NetworkManager.instance.SendMsg((int)Net_Event.LOGIC_CS_CHOOSE_FLAG, msg);
                     }
                     else
                     {
@@ -388,7 +389,7 @@ public class Flag : SceneBase
                 else if(m_curStatus == (int)Flag_Status.Finish_Fail)
                 {
                     LOGIC_CS_PICK_BOX_PROTO msg = new LOGIC_CS_PICK_BOX_PROTO();
-                    NetworkManager.instance.SendMsg(NetMessageId.LOGIC_CS_PICK_BOX_PROTO, msg);
+                    NetworkManager.instance.SendMsg((int)Net_Event.LOGIC_CS_PICK_BOX, msg);
                 }
                     
                 break;
@@ -448,7 +449,7 @@ public class Flag : SceneBase
             case "Record":
                 LOGIC_CS_GET_INJECT_RECORD_PROTO msg2 = new LOGIC_CS_GET_INJECT_RECORD_PROTO();
                 msg2.tar_player_id = long.Parse(m_playerId);
-                NetworkManager.instance.SendMsg(NetMessageId.LOGIC_CS_GET_INJECT_RECORD_PROTO, msg2);
+                NetworkManager.instance.SendMsg((int)Net_Event.LOGIC_CS_GET_INJECT_RECORD, msg2);
                 break;
             case "PanelFloor":
                 IsShowRecord(false);
@@ -487,7 +488,7 @@ public class Flag : SceneBase
                 {
                     LOGIC_CS_INVITE_OPEN_FLAG_BOX_PROTO msg1 = new LOGIC_CS_INVITE_OPEN_FLAG_BOX_PROTO();
                     msg1.friend_list = friendList;
-                    NetworkManager.instance.SendMsg(NetMessageId.LOGIC_CS_INVITE_OPEN_FLAG_BOX_PROTO, msg1);
+                    NetworkManager.instance.SendMsg((int)Net_Event.LOGIC_CS_INVITE_OPEN_FLAG_BOX, msg1);
                 }
                 IsShowInvite(false);
                 break;
@@ -499,7 +500,7 @@ public class Flag : SceneBase
                 {
                     LOGIC_CS_INJECT_POWER_PROTO msg1 = new LOGIC_CS_INJECT_POWER_PROTO();
                     msg1.player_id = long.Parse(m_playerId);
-                    NetworkManager.instance.SendMsg(NetMessageId.LOGIC_CS_INJECT_POWER_PROTO, msg1);
+                    NetworkManager.instance.SendMsg((int)Net_Event.LOGIC_CS_INJECT_POWER, msg1);
                 }
                 else
                 {
@@ -746,7 +747,7 @@ public class Flag : SceneBase
     {
         switch (nMessageID)
         {
-            case NetMessageId.LOGIC_SC_GET_FLAG_DATA_RET_PROTO:
+            case (int)Net_Event.LOGIC_SC_GET_FLAG_DATA_RET:
                 LOGIC_SC_GET_FLAG_DATA_RET_PROTO msg = ProtobufHelper.ToProtoBuf<LOGIC_SC_GET_FLAG_DATA_RET_PROTO>(pBuffer, nSize);
                 // Card and task state apply only to the viewer's own Flag. Anyone else's page uses
                 // just the injection count below.
@@ -792,7 +793,7 @@ public class Flag : SceneBase
                     m_isFirstIn = false;
                 }
                     break;
-            case NetMessageId.LOGIC_SC_CHOOSE_FLAG_RET_PROTO:
+            case (int)Net_Event.LOGIC_SC_CHOOSE_FLAG_RET:
                 LOGIC_SC_CHOOSE_FLAG_RET_PROTO msg1 = ProtobufHelper.ToProtoBuf<LOGIC_SC_CHOOSE_FLAG_RET_PROTO>(pBuffer, nSize);
                 SetCurFlagTitle((int)Flag_status.Doing);
                 for (int i = 0; i < (int)Flag_CardIndex.Denominator; i++)
@@ -822,7 +823,7 @@ public class Flag : SceneBase
                 ((Transform)m_flagBtn.transform.Find("Image")).GetComponent<Image>().overrideSprite = ResourceManager.instance.m_atlasToos.Load(AtlasType.Flag, "pipeiyouxi");
                 
                 break;
-            case NetMessageId.LOGIC_SC_INJECT_POWER_RET_PROTO:
+            case (int)Net_Event.LOGIC_SC_INJECT_POWER_RET:
                 ///注入地图动画
                 LOGIC_SC_INJECT_POWER_RET_PROTO msg2 = ProtobufHelper.ToProtoBuf<LOGIC_SC_INJECT_POWER_RET_PROTO>(pBuffer, nSize);
                 Transform effect = EffectManager.instance.PlayEffect("Prefabs/Effect/2D/FlagBoxThunder", Vector3.zero).transform;
@@ -846,11 +847,11 @@ public class Flag : SceneBase
                     }
                 }
                 break;
-            case NetMessageId.LOGIC_SC_GET_FLAG_BOX_RET_PROTO:
+            case (int)Net_Event.LOGIC_SC_GET_FLAG_BOX_RET:
                 LOGIC_SC_GET_FLAG_BOX_RET_PROTO msg3 = ProtobufHelper.ToProtoBuf<LOGIC_SC_GET_FLAG_BOX_RET_PROTO>(pBuffer, nSize);
                 ShowChest(msg3);
                 break;
-            case NetMessageId.LOGIC_SC_OPEN_FLAG_BOX_RET_PROTO:
+            case (int)Net_Event.LOGIC_SC_OPEN_FLAG_BOX_RET:
                 // The chest placeholder is shown. The actual item list comes from FlagData.
                 ShowReward(null);
                 // Opening the box ends the current task, so the page may switch to the no-attempts
@@ -858,7 +859,7 @@ public class Flag : SceneBase
                 m_FlagStatus = (int)Flag_Finish_Status.No_Doing;
                 CheckFlagLeftTime();
                 break;
-            case NetMessageId.LOGIC_SC_GET_INJECT_RECORD_RET_PROTO:
+            case (int)Net_Event.LOGIC_SC_GET_INJECT_RECORD_RET:
                 LOGIC_SC_GET_INJECT_RECORD_RET_PROTO msg4 = ProtobufHelper.ToProtoBuf<LOGIC_SC_GET_INJECT_RECORD_RET_PROTO>(pBuffer, nSize);
                 List<RecordInfo> buff = new List<RecordInfo>();
                 for(int i = 0;i < msg4.record_list.Count;i++)

@@ -31,8 +31,8 @@ public class FlagData
         this.m_InviteList = new List<StructFriendItemData>();
         int[] msgs = 
         {
-            Protocol.USER_SC_OPEN_FLAG_BOX_RET,
-            Protocol.FRIEND_SC_REC_BOX_INVITE_NOTIFY,
+            (int)Net_Event.LOGIC_SC_OPEN_FLAG_BOX_RET,
+            (int)Net_Event.LOGIC_SC_REC_BOX_INVITE,
         };
         // Registering in the constructor means the first touch of instance is what starts
         // listening for these two messages.
@@ -44,7 +44,7 @@ public class FlagData
         switch (nMessageID)
         {
             //在线通知有人送我旗子
-            case Protocol.FRIEND_SC_REC_BOX_INVITE_NOTIFY:
+            case (int)Net_Event.LOGIC_SC_REC_BOX_INVITE:
                 LOGIC_SC_REC_BOX_INVITE_PROTO rec_box = ProtobufHelper.ToProtoBuf<LOGIC_SC_REC_BOX_INVITE_PROTO>(pBuffer, nSize);
                 var data = FriendData.instance.FindIDData(FriendType.Friend, rec_box.invite_player_id);
                 // Duplicates are filtered through StructFriendItemData.Equals, which compares only
@@ -66,7 +66,7 @@ public class FlagData
                 }
                 break;
             //领取旗子
-            case Protocol.USER_SC_OPEN_FLAG_BOX_RET:
+            case (int)Net_Event.LOGIC_SC_OPEN_FLAG_BOX_RET:
                 LOGIC_SC_OPEN_FLAG_BOX_RET_PROTO openFlag = ProtobufHelper.ToProtoBuf<LOGIC_SC_OPEN_FLAG_BOX_RET_PROTO>(pBuffer, nSize);
                 {
                     // With a Flag view open the rewards are shown at once; otherwise they are

@@ -1,5 +1,4 @@
 using WelvoVo;
-using LuaInterface;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
@@ -84,7 +83,7 @@ public class FlagInvitePanel : PanelBase
                 CloseImmediate();
                 // The invite is read before flagInviteBackFun removes it, so this call must stay
                 // ahead of that one.
-                MonoSingleton<WindowManager>.instance.SwitchUI(WindowType.FriendInfoPanel, FlagData.instance.m_InviteList[0].player_id.ToString());
+                MonoSingleton<WindowManager>.instance.SwitchUI(WindowType.Flag, FlagData.instance.m_InviteList[0].player_id.ToString());
                 flagInviteBackFun();
                 break;
         }

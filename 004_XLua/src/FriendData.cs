@@ -398,7 +398,7 @@ public class FriendData
 		List<StructFriendItemData> _list = new List<StructFriendItemData>();
 		for (int i = 0; i < data[_type].Count; i++)
 		{
-			if (data[_type][i].state == FriendState.Online)
+			if (data[_type][i].state == StructFriendItemData.FriendState.OnLine)
 			{
 				_list.Add(data[_type][i]);
 			}

@@ -5,7 +5,6 @@ using System.Collections;
 using UnityEngine.UI;
 using System;
 using UnityEngine.SceneManagement;
-using WelvoVoSerializer;
 
 /// <summary>
 /// Scene controller that gathers the manager singletons, tells the server once loading is done and

@@ -1,14 +1,11 @@
 using DG.Tweening;
 using WelvoVo;
-using WelvoVoSerializer;
-using Networks;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
-using Debuger = Seltenor.Debuger;
 
 public class GameOverPage : SceneBase
 {

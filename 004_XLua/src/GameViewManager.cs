@@ -1,8 +1,6 @@
 using WelvoVo;
 using UnityEngine;
 using System.Collections.Generic;
-using QuarotoGrid;
-using WelvoVoSerializer;
 using System;
 using UnityEngine.UI;
 using UnityEngine.Events;

@@ -176,7 +176,7 @@ public class HallUI : MonoBehaviour
     {
         int[] protocals = new int[]
         {
-            (int)ProtocalDefine1.GET_CHAT_MSG_RET_PROTO_ID
+            (int)Net_Event.LOGIC_SC_GET_CHAT_MSG
         };
         // This unregisters the chat reply protocol that ReadChatLayer registered.
         MonoSingleton<NetworkManager>.Instance.UnRegisterMessageHandler(protocals);
@@ -227,7 +227,7 @@ public class HallUI : MonoBehaviour
 
         int[] protocals = new int[]
         {
-            (int)ProtocalDefine1.GET_CHAT_MSG_RET_PROTO_ID
+            (int)Net_Event.LOGIC_SC_GET_CHAT_MSG
         };
         // The handler is registered before the request below is sent, so the chat reply has a
         // receiver when it comes back.
@@ -235,7 +235,7 @@ public class HallUI : MonoBehaviour
 
         //发送
         LOGIC_CS_GET_SERVER_CHAT_MSG_PROTO csMsg = new LOGIC_CS_GET_SERVER_CHAT_MSG_PROTO();
-        MonoSingleton<NetworkManager>.Instance.SendMsg((int)ProtocalDefine1.GET_CHAT_MSG_PROTO_ID, csMsg);
+        MonoSingleton<NetworkManager>.Instance.SendMsg((int)Net_Event.LOGIC_CS_GET_SERVER_CHAT_MSG, csMsg);
     }
 
 
@@ -262,7 +262,7 @@ public class HallUI : MonoBehaviour
         switch (nMessageID)
         {
             //聊天
-            case (int)ProtocalDefine1.GET_CHAT_MSG_RET_PROTO_ID:
+            case (int)Net_Event.LOGIC_SC_GET_CHAT_MSG:
                 LOGIC_SC_GET_CHAT_MSG_PROTO scMsg = ProtobufHelper.ToProtoBuf<LOGIC_SC_GET_CHAT_MSG_PROTO>(pBuffer, nSize);
 
                 for (int i = 0; i < scMsg.chat_info.Count; i++)
@@ -372,7 +372,7 @@ public class HallUI : MonoBehaviour
 
             EventListener.Get(currentLine.gameObject).onClick += (a) =>
             {
-                MonoSingleton<NetworkManager>.Instance.SendMsg((int)ProtocalDefine1.GET_LINE_LIST_PROTO_ID, new LOGIC_CS_GET_LINE_LIST_PROTO());
+                MonoSingleton<NetworkManager>.Instance.SendMsg((int)Net_Event.LOGIC_CS_GET_LINE_LIST, new LOGIC_CS_GET_LINE_LIST_PROTO());
             };
             MonoSingleton<BrodcastManager>.Instance.RegedistEventCallBack(BroadCastIDEnum.OutsideClick, (eventid, args) =>
             {
@@ -381,8 +381,8 @@ public class HallUI : MonoBehaviour
 
 
 
-            MonoSingleton<NetworkManager>.Instance.SendMsg((int)ProtocalDefine1.GET_LINE_LIST_PROTO_ID, new LOGIC_CS_GET_LINE_LIST_PROTO());
-            MonoSingleton<NetworkManager>.Instance.RegisterMsgHandler((int)ProtocalDefine1.GET_LINE_LIST_RET_PROTO_ID, (nMessageID, pBuffer, nSize) =>
+            MonoSingleton<NetworkManager>.Instance.SendMsg((int)Net_Event.LOGIC_CS_GET_LINE_LIST, new LOGIC_CS_GET_LINE_LIST_PROTO());
+            MonoSingleton<NetworkManager>.Instance.RegisterMsgHandler((int)Net_Event.LOGIC_SC_GET_LINE_LIST_RET, (nMessageID, pBuffer, nSize) =>
             {
                 data = ProtobufHelper.ToProtoBuf<LOGIC_SC_GET_LINE_LIST_RET_PROTO>(pBuffer, nSize);
                 // The first reply, sent from Awake, only sets the current line label. Every later
@@ -434,7 +434,7 @@ public class HallUI : MonoBehaviour
                 }
                 LOGIC_CS_CHANGE_LIST_PROTO _data = new LOGIC_CS_CHANGE_LIST_PROTO();
                 _data.line_num = data.line_num;
-                MonoSingleton<NetworkManager>.Instance.SendMsg((int)ProtocalDefine1.CHANGE_LIST_PROTO_ID, _data);
+                MonoSingleton<NetworkManager>.Instance.SendMsg((int)Net_Event.LOGIC_CS_CHANGE_LIST, _data);
 
 
                 // After the change request, the hall is rebuilt by going through the Loading scene

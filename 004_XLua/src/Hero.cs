@@ -350,7 +350,7 @@ public class Hero : Entity
 
 	#region 射击状态
 	//进入射击状态
-	public void EnterShootState(int skillIndex)
+	public void EnterShootState(int skillIndex = 0)
 	{
        
 	}

@@ -1,7 +1,6 @@
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.UI.Extensions;
 using System.Collections.Generic;
 
 
@@ -67,7 +66,7 @@ public class HeroInfoPanel : PanelBase
                 if (haveItems)
                 {
                     int iconIdx = i;
-                    EventTriggerListener.Get(CommonTools.FindChildGameObject(EquipIcon, "bg")).onClick = (GameObject obj) => onClick(equipId, iconIdx);
+                    EventListener.Get(CommonTools.FindChildGameObject(EquipIcon, "bg")).onClick = (GameObject obj) => onClick(equipId, iconIdx);
 
                     //图标
                     Sprite sprite = null;
@@ -103,8 +102,8 @@ public class HeroInfoPanel : PanelBase
         HeroWithControl localPlayer = MonoSingleton<HeroManager>.instance.m_heroWC;
         if (localPlayer == null || null == m_text)
             return;
-        int precent_atk = localPlayer.m_entityData.GetInt(((int)HumanProp.ADDATTACKMUL + ""));
-        int precent_def = localPlayer.m_entityData.GetInt(((int)HumanProp.ADDDEFENCEMUL + ""));
+        int precent_atk = localPlayer.m_entityData.GetInt(((int)EntityProp.ROLE_AT_PERCENT + ""));
+        int precent_def = localPlayer.m_entityData.GetInt(((int)EntityProp.ROLE_AT_DF_PERCENT + ""));
 
         string str = string.Empty;
         str += string.Format(StringDefine.heroInfo1, precent_atk);

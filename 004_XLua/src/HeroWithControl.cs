@@ -199,7 +199,7 @@ public class HeroWithControl : Hero
                 range.Relive();
             }
         }
-        audioManager.PlaySound(AudioType.Voice, "Sounds/Character/" + m_entityData.GetString("modelDir") + "/relive");
+        audioManager.PlaySound((int)AudioType.Relive, "Sounds/Character/" + m_entityData.GetString("modelDir") + "/relive");
         if (EntityDefine.isUseLocalView)
         {
             EntityManager.instance.LocalViewCheckAll();

@@ -62,7 +62,7 @@ public class Item : MonoBehaviour
 
     protected void CheckLayer()
     {
-        CommonTools.SetLayer(gameObject, true);
+        CommonTools.SetLayer(gameObject, true, 0);
     }
 
     void AddItemText()
@@ -83,7 +83,7 @@ public class Item : MonoBehaviour
     //通过现有实体重新赋值
     public void ReInit()
     {
-        if (m_entityData.GetInt( AttriTypeDefine.viewType ) == 1 && m_item)
+        if (m_entityData.GetInt( (int)EntityProp.ITEM_VIEW_TYPE + "" ) == 1 && m_item)
         {
             m_item.SetActive(false);
         }
@@ -133,22 +133,22 @@ public class Item : MonoBehaviour
 
             GameObject item=null;
 
-            if (m_entityData.GetInt(AttriTypeDefine.f_type) == (int)EntityType.buff)
+            if (m_entityData.GetInt((int)EntityProp.ITEM_F_TYPE + "") == (int)ItemType.BUFF)
             {
-                item = GameObject.Instantiate( MonoSingleton<ResourceManager>.instance.Load<GameObject>("Prefabs/Item/Buff/" + entityData.GetString(AttriTypeDefine.effectName) ) );
+                item = GameObject.Instantiate( MonoSingleton<ResourceManager>.instance.Load<GameObject>("Prefabs/Item/Buff/" + entityData.GetString((int)EntityProp.ITEM_EFFECT_NAME + "") ) );
                 AddBottomEffect();
             }
-            else if (m_entityData.GetInt(AttriTypeDefine.f_type) == (int)EntityType.box)
+            else if (m_entityData.GetInt((int)EntityProp.ITEM_F_TYPE + "") == (int)ItemType.BOX)
             {
-                Debuger.DLog("effectName = " + entityData.GetString(AttriTypeDefine.effectName));
-                item = GameObject.Instantiate(MonoSingleton<ResourceManager>.instance.Load<GameObject>("Prefabs/Item/Box/" + entityData.GetString(AttriTypeDefine.effectName)));
+                Debuger.DLog("effectName = " + entityData.GetString((int)EntityProp.ITEM_EFFECT_NAME + ""));
+                item = GameObject.Instantiate(MonoSingleton<ResourceManager>.instance.Load<GameObject>("Prefabs/Item/Box/" + entityData.GetString((int)EntityProp.ITEM_EFFECT_NAME + "")));
                 // Boxes stay still and sit centred, with no float offset; since the flag is never
                 // reset, this must happen before InitWithResource.
                 m_isNeedMoveAction = false;
             }
-            else if (m_entityData.GetInt(AttriTypeDefine.f_type) == (int)EntityType.buttle_art)
+            else if (m_entityData.GetInt((int)EntityProp.ITEM_F_TYPE + "") == (int)ItemType.SKILL_ICON)
             {
-                var icon = MonoSingleton<ResourceManager>.instance.Load<Sprite>("Image/Skill/SkillIcon/" + entityData.GetString(AttriTypeDefine.effectName));
+                var icon = MonoSingleton<ResourceManager>.instance.Load<Sprite>("Image/Skill/SkillIcon/" + entityData.GetString((int)EntityProp.ITEM_EFFECT_NAME + ""));
                 item = new GameObject();
                 item.AddComponent<SpriteRenderer>().sprite = icon;
                 item.AddComponent<CameraFacing>();
@@ -158,24 +158,24 @@ public class Item : MonoBehaviour
                 // SendNearMessage when the hero comes near.
                 ShowName();
             }
-            else if (m_entityData.GetInt(AttriTypeDefine.f_type) == (int)EntityType.gear)
+            else if (m_entityData.GetInt((int)EntityProp.ITEM_F_TYPE + "") == (int)ItemType.EQUIP)
             {
-                var icon2 = MonoSingleton<ResourceManager>.instance.Load<Sprite>("Image/EquipIcon/" + entityData.GetString(AttriTypeDefine.effectName));
+                var icon2 = MonoSingleton<ResourceManager>.instance.Load<Sprite>("Image/EquipIcon/" + entityData.GetString((int)EntityProp.ITEM_EFFECT_NAME + ""));
                 item = new GameObject();
                 item.AddComponent<SpriteRenderer>().sprite = icon2;
                 item.AddComponent<CameraFacing>();
                 item.transform.localScale = new Vector3(0.3f, 0.3f, 0.3f);
                 AddBottomEffect();
             }
-            else if (m_entityData.GetInt(AttriTypeDefine.f_type) == (int)EntityType.equipment)
+            else if (m_entityData.GetInt((int)EntityProp.ITEM_F_TYPE + "") == (int)ItemType.WEAPON)
             {
-                Debuger.DLog("effectName = " + entityData.GetString(AttriTypeDefine.effectName));
-                item = GameObject.Instantiate(MonoSingleton<ResourceManager>.instance.Load<GameObject>("Prefabs/Model/MagicWeapon/" + entityData.GetString(AttriTypeDefine.effectName)));
+                Debuger.DLog("effectName = " + entityData.GetString((int)EntityProp.ITEM_EFFECT_NAME + ""));
+                item = GameObject.Instantiate(MonoSingleton<ResourceManager>.instance.Load<GameObject>("Prefabs/Model/MagicWeapon/" + entityData.GetString((int)EntityProp.ITEM_EFFECT_NAME + "")));
                 AddBottomEffect();
             }
-            else if (m_entityData.GetInt(AttriTypeDefine.f_type) == (int)EntityType.runestone)
+            else if (m_entityData.GetInt((int)EntityProp.ITEM_F_TYPE + "") == (int)ItemType.RUNE)
             {
-                var icon3 = MonoSingleton<ResourceManager>.instance.m_atlasToos.Load(AtlasType.Icon_Rune, entityData.GetString(AttriTypeDefine.effectName));
+                var icon3 = MonoSingleton<ResourceManager>.instance.m_atlasToos.Load(AtlasType.Icon_Rune, entityData.GetString((int)EntityProp.ITEM_EFFECT_NAME + ""));
                 item = new GameObject();
                 item.AddComponent<SpriteRenderer>().sprite = icon3;
                 item.AddComponent<CameraFacing>();
@@ -194,11 +194,11 @@ public class Item : MonoBehaviour
 
         // Items with viewType 1 are shown only to the hero whose entity ID equals the letMyGo
         // value; with no hero they stay hidden.
-        if (m_entityData.GetInt( AttriTypeDefine.viewType ) == 1 && m_item)
+        if (m_entityData.GetInt( (int)EntityProp.ITEM_VIEW_TYPE + "" ) == 1 && m_item)
         {
             if (MonoSingleton<HeroManager>.instance.m_heroWC)
             {
-                if (m_entityData.GetInt(AttriTypeDefine.letMyGo + string.Empty) ==
+                if (m_entityData.GetInt((int)EntityProp.ITEM_LET_MY_GO + string.Empty) ==
                     MonoSingleton<HeroManager>.instance.m_heroWC.m_entityData.m_entityID)
                 {
                     m_item.SetActive(true);
@@ -245,7 +245,7 @@ public class Item : MonoBehaviour
 
     void ShowName()
     {
-        SetText(m_entityData.GetString( AttriTypeDefine.name), m_entityData.GetInt(AttriTypeDefine.quality));
+        SetText(m_entityData.GetString( (int)EntityProp.ROLE_NAME + ""), m_entityData.GetInt((int)EntityProp.ITEM_QUALITY + ""));
     }
 
     public void OpenChest()
@@ -359,12 +359,12 @@ public class Item : MonoBehaviour
 
     public bool IsChest()
     {
-        return m_entityData.GetInt(AttriTypeDefine.f_type) == (int)EntityType.chest;
+        return m_entityData.GetInt((int)EntityProp.ITEM_F_TYPE + "") == (int)ItemType.CHEST;
     }
 
     public bool IsBox()
     {
-        return m_entityData.GetInt(AttriTypeDefine.f_type) == (int)EntityType.box;
+        return m_entityData.GetInt((int)EntityProp.ITEM_F_TYPE + "") == (int)ItemType.BOX;
     }
 
     //点击触发类型
@@ -381,9 +381,9 @@ public class Item : MonoBehaviour
         var grid = MonoSingleton<MapManager>.instance.GetMapGridPos(m_root.position);
     }
 
-    public void SendNearMessage(bool isNear)
+    public void SendNearMessage(bool isNear = true)
     {
-        if (m_entityData.GetInt(AttriTypeDefine.f_type) != (int)EntityType.runestone)
+        if (m_entityData.GetInt((int)EntityProp.ITEM_F_TYPE + "") != (int)ItemType.RUNE)
         {
             MonoSingleton<BrodcastManager>.instance.Brosat(BroadCastIDEnum.HeroCloseOneWeapon, isNear, m_entityData.m_entityID);
         }
@@ -411,12 +411,12 @@ public class Item : MonoBehaviour
     //是否可以自动触发
     public bool IsTouch()
     {
-        return m_entityData.GetInt(AttriTypeDefine.touch) == 1;
+        return m_entityData.GetInt((int)EntityProp.ITEM_TOUCH + "") == 1;
     }
 
     public bool IsRune()
     {
-        return m_entityData.GetInt(AttriTypeDefine.f_type) == (int)EntityType.runestone;
+        return m_entityData.GetInt((int)EntityProp.ITEM_F_TYPE + "") == (int)ItemType.RUNE;
     }
 
     public void EntityDataHandler(string key,object value)
@@ -428,11 +428,11 @@ public class Item : MonoBehaviour
             var tempkey = int.Parse(key);
             switch (tempkey)
             {
-                case AttriTypeDefine.letMyGo:
+                case (int)EntityProp.ITEM_LET_MY_GO:
                     // This only reveals the item, never hides it; hiding on a change of owner
                     // happens only in InitData.
                     if (MonoSingleton<HeroManager>.instance.m_heroWC && (int)value == MonoSingleton<HeroManager>.instance.m_heroWC.m_entityData.m_entityID
-                        && m_entityData.GetInt(AttriTypeDefine.viewType) == 1)
+                        && m_entityData.GetInt((int)EntityProp.ITEM_VIEW_TYPE + "") == 1)
                     {
                         m_item.SetActive(true);
                     }

@@ -20,17 +20,17 @@ public class ItemDesc
 		// Requires an object named "CanvasCamera" to exist when the instance is first built.
 		UIcamera = GameObject.Find("CanvasCamera").GetComponent<Camera>();
 
-        itemDescObj = Singleton<ResourceManager>.instance.CreateGameObject("Prefabs/Parts/Item_Desc",false);
+        itemDescObj = MonoSingleton<ResourceManager>.instance.CreateGameObject("Prefabs/Parts/Item_Desc",false);
 		itemDescObj.name = "Item_Desc";
 
-        Singleton<LayerManager>.instance.SetLayer(itemDescObj.gameObject, LayerType.TipsLayer);
+        MonoSingleton<LayerManager>.instance.SetLayer(itemDescObj.gameObject, LayerType.TipLayer);
 		InitPos(itemDescObj);
 		itemDescObj.gameObject.SetActive(false);
 
 		name = itemDescObj.transform.Find("Name").GetComponent<Text>();
 		dest = itemDescObj.transform.Find("Dest").GetComponent<Text>();
         // Registered once, because the constructor runs only once through instance.
-        Singleton<BrodcastManager>.instance.RegedistEventCallBack(BroadCastIDEnum.OutsideClick, (BroadCastIDEnum eventID, object[] args) => { this.itemDescObj.SetActive(false); });
+        MonoSingleton<BrodcastManager>.instance.RegedistEventCallBack(BroadCastIDEnum.OutsideClick, (BroadCastIDEnum eventID, object[] args) => { this.itemDescObj.SetActive(false); });
 	}
 
 	public static ItemDesc instance

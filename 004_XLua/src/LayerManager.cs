@@ -59,7 +59,7 @@ public class LayerManager : MonoSingleton<LayerManager>
         // overrides this size.
         image.transform.GetComponent<RectTransform>().sizeDelta = new Vector2(Screen.width, Screen.height);
         image.color = new Color(0, 0, 0, 0);
-        EventTriggerListener.Get(outSideObj).onDown += delegate (GameObject o) {
+        EventListener.Get(outSideObj).onDown += delegate (GameObject o) {
             MonoSingleton<BrodcastManager>.instance.Brosat(BroadCastIDEnum.OutsideClick);
         };
         return outSideObj;

@@ -57,7 +57,7 @@ public class MagicBall : Fly
         FIGHT_CS_TRRIGER_SKILL_EFFECT_PROTO msg = new FIGHT_CS_TRRIGER_SKILL_EFFECT_PROTO();
         msg.bulletID = m_flyData.m_flyID;
         Debuger.Log("FIGHT_CS_TRRIGER_SKILL_EFFECT:" + msg.bulletID);
-        MonoSingleton<NetworkManager>.instance.SendMsg(Protocol.FIGHT_CS_TRRIGER_SKILL_EFFECT, msg);
+        MonoSingleton<NetworkManager>.instance.SendMsg((int)Net_Event.FIGHT_CS_TRRIGER_SKILL_EFFECT, msg);
     }
 
     public override void InitData(FlyData flyData, SkillData skillData)

@@ -62,7 +62,7 @@ public class MapManager : MonoSingleton<MapManager>
 			m_width = 20;
 			m_height = 20;
 			//阻挡信息
-			m_blockArray = MapDefineEx.blockArray;
+			m_blockArray = MapDefine.blockArray;
 			//格子信息
 			m_blockSize = 0.2f;
 			//地图的整体数量
@@ -241,7 +241,7 @@ public class MapManager : MonoSingleton<MapManager>
 
 	}
 	//获取节点的格子坐标
-	public Vector2 GetMapGridPos(Vector3 pos,MapDirection dir)
+	public Vector2 GetMapGridPos(Vector3 pos,MapDirection dir = MapDirection.Center)
 	{
 		int x = Mathf.FloorToInt(pos.x / m_blockSize);
 		int z = Mathf.FloorToInt(pos.z / m_blockSize);
@@ -504,7 +504,7 @@ public class MapManager : MonoSingleton<MapManager>
 	//消息处理注册
 	void RegNetMsgHandler()
 	{
-		int[] msgIDs = new int[]{((int)WelvoVo.MSG_TYPE.FIGHT_SC_POSION_UPDATE)};
+		int[] msgIDs = new int[]{((int)Net_Event.FIGHT_SC_POSION_UPDATE)};
 		MonoSingleton<NetworkManager> .instance.RegisterMsgHandler(msgIDs, NetMsgHandler);
 	}
 
@@ -512,7 +512,7 @@ public class MapManager : MonoSingleton<MapManager>
 	{
 		switch (nMessageID)
 		{
-		case ((int)WelvoVo.MSG_TYPE.FIGHT_SC_POSION_UPDATE):
+		case ((int)Net_Event.FIGHT_SC_POSION_UPDATE):
 		{
 			WelvoVo.FIGHT_SC_POSION_UPDATE_PROTO netMsg = ProtobufHelper.ToProtoBuf<WelvoVo.FIGHT_SC_POSION_UPDATE_PROTO>(pBuffer,nSize);
 			Debuger.DLog("<color=yellow>FIGHT_SC_POSION_UPDATE:" + CommonTools.ObjectToJson(netMsg) + "</color>");

@@ -237,7 +237,7 @@ public class MiniMap : MonoBehaviour
         // before that compared against -1.
         if (selfCamp == -1)
         {
-            selfCamp = HeroManager.instance.m_heroWC.m_entityData.GetInt(EntityParam.camp + "");
+            selfCamp = HeroManager.instance.m_heroWC.m_entityData.GetInt((int)EntityProp.ROLE_CAMPID + "");
             // Passing true re-applies the own-team filter now that selfCamp is known.
             UpdateHeroVision(true);
         }
@@ -554,7 +554,7 @@ public class MiniMap : MonoBehaviour
         {
             Hero _hero = item.Value;
             uint id = _hero.m_entityData.m_entityID;
-            int camp = _hero.m_entityData.GetInt(EntityParam.camp + "");
+            int camp = _hero.m_entityData.GetInt((int)EntityProp.ROLE_CAMPID + "");
             if (d_headImg.ContainsKey(id))
             {
                 if (m_isShowSelf)
@@ -587,7 +587,7 @@ public class MiniMap : MonoBehaviour
         {
             Entity _hero = item;
             uint id = _hero.m_entityData.m_entityID;
-            int camp = _hero.m_entityData.GetInt(EntityParam.camp + "");
+            int camp = _hero.m_entityData.GetInt((int)EntityProp.ROLE_CAMPID + "");
             if (!d_headImg.ContainsKey(id))
             {
                 var head = CreateHead(_hero.m_entityData, type);
@@ -660,7 +660,7 @@ public class MiniMap : MonoBehaviour
         {
             Hero _hero = item.Value;
             uint id = _hero.m_entityData.m_entityID;
-            int camp = _hero.m_entityData.GetInt(EntityParam.camp + "");
+            int camp = _hero.m_entityData.GetInt((int)EntityProp.ROLE_CAMPID + "");
             if (_hero.IsAlive())
             {
                 if (d_headImg.ContainsKey(id) || ad_id == id && ds_id == id || camp == selfCamp)
@@ -699,7 +699,7 @@ public class MiniMap : MonoBehaviour
 
         if (type == EntityType.HERO)
         {
-            int camp = _data.GetInt(EntityParam.camp + "");
+            int camp = _data.GetInt((int)EntityProp.ROLE_CAMPID + "");
             if (_data.m_isMe || selfCamp == camp)
             {
                 if (_data.m_isMe)

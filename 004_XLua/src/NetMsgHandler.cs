@@ -1,8 +1,4 @@
 using System;
-using Debuger = MyDebuger.Debuger;
-using Core;
-using KXSGCodec;
-using codecs;
 using WelvoVo;
 
 
@@ -34,34 +30,34 @@ public class NetMsgHandler
     {
         // Every ID listed here must have a case in NetBackcall, because the default branch throws
         // for any ID it does not handle.
-        int[] msgNums = { (int)LoginCode.SC_SIGN_IN_PROTO, 
-                            (int)LoginCode.SC_CREATE_PLAYER_PROTO, 
-                            (int)LogicCode.SC_PROP_UPDATE_PROTO,
-                            (int)MatchingCode.SC_MATCHING_RESULT_PROTO, 
-                            (int)MatchingCode.SC_CONFIRM_PROTO,
-                            (int)MatchingCode.SC_REFUSE_PROTO,
-                            (int)FightCode.FIGHT_SC_LOAD_SCENE_PROTO,
-                            (int)LogicCode.SC_SIGN_UPDATE_PROTO,
-                            (int)LogicCode.SC_GET_RELATION_DATA_RET_PROTO,
+        int[] msgNums = { (int)Net_Event.LOGIN_SC_SIGN_IN, 
+                            (int)Net_Event.LOGIN_SC_CREATE_PLAYER, 
+                            (int)Net_Event.LOGIC_SC_PROP_UPDATE,
+                            (int)Net_Event.MATCHING_SC_MATCHING_RESULT, 
+                            (int)Net_Event.MATCHING_SC_CONFIRM,
+                            (int)Net_Event.MATCHING_SC_REMATCHING,
+                            (int)Net_Event.FIGHT2_SC_LOAD_SCENE,
+                            (int)Net_Event.LOGIC_SC_SIGN_UPDATE,
+                            (int)Net_Event.LOGIC_SC_GET_RELATION_DATA_RET,
 
-                            (int)LogicCode.SC_NEW_APPLY_PROTO,
-                            (int)LogicCode.SC_APPLY_FRIEND_RET_PROTO,
-                            (int)LogicCode.SC_GET_RELATION_FRESH_DATA_RET_PROTO,
-                            (int)LogicCode.SC_DEAL_RELATION_RET_PROTO,
-                            (int)LogicCode.SC_ADD_BLACK_RET_PROTO,
+                            (int)Net_Event.LOGIC_SC_NEW_APPLY,
+                            (int)Net_Event.LOGIC_SC_APPLY_FRIEND_RET,
+                            (int)Net_Event.LOGIC_CS_GET_RELATION_FRESH_DATA_RET,
+                            (int)Net_Event.LOGIC_SC_DEAL_RELATION_RET,
+                            (int)Net_Event.LOGIC_SC_ADD_BLACK_RET,
 
-                            (int)LogicCode.ACHIEVE_DTA_PROTO,
-                            (int)LogicCode.SEND_CLIENT_TEXT_PROTO,
-                            (int)LogicCode.RES_ACHIEVE_RWD_PROTO,
-                            (int)LogicCode.RES_ACHIEVE_GRADE_RWD_PROTO,
-            (int)LogicCode.ACTIVE_DESC_LIST_PROTO,
-            (int)MatchingCode.SC_MATCH_PROTO,
-            (int)MatchingCode.SC_MATCH_CANCEL_PROTO,
+                            (int)Net_Event.LOGIC_SC_ACHIEVE_DATA,
+                            (int)Net_Event.LOGIC_SC_SEND_CLIENT_TEXT,
+                            (int)Net_Event.LOGIC_SC_RES_ACHIEVE_RWD,
+                            (int)Net_Event.LOGIC_SC_RES_ACHIEVE_GRADE_RWD,
+            (int)Net_Event.LOGIC_SC_NOTIFY_HAS_REWARD,
+            (int)Net_Event.MATCHING_SC_MATCH,
+            (int)Net_Event.MATCHING_SC_STOP_MATCH,
 
-            (int)FightCode.EVENT_NOTIFY_PROTO,
-            (int)LogicCode.GET_ALL_ITEM_RET_PROTO,
+            (int)Net_Event.FIGHT_SC_EVENT_NOTIFY_PROTO,
+            (int)Net_Event.LOGIC_SC_GET_ALL_ITEM_RET,
             //新的符印
-            (int)FightCode.RUNE_UPDATE_PROTO,
+            (int)Net_Event.FIGHT_SC_RUNE_UPDATE,
         };
         NetworkManager.instance.RegisterMsgHandler(msgNums, NetBackcall);
     }
@@ -92,13 +88,13 @@ public class NetMsgHandler
         // would decode it as the wrong message.
         switch (nMessageID)
         {
-            case (int)LogicCode.GET_ALL_ITEM_RET_PROTO://背包道具
+            case (int)Net_Event.LOGIC_SC_GET_ALL_ITEM_RET://背包道具
                 {
                     LOGIC_SC_GET_ALL_ITEM_RET_PROTO protodata = ProtobufHelper.ToProtoBuf<LOGIC_SC_GET_ALL_ITEM_RET_PROTO>(pBuffer, nSize);
                     BagData.instance.SetData(protodata);
                 }
                 break;
-            case (int)FightCode.EVENT_NOTIFY_PROTO:
+            case (int)Net_Event.FIGHT_SC_EVENT_NOTIFY_PROTO:
                 {
                     FIGHT_SC_EVENT_NOTIFY_PROTO protodata = ProtobufHelper.ToProtoBuf<FIGHT_SC_EVENT_NOTIFY_PROTO>(pBuffer, nSize);
                     // bossNum is shared across messages and grows by one per grid, so every
@@ -117,7 +113,7 @@ public class NetMsgHandler
                     }
                 }
                 break;
-            case (int)LoginCode.SC_SIGN_IN_PROTO://登陆返回
+            case (int)Net_Event.LOGIN_SC_SIGN_IN://登陆返回
                 {
                     LOGIN_SC_SIGN_IN_PROTO protoData = ProtobufHelper.ToProtoBuf<LOGIN_SC_SIGN_IN_PROTO>(pBuffer, nSize);
                     // A result of 1 means success here. Any other value is shown to the player as
@@ -171,7 +167,7 @@ public class NetMsgHandler
                     
                 }
                 break;
-            case (int)LogicCode.SC_PROP_UPDATE_PROTO://道具更新属性
+            case (int)Net_Event.LOGIC_SC_PROP_UPDATE://道具更新属性
                 {
                     LOGIC_SC_PROP_UPDATE_PROTO protoData = ProtobufHelper.ToProtoBuf<LOGIC_SC_PROP_UPDATE_PROTO>(pBuffer, nSize);
                     UserData.instance._UpdateBase(protoData);
@@ -188,7 +184,7 @@ public class NetMsgHandler
 
 
             //匹配
-            case (int)MatchingCode.SC_MATCHING_RESULT_PROTO://结果
+            case (int)Net_Event.MATCHING_SC_MATCHING_RESULT://结果
                 {
                     MATCHING_SC_MATCHING_RESULT_PROTO protoData = ProtobufHelper.ToProtoBuf<MATCHING_SC_MATCHING_RESULT_PROTO>(pBuffer, nSize);
                     GameObject canvasGameObject = UnityEngine.GameObject.Find("ControlCanvas");
@@ -214,7 +210,7 @@ public class NetMsgHandler
                     }
                 }
                 break;
-            case (int)MatchingCode.SC_CONFIRM_PROTO://接收匹配确认状态
+            case (int)Net_Event.MATCHING_SC_CONFIRM://接收匹配确认状态
                 {
                     MATCHING_SC_CONFIRM_PROTO protoData = ProtobufHelper.ToProtoBuf<MATCHING_SC_CONFIRM_PROTO>(pBuffer, nSize);
                     PanelBase panel = PanelManager.instance.GetCurrent();
@@ -228,7 +224,7 @@ public class NetMsgHandler
                     }
                 }
                 break;
-            case (int)MatchingCode.SC_REFUSE_PROTO://拒绝匹配
+            case (int)Net_Event.MATCHING_SC_REMATCHING://拒绝匹配
                 {
                     PanelBase panel = PanelManager.instance.GetCurrent();
                     if (panel != null)
@@ -244,7 +240,7 @@ public class NetMsgHandler
                 }
                 break;
             /* ------------------------ 前辈的坑 start-----------------------------*/
-            case (int)FightCode.FIGHT_SC_LOAD_SCENE_PROTO://返回战斗数据 //从人物选择界面进入战斗场景
+            case (int)Net_Event.FIGHT2_SC_LOAD_SCENE://返回战斗数据 //从人物选择界面进入战斗场景
                 {
                     // A null buffer still closes the matching panel and switches scene; it just
                     // adds no loading data.
@@ -271,7 +267,7 @@ public class NetMsgHandler
 
          
             //签到数据
-            case (int)LogicCode.SC_SIGN_UPDATE_PROTO:
+            case (int)Net_Event.LOGIC_SC_SIGN_UPDATE:
                 {
                     LOGIC_SC_SIGN_UPDATE_PROTO protoData = ProtobufHelper.ToProtoBuf<LOGIC_SC_SIGN_UPDATE_PROTO>(pBuffer, nSize);
                     UserData.instance.SetInt("signNum", protoData.signDays);
@@ -280,7 +276,7 @@ public class NetMsgHandler
                 }
                 break;
             //好友
-            case (int)LogicCode.SC_GET_RELATION_DATA_RET_PROTO:
+            case (int)Net_Event.LOGIC_SC_GET_RELATION_DATA_RET:
                 {
                     LOGIC_SC_GET_RELATION_DATA_RET_PROTO protoData = ProtobufHelper.ToProtoBuf<LOGIC_SC_GET_RELATION_DATA_RET_PROTO>(pBuffer, nSize);
                     // 1 is friends, 2 is applications, 3 is the shield list; any other type is
@@ -301,21 +297,21 @@ public class NetMsgHandler
                     }
                 }
                 break;
-            case (int)LogicCode.SC_NEW_APPLY_PROTO://新的申请
+            case (int)Net_Event.LOGIC_SC_NEW_APPLY://新的申请
                 {
                     LOGIC_SC_NEW_APPLY_PROTO protoData = ProtobufHelper.ToProtoBuf<LOGIC_SC_NEW_APPLY_PROTO>(pBuffer, nSize);
                     FriendData.instance.AddData(FriendType.Apply, protoData.player_info);
                     
                 }
                 break;
-            case (int)LogicCode.SC_APPLY_FRIEND_RET_PROTO://接受请求
+            case (int)Net_Event.LOGIC_SC_APPLY_FRIEND_RET://接受请求
                 {
                     LOGIC_SC_APPLY_FRIEND_RET_PROTO protoData = ProtobufHelper.ToProtoBuf<LOGIC_SC_APPLY_FRIEND_RET_PROTO>(pBuffer, nSize);
                     FriendData.instance.AddData(FriendType.Friend, protoData.player_info);
                     FriendData.instance.RemoveData(FriendType.Apply, protoData.player_info.player_id);
                 }
                 break;
-            case (int)LogicCode.SC_GET_RELATION_FRESH_DATA_RET_PROTO://状态数据
+            case (int)Net_Event.LOGIC_CS_GET_RELATION_FRESH_DATA_RET://状态数据
                 {
                     LOGIC_CS_GET_RELATION_FRESH_DATA_RET_PROTO protoData = ProtobufHelper.ToProtoBuf<LOGIC_CS_GET_RELATION_FRESH_DATA_RET_PROTO>(pBuffer, nSize);
                     for (int i = 0; i < protoData.play_list.Count; i++)
@@ -358,7 +354,7 @@ public class NetMsgHandler
                     FriendData.instance.dynamicOver = true;
                 }
                 break;
-            case (int)LogicCode.SC_DEAL_RELATION_RET_PROTO://操作
+            case (int)Net_Event.LOGIC_SC_DEAL_RELATION_RET://操作
                 {
                     LOGIC_SC_DEAL_RELATION_RET_PROTO protoData = ProtobufHelper.ToProtoBuf<LOGIC_SC_DEAL_RELATION_RET_PROTO>(pBuffer, nSize);
                     // Agreeing also asks for fresh friend status, because a new friend's state is
@@ -386,20 +382,20 @@ public class NetMsgHandler
 
                 }
                 break;
-            case (int)LogicCode.SC_ADD_BLACK_RET_PROTO://加入黑名单
+            case (int)Net_Event.LOGIC_SC_ADD_BLACK_RET://加入黑名单
                 {
                     LOGIC_SC_ADD_BLACK_RET_PROTO protoData = ProtobufHelper.ToProtoBuf<LOGIC_SC_ADD_BLACK_RET_PROTO>(pBuffer, nSize);
                     FriendData.instance.AddData(FriendType.Shield, protoData.player_info);
                 }
                 break;
             //成就
-            case (int)LogicCode.ACHIEVE_DTA_PROTO: 
+            case (int)Net_Event.LOGIC_SC_ACHIEVE_DATA: 
                 {
                     LOGIC_SC_ACHIEVE_DTA_PROTO protoData = ProtobufHelper.ToProtoBuf<LOGIC_SC_ACHIEVE_DTA_PROTO>(pBuffer, nSize);
                     AchievementData.instance.ForamtData(protoData);
                 }
                 break;
-            case (int)LogicCode.SEND_CLIENT_TEXT_PROTO://系统提示
+            case (int)Net_Event.LOGIC_SC_SEND_CLIENT_TEXT://系统提示
                 {
                     LOGIC_SC_SEND_CLIENT_TEXT_PROTO clientProto = ProtobufHelper.ToProtoBuf<LOGIC_SC_SEND_CLIENT_TEXT_PROTO>(pBuffer, nSize);
                     // A non-zero notice type is shifted down by one to map onto TipsType, so 1
@@ -431,25 +427,25 @@ public class NetMsgHandler
                     }
                 }
                 break;
-            case (int)LogicCode.RES_ACHIEVE_RWD_PROTO://成就领取->成就进度
+            case (int)Net_Event.LOGIC_SC_RES_ACHIEVE_RWD://成就领取->成就进度
                 {
                     LOGIC_SC_RES_ACHIEVE_RWD_PROTO protoData = ProtobufHelper.ToProtoBuf<LOGIC_SC_RES_ACHIEVE_RWD_PROTO>(pBuffer, nSize);
                     AchievementData.instance.ChangeAchieveData(protoData);
                 }
                 break;
-            case (int)LogicCode.RES_ACHIEVE_GRADE_RWD_PROTO://成就领取->成就等级
+            case (int)Net_Event.LOGIC_SC_RES_ACHIEVE_GRADE_RWD://成就领取->成就等级
                 {
                     LOGIC_SC_RES_ACHIEVE_GRADE_RWD_PROTO protoData = ProtobufHelper.ToProtoBuf<LOGIC_SC_RES_ACHIEVE_GRADE_RWD_PROTO>(pBuffer, nSize);
                     AchievementData.instance.ChangeAchieveLv(protoData);
                 }
                 break;
             //活动
-            case (int)LogicCode.ACTIVE_DESC_LIST_PROTO://活动状况
+            case (int)Net_Event.LOGIC_SC_NOTIFY_HAS_REWARD://活动状况
                 {
                     MonoSingleton<RedManager>.instance.AddRedNum(RedManager.RedType.Event_Task,"0");
                 }
                 break;
-            case (int)LoginCode.SC_CREATE_PLAYER_PROTO:
+            case (int)Net_Event.LOGIN_SC_CREATE_PLAYER:
                 {
                     LOGIN_SC_CREATE_PLAYER_PROTO protodata = ProtobufHelper.ToProtoBuf<LOGIN_SC_CREATE_PLAYER_PROTO>(pBuffer, nSize);
                     // A result of 0 means success here, unlike sign-in, where 1 means success.
@@ -466,7 +462,7 @@ public class NetMsgHandler
                 }
                 break;
             //--------------------匹配----------//
-            case (int)MatchingCode.SC_MATCH_PROTO:
+            case (int)Net_Event.MATCHING_SC_MATCH:
                 {
                     MATCHING_SC_MATCH_PROTO protoData = ProtobufHelper.ToProtoBuf<MATCHING_SC_MATCH_PROTO>(pBuffer, nSize);
                     
@@ -475,12 +471,12 @@ public class NetMsgHandler
                     MonoSingleton<BrodcastManager>.instance.Brosat(BroadCastIDEnum.Team_StartMatching, isStartMatching);
                 }
                 break;
-            case (int)MatchingCode.SC_MATCH_CANCEL_PROTO:
+            case (int)Net_Event.MATCHING_SC_STOP_MATCH:
                 {
                     MonoSingleton<BrodcastManager>.instance.Brosat(BroadCastIDEnum.Team_StopMatching);//匹配取消
                 }
                 break;
-            case (int)FightCode.RUNE_UPDATE_PROTO:
+            case (int)Net_Event.FIGHT_SC_RUNE_UPDATE:
                 {//符印更新
                     FIGHT_SC_RUNE_UPDATE_PROTO protodata = ProtobufHelper.ToProtoBuf<FIGHT_SC_RUNE_UPDATE_PROTO>(pBuffer, nSize);
                     StoneGameData.instance.SetData(protodata);

@@ -12,15 +12,6 @@ using System.IO.Compression;
 using System.Text.RegularExpressions;
 using System.Net.NetworkInformation;
 
-public enum ENUM_SOCKET_STATE
-{
-    IDLE,
-    CONNECTING,
-    CONNECTED,
-    CONNECT_FAILED,
-    Local_Break
-}
-
 public struct SNetCommon
 {
     public static string NULL = "null";   //供java那边解析的字符串
@@ -263,8 +254,6 @@ public class NetSocketConnect : INetConnect
     /// <returns></returns>
     public void Connect(string ip, int portnumber, INetworkMsgHandler listener)
     {
-        ip = "203.0.113.1";
-        portnumber = 20051;
         if (string.IsNullOrEmpty(ip) || !ipRegex.IsMatch(ip))
         {
             Tips.instance.Show(new TipsInfo(TipsType.normal, "IP错误！"));
@@ -301,10 +290,10 @@ public class NetSocketConnect : INetConnect
         m_Socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
         // The result arrives on a callback thread. ConnectCb acts only while the state is
         // CONNECTING.
-        m_Socket.BeginConnect(iep, new AsyncCallback(this.ConnectCb), m_Socket);
         this.SetState(ENUM_SOCKET_STATE.CONNECTING);
         isReconnect = false;
         timeout.Reset();
+        m_Socket.BeginConnect(iep, new AsyncCallback(this.ConnectCb), m_Socket);
         // Blocks the caller until ConnectCb signals. The cast applies before the multiply:
         // OUT_TIME 1 gives 1000 ms, and 1.5 would also give 1000.
         if (!timeout.WaitOne((int)SIPAdressMessage.OUT_TIME * 1000, false))

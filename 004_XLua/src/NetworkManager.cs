@@ -1,12 +1,9 @@
 using UnityEngine;
 using System.Linq;
 using System.Collections.Generic;
-using SNetMgr;
 using WelvoVo;
 using System.Text;
 using System;
-using BroadCastID;
-using SNetdefine;
 
 public class NetworkManager : MonoSingleton<NetworkManager>
 {
@@ -36,7 +33,7 @@ public class NetworkManager : MonoSingleton<NetworkManager>
         m_MessageHandlers = new Dictionary<int, List<NetOnRecvMessageDelegate>>();
         net = new NetSocketConnect();
         ConnectNet();//连接网络
-        RegisterMsgHandler((int)MSG_TYPE.LOGIN_SC_HEART_BEAT, Heart_Result);
+        RegisterMsgHandler((int)Net_Event.LOGIN_SC_HEART_BEAT_RETURN, Heart_Result);
         MonoSingleton<BrodcastManager>.instance.RegedistEventCallBack(BroadCastIDEnum.Net_DISCONNECTED_TIP, NetHearTip);
     }
 
@@ -80,7 +77,7 @@ public class NetworkManager : MonoSingleton<NetworkManager>
         }
         if (impulseSignal >= 5)
         {
-            MonoSingleton<NetworkManager>.instance.SendMsg((int)MSG_TYPE.LOGIN_CS_HEART_BEAT, new WelvoVo.LOGIN_CS_HEART_BEAT_PROTO());
+            MonoSingleton<NetworkManager>.instance.SendMsg((int)Net_Event.LOGIN_CS_HEART_BEAT, new WelvoVo.LOGIN_CS_HEART_BEAT_PROTO());
         }
     }
     /// <summary>

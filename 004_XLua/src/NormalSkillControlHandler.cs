@@ -56,7 +56,7 @@ public class NormalSkillControlHandler : MonoBehaviour
         SkillData _data = MonoSingleton<HeroManager>.instance.m_heroWC.GetSkillData(0);
         RangeData skillRangeData = new RangeData(_data);
         // Passive skills have no range to draw, so only active range types get an indicator.
-        if (skillRangeData.type != RangeType.RANGE_PASSIVE)
+        if (skillRangeData.type != rangeTypeEnum.NoneRangeType)
         {
             // A second press before release would otherwise leave the previous range object
             // behind.

@@ -116,7 +116,7 @@ public class ObjectPoolManager : MonoSingleton<ObjectPoolManager>
 		}
 	}
 
-	public void PoolAdd(string key,UnityEngine.Object obj,bool isUse)
+	public void PoolAdd(string key,UnityEngine.Object obj,bool isUse = true)
 	{
 		if (!m_pool.ContainsKey(key))
 		{

@@ -75,7 +75,7 @@ public class PanelMatching : PanelBase
 		//TCP
 		if (MainManager.isNetworking) {
 			WelvoVo.MATCHING_CS_REFUSE_PROTO proto = new WelvoVo.MATCHING_CS_REFUSE_PROTO ();
-			MonoSingleton<NetworkManager>.instance.SendMsg ((int)WelvoVo.MsgType.MATCHING_CS_REFUSE, proto);
+			MonoSingleton<NetworkManager>.instance.SendMsg ((int)Net_Event.MATCHING_CS_REFUSE, proto);
 		}
 		CloseImmediate ();
 	}
@@ -90,7 +90,7 @@ public class PanelMatching : PanelBase
 		CountDownTime.transform.localPosition = new Vector3 (0, -10, 0);
 		if (MainManager.isNetworking) {
 			WelvoVo.MATCHING_CS_CONFIRM_PROTO proto = new WelvoVo.MATCHING_CS_CONFIRM_PROTO ();
-			MonoSingleton<NetworkManager>.instance.SendMsg ((int)WelvoVo.MsgType.MATCHING_CS_CONFIRM, proto);
+			MonoSingleton<NetworkManager>.instance.SendMsg ((int)Net_Event.MATCHING_CS_CONFIRM, proto);
 		}
 	}
 

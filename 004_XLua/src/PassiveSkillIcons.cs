@@ -1,7 +1,5 @@
-using quaroto.mgr;
 using UnityEngine;
 using System.Collections.Generic;
-using Debuger = Debuger;
 
 /// <summary>
 /// Row of five passive slots, plus a queue of groups of candidate icons that pop up one group at a

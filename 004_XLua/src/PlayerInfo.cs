@@ -251,7 +251,7 @@ public class PlayerInfo : SceneBase
         // long.Parse throws if the id is not numeric, and that includes an id passed in pageArgs.
         data.target_id = long.Parse(m_UserId);
 
-        NetworkManager.instance.SendMsg((int)WelvoVo.MSGID.ID_LOGIC_CS_GET_SEAZON_HONOR_PROTO, data);
+        NetworkManager.instance.SendMsg((int)Net_Event.LOGIC_CS_GET_SEAZON_HONOR, data);
 
         SkinTransform.Find("CloseBtn").GetComponent<Button>().onClick.AddListener(() =>
         {
@@ -577,7 +577,7 @@ public class PlayerInfo : SceneBase
                     // 1, competitive, is sent as 2.
                     data.battle_type = m_CurMode + 1;
 
-                    NetworkManager.instance.SendMsg((int)WelvoVo.MSGID.ID_LOGIC_CS_GET_SEAZON_DATA_PROTO, data);
+                    NetworkManager.instance.SendMsg((int)Net_Event.LOGIC_CS_GET_SEAZON_DATA, data);
                 }
                 break;
         }
@@ -673,7 +673,7 @@ public class PlayerInfo : SceneBase
                 {
                     WelvoVo.LOGIC_CS_SET_DESC_PROTO dataTemp = new WelvoVo.LOGIC_CS_SET_DESC_PROTO();
                     dataTemp.desc = inputField.text;
-                    NetworkManager.instance.SendMsg((int)WelvoVo.MSGID.ID_LOGIC_CS_SET_DESC_PROTO, dataTemp);
+                    NetworkManager.instance.SendMsg((int)Net_Event.LOGIC_CS_SET_DESC, dataTemp);
                 });
         }
         else
@@ -758,7 +758,7 @@ public class PlayerInfo : SceneBase
     {
         switch (nMessageID)
         {
-            case (int)WelvoVo.MSGID.ID_LOGIC_SC_GET_SEAZON_HONOR_RET_PROTO:
+            case (int)Net_Event.LOGIC_SC_GET_SEAZON_HONOR_RET:
                 var _honourInfo = ProtobufHelper.ToProtoBuf<WelvoVo.LOGIC_SC_GET_SEAZON_HONOR_RET_PROTO>(pBuffer, nSize);
                 SetHonour(_honourInfo);
                 break;

@@ -36,12 +36,12 @@ public class Podium
         // Being the first sibling keeps it under the buttons and the award list, so it only gets
         // clicks that miss them.
         bg.transform.SetAsFirstSibling();
-        EventTriggerListener.Get(bg).onClick += (GameObject go) =>
+        EventListener.Get(bg).onClick += (GameObject go) =>
         {
             MonoSingleton<BrodcastManager>.instance.Brosat(BroadCastIDEnum.OutsideClick);
         };
         // Any press on the popup hides the tooltip first, so a tile click reopens it fresh.
-        EventTriggerListener.Get(podiumObj.gameObject).onDown += (GameObject go) =>
+        EventListener.Get(podiumObj.gameObject).onDown += (GameObject go) =>
         {
             AwardDesc.instance.gameObject.SetActive(false);
         };

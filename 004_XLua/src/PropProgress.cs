@@ -1,6 +1,5 @@
 using UnityEngine;
 using DG.Tweening;
-using Debuger=Debuger;
 
 public class PropProgress : MonoBehaviour
 {

@@ -27,7 +27,7 @@ public class RangeCheckPoint : MonoBehaviour {
         Transform target = null;
         float nearestDis = -1;
 
-        int team = playerEntity.m_entityData.GetInt(EntityData.Team + string.Empty);
+        int team = playerEntity.m_entityData.GetInt((int)EntityProp.ROLE_CAMPID + string.Empty);
         foreach (var item in MonoSingleton<HeroManager>.instance.m_heroList)
         {
             Hero entity = item.Value as Hero;
@@ -63,7 +63,7 @@ public class RangeCheckPoint : MonoBehaviour {
             // heroes later in the list get no voice update that frame.
             if (jupi_EntityId.Equals(0u))
             {
-                if (team == entityData.GetInt(EntityData.Team + string.Empty))
+                if (team == entityData.GetInt((int)EntityProp.ROLE_CAMPID + string.Empty))
                 {
                     // Heroes standing exactly on the player's position are never chosen.
                     if ((nearestDis < 0 || nearestDis > dis) && player.position != entity.m_root.position)
@@ -174,7 +174,7 @@ public class RangeCheckPoint : MonoBehaviour {
                 playerTalkCD = 30;
                 HeroWithControl hero = MonoSingleton<HeroManager>.instance.m_heroWC;
                 // Builds a path such as Sounds/Character/<modelDir>/mouth2.
-                hero.audioManager.PlaySound(SoundType.Action, "Sounds/Character/" + hero.m_entityData.GetString("modelDir") + "/mouth" + playNumber);
+                hero.audioManager.PlaySound((int)AudioType.MouthCannon, "Sounds/Character/" + hero.m_entityData.GetString("modelDir") + "/mouth" + playNumber);
                 AddPlayNumber();
             }
 

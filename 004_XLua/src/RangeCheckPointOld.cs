@@ -66,7 +66,7 @@ public class RangeCheckPointOld : MonoBehaviour
             distanceTemp = Vector3.Distance(m_Root.position, entity.m_root.position);
 
             // 不同阵营才会去检测
-            if (m_RootEntity.m_entityData.GetInt(EntityData.Team + string.Empty) != entity.m_entityData.GetInt(EntityData.Team + string.Empty))
+            if (m_RootEntity.m_entityData.GetInt((int)EntityProp.ROLE_CAMPID + string.Empty) != entity.m_entityData.GetInt((int)EntityProp.ROLE_CAMPID + string.Empty))
             {
                 // 最近的位置
                 if (distance <= 0 || distance > distanceTemp && m_Root.position != entity.m_root.position)
@@ -91,7 +91,7 @@ public class RangeCheckPointOld : MonoBehaviour
                 {
                     // Only enemies within m_SkillDis count. The first one is taken whatever its
                     // HP; later ones need HP above 0 and lower than the current lowest.
-                    leastBloodTemp = entity.m_entityData.GetInt(EntityData.HP + string.Empty);
+                    leastBloodTemp = entity.m_entityData.GetInt((int)EntityProp.ROLE_HP + string.Empty);
                     if (leastBlood < -99 || leastBloodTemp > 0 && leastBlood > leastBloodTemp)
                     {
                         leastBlood = leastBloodTemp;
@@ -160,7 +160,7 @@ public class RangeCheckPointOld : MonoBehaviour
         if (isArrowPoint)
         {
             // 隐身状态下不显示
-            bool b1 = m_RootEntity.m_buff.IsBuffOn(BufferType.HIDE_POINT);
+            bool b1 = m_RootEntity.m_status.IsStatusOn((int)EntityStatusType.SPECIAL_STATE_TYPE_HIDE);
             // 死亡状态下不显示
             bool b2 = m_RootEntity.IsAlive();
 

@@ -74,7 +74,7 @@ public class RedManager : MonoSingleton<RedManager>
      * @param: _num 红点数字
      * @return: 无   
      */
-    public void SetRedNum(RedType _type, string _idx, int _num)
+    public void SetRedNum(RedType _type, string _idx = "", int _num = 0)
     {
         redNum[_type + _idx] = _num;
         // With a suffix, the bare type key becomes the sum of every other key containing the type
@@ -109,7 +109,7 @@ public class RedManager : MonoSingleton<RedManager>
      * @param: _idx 特殊红点类型，作后缀
      * @return: 无       
      */
-    public void AddRedNum(RedType _type, string _idx)
+    public void AddRedNum(RedType _type, string _idx = "")
     {
         SetRedNum(_type, _idx, GetRedNum(_type, _idx) + 1);
     }

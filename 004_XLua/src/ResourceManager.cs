@@ -268,7 +268,7 @@ public partial class ResourceManager : MonoSingleton<ResourceManager>
     }
 
 
-    public GameObject CreateGameObject(string path, bool cache,Transform _parent = null)
+    public GameObject CreateGameObject(string path, bool cache = false,Transform _parent = null)
     {
         GameObject obj1 = this.Load<GameObject>(path, cache);
 

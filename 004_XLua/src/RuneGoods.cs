@@ -1,7 +1,6 @@
 using UnityEngine;
 using WelvoVo;
 using UnityEngine.UI;
-using QuarotoCSharp;
 using System;
 using DG.Tweening;
 
@@ -82,7 +81,7 @@ public class RuneGoods : MonoBehaviour
         // Sends the chosen buff id back and closes the picker. Each click sends one message, and
         // nothing here stops a repeat before the panel hides.
         data.buff = proto.buffs[int.Parse(names[1]) - 1];
-        MonoSingleton<NetworkManager>.instance.SendMsg((int)QuarotoNetMsg.FIGHT_CS_CHOOSE_LEVEL_BUFF_RET, data);
+        MonoSingleton<NetworkManager>.instance.SendMsg((int)Net_Event.FIGHT_CS_CHOOSE_LEVEL_BUFF_RET, data);
         this.gameObject.SetActive(false);
     }
 }

@@ -3,7 +3,6 @@ using System.Collections;
 using WelvoVo;
 using System;
 using UnityEngine.UI;
-using QuarotoCSharp;
 
 /// <summary>
 /// Root of the in-battle rune screen: builds the three-choice picker and the combined-rune skill
@@ -62,7 +61,7 @@ public class RuneList : MonoBehaviour
         // through the Rune_UpData broadcast.
         int[] msgType = new int[]
         {
-                (int)QuarotoNetMsg.FIGHT_SC_CHOOSE_LEVEL_BUFF,
+                (int)Net_Event.FIGHT_SC_CHOOSE_LEVEL_BUFF,
         };
 
         MonoSingleton<NetworkManager>.instance.RegisterMsgHandler(msgType, NetEvent);
@@ -88,7 +87,7 @@ public class RuneList : MonoBehaviour
     public LongPressOrClickEventTrigger AddLong(GameObject obj)
     {
         LongPressOrClickEventTrigger btn = obj.AddComponent<LongPressOrClickEventTrigger>();
-        EventTriggerListener.Get(btn.gameObject).onUp += delegate (GameObject go) {
+        EventListener.Get(btn.gameObject).onUp += delegate (GameObject go) {
 
             GameManager.instance.SkillTips.gameObject.SetActive(false);
         };
@@ -143,7 +142,7 @@ public class RuneList : MonoBehaviour
     {
         switch (nMessageID)
         {
-            case (int)QuarotoNetMsg.FIGHT_SC_CHOOSE_LEVEL_BUFF:
+            case (int)Net_Event.FIGHT_SC_CHOOSE_LEVEL_BUFF:
                 {
                     FIGHT_SC_CHOOSE_LEVEL_BUFF_PROTO data = ProtobufHelper.ToProtoBuf<FIGHT_SC_CHOOSE_LEVEL_BUFF_PROTO>(pBuffer, nSize);
                     runeGoods.SetData(data);

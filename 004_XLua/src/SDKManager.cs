@@ -60,7 +60,7 @@ public class SDKManager : MonoSingleton<SDKManager>
                 proto.sid = data["Sid"].ToString();
                 proto.equipment_id = SystemInfo.deviceUniqueIdentifier;
 
-                MonoSingleton<NetworkManager>.instance.SendMsg((ushort)QuarotoPacketOpcode.LOGIN_CS_LOGIN_VERIFY_PROTO, proto);
+                MonoSingleton<NetworkManager>.instance.SendMsg((ushort)Net_Event.LOGIN_CS_LOGIN_VERIFY, proto);
             }
         });
     }
@@ -191,7 +191,7 @@ public class SDKManager : MonoSingleton<SDKManager>
     {
         // The logout message is sent before ResetState, and then the login window is shown.
         // SwitchResult repeats the same sequence.
-        MonoSingleton<NetworkManager>.instance.SendMsg((ushort)QuarotoPacketOpcode.LOGIN_CS_LOGOUT_PROTO, new LOGIN_CS_LOGOUT_PROTO());
+        MonoSingleton<NetworkManager>.instance.SendMsg((ushort)Net_Event.LOGIN_CS_LOGOUT, new LOGIN_CS_LOGOUT_PROTO());
         MonoSingleton<WindowManager>.instance.CloseCurrent();
         MonoSingleton<WindowManager>.instance.SwitchScene(SceneType.Main, WindowType.GameLogin);
         MonoSingleton<NetworkManager>.instance.ResetState();
@@ -199,7 +199,7 @@ public class SDKManager : MonoSingleton<SDKManager>
 
     void SwitchResult(string message)
     {
-        MonoSingleton<NetworkManager>.instance.SendMsg((ushort)QuarotoPacketOpcode.LOGIN_CS_LOGOUT_PROTO, new LOGIN_CS_LOGOUT_PROTO());
+        MonoSingleton<NetworkManager>.instance.SendMsg((ushort)Net_Event.LOGIN_CS_LOGOUT, new LOGIN_CS_LOGOUT_PROTO());
         MonoSingleton<WindowManager>.instance.CloseCurrent();
         MonoSingleton<WindowManager>.instance.SwitchScene(SceneType.Main, WindowType.GameLogin);
         MonoSingleton<NetworkManager>.instance.ResetState();

@@ -65,7 +65,7 @@ public class SceneBase : UIBase
         };
     }
 
-    protected void SetFrame(FrameType _type, bool _isShowMoney)
+    protected void SetFrame(FrameType _type, bool _isShowMoney = true)
     {
         isShowMoney = _isShowMoney;
         moneyNode.gameObject.SetActive(isShowMoney);

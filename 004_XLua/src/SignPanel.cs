@@ -29,9 +29,9 @@ public class SignPanel : SceneBase
 
 	protected override void NetBackcall (int nMessageID, byte[] pBuffer, int nSize)
 	{
-		if ((MsgType)nMessageID == MsgType.LOGIC_SC_DO_SIGN) {
+		if ((Net_Event)nMessageID == Net_Event.LOGIC_SC_DO_SIGN_RETURN) {
 			// signNum here is the dataTab index computed in RefreshData.
-			itemAward.Show(dataTab[signNum]["rewardID"].ToString(),null,Podium.Style.bule,isPlayOpenAnimator:false);
+			itemAward.Show(dataTab[signNum]["rewardID"].ToString(),null,Podium.Style.bule);
 		}
 	}
 
@@ -44,12 +44,12 @@ public class SignPanel : SceneBase
 	protected override void OnInitSkinDown ()
 	{
 		base.OnInitSkinDown ();
-		SetNetRec ((int)MsgType.LOGIC_SC_DO_SIGN);
+		SetNetRec ((int)Net_Event.LOGIC_SC_DO_SIGN_RETURN);
 		itemDesc =  AwardDesc.instance;
 		itemAward = Podium.instance;
 		grayMaterial = new Material (Shader.Find ("Color/Gray Colored"));
 
-		EventTriggerListener.Get (this.SkinTransform.gameObject).onDown += (go) => {
+		EventListener.Get (this.SkinTransform.gameObject).onDown += (go) => {
 			if(itemDesc != null)
 				itemDesc.gameObject.SetActive (false);
 		};
@@ -154,7 +154,7 @@ public class SignPanel : SceneBase
 	private void AddLong (GameObject obj)
 	{
 		LongPressOrClickEventTrigger btn = obj.AddComponent<LongPressOrClickEventTrigger> ();
-		EventTriggerListener.Get (btn.gameObject).onUp += (go) => {
+		EventListener.Get (btn.gameObject).onUp += (go) => {
 			if(itemDesc != null)
 				itemDesc.gameObject.SetActive (false);
 		};
@@ -188,7 +188,7 @@ public class SignPanel : SceneBase
 				LOGIC_CS_DO_SIGN_PROTO proto = new LOGIC_CS_DO_SIGN_PROTO ();
 				// Sends the table id of today's row, not the slot index.
 				proto.signDays = (int)dataTab [signNum] ["id"];
-				MonoSingleton<NetworkManager>.instance.SendMsg ((int)MsgType.LOGIC_CS_DO_SIGN, proto);
+				MonoSingleton<NetworkManager>.instance.SendMsg ((int)Net_Event.LOGIC_CS_DO_SIGN, proto);
 			} else {
 				ShowDesc (click.gameObject);
 			}

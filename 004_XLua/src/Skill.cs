@@ -270,7 +270,7 @@ public class Skill : MonoBehaviour
     //检测技能的能量是否足够
     public bool IsPowerEnough()
     {
-        float power = MonoSingleton<HeroManager>.instance.m_heroWC.m_entityData.GetInt((int)EntityInt.Energy + "");
+        float power = MonoSingleton<HeroManager>.instance.m_heroWC.m_entityData.GetInt((int)EntityProp.ROLE_ENERGY + "");
         if (power >= m_skillPower)
         {
             return true;

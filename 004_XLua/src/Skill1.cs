@@ -45,7 +45,7 @@ public class Skill1 : Skill
         }
 
         // The flash is cast to Hero without checking the type, so a non-hero entity throws here.
-        GameObject prefab = Singleton<EffectManager>.instance.PlayEffect("Prefabs/Effect/Skill/GatlinFireSmall", ((Hero)m_entity).m_gunFireRoot.position);
+        GameObject prefab = MonoSingleton<EffectManager>.instance.PlayEffect("Prefabs/Effect/Skill/GatlinFireSmall", ((Hero)m_entity).m_gunFireRoot.position);
         // Parenting to the muzzle with zero local offset and rotation makes the flash follow and
         // face the gun.
         prefab.transform.SetParent(((Hero)m_entity).m_gunFireRoot);

@@ -47,11 +47,11 @@ public class Skill12 : Skill
 
         m_entity.PlayAni("Skill1");
 
-        Singleton<SoundManager>.instance.m_entitySound.PlaySoundWithPos("Hero/AiXi/bigBall", m_entity.m_root.position, 1.0f);
+        MonoSingleton<SoundManager>.instance.m_entitySound.PlaySoundWithPos("Hero/AiXi/bigBall", m_entity.m_root.position, 1.0f);
 
         // Facing uses the centre of the map cell holding backData.pos.
         if (backData != null)
-            m_root.LookAt(Singleton<MapManager>.instance.GetMapPos(backData.pos, MapDirection.Center));
+            m_root.LookAt(MonoSingleton<MapManager>.instance.GetMapPos(backData.pos, MapDirection.Center));
 
         //如果有目标用，目标代替
         if (target)

@@ -46,7 +46,7 @@ public class Skill21 : Skill
         if (UnityEngine.Random.Range(0, 2) == 1)
         {
             m_entity.PlayAni("Fight1");
-            GameObject prefab = Singleton<EffectManager>.instance.PlayEffect("Prefabs/Effect/Skill/AxeSlash21R", m_entity.m_middlePoint.position);
+            GameObject prefab = MonoSingleton<EffectManager>.instance.PlayEffect("Prefabs/Effect/Skill/AxeSlash21R", m_entity.m_middlePoint.position);
             // The slash effect is parented at the middle point with zero offset, so it follows the
             // body.
             prefab.transform.SetParent(m_entity.m_middlePoint);
@@ -56,7 +56,7 @@ public class Skill21 : Skill
         else
         {
             m_entity.PlayAni("Fight2");
-            GameObject prefab = Singleton<EffectManager>.instance.PlayEffect("Prefabs/Effect/Skill/AxeSlash21L", m_entity.m_middlePoint.position);
+            GameObject prefab = MonoSingleton<EffectManager>.instance.PlayEffect("Prefabs/Effect/Skill/AxeSlash21L", m_entity.m_middlePoint.position);
             prefab.transform.SetParent(m_entity.m_middlePoint);
             prefab.transform.localPosition = Vector3.zero;
             prefab.transform.localEulerAngles = Vector3.zero;

@@ -44,7 +44,7 @@ public class Skill23 : Skill
         if (UnityEngine.Random.Range(0, 2) == 1)
         {
             m_entity.PlayAni("Fight1");
-            GameObject prefab = Singleton<EffectManager>.instance.PlayEffect("Prefabs/Effect/Skill/AxeSlash23R", m_entity.m_middlePoint.position);
+            GameObject prefab = MonoSingleton<EffectManager>.instance.PlayEffect("Prefabs/Effect/Skill/AxeSlash23R", m_entity.m_middlePoint.position);
             // The effect is attached at the middle point with zero offset and rotation, so it
             // moves with the entity.
             prefab.transform.SetParent(m_entity.m_middlePoint);
@@ -54,7 +54,7 @@ public class Skill23 : Skill
         else
         {
             m_entity.PlayAni("Fight2");
-            GameObject prefab = Singleton<EffectManager>.instance.PlayEffect("Prefabs/Effect/Skill/AxeSlash23L", m_entity.m_middlePoint.position);
+            GameObject prefab = MonoSingleton<EffectManager>.instance.PlayEffect("Prefabs/Effect/Skill/AxeSlash23L", m_entity.m_middlePoint.position);
             prefab.transform.SetParent(m_entity.m_middlePoint);
             prefab.transform.localPosition = Vector3.zero;
             prefab.transform.localEulerAngles = Vector3.zero;

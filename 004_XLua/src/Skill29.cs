@@ -47,7 +47,7 @@ public class Skill29 : Skill
         if (backData != null)
         {
             // The effect is placed once at cast time and does not follow the target.
-            Singleton<EffectManager>.instance.PlayEffect("Prefabs/Effect/Skill/LightningWithAura", backData.pos);
+            MonoSingleton<EffectManager>.instance.PlayEffect("Prefabs/Effect/Skill/LightningWithAura", backData.pos);
         }
     }
 

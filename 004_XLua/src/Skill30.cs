@@ -75,7 +75,7 @@ public class Skill30 : Skill
         if (m_laser == null)
         {
             // Raised 0.1 above the middle point; the cast assumes the entity is a Hero.
-            m_laser = Singleton<EffectManager>.instance.PlayEffect("Prefabs/Effect/Skill/LaserOnYellow", ((Hero)m_entity).m_middlePoint.position + new Vector3(0, 0.1f, 0));
+            m_laser = MonoSingleton<EffectManager>.instance.PlayEffect("Prefabs/Effect/Skill/LaserOnYellow", ((Hero)m_entity).m_middlePoint.position + new Vector3(0, 0.1f, 0));
             m_laser.transform.localEulerAngles = Vector3.zero;
             // Follow keeps both effects on the caster as it moves.
             Follow f = m_laser.AddComponent<Follow>();
@@ -88,7 +88,7 @@ public class Skill30 : Skill
 
         if (m_laserOnCircle == null)
         {
-            m_laserOnCircle = Singleton<EffectManager>.instance.PlayEffect("Prefabs/Effect/Skill/LaserOnCircle", ((Hero)m_entity).m_root.position);
+            m_laserOnCircle = MonoSingleton<EffectManager>.instance.PlayEffect("Prefabs/Effect/Skill/LaserOnCircle", ((Hero)m_entity).m_root.position);
             m_laserOnCircle.transform.localEulerAngles = Vector3.zero;
             Follow f = m_laserOnCircle.AddComponent<Follow>();
             if (f)

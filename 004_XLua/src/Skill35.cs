@@ -154,15 +154,15 @@ public class Skill35 : Skill
         }
         if (m_stateCount == 3)
         {
-            m_entity.audioManager.PlaySound((int)AudioType.Sound, "Sounds/Item/48");
+            m_entity.audioManager.PlaySound((int)AudioType.WeaponEffect, "Sounds/Item/48");
         }
         else if (m_stateCount == 1)
         {
-            m_entity.audioManager.PlaySound((int)AudioType.Sound, "Sounds/Item/35");
+            m_entity.audioManager.PlaySound((int)AudioType.WeaponEffect, "Sounds/Item/35");
         }
         else
         {
-            m_entity.audioManager.PlaySound((int)AudioType.Sound, "Sounds/Item/47");
+            m_entity.audioManager.PlaySound((int)AudioType.WeaponEffect, "Sounds/Item/47");
         }
     }
 

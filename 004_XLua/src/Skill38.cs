@@ -81,7 +81,7 @@ public class Skill38 : Skill
             m_entity.m_anim.Play("LiuLiuQiuLoop");
             if(NeedPlaySound())
             {
-                m_entity.audioManager.PlaySound((int)AudioType.Sound, 38);
+                m_entity.audioManager.PlaySound((int)AudioType.WeaponEffect, 38);
             }
         }
             

@@ -77,7 +77,7 @@ public class Skill39 : Skill
             m_entity.m_anim.Play("XiangBaBangLoop");
             if(NeedPlaySound())
             {
-                m_entity.audioManager.PlaySound((int)AudioType.Sound, 39);
+                m_entity.audioManager.PlaySound((int)AudioType.WeaponEffect, 39);
             }
         }
             

@@ -37,7 +37,7 @@ public class Skill4 : Skill
     {
         Debuger.Log("override UseSkill");
         base.UseSkill(target, backData);
-        GameObject obj = Singleton<EffectManager>.instance.PlayEffect("Prefabs/Effect/Skill/FireBottleYellow", ((Hero)m_entity).m_gunFireRoot.position);
+        GameObject obj = MonoSingleton<EffectManager>.instance.PlayEffect("Prefabs/Effect/Skill/FireBottleYellow", ((Hero)m_entity).m_gunFireRoot.position);
         if (backData != null)
         {
             // Jump height 0.6 with one bounce, timed to land when the hurt fires.
@@ -73,7 +73,7 @@ public class Skill4 : Skill
         base.OnHurt();
         if (m_backData != null)
         {
-            Singleton<EffectManager>.instance.PlayEffect("Prefabs/Effect/Skill/ThumperExplode", m_backData.pos);
+            MonoSingleton<EffectManager>.instance.PlayEffect("Prefabs/Effect/Skill/ThumperExplode", m_backData.pos);
         }
     }
 }

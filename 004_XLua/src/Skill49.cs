@@ -60,7 +60,7 @@ public class Skill49 : Skill
         {
             // The voice path is built from the model directory, e.g. modelDir "X" gives
             // Sounds/Character/X/attack.
-            hero.audioManager.PlaySound((int)AudioType.Voice, "Sounds/Character/" + hero.m_entityData.GetString("modelDir") + "/attack");
+            hero.audioManager.PlaySound((int)AudioType.MouthCannon, "Sounds/Character/" + hero.m_entityData.GetString("modelDir") + "/attack");
         }
 
     }

@@ -72,4 +72,9 @@ public enum SkillType
     NORMAL = 2,
     POS = 3,
     GUIDE = 4,
+    /// <summary>
+    /// protoIDs of the two arcing bullets (Bullet.FlyUpdate).
+    /// </summary>
+    Skill_26 = 26,
+    Skill_29 = 29,
 }

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Debuger = MyDebuger.Debuger;
 using WelvoVo; //改新协议
 
 /// <summary>

@@ -31,9 +31,22 @@ public class SoundDefine
     public static bool IsEffectTurnOn;
 
     /// <summary>
+    /// Channels of AudioManager.PlaySound: the AudioType values. Pickup, weapon and item sounds
+    /// have a source each, the character types share one, voice waits for it to be free.
+    /// </summary>
+    public const int pickupType = (int)AudioType.PickUpWeapon;
+    public const int itemType = (int)AudioType.ItemUse;
+    public const int characterType = (int)AudioType.FallIntoTrap;
+    public const int characterWalkType = (int)AudioType.Dead;
+    public const int characterRunType = (int)AudioType.Relive;
+    public const int voiceType = (int)AudioType.MouthCannon;
+    public const int skillType = (int)AudioType.SkillEffect;
+    public const int weaponType = (int)AudioType.WeaponEffect;
+
+    /// <summary>
     /// Plays the confirm sound when isYes is true and the cancel sound otherwise, at volume 1.
     /// </summary>
-    public static void PlayEffectOfButton(bool isYes)
+    public static void PlayEffectOfButton(bool isYes = true)
     {
         string text = "UI/buttonYes";
         if (!isYes)

@@ -254,7 +254,7 @@ public class StoneItem : MonoBehaviour
                 FIGHT_CS_UNLOCK_RUNE_SLOT_PROTO data = new FIGHT_CS_UNLOCK_RUNE_SLOT_PROTO();
                 // The server numbers slots from 1, so runeIdx 0 is sent as 1.
                 data.index = runeIdx + 1;
-                MonoSingleton<NetworkManager>.instance.SendMsg((int)QuarotoNetMsg.FIGHT_CS_UNLOCK_RUNE_SLOT, data);
+                MonoSingleton<NetworkManager>.instance.SendMsg((int)Net_Event.FIGHT_CS_UNLOCK_RUNE_SLOT, data);
                 break;
             case STATE.Idle:
             case STATE.Rich:
@@ -263,7 +263,7 @@ public class StoneItem : MonoBehaviour
                 stoneList.isItemDisable = true;
                 FIGHT_CS_BUY_RUNE_PROTO data2 = new FIGHT_CS_BUY_RUNE_PROTO();
                 data2.index = runeIdx + 1;
-                MonoSingleton<NetworkManager>.instance.SendMsg((int)QuarotoNetMsg.FIGHT_CS_BUY_RUNE, data2);
+                MonoSingleton<NetworkManager>.instance.SendMsg((int)Net_Event.FIGHT_CS_BUY_RUNE, data2);
                 break;
         }
 

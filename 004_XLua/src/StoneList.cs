@@ -163,7 +163,7 @@ public class StoneList : MonoBehaviour
     public LongPressOrClickEventTrigger AddLong(GameObject obj)
     {
         LongPressOrClickEventTrigger tInstance = obj.AddComponent<LongPressOrClickEventTrigger>();
-        EventTriggerListener.Get(tInstance.gameObject).onUp += go =>
+        EventListener.Get(tInstance.gameObject).onUp += go =>
         {
             GameManager.instance.SkillTips.gameObject.SetActive(false);
         };

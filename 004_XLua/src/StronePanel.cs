@@ -1,5 +1,6 @@
 using DG.Tweening;
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -24,12 +25,12 @@ public class StronePanel : SceneBase
 
     private string[] compounList;
 
-    protected override void OnInitSkin()
+    protected override IEnumerator OnInitSkin()
     {
         base.SetMainSkinPath("Prefabs/Panel/StronePanel");
-        base.OnInitSkin();
+        yield return base.OnInitSkin();
         topList = new List<CSVLine>();
-        var bigStroneDic = Singleton<CSVHelper>.instance.GetTableLineByKey("runeStone", "stoneType", 4);
+        var bigStroneDic = MonoSingleton<CSVHelper>.instance.GetTableLineByKey("runeStone", "stoneType", 4);
         foreach (var item in bigStroneDic)
         {
             // Stones with no compound list are skipped, so topList indices match the TypeBtn_i
@@ -40,7 +41,7 @@ public class StronePanel : SceneBase
             }
         }
 
-        var objs = sceneArgs;
+        var objs = pageArgs;
         explain = SkinTransform.Find("Explain").GetComponent<Text>();
         explain.text = string.Empty;
         typeBtns = new Dictionary<string, Button>();
@@ -64,7 +65,7 @@ public class StronePanel : SceneBase
             }
             typeBtns.Add(originalButton.name, originalButton);
             Image sourceImage = originalButton.transform.Find("Image").GetComponent<Image>();
-           sourceImage.overrideSprite = Singleton<ResourceManager>.instance.Load<Sprite>("Image/StoneIcon/" + topList[i]["id"], false);
+           sourceImage.overrideSprite = MonoSingleton<ResourceManager>.instance.Load<Sprite>("Image/StoneIcon/" + topList[i]["id"], false);
 
         }
         itemBtn = SkinTransform.Find("composeList").transform.GetComponentsInChildren<Button>();
@@ -90,10 +91,10 @@ public class StronePanel : SceneBase
             case "Gem":
                 CommonTools.SetGroupButton(typeBtns, "Gem_" + spl[1]);
                 // compounList holds the ids of the currently shown big stone, set by ShowDesc.
-                CSVLine gemData = Singleton<CSVHelper>.instance.Get_ID_Data("runeStone", int.Parse(compounList[int.Parse(spl[1])]));
+                CSVLine gemData = MonoSingleton<CSVHelper>.instance.Get_ID_Data("runeStone", int.Parse(compounList[int.Parse(spl[1])]));
                 if (gemData["desc"] != null)
                 {
-                    explain.text = StringDefine.SmallStrone+":"+ gemData["name"] + "\n" +  gemData["desc"];
+                    explain.text = StringDefine.SmallRune+":"+ gemData["name"] + "\n" +  gemData["desc"];
                 }
                 break;
             case "TypeBtn":
@@ -101,7 +102,7 @@ public class StronePanel : SceneBase
                 ShowDesc(int.Parse(spl[1]));
                 break;
             case "CloseBtn":
-                Singleton<WindowManager>.instance.CloseCurrent();
+                MonoSingleton<WindowManager>.instance.CloseCurrent();
                 break;
             default:
                 break;
@@ -132,7 +133,7 @@ public class StronePanel : SceneBase
                 var icon = itemBtn[i].transform.Find("Icon");
                 Image sourceImage = icon.GetComponent<Image>();
                 icon.gameObject.SetActive(true);
-                sourceImage.overrideSprite = Singleton<ResourceManager>.instance.Load<Sprite>("Image/StoneIcon/" + compounList[i], false);
+                sourceImage.overrideSprite = MonoSingleton<ResourceManager>.instance.Load<Sprite>("Image/StoneIcon/" + compounList[i], false);
             }
             else
             {
@@ -140,7 +141,7 @@ public class StronePanel : SceneBase
             }
         }
         
-        explain.text = StringDefine.BigStrone + "：" + line["name"] + "\n" + line["desc"].ToString();
+        explain.text = StringDefine.BigRune + "：" + line["name"] + "\n" + line["desc"].ToString();
 
     }
 

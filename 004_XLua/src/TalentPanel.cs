@@ -39,7 +39,7 @@ public class TalentPanel : SceneBase
     {
         switch (nMessageID)
         {
-            case (int)ENetworkMessage.SC_TALENT_UPDATE_ACK:
+            case (int)Net_Event.LOGIC_SC_TALENT_UPDATE:
 
                 netdata= ProtobufHelper.ToProtoBuf<LOGIC_SC_TALENT_UPDATE_PROTO>(pBuffer, nSize);
                 if(netdata.mainTalent!=0)
@@ -72,7 +72,7 @@ public class TalentPanel : SceneBase
 
         // Listening starts only after the skin has loaded, so no update arrives before the buttons
         // exist.
-        SetNetRec(new int[] { (int)ENetworkMessage.SC_TALENT_UPDATE_ACK });
+        SetNetRec(new int[] { (int)Net_Event.LOGIC_SC_TALENT_UPDATE });
     }
 
     protected override void OnInitSkinDown()
@@ -86,7 +86,7 @@ public class TalentPanel : SceneBase
         tipsObj.gameObject.SetActive(false);
 
         // Any press on the panel closes the tips and clears the selection frame.
-        EventTriggerListener.Get(SkinTransform.gameObject).onDown += t=>
+        EventListener.Get(SkinTransform.gameObject).onDown += t=>
         {
             if(tipsObj!=null)
             {
@@ -120,7 +120,7 @@ public class TalentPanel : SceneBase
 
         LOGIC_CS_REQUEST_TALENT_PROTO reqT = new LOGIC_CS_REQUEST_TALENT_PROTO();
      // The reply is expected as SC_TALENT_UPDATE_ACK, which fills the left slots and netdata.
-     MonoSingleton<NetworkManager>.instance.SendMsg((int)ENetworkMessage.CS_TALENT_REQUEST_ACK, reqT);
+     MonoSingleton<NetworkManager>.instance.SendMsg((int)Net_Event.LOGIC_CS_REQUEST_TALENT, reqT);
 
         InitLeftData();
 
@@ -232,7 +232,7 @@ public class TalentPanel : SceneBase
         actT.index = idx+1;
         actT.talentID = _id;
 
-        MonoSingleton<NetworkManager>.instance.SendMsg((int)ENetworkMessage.CS_TALENT_ACTIVE_ACK, actT);
+        MonoSingleton<NetworkManager>.instance.SendMsg((int)Net_Event.LOGIC_CS_ACTIVE_TALENT, actT);
         
     }
 

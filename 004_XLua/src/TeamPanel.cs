@@ -17,7 +17,11 @@ public class TeamPanel : SceneBase
     {
         ReadyAlone,
         ReadyGroup,
-        Invitation
+        Invitation,
+        // Other names of the two pages: a 3v3 team plays from the group page, the rest alone.
+        _3v3 = ReadyGroup,
+        _1v1v1 = ReadyAlone,
+        PVP = ReadyAlone,
     }
     public TeamType curState;
     public TeamReady teamReady;
@@ -274,7 +278,7 @@ public class TeamPanel : SceneBase
                             {
                                 WelvoVo.MATCHING_CS_KICK_TEAMMEMBER_PROTO proto = new WelvoVo.MATCHING_CS_KICK_TEAMMEMBER_PROTO();
                                 proto.player_id = data.player_id;
-                                MonoSingleton<NetworkManager>.instance.SendMsg(MSG_ID.LOGIC_CS_REQUEST_KICK_OUT_TEAM_MEMBER, proto);
+                                MonoSingleton<NetworkManager>.instance.SendMsg((int)Net_Event.MATCHING_CS_KICK_TEAMMEMBER, proto);
                             }
                             HideMenu();
                         };

@@ -211,7 +211,7 @@ public class TeamReady : MonoBehaviour
                 // Solo requests always send team_alone true; group requests send the leader's
                 // toggle.
                 proto.team_alone = isAlone ? true : tempAlone.isOn;
-                MonoSingleton<NetworkManager>.instance.SendMsg(MSG_ID.LOGIC_CS_MATCH, proto);
+                MonoSingleton<NetworkManager>.instance.SendMsg((int)Net_Event.LOGIC_CS_MATCH, proto);
                 MonoSingleton<WindowManager>.instance.CloseCurrent();
                 break;
         }

@@ -24,7 +24,7 @@ public class TimeLeftText : MonoBehaviour {
         int[] msglogic = new int[1]
          {
              /// 命令：倒计时间 40 15105 Hero2(场景ID=121) s->c
-            (int)CMD.FIGHT_S2C_LEFT_TIME,
+            (int)Net_Event.FIGHT2_SC_LEFT_TIME,
          };
         MonoSingleton<NetworkManager>.instance.RegisterMsgHandler(msglogic, NetBackcall);
 
@@ -171,7 +171,7 @@ public class TimeLeftText : MonoBehaviour {
         {
             #region 回合
 
-            case (int)CMD.FIGHT_S2C_LEFT_TIME:
+            case (int)Net_Event.FIGHT2_SC_LEFT_TIME:
                 {
                     PiAction(3);
 

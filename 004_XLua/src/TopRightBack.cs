@@ -25,8 +25,8 @@ public class TopRightBack : MonoBehaviour
         //前端逻辑消息
         int[] msglogic = new int[2]
          {
-            (int)CMD.FIGHT_S2C_LEFT_TIME,  ///  命令：倒计时间 40 15105 Hero2(场景ID=121) s->c
-            (int)CMD.FIGHT_S2C_SCORE,  	   ///  命令：排位赛 积分 40 15106 TdFight(场景ID=108) s->c
+            (int)Net_Event.FIGHT2_SC_LEFT_TIME,  ///  命令：倒计时间 40 15105 Hero2(场景ID=121) s->c
+            (int)Net_Event.FIGHT2_SC_SCORE,  	   ///  命令：排位赛 积分 40 15106 TdFight(场景ID=108) s->c
          };
         MonoSingleton<NetworkManager>.instance.RegisterMsgHandler(msglogic, NetBackcall);
 
@@ -192,13 +192,13 @@ public class TopRightBack : MonoBehaviour
         {
             #region 回合
 
-            case (int)CMD.FIGHT_S2C_LEFT_TIME:
+            case (int)Net_Event.FIGHT2_SC_LEFT_TIME:
                 {
                     FIGHT2_SC_LEFT_TIME_PROTO proto = ProtobufHelper.ToProtoBuf<FIGHT2_SC_LEFT_TIME_PROTO>(pBuffer, nSize);
                     m_intleftTime = proto.leftTime;
                     break;
                 }
-            case (int)CMD.FIGHT_S2C_SCORE:
+            case (int)Net_Event.FIGHT2_SC_SCORE:
                 {
                     FIGHT2_SC_SCORE_PROTO proto = ProtobufHelper.ToProtoBuf<FIGHT2_SC_SCORE_PROTO>(pBuffer, nSize);
                     showScore(proto);

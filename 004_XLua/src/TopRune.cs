@@ -2,7 +2,6 @@ using UnityEngine;
 using WelvoVo;
 using System;
 using UnityEngine.UI;
-using QuarotoCSharp;
 
 /// <summary>
 /// Extra skill button that appears once a combined rune exists. It is cloned from SkillButton3 and
@@ -76,7 +75,7 @@ public class TopRune : MonoBehaviour
                 // The hero or its audio manager may not exist yet, in which case no sound plays.
                 if (MonoSingleton<HeroManager>.instance.m_heroWC && MonoSingleton<HeroManager>.instance.m_heroWC.audioManager)
                 {
-                    MonoSingleton<HeroManager>.instance.m_heroWC.audioManager.PlaySound((int)Pool_AudioSource.Skill_Num, "Sounds/Effects/Other/stone");
+                    MonoSingleton<HeroManager>.instance.m_heroWC.audioManager.PlaySound((int)AudioType.Other, "Sounds/Effects/Other/stone");
                 }
 
                 if (topBtn == null)

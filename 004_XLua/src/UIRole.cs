@@ -95,22 +95,22 @@ public class UIRole : SceneBase {
         // so its reply cannot arrive before a handler is in place.
         int[] recvMsgArray = new int[]
         {            
-            (int)LOGIC_PROTOCOL.LC_GET_OWN_SKIN_RET,
-            (int)LOGIC_PROTOCOL.LC_UNLOCK_SKIN_RET,
-            (int)LOGIC_PROTOCOL.LC_SC_USE_SKIN_RET_PROTO,
+            (int)Net_Event.LOGIC_SC_GET_OWN_SKIN_RET,
+            (int)Net_Event.LOGIC_SC_UNLOCK_SKIN_RET,
+            (int)Net_Event.LOGIC_SC_USE_SKIN_RET,
         };
 
         MonoSingleton<NetworkManager>.instance.RegisterMsgHandler(recvMsgArray, NetBackcall);
 
         //请求皮肤列表
-        MonoSingleton<NetworkManager>.instance.SendMsg((int)LOGIC_PROTOCOL.CL_GET_OWN_SKIN, new LOGIC_CS_GET_OWN_SKIN_PROTO());
+        MonoSingleton<NetworkManager>.instance.SendMsg((int)Net_Event.LOGIC_CS_GET_OWN_SKIN, new LOGIC_CS_GET_OWN_SKIN_PROTO());
     }
 
     protected override void NetBackcall(int nMessageID, byte[] pBuffer, int nSize)
     {
         switch (nMessageID)
         {
-            case (int)LOGIC_PROTOCOL.LC_GET_OWN_SKIN_RET:
+            case (int)Net_Event.LOGIC_SC_GET_OWN_SKIN_RET:
                 {
                     LOGIC_SC_GET_OWN_SKIN_RET_PROTO proto = ProtobufHelper.ToProtoBuf<LOGIC_SC_GET_OWN_SKIN_RET_PROTO>(pBuffer, nSize);
                     // The server list replaces the owned ids wholesale; IsHaveSkin reads this list
@@ -141,7 +141,7 @@ public class UIRole : SceneBase {
                             if (roleSoundNum > 3)
                                 roleSoundNum = 1;
 
-                            et.audioManager.PlaySound((int)MSound.Hit, "Sounds/Character/" + roleDir + "/mouth" + roleSoundNum);
+                            et.audioManager.PlaySound((int)AudioType.MouthCannon, "Sounds/Character/" + roleDir + "/mouth" + roleSoundNum);
 
                             chatText.transform.parent.Show();
                             List<CSVLine> data = MonoSingleton<CSVHelper>.instance.GetList("roleSound", "model", roleDir);
@@ -162,7 +162,7 @@ public class UIRole : SceneBase {
                     };
                     break;
                 }
-            case (int)LOGIC_PROTOCOL.LC_UNLOCK_SKIN_RET:
+            case (int)Net_Event.LOGIC_SC_UNLOCK_SKIN_RET:
                 {
                     LOGIC_SC_UNLOCK_SKIN_RET_PROTO proto = ProtobufHelper.ToProtoBuf<LOGIC_SC_UNLOCK_SKIN_RET_PROTO>(pBuffer, nSize);
                     // Moves the id from locked to owned so the filters and IsHaveSkin agree
@@ -185,7 +185,7 @@ public class UIRole : SceneBase {
                     }
                     break;
                 }
-            case (int)LOGIC_PROTOCOL.LC_SC_USE_SKIN_RET_PROTO:
+            case (int)Net_Event.LOGIC_SC_USE_SKIN_RET:
                 {
                     LOGIC_SC_USE_SKIN_RET_PROTO proto = ProtobufHelper.ToProtoBuf<LOGIC_SC_USE_SKIN_RET_PROTO>(pBuffer, nSize);
                     // Removes the equipped mark from the previously used skin's cell, if that cell
@@ -470,12 +470,12 @@ public class UIRole : SceneBase {
                 // Both requests act on the skin shown on the right; the screen changes only after
                 // the matching reply arrives.
                 proto.skin_id = curSkinId;
-                MonoSingleton<NetworkManager>.instance.SendMsg((int)LOGIC_PROTOCOL.CL_UNLOCK_SKIN, proto);
+                MonoSingleton<NetworkManager>.instance.SendMsg((int)Net_Event.LOGIC_CS_UNLOCK_SKIN, proto);
                 break;
             case "UseButton":
                 LOGIC_CS_USE_SKIN_PROTO proto2 = new LOGIC_CS_USE_SKIN_PROTO();
                 proto2.skin_id = curSkinId;
-                MonoSingleton<NetworkManager>.instance.SendMsg((int)LOGIC_PROTOCOL.CL_SC_USE_SKIN_PROTO, proto2);
+                MonoSingleton<NetworkManager>.instance.SendMsg((int)Net_Event.LOGIC_CS_USE_SKIN, proto2);
                 break;
         }
     }

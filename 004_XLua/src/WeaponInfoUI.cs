@@ -51,7 +51,7 @@ public class WeaponInfoUI : SceneBase {
                 {
                     LOGIC_CS_WEAPON_UP_PROTO proto = new LOGIC_CS_WEAPON_UP_PROTO();
                     proto.weapon_id = (int)curItem["weapon_id"];
-                    MonoSingleton<NetworkManager>.instance.SendMsg((int)LOGIC_PROTOCOL.CL_WEAPON_UP, proto);
+                    MonoSingleton<NetworkManager>.instance.SendMsg((int)Net_Event.LOGIC_CS_WEAPON_UP, proto);
                     break;
                 }
          }
@@ -88,7 +88,7 @@ public class WeaponInfoUI : SceneBase {
 
         int[] recvMsgArray = new int[]
         {            
-            (int)LOGIC_PROTOCOL.LC_WEAPON_UP_RET,
+            (int)Net_Event.LOGIC_SC_WEAPON_UP_RET,
         };
         MonoSingleton<NetworkManager>.instance.RegisterMsgHandler(recvMsgArray, NetBackcall);
     }
@@ -151,7 +151,7 @@ public class WeaponInfoUI : SceneBase {
     {
         switch (nMessageID)
         {
-            case (int)LOGIC_PROTOCOL.LC_WEAPON_UP_RET:
+            case (int)Net_Event.LOGIC_SC_WEAPON_UP_RET:
                 {
                     // Only a panel is shown; this screen's labels are not refreshed here.
                     MonoSingleton<PanelManager>.instance.ShowPanel(PanelType.WeaponLevelUp, new object[0]);                
@@ -189,8 +189,8 @@ public class WeaponInfoUI : SceneBase {
         diamondNum.text = "0";
 
         //加载角色模型
-        roleObj = MonoSingleton<EntityManager>.instance.CreateModel(EntityType.HERO, MonoSingleton<HeroManager>.instance.m_heroWC.m_entityData.GetInt(((int)HeroField.HeroTemplateId).ToString()), 0);
-        roleObj.GetComponent<Entity>().EntityDataHandler(((int)EntityField.CurWeaponID).ToString(), curItem["weapon_id"]);
+        roleObj = MonoSingleton<EntityManager>.instance.CreateModel(EntityType.HERO, MonoSingleton<HeroManager>.instance.m_heroWC.m_entityData.GetInt(((int)EntityProp.ROLE_MODEL).ToString()), 0);
+        roleObj.GetComponent<Entity>().EntityDataHandler(((int)EntityProp.ROLE_MAIN_WEAPON_ID).ToString(), curItem["weapon_id"]);
         roleObj.transform.SetParent(roleArea);
         roleObj.transform.localPosition = new Vector3(-9, -209, -300);
         roleObj.transform.localRotation = Quaternion.Euler(0, 180, 0);

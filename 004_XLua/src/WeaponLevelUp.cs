@@ -116,7 +116,7 @@ public class WeaponLevelUp : PanelBase
     private void SetWeaponModel()
     {
         string filename = "Prefabs/Model/MagicWeapon/" + this.weaponInfo.curItem["weapon_id"].ToString();
-        if (ResourceManager.instance.m_resourceQuality == Quality.Low)
+        if (ResourceManager.instance.m_resourceQuality == ResourceQuality.LOW)
         {
             filename += "_Low";
         }

@@ -4,23 +4,6 @@ using System.Linq;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// One seat of the three-slot party; isNull marks an empty seat, index is the seat position 0..2.
-/// </summary>
-public struct TeamRoleData
-{
-    public string name;
-    public long player_id;
-    public int model;
-    public int grade;
-    public int star;
-    public bool is_leader;
-    public bool isKick;
-    public bool isFriend;
-    public bool isNull;
-    public bool isAlone;
-    public int index;
-}
-/// <summary>
 /// Lazily created singleton holding the client's party state; the constructor registers for team
 /// network messages, so first access must happen after NetworkManager exists.
 /// </summary>
@@ -64,8 +47,8 @@ public class TeamData
             roleDatas[i].index = i;
         }
 
-		int[] arr_teamProtos = new int[] {(int) MSG_ID.LOGIC_SC_TEAM_UPDATE, 
-			(int) MSG_ID.LOGIC_SC_TEAM_INVITE, (int) MSG_ID.LOGIC_SC_QUIT_ROOM_SUCCESSFUL};
+		int[] arr_teamProtos = new int[] {(int)Net_Event.MATCHING_SC_TEAM_UPDATE, 
+			(int)Net_Event.MATCHING_SC_TEAM_INVITE, (int)Net_Event.MATCHING_SC_STOP_MATCH};
 
 		MonoSingleton<NetworkManager>.instance.RegisterMsgHandler(arr_teamProtos, this.NetBackcall);
     }
@@ -130,7 +113,7 @@ public class TeamData
     {
         switch (nMessageID)
         {
-            case (int)MSG_ID.LOGIC_SC_QUIT_ROOM_SUCCESSFUL:
+            case (int)Net_Event.MATCHING_SC_STOP_MATCH:
                 if (tempPanel)
                 {
                     // isRetain is set by SignOut, so quitting matching returns to the group or
@@ -139,7 +122,7 @@ public class TeamData
                 }
                 MonoSingleton<BrodcastManager>.instance.Brosat(BroadCastIDEnum.Team_StopMatching);
                 break;
-            case (int)MSG_ID.LOGIC_SC_TEAM_UPDATE:
+            case (int)Net_Event.MATCHING_SC_TEAM_UPDATE:
                 WelvoVo.MATCHING_SC_TEAM_UPDATE_PROTO panelProto = ProtobufHelper.ToProtoBuf<WelvoVo.MATCHING_SC_TEAM_UPDATE_PROTO>(pBuffer, nSize);
                 // Seat ids before the update: previous seat 0 and 2 occupants, with the local
                 // player pinned to seat 1. Empty seats become 0 and are skipped below.
@@ -214,7 +197,7 @@ public class TeamData
                     MonoSingleton<WindowManager>.instance.SwitchUI(WindowType.TeamPanel, TeamPanel.TeamType.ReadyGroup);
                 }
                 break;
-            case (int)MSG_ID.LOGIC_SC_TEAM_INVITE:
+            case (int)Net_Event.MATCHING_SC_TEAM_INVITE:
                 // Invitations prompt only when the auto-invite setting is 1 and the player is in
                 // the Hall scene; otherwise they are dropped without reply.
                 if (MonoSingleton<DataManager>.instance.m_settingdata.GetVal(SettingProp.IS_AUTO_TEAM_INVITED) == 1)
@@ -229,7 +212,7 @@ public class TeamData
                             WelvoVo.MATCHING_CS_REPLY_INVITE_PROTO panelProto2 = new WelvoVo.MATCHING_CS_REPLY_INVITE_PROTO();
                             panelProto2.is_agree = (bool)value;
                             panelProto2.team_id = invivationProto.team_id;
-                            MonoSingleton<NetworkManager>.instance.SendMsg(MSG_ID.LOGIC_CS_REQUEST_REPLY_INVITE, panelProto2);
+                            MonoSingleton<NetworkManager>.instance.SendMsg((int)Net_Event.MATCHING_CS_REPLY_INVITE, panelProto2);
                             GameObject cusScene = MonoSingleton<WindowManager>.instance.GetCurrentScene();
                             if (cusScene != null)
                             {
@@ -288,7 +271,7 @@ public class TeamData
     public void GroupSend()
     {
         WelvoVo.MATCHING_CS_REQUEST_TEAM_PROTO proto = new WelvoVo.MATCHING_CS_REQUEST_TEAM_PROTO();
-        MonoSingleton<NetworkManager>.instance.SendMsg(MSG_ID.LOGIC_CS_REQUEST_TEAM, proto);
+        MonoSingleton<NetworkManager>.instance.SendMsg((int)Net_Event.MATCHING_CS_REQUEST_TEAM, proto);
     }
     /// <summary>
     /// Leaves matching first, then the team; both messages can be sent in one call. The quit-room
@@ -301,12 +284,12 @@ public class TeamData
         if (isMatching)
         {
             WelvoVo.MATCHING_CS_QUIT_ROOM_PROTO proto = new WelvoVo.MATCHING_CS_QUIT_ROOM_PROTO();
-            MonoSingleton<NetworkManager>.instance.SendMsg(MSG_ID.LOGIC_CS_QUIT_ROOM, proto);
+            MonoSingleton<NetworkManager>.instance.SendMsg((int)Net_Event.MATCHING_CS_QUIT_ROOM, proto);
         }
         if (MainManager.currentMode == ReadTeamMode.FightMode)
         {
             WelvoVo.MATCHING_CS_QUIT_TEAM_PROTO proto = new WelvoVo.MATCHING_CS_QUIT_TEAM_PROTO();
-            MonoSingleton<NetworkManager>.instance.SendMsg(MSG_ID.LOGIC_CS_QUIT_TEAM, proto);
+            MonoSingleton<NetworkManager>.instance.SendMsg((int)Net_Event.MATCHING_CS_QUIT_TEAM, proto);
         }
     }
     /// <summary>

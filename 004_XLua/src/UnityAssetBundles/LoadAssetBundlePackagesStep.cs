@@ -1,6 +1,5 @@
 using UnityEngine;
 using XLua;
-using ProtoDefine;
 using System.Security.Cryptography;
 
 namespace UnityAssetBundles

@@ -1,0 +1,35 @@
+// Stand-in for the game server's process: `GameServer [--port N] [--version V] [--notice TEXT]`, listening on 127.0.0.1.
+using System;
+using System.Threading;
+
+namespace GameServer
+{
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            Server server = new Server();
+            int port = 20051;
+            for (int i = 0; i + 1 < args.Length; i += 2)
+            {
+                switch (args[i])
+                {
+                    case "--port": port = int.Parse(args[i + 1]); break;
+                    case "--version": server.Version = args[i + 1]; break;
+                    case "--notice": server.Notice = args[i + 1]; break;
+                    default:
+                        Console.Error.WriteLine("usage: GameServer [--port N] [--version V] [--notice TEXT]");
+                        return 2;
+                }
+            }
+            server.Start(port);
+            Console.WriteLine("[server] listening on 127.0.0.1:" + server.Port + ", version " + server.Version);
+            ManualResetEvent stop = new ManualResetEvent(false);
+            Console.CancelKeyPress += (s, e) => { e.Cancel = true; stop.Set(); };
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => stop.Set();
+            stop.WaitOne();
+            server.Stop();
+            return 0;
+        }
+    }
+}

@@ -1,0 +1,231 @@
+// Stand-in for Unity's assets and Resources: text assets read from 004_XLua/Resources, everything else a blank named placeholder.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Text;
+
+namespace UnityEngine
+{
+    public class Sprite : Object
+    {
+    }
+
+    public class Shader : Object
+    {
+        static readonly Dictionary<string, Shader> shaders = new Dictionary<string, Shader>();
+
+        public static Shader Find(string name)
+        {
+            if (!shaders.TryGetValue(name, out Shader s)) shaders[name] = s = new Shader { name = name };
+            return s;
+        }
+    }
+
+    public class Material : Object
+    {
+        readonly Dictionary<string, object> properties = new Dictionary<string, object>();
+
+        public Material() { }
+
+        public Material(Shader shader)
+        {
+            this.shader = shader;
+            name = shader?.name;
+        }
+
+        public Shader shader { get; set; }
+
+        public void SetColor(string name, Color value) => properties[name] = value;
+
+        public void SetFloat(string name, float value) => properties[name] = value;
+    }
+
+    public class Texture : Object
+    {
+    }
+
+    public enum TextureFormat
+    {
+        RGB24 = 3,
+    }
+
+    public class Texture2D : Texture
+    {
+        public Texture2D() { }
+
+        public Texture2D(int width, int height, TextureFormat format, bool mipmap) { }
+
+        public void ReadPixels(Rect source, int destX, int destY) { }
+
+        public void Apply() { }
+
+        // No pixels are drawn here, so there is no image to encode.
+        public byte[] EncodeToPNG() => new byte[0];
+    }
+
+    public class RenderTexture : Texture
+    {
+        public RenderTexture(int width, int height, int depth) { }
+
+        public static RenderTexture active { get; set; }
+    }
+
+    public class Font : Object
+    {
+        public static Font CreateDynamicFontFromOSFont(string fontname, int size) => new Font { name = fontname };
+    }
+
+    public class AudioClip : Object
+    {
+        public float length => 0;
+        public bool preloadAudioData => true;
+
+        public bool LoadAudioData() => true;
+    }
+
+    public class TextAsset : Object
+    {
+        readonly byte[] m_bytes;
+
+        internal TextAsset(string name, byte[] bytes)
+        {
+            this.name = name;
+            m_bytes = bytes;
+        }
+
+        public byte[] bytes => m_bytes;
+
+        public string text => Encoding.UTF8.GetString(m_bytes);
+
+        public override string ToString() => text;
+    }
+
+    // Curves come from the inspector, which this stand-in has not: a curve with no keys reads 0.
+    public class AnimationCurve
+    {
+        public float Evaluate(float time) => 0;
+    }
+
+    public class Resources
+    {
+        static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
+
+        public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
+
+        // Untyped: the text asset when a file is there, else a blank prefab.
+        public static Object Load(string path) => Load(path, null);
+
+        // An atlas folder: only its blank texture (the sprite names are unknown here).
+        public static Object[] LoadAll(string path) => new Object[] { Load(path, typeof(Texture2D)) };
+
+        public static AsyncOperation UnloadUnusedAssets() => AsyncOperation.Done();
+
+        static Object Load(string path, Type type)
+        {
+            if (string.IsNullOrEmpty(path)) return null;
+            if (type == null) type = FindFile(path) != null ? typeof(TextAsset) : typeof(GameObject);
+            string key = type.FullName + "|" + path;
+            if (loaded.TryGetValue(key, out Object cached) && cached) return cached;
+            Object asset = Create(path, type);
+            if (asset != null) loaded[key] = asset;
+            return asset;
+        }
+
+        static Object Create(string path, Type type)
+        {
+            string name = Path.GetFileName(path);
+            if (type == typeof(TextAsset))
+            {
+                string file = FindFile(path);
+                return file == null ? null : new TextAsset(name, File.ReadAllBytes(file));
+            }
+            if (type == typeof(GameObject) || type == typeof(Object)) return BlankPrefab(path);
+            if (typeof(Component).IsAssignableFrom(type))
+                return ((GameObject)Load(path, typeof(GameObject))).GetComponent(type, true);
+            if (type.IsAbstract || type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null)
+                return null;
+            var asset = (Object)Activator.CreateInstance(type, true);
+            asset.name = name;
+            if (asset is ScriptableObject) FillSerializedDefaults(asset);
+            return asset;
+        }
+
+        internal static GameObject BlankPrefab(string path) => new GameObject(Path.GetFileName(path), true) { blank = true };
+
+        // A loaded asset never holds null lists, arrays or strings in its public fields.
+        static void FillSerializedDefaults(object asset)
+        {
+            foreach (FieldInfo f in asset.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+            {
+                if (f.GetValue(asset) != null) continue;
+                Type t = f.FieldType;
+                if (t == typeof(string)) f.SetValue(asset, "");
+                else if (t.IsArray) f.SetValue(asset, Array.CreateInstance(t.GetElementType(), 0));
+                else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(asset, Activator.CreateInstance(t));
+            }
+        }
+
+        // 004_XLua/Resources/<path>.<any extension>
+        static string FindFile(string path)
+        {
+            string full = Path.Combine(Engine.rootDir, "004_XLua", "Resources", path.Replace('\\', '/'));
+            string dir = Path.GetDirectoryName(full), name = Path.GetFileName(full);
+            if (!Directory.Exists(dir)) return null;
+            foreach (string f in Directory.GetFiles(dir, name + ".*"))
+                if (Path.GetFileNameWithoutExtension(f) == name && !f.EndsWith(".meta")) return f;
+            return null;
+        }
+    }
+
+    // Asset bundles are not shipped with the stand-in: nothing loads from them.
+    public class AssetBundle : Object
+    {
+        public static AssetBundle LoadFromFile(string path) => null;
+
+        public T LoadAsset<T>(string name) where T : Object => null;
+
+        public void Unload(bool unloadAllLoadedObjects) { }
+    }
+
+    public class AssetBundleManifest : Object
+    {
+        public string[] GetAllAssetBundles() => new string[0];
+
+        public Hash128 GetAssetBundleHash(string assetBundleName) => default;
+
+        public string[] GetAllDependencies(string assetBundleName) => new string[0];
+    }
+
+    public struct Hash128
+    {
+        public override bool Equals(object obj) => obj is Hash128;
+
+        public override int GetHashCode() => 0;
+    }
+
+    // Reads local files at once (file:// URLs or plain paths); anything else answers with an error.
+    public class WWW
+    {
+        public WWW(string url)
+        {
+            string path = url.StartsWith("file://") ? url.Substring(7) : url;
+            if (!url.Contains("://") || url.StartsWith("file://"))
+            {
+                if (File.Exists(path)) bytes = File.ReadAllBytes(path);
+                else error = "file not found: " + path;
+            }
+            else error = "no network in the stand-in: " + url;
+        }
+
+        public string error { get; }
+        public byte[] bytes { get; } = new byte[0];
+        internal bool isDone => true;
+    }
+
+    public class JsonUtility
+    {
+        public static T FromJson<T>(string json) =>
+            System.Text.Json.JsonSerializer.Deserialize<T>(json, new System.Text.Json.JsonSerializerOptions { IncludeFields = true });
+    }
+}

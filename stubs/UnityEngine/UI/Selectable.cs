@@ -1,0 +1,119 @@
+// Stand-in for UnityEngine.UI's controls: Selectable, Button, Toggle, Slider, Scrollbar and InputField hold their values and fire their events.
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.UI
+{
+    public struct SpriteState
+    {
+        public Sprite highlightedSprite { get; set; }
+        public Sprite pressedSprite { get; set; }
+    }
+
+    public class Selectable : MonoBehaviour
+    {
+        public enum Transition
+        {
+            ColorTint,
+        }
+
+        public bool interactable { get; set; } = true;
+        public Transition transition { get; set; }
+        public SpriteState spriteState { get; set; }
+
+        // Selecting tells the object's event triggers, as the event system does.
+        public void Select()
+        {
+            foreach (EventTrigger trigger in gameObject.GetComponents<EventTrigger>())
+                trigger.OnSelect(new BaseEventData(null));
+        }
+    }
+
+    public class Button : Selectable, IPointerClickHandler
+    {
+        public class ButtonClickedEvent : UnityEvent
+        {
+        }
+
+        public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
+
+        public virtual void OnPointerClick(PointerEventData eventData)
+        {
+            if (isActiveAndEnabled && interactable) onClick.Invoke();
+        }
+    }
+
+    public class Toggle : Selectable, IPointerClickHandler
+    {
+        public class ToggleEvent : UnityEvent<bool>
+        {
+        }
+
+        public ToggleEvent onValueChanged = new ToggleEvent();
+
+        bool m_IsOn;
+
+        // Fires onValueChanged when the value changes.
+        public bool isOn
+        {
+            get { return m_IsOn; }
+            set
+            {
+                if (m_IsOn == value) return;
+                m_IsOn = value;
+                onValueChanged.Invoke(value);
+            }
+        }
+
+        public virtual void OnPointerClick(PointerEventData eventData)
+        {
+            if (isActiveAndEnabled && interactable) isOn = !isOn;
+        }
+    }
+
+    public class Slider : Selectable
+    {
+        public class SliderEvent : UnityEvent<float>
+        {
+        }
+
+        public SliderEvent onValueChanged { get; set; } = new SliderEvent();
+
+        float m_Value;
+
+        // The range lives in the missing prefab, so the value is kept as set. Fires onValueChanged when it changes.
+        public float value
+        {
+            get { return m_Value; }
+            set
+            {
+                if (m_Value == value) return;
+                m_Value = value;
+                onValueChanged.Invoke(value);
+            }
+        }
+    }
+
+    public class Scrollbar : Selectable
+    {
+        public float value { get; set; }
+    }
+
+    public class InputField : Selectable
+    {
+        public class SubmitEvent : UnityEvent<string>
+        {
+        }
+
+        // The host fires this when the user finishes typing.
+        public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
+
+        string m_Text = string.Empty;
+
+        public string text
+        {
+            get { return m_Text; }
+            set { m_Text = value ?? string.Empty; }
+        }
+    }
+}
