@@ -3,8 +3,8 @@
 set -e
 cd "$(dirname "$0")"
 PORT="${PORT:-20051}"
-dotnet build stubs/GameServer/GameServer.csproj -v q -nologo >&2
-dotnet build player/Player.csproj -v q -nologo >&2
+dotnet build stubs/GameServer/GameServer.csproj -v q -nologo -clp:ErrorsOnly >&2
+dotnet build player/Player.csproj -v q -nologo -clp:ErrorsOnly >&2
 dotnet stubs/GameServer/bin/Debug/net10.0/GameServer.dll --port "$PORT" &
 SERVER=$!
 trap 'kill $SERVER 2>/dev/null' EXIT

@@ -115,7 +115,7 @@ namespace UnityEngine
             lock (types)
             {
                 if (types.TryGetValue(className, out Type found)) return found;
-                foreach (Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
+                foreach (Assembly asm in System.Runtime.Loader.AssemblyLoadContext.GetLoadContext(typeof(AndroidJavaObject).Assembly).Assemblies)
                 {
                     found = asm.GetType(className);
                     if (found != null) break;

@@ -124,7 +124,7 @@ namespace UnityEngine
         static Object Load(string path, Type type)
         {
             if (string.IsNullOrEmpty(path)) return null;
-            if (type == null) type = FindFile(path) != null ? typeof(TextAsset) : typeof(GameObject);
+            if (type == null) type = FindFile(path) != null && LayoutFile(path) == null ? typeof(TextAsset) : typeof(GameObject);
             string key = type.FullName + "|" + path;
             if (loaded.TryGetValue(key, out Object cached) && cached) return cached;
             Object asset = Create(path, type);
@@ -151,7 +151,46 @@ namespace UnityEngine
             return asset;
         }
 
-        internal static GameObject BlankPrefab(string path) => new GameObject(Path.GetFileName(path), true) { blank = true };
+        // A blank prefab; where 004_XLua/Resources/<path>.prefab is there, it lists the prefab's children
+        // ("child/path Type Type ...", "." the root) and the components they hold, as the prefab would.
+        internal static GameObject BlankPrefab(string path)
+        {
+            var root = new GameObject(Path.GetFileName(path), true) { blank = true };
+            string layout = LayoutFile(path);
+            if (layout == null) return root;
+            foreach (string raw in File.ReadAllLines(layout))
+            {
+                string line = raw.Trim();
+                if (line.Length == 0 || line[0] == '#') continue;
+                string[] parts = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                Transform t = parts[0] == "." ? root.transform : root.transform.FindChildPath(parts[0], true);
+                for (int i = 1; i < parts.Length; i++)
+                {
+                    Type component = ComponentType(parts[i]);
+                    if (component == null) throw new InvalidOperationException(layout + ": no component " + parts[i]);
+                    t.gameObject.GetComponent(component, true);
+                }
+            }
+            return root;
+        }
+
+        static string LayoutFile(string path)
+        {
+            string file = Path.Combine(Engine.rootDir, "004_XLua", "Resources", path.Replace('\\', '/') + ".prefab");
+            return File.Exists(file) ? file : null;
+        }
+
+        // A component named in a layout: an engine type (UnityEngine, UnityEngine.UI) or a game type.
+        static Type ComponentType(string name)
+        {
+            foreach (Assembly asm in System.Runtime.Loader.AssemblyLoadContext.GetLoadContext(typeof(Component).Assembly).Assemblies)
+                foreach (string full in new[] { "UnityEngine." + name, "UnityEngine.UI." + name, name })
+                {
+                    Type t = asm.GetType(full);
+                    if (t != null && typeof(Component).IsAssignableFrom(t)) return t;
+                }
+            return null;
+        }
 
         // A loaded asset never holds null lists, arrays or strings in its public fields.
         static void FillSerializedDefaults(object asset)
