@@ -115,6 +115,10 @@ namespace GameServer
                     }
                     break;
                 default:
+                    if (HandleHall(s, id, body) || HandleTeam(s, id, body) || HandleFight(s, id, body) || HandleItems(s, id, body) || HandleSocial(s, id, body))
+                    {
+                        break;
+                    }
                     Log("#" + s.Id + " <- " + id + " has no reply here");
                     break;
             }
