@@ -59,5 +59,8 @@ namespace GameServer
         public List<long> Friends = new List<long>();
         public List<long> Applies = new List<long>();
         public List<long> Black = new List<long>();
+
+        /// <summary>Heartbeats (1100) received while signed in.</summary>
+        public int Heartbeats;
     }
 }

@@ -33,6 +33,10 @@ namespace GameServer
                     CreateRole(s, Proto.From<LOGIN_CS_CREATE_PLAYER_PROTO>(body));
                     break;
                 case 1100: // heartbeat
+                    if (a != null)
+                    {
+                        a.Heartbeats++;
+                    }
                     Send(s, 1101, new LOGIN_SC_HEART_BEAT_RETURN_PROTO());
                     break;
                 case 1006: // logout: no reply

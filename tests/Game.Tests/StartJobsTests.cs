@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
+using System.Threading;
 using Xunit;
 
 /// <summary>The start (notes/jobs.md A): from the player's start through sign-in and role creation into the hall.</summary>
@@ -8,6 +9,7 @@ public class StartJobsTests
 {
     const string Tip = "Canvas/InfoLayer/PanelTip/TipPanel(Clone)/PanelBg/";
     const string Role = "Canvas/NormalLayer/CreateRole/CreateRole(Clone)/";
+    const string Setting = "Canvas/NormalLayer/SettingLayer/SettingLayer(Clone)/";
 
     [Fact]
     public void NewAccount_CreatesRole_AndEntersHall()
@@ -91,8 +93,135 @@ public class StartJobsTests
                 run.Do("wait 3");
             });
             Assert.True(errors == "", errors);
-            File.WriteAllText("/tmp/hall.txt", run.Tree());
         }
+    }
+
+    [Fact]
+    public void Heartbeat_After5sWithoutReply_IsAnswered()
+    {
+        using (var run = new GameRun("bob"))
+        {
+            GiveRole(run, "bob", "Bob");
+            Assert.True(run.WaitFor("Canvas", "HallUI"), run.Tree());
+            Assert.True(run.WaitUntil(() => Beats(run) > 0, 8));
+            // Answered, so the count starts again: no second beat a second later.
+            run.Do("wait 1.5");
+            Assert.Equal(1, Beats(run));
+        }
+    }
+
+    [Fact]
+    public void SameAccountElsewhere_KicksTheFirst_WhichSignsInAgain()
+    {
+        using (var run = new GameRun("bob"))
+        {
+            GiveRole(run, "bob", "Bob");
+            Assert.True(run.WaitFor("Canvas", "HallUI"), run.Tree());
+            using (var second = new GameRun("bob", run.Server))
+            {
+                Assert.True(second.WaitFor("Canvas", "HallUI"), second.Tree());
+                Assert.True(run.WaitFor("Canvas", "您的账户已在其他设备登陆"), run.Tree());
+                // Its confirm reconnects and goes back to GameLogin, which signs in again and so kicks the second one.
+                run.Do("click " + Tip + "Sure");
+                Assert.True(Sees(run, "GameLogin"), run.Tree());
+                run.Do("wait 2");
+                Assert.True(second.WaitFor("Canvas", "您的账户已在其他设备登陆"), second.Tree());
+            }
+        }
+    }
+
+    [Fact]
+    public void ServerGone_ShowsDisconnectTip_ThenGameLoginWhenBack()
+    {
+        using (var run = new GameRun("bob"))
+        {
+            GiveRole(run, "bob", "Bob");
+            Assert.True(run.WaitFor("Canvas", "HallUI"), run.Tree());
+            int port = run.Server.Port;
+            run.Server.Stop();
+            Assert.True(run.WaitFor("Canvas", "网络不稳定"), run.Tree());
+            run.Do("click " + Tip + "Sure");
+            Assert.True(run.WaitFor("Canvas", "GameLogin"), run.Tree());
+            run.Server.Start(port);
+            Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return run.Server.Sessions.Count > 0; }), run.Tree());
+            Assert.Contains("GameLogin", run.Tree("Canvas"));
+        }
+    }
+
+    [Fact]
+    public void Setting_ChangeAccount_SavesSettings_LogsOut_AndSignsInAgain()
+    {
+        using (var run = new GameRun("bob"))
+        {
+            GiveRole(run, "bob", "Bob");
+            Assert.True(run.WaitFor("Canvas", "HallUI"), run.Tree());
+            run.Do("click Canvas/SceneLayer/HallUI(Clone)/Buttons/Setting");
+            Assert.True(run.WaitFor("Canvas", "SettingLayer"), run.Tree());
+            run.Do("click " + Setting + "ChangeAccount");
+            Assert.True(Sees(run, "GameLogin"), run.Tree());
+            Assert.True(run.WaitFor("Canvas", "HallUI"), run.Tree());
+            lock (run.Server.Sync)
+            {
+                Assert.NotEqual("", run.Server.Accounts["bob"].Setting);
+            }
+        }
+    }
+
+    [Fact]
+    public void Setting_ExitGame_SavesSettings_AndQuits()
+    {
+        using (var run = new GameRun("bob"))
+        {
+            GiveRole(run, "bob", "Bob");
+            Assert.True(run.WaitFor("Canvas", "HallUI"), run.Tree());
+            run.Do("click Canvas/SceneLayer/HallUI(Clone)/Buttons/Setting");
+            Assert.True(run.WaitFor("Canvas", "SettingLayer"), run.Tree());
+            run.Do("click " + Setting + "ExitGame");
+            Assert.True(run.Quit);
+            Assert.True(SpinWait.SpinUntil(() => { lock (run.Server.Sync) return run.Server.Accounts["bob"].Setting != ""; }, 2000));
+        }
+    }
+
+    [Fact]
+    public void Escape_AsksToQuit_AndConfirmQuits()
+    {
+        using (var run = new GameRun("alice"))
+        {
+            Assert.True(run.WaitFor("Canvas", "CreateRole"));
+            run.Do("key Escape 0.1");
+            Assert.True(run.WaitFor("Canvas", "是否退出游戏"), run.Tree());
+            run.Do("click " + Tip + "Sure");
+            Assert.True(run.Quit);
+        }
+    }
+
+    [Fact]
+    public void UnfinishedFight_OffersReturn_AndLoadsGameScene()
+    {
+        using (var run = new GameRun("bob"))
+        {
+            GiveRole(run, "bob", "Bob");
+            lock (run.Server.Sync) run.Server.Accounts["bob"].FightId = 7;
+            Assert.True(run.WaitFor("Canvas", "系统检测你已在游戏中"), run.Tree());
+            run.Do("click " + Tip + "Sure");
+            Assert.True(run.WaitUntil(() => run.Tree().Contains("TimeLeftText")), run.Tree());
+        }
+    }
+
+    /// <summary>Runs frames one at a time until the screen shows the text (for a screen that lasts only a few frames).</summary>
+    static bool Sees(GameRun run, string text, float seconds = 10)
+    {
+        for (float waited = 0; waited < seconds; waited += 1f / 30)
+        {
+            if (run.Tree("Canvas").Contains(text)) return true;
+            run.Do("wait 0.03");
+        }
+        return false;
+    }
+
+    static int Beats(GameRun run)
+    {
+        lock (run.Server.Sync) return run.Server.Accounts["bob"].Heartbeats;
     }
 
     /// <summary>Gives the account a role before it signs in, so it goes to the hall directly.</summary>
