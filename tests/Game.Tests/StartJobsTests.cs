@@ -93,6 +93,8 @@ public class StartJobsTests
                 run.Do("wait 3");
             });
             Assert.True(errors == "", errors);
+            // HallUI.Start ran to its last step (GameManager.HallFinish makes the team's waiting object).
+            Assert.Contains("teamWaiting", run.Tree());
         }
     }
 
