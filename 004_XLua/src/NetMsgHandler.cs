@@ -208,6 +208,7 @@ public class NetMsgHandler
                     {//再次进匹配中
                         PanelManager.instance.ShowPanel(PanelType.PanelMatching);
                     }
+                    PanelManager.instance.panels[PanelType.PanelMatching].GetComponent<PanelMatching>().SetData(protoData);
                 }
                 break;
             case (int)Net_Event.MATCHING_SC_CONFIRM://接收匹配确认状态

@@ -46,8 +46,11 @@ public class PanelMatching : PanelBase
 		CountDownTime.text = CountDownTimeInt.ToString ();
 	}
 
+	// 匹配结果：本局需确认的玩家人数
 	public void SetData (WelvoVo.MATCHING_SC_MATCHING_RESULT_PROTO proto)
 	{
+		hadReadyNum = 0;
+		m_ModeHumanNum = proto.playerInfo.Count;
 	}
 	// 点击进入确认
 	public void SetDataOfConfirm (WelvoVo.MATCHING_SC_CONFIRM_PROTO proto)
