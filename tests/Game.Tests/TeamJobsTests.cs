@@ -36,13 +36,15 @@ public class TeamJobsTests
     static void Invite(GameRun leader, GameRun player, string seat, string name)
     {
         leader.Do("click " + Ready + seat + "/InvitationBtn");
+        leader.Do("click " + Panel + "InvitationPage/TypeBtn_0");
         leader.Do("click " + Panel + "InvitationPage/TypeBtn_2");
         Assert.True(leader.WaitFor(List, "Text=\"" + name + "\""));
-        string row = leader.Tree(List).Contains("InvivationFriendItem_1") && leader.Tree(List + "InvivationFriendItem_1").Contains(name) ? "InvivationFriendItem_1" : "InvivationFriendItem_0";
+        string row = leader.Tree(List + "InvivationFriendItem_0").Contains(name) ? "InvivationFriendItem_0" : "InvivationFriendItem_1";
         leader.Do("click " + List + row + "/InvivationBtn");
         Assert.True(player.WaitFor("Canvas/InfoLayer", "ConfrimBtn"));
         player.Do("click " + Tips + "ConfrimBtn");
         Assert.True(leader.WaitFor(Ready, "Text=\"" + name + "\""));
+        Assert.True(player.WaitFor(Ready, "RoomFlag"));
     }
 
     [Fact]
@@ -69,6 +71,80 @@ public class TeamJobsTests
             lock (run.Server.Sync)
             {
                 Assert.Null(run.Server.TeamOf(run.Server.Accounts["alice"]));
+            }
+        }
+    }
+    [Fact]
+    public void Job2_Invite_FriendsAndNearby_InviteeAgrees()
+    {
+        using (var bob = EnterHall("bob", "Bob"))
+        {
+            // Alice's role and her friend Bob are on the server before she signs in.
+            lock (bob.Server.Sync)
+            {
+                var b = bob.Server.Accounts["bob"];
+                var a = new GameServer.Account { OpenId = "alice", Dbid = 20001, Name = "Alice", Model = 31, Level = 1 };
+                a.Friends.Add(b.Dbid);
+                b.Friends.Add(a.Dbid);
+                bob.Server.Accounts["alice"] = a;
+            }
+            using (var alice = new GameRun("alice", bob.Server))
+            {
+                Assert.True(alice.WaitFor("Canvas", "HallUI"));
+                OpenTeam(alice);
+
+                alice.Do("click " + Ready + "Member_0/InvitationBtn");
+                Assert.True(alice.WaitFor(List + "InvivationFriendItem_0", "Text=\"Bob\""));
+                alice.Do("click " + Panel + "InvitationPage/TypeBtn_2");
+                Assert.True(alice.WaitFor(List + "InvivationFriendItem_0", "Text=\"Bob\""));
+                alice.Do("click " + List + "InvivationFriendItem_0/InvivationBtn");
+
+                Assert.True(bob.WaitFor(Tips, "Alice"));
+                bob.Do("click " + Tips + "ConfrimBtn");
+                Assert.True(alice.WaitFor(Ready + "Member_0", "Text=\"Bob\""));
+                Assert.True(bob.WaitFor(Ready + "Member_0", "Text=\"Alice\""));
+                Assert.Contains("RoomFlag", bob.Tree(Ready + "Member_0"));
+                lock (bob.Server.Sync)
+                {
+                    Assert.Equal(2, bob.Server.TeamOf(bob.Server.Accounts["bob"]).Members.Count);
+                }
+            }
+        }
+    }
+    [Fact]
+    public void Job3_LeaderKicks_MemberLeaves()
+    {
+        using (var alice = EnterHall("alice", "Alice"))
+        using (var bob = EnterHall("bob", "Bob", alice.Server))
+        using (var carol = EnterHall("carol", "Carol", alice.Server))
+        {
+            OpenTeam(alice);
+            Invite(alice, bob, "Member_0", "Bob");
+            Invite(alice, carol, "Member_2", "Carol");
+
+            // Leaving team mode in a team of three asks first.
+            alice.Do("click " + Panel + "ModeBtn_1");
+            Assert.True(alice.WaitFor(Tips, "CancelBtn"));
+            alice.Do("click " + Tips + "CancelBtn");
+
+            // Bob leaves (after his confirm) and is back on the group page leading a team of his own.
+            bob.Do("click " + Ready + "Member_1/NameNode/OutBtn");
+            Assert.True(bob.WaitFor(Tips, "ConfrimBtn"));
+            bob.Do("click " + Tips + "ConfrimBtn");
+            Assert.True(alice.WaitFor(Ready + "Member_0", "InvitationBtn"));
+            Assert.True(bob.WaitUntil(() => !bob.Tree(Ready).Contains("Alice")));
+
+            // The leader kicks Carol through her seat's menu, after a confirm.
+            alice.Do("click " + Ready + "Member_2/NameNode/MenuBtn");
+            alice.Do("click " + Ready + "Member_2/NameNode/MenuBtn/MenuNode/bg/KickBtn");
+            Assert.True(alice.WaitFor(Tips, "ConfrimBtn"));
+            alice.Do("click " + Tips + "ConfrimBtn");
+            Assert.True(alice.WaitFor(Ready + "Member_2", "InvitationBtn"));
+            Assert.True(carol.WaitFor(Ready, "AloneMode"));
+            lock (alice.Server.Sync)
+            {
+                Assert.Single(alice.Server.TeamOf(alice.Server.Accounts["alice"]).Members);
+                Assert.Null(alice.Server.TeamOf(alice.Server.Accounts["carol"]));
             }
         }
     }
