@@ -9,6 +9,8 @@ public class TeamJobsTests
     const string Panel = "Canvas/NormalLayer/TeamPanel/TeamPanel(Clone)/";
     const string Ready = Panel + "ReadyPage/";
     const string List = Panel + "InvitationPage/Scroll View/List/";
+    const string Flag = "Canvas/TopLayer/TeamFlag(Clone)/";
+    const string Matching = "Canvas/InfoLayer/PanelMatching/PanelMatching(Clone)/MaskingOut/Bg/";
     const string Tips = "Canvas/InfoLayer/TeamTips/TeamTips(Clone)/";
 
     // Signs in, creates the role through the UI and waits for the hall.
@@ -145,6 +147,60 @@ public class TeamJobsTests
             {
                 Assert.Single(alice.Server.TeamOf(alice.Server.Accounts["alice"]).Members);
                 Assert.Null(alice.Server.TeamOf(alice.Server.Accounts["carol"]));
+            }
+        }
+    }
+
+    [Fact]
+    public void Job4_Matching_TimerShows_CloseCancels()
+    {
+        using (var run = EnterHall("alice", "Alice"))
+        {
+            lock (run.Server.Sync) run.Server.MatchWait = 60;
+            run.Do("click " + Hall + "Matching");
+            Assert.True(run.WaitFor(Ready, "AloneMode"));
+            run.Do("click " + Ready + "MatchingBtn");
+            Assert.True(run.WaitFor(Flag, "WaitTime Text=\"00:02\""));
+            Assert.Contains("Text=\"匹配中\"", run.Tree(Flag));
+            lock (run.Server.Sync)
+            {
+                Assert.NotNull(run.Server.QueueOf(run.Server.Accounts["alice"]));
+            }
+
+            run.Do("click " + Flag + "CloseBtn");
+            Assert.True(run.WaitUntil(() => !run.Tree("Canvas/TopLayer").Contains("TeamFlag")));
+            Assert.True(run.WaitFor(Ready, "MatchingBtn"));
+            lock (run.Server.Sync)
+            {
+                Assert.Null(run.Server.QueueOf(run.Server.Accounts["alice"]));
+            }
+        }
+    }
+
+    [Fact]
+    public void Job5_MatchFound_OneAgrees_OtherRefuses()
+    {
+        using (var alice = EnterHall("alice", "Alice"))
+        using (var bob = EnterHall("bob", "Bob", alice.Server))
+        {
+            lock (alice.Server.Sync) alice.Server.MatchWait = 0;
+            OpenTeam(alice);
+            Invite(alice, bob, "Member_0", "Bob");
+            alice.Do("click " + Ready + "MatchingBtn");
+            Assert.True(alice.WaitFor(Matching, "AgreeBtn"));
+            Assert.True(bob.WaitFor(Matching, "RefuseBtn"));
+
+            alice.Do("click " + Matching + "AgreeBtn");
+            Assert.True(alice.WaitFor(Matching, "Describe Text=\"1/2\""));
+
+            bob.Do("click " + Matching + "RefuseBtn");
+            Assert.True(bob.WaitFor(Panel, "ModeBtn_1"));
+            Assert.True(alice.WaitFor(Panel, "ModeBtn_1"));
+            Assert.DoesNotContain("PanelMatching", alice.Tree("Canvas/InfoLayer"));
+            Assert.DoesNotContain("PanelMatching", bob.Tree("Canvas/InfoLayer"));
+            lock (alice.Server.Sync)
+            {
+                Assert.Empty(alice.Server.Matches);
             }
         }
     }
