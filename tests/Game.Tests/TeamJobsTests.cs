@@ -204,4 +204,26 @@ public class TeamJobsTests
             }
         }
     }
+
+    [Fact]
+    public void Job6_AllConfirmed_FightLoads()
+    {
+        using (var run = EnterHall("alice", "Alice"))
+        {
+            lock (run.Server.Sync) run.Server.MatchWait = 0;
+            run.Do("click " + Hall + "Matching");
+            Assert.True(run.WaitFor(Ready, "AloneMode"));
+            run.Do("click " + Ready + "MatchingBtn");
+            Assert.True(run.WaitFor(Matching, "AgreeBtn"));
+            // No click: the countdown accepts by itself; 15100: the loading window (a tip from table introduce) shows while the Game scene loads.
+            string loading = "";
+            for (int i = 0; i < 300 && !loading.Contains("Describe"); i++)
+            {
+                run.Do("wait 0.03");
+                loading = run.Tree("Canvas/TopLayer/SceneLoading");
+            }
+            Assert.Matches("Describe Text=\"[^\"]+\"", loading);
+            Assert.True(run.WaitFor("ControlCanvas", "TimeLeftText"));
+        }
+    }
 }
