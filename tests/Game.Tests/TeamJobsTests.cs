@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using Xunit;
 
 /// <summary>Team and matching (notes/jobs.md C18-C23): from the hall's Matching button to the fight's start.</summary>
@@ -134,6 +132,7 @@ public class TeamJobsTests
             Assert.True(bob.WaitFor(Tips, "ConfrimBtn"));
             bob.Do("click " + Tips + "ConfrimBtn");
             Assert.True(alice.WaitFor(Ready + "Member_0", "InvitationBtn"));
+            Assert.Contains("Text=\"Carol\"", alice.Tree(Ready + "Member_2"));
             Assert.True(bob.WaitUntil(() => !bob.Tree(Ready).Contains("Alice")));
 
             // The leader kicks Carol through her seat's menu, after a confirm.
@@ -224,6 +223,83 @@ public class TeamJobsTests
             }
             Assert.Matches("Describe Text=\"[^\"]+\"", loading);
             Assert.True(run.WaitFor("ControlCanvas", "TimeLeftText"));
+        }
+    }
+
+    [Fact]
+    public void Invite_IsDropped_WhenTheAutoAcceptSettingIsOff()
+    {
+        using (var alice = EnterHall("alice", "Alice"))
+        {
+            // Bob has turned the setting off before he signs in.
+            lock (alice.Server.Sync)
+            {
+                alice.Server.Accounts["bob"] = new GameServer.Account { OpenId = "bob", Dbid = 20002, Name = "Bob", Model = 31, Level = 1, Setting = "{\"IS_AUTO_TEAM_INVITED\":\"0\"}" };
+            }
+            using (var bob = new GameRun("bob", alice.Server))
+            {
+                Assert.True(bob.WaitFor("Canvas", "HallUI"));
+                OpenTeam(alice);
+                alice.Do("click " + Ready + "Member_0/InvitationBtn");
+                alice.Do("click " + Panel + "InvitationPage/TypeBtn_2");
+                Assert.True(alice.WaitFor(List, "Text=\"Bob\""));
+                alice.Do("click " + List + "InvivationFriendItem_0/InvivationBtn");
+                Assert.True(alice.WaitFor(List, "InfoText"));
+                bob.Do("wait 1");
+                Assert.DoesNotContain("TeamTips", bob.Tree("Canvas/InfoLayer"));
+                lock (alice.Server.Sync)
+                {
+                    Assert.Single(alice.Server.TeamOf(alice.Server.Accounts["alice"]).Members);
+                }
+            }
+        }
+    }
+
+    [Fact]
+    public void OnlyTheLeader_MatchesAndKicks()
+    {
+        using (var alice = EnterHall("alice", "Alice"))
+        using (var bob = EnterHall("bob", "Bob", alice.Server))
+        {
+            OpenTeam(alice);
+            Invite(alice, bob, "Member_2", "Bob");
+            Assert.Contains("MatchingBtn", alice.Tree(Ready));
+            Assert.DoesNotContain("MatchingBtn", bob.Tree(Ready));
+
+            // Bob's kick of Alice is refused without a question.
+            bob.Do("click " + Ready + "Member_0/NameNode/MenuBtn");
+            bob.Do("click " + Ready + "Member_0/NameNode/MenuBtn/MenuNode/bg/KickBtn");
+            Assert.True(bob.WaitFor("Canvas", "您没有操作权限"));
+            Assert.DoesNotContain("TeamTips", bob.Tree("Canvas/InfoLayer"));
+            lock (alice.Server.Sync)
+            {
+                Assert.Equal(new[] { "Alice", "Bob" }, alice.Server.TeamOf(alice.Server.Accounts["alice"]).Members.ConvertAll(m => m.Name));
+            }
+        }
+    }
+
+    [Fact]
+    public void Confirm_CountShowsAfterAgreeing_FightWaitsForEveryone()
+    {
+        using (var alice = EnterHall("alice", "Alice"))
+        using (var bob = EnterHall("bob", "Bob", alice.Server))
+        {
+            lock (alice.Server.Sync) alice.Server.MatchWait = 0;
+            OpenTeam(alice);
+            Invite(alice, bob, "Member_0", "Bob");
+            alice.Do("click " + Ready + "MatchingBtn");
+            Assert.True(alice.WaitFor(Matching, "AgreeBtn"));
+            Assert.True(bob.WaitFor(Matching, "AgreeBtn"));
+
+            bob.Do("click " + Matching + "AgreeBtn");
+            Assert.True(bob.WaitFor(Matching, "Describe Text=\"1/2\""));
+            alice.Do("wait 0.5");
+            Assert.DoesNotContain("1/2", alice.Tree(Matching));
+            Assert.DoesNotContain("TimeLeftText", bob.Tree("ControlCanvas"));
+
+            alice.Do("click " + Matching + "AgreeBtn");
+            Assert.True(alice.WaitFor("ControlCanvas", "TimeLeftText"));
+            Assert.True(bob.WaitFor("ControlCanvas", "TimeLeftText"));
         }
     }
 }
