@@ -74,9 +74,9 @@ public class TimeManager : MonoSingleton<TimeManager> {
         DateTime time = Convert.ToDateTime(targetTime);
         DateTime now = this.GetDateTime(this.timeStamp);
         TimeSpan t = now.Subtract(time);
-        // Adds one day on top of the whole days, and the sign is then flipped when now is later
-        // than the target.
-        int num = t.Days + 1;
+        // Whole days apart plus one; the sign is then flipped when now is later than the target,
+        // so an ended date gives a negative count.
+        int num = Math.Abs(t.Days) + 1;
         if (now.ToFileTime() > time.ToFileTime()) {
             num = num * -1;
         }

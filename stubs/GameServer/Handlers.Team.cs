@@ -1,6 +1,7 @@
 // Stand-in for the game server's replies for teams and the match queue (5200-5299) up to a fight room's start.
+using System;
 using System.Collections.Generic;
-using System.Threading;
+using System.Threading.Tasks;
 using WelvoVo;
 
 namespace GameServer
@@ -260,15 +261,13 @@ namespace GameServer
             }
             else
             {
-                Timer timer = null;
-                timer = new Timer(_ =>
+                Task.Delay(TimeSpan.FromSeconds(MatchWait)).ContinueWith(_ =>
                 {
                     lock (Sync)
                     {
                         FindMatch(entry);
                     }
-                    timer.Dispose();
-                }, null, (int)(MatchWait * 1000), Timeout.Infinite);
+                });
             }
         }
 

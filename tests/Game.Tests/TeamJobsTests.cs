@@ -55,6 +55,7 @@ public class TeamJobsTests
             run.Do("click " + Hall + "Matching");
             Assert.True(run.WaitFor(Ready, "AloneMode"));
             Assert.Contains("Text=\"Alice\"", run.Tree(Ready + "Member_1"));
+            Assert.Matches("CountDown_Text Text=\"倒计时：[1-9][0-9]*天\"", run.Tree(Ready)); // days left in the season (table seazonDate)
 
             run.Do("click " + Panel + "ModeBtn_2");
             Assert.True(run.WaitFor(Ready, "GroupMode"));
@@ -209,7 +210,7 @@ public class TeamJobsTests
     {
         using (var run = EnterHall("alice", "Alice"))
         {
-            lock (run.Server.Sync) run.Server.MatchWait = 0;
+            lock (run.Server.Sync) run.Server.MatchWait = 0.5; // alone in the queue: the match comes with bots after the wait
             run.Do("click " + Hall + "Matching");
             Assert.True(run.WaitFor(Ready, "AloneMode"));
             run.Do("click " + Ready + "MatchingBtn");
