@@ -1,0 +1,306 @@
+using Xunit;
+
+/// <summary>Team and matching (notes/jobs.md C18-C23): from the hall's Matching button to the fight's start.</summary>
+public class TeamJobsTests
+{
+    const string Hall = "Canvas/SceneLayer/HallUI(Clone)/Buttons/";
+    const string Panel = "Canvas/NormalLayer/TeamPanel/TeamPanel(Clone)/";
+    const string Ready = Panel + "ReadyPage/";
+    const string List = Panel + "InvitationPage/Scroll View/List/";
+    const string Flag = "Canvas/TopLayer/TeamFlag(Clone)/";
+    const string Matching = "Canvas/InfoLayer/PanelMatching/PanelMatching(Clone)/MaskingOut/Bg/";
+    const string Tips = "Canvas/InfoLayer/TeamTips/TeamTips(Clone)/";
+
+    // Signs in, creates the role through the UI and waits for the hall.
+    static GameRun EnterHall(string account, string name, GameServer.Server server = null)
+    {
+        var run = new GameRun(account, server);
+        Assert.True(run.WaitFor("Canvas", "CreateRole"));
+        run.Do("type Canvas/NormalLayer/CreateRole/CreateRole(Clone)/PanelBg/InputField " + name);
+        run.Do("click Canvas/NormalLayer/CreateRole/CreateRole(Clone)/Button");
+        Assert.True(run.WaitFor("Canvas", "HallUI"));
+        Assert.True(run.WaitFor("Canvas", "Text=\"" + name + "\""));
+        return run;
+    }
+
+    // From the hall: the team screen on the group page, the player leading a team of one.
+    static void OpenTeam(GameRun run)
+    {
+        run.Do("click " + Hall + "Matching");
+        Assert.True(run.WaitFor("Canvas", "ModeBtn_2"));
+        run.Do("click " + Panel + "ModeBtn_2");
+        Assert.True(run.WaitFor(Ready, "RoomFlag"));
+    }
+
+    // The leader invites a player through the nearby tab of an empty seat; the player agrees in the hall.
+    static void Invite(GameRun leader, GameRun player, string seat, string name)
+    {
+        leader.Do("click " + Ready + seat + "/InvitationBtn");
+        leader.Do("click " + Panel + "InvitationPage/TypeBtn_0");
+        leader.Do("click " + Panel + "InvitationPage/TypeBtn_2");
+        Assert.True(leader.WaitFor(List, "Text=\"" + name + "\""));
+        string row = leader.Tree(List + "InvivationFriendItem_0").Contains(name) ? "InvivationFriendItem_0" : "InvivationFriendItem_1";
+        leader.Do("click " + List + row + "/InvivationBtn");
+        Assert.True(player.WaitFor("Canvas/InfoLayer", "ConfrimBtn"));
+        player.Do("click " + Tips + "ConfrimBtn");
+        Assert.True(leader.WaitFor(Ready, "Text=\"" + name + "\""));
+        Assert.True(player.WaitFor(Ready, "RoomFlag"));
+    }
+
+    [Fact]
+    public void Job1_TeamScreen_SoloAndTeamModes()
+    {
+        using (var run = EnterHall("alice", "Alice"))
+        {
+            run.Do("click " + Hall + "Matching");
+            Assert.True(run.WaitFor(Ready, "AloneMode"));
+            Assert.Contains("Text=\"Alice\"", run.Tree(Ready + "Member_1"));
+            Assert.Matches("CountDown_Text Text=\"倒计时：[1-9][0-9]*天\"", run.Tree(Ready)); // days left in the season (table seazonDate)
+
+            run.Do("click " + Panel + "ModeBtn_2");
+            Assert.True(run.WaitFor(Ready, "GroupMode"));
+            Assert.True(run.WaitFor(Ready + "Member_1", "RoomFlag"));
+            Assert.Contains("InvitationBtn", run.Tree(Ready + "Member_0"));
+            lock (run.Server.Sync)
+            {
+                Assert.Single(run.Server.TeamOf(run.Server.Accounts["alice"]).Members);
+            }
+
+            // Alone in the team: leaving team mode quits at once.
+            run.Do("click " + Panel + "ModeBtn_1");
+            Assert.True(run.WaitFor(Ready, "AloneMode"));
+            lock (run.Server.Sync)
+            {
+                Assert.Null(run.Server.TeamOf(run.Server.Accounts["alice"]));
+            }
+        }
+    }
+    [Fact]
+    public void Job2_Invite_FriendsAndNearby_InviteeAgrees()
+    {
+        using (var bob = EnterHall("bob", "Bob"))
+        {
+            // Alice's role and her friend Bob are on the server before she signs in.
+            lock (bob.Server.Sync)
+            {
+                var b = bob.Server.Accounts["bob"];
+                var a = new GameServer.Account { OpenId = "alice", Dbid = 20001, Name = "Alice", Model = 31, Level = 1 };
+                a.Friends.Add(b.Dbid);
+                b.Friends.Add(a.Dbid);
+                bob.Server.Accounts["alice"] = a;
+            }
+            using (var alice = new GameRun("alice", bob.Server))
+            {
+                Assert.True(alice.WaitFor("Canvas", "HallUI"));
+                OpenTeam(alice);
+
+                alice.Do("click " + Ready + "Member_0/InvitationBtn");
+                Assert.True(alice.WaitFor(List + "InvivationFriendItem_0", "Text=\"Bob\""));
+                alice.Do("click " + Panel + "InvitationPage/TypeBtn_2");
+                Assert.True(alice.WaitFor(List + "InvivationFriendItem_0", "Text=\"Bob\""));
+                alice.Do("click " + List + "InvivationFriendItem_0/InvivationBtn");
+
+                Assert.True(bob.WaitFor(Tips, "Alice"));
+                bob.Do("click " + Tips + "ConfrimBtn");
+                Assert.True(alice.WaitFor(Ready + "Member_0", "Text=\"Bob\""));
+                Assert.True(bob.WaitFor(Ready + "Member_0", "Text=\"Alice\""));
+                Assert.Contains("RoomFlag", bob.Tree(Ready + "Member_0"));
+                lock (bob.Server.Sync)
+                {
+                    Assert.Equal(2, bob.Server.TeamOf(bob.Server.Accounts["bob"]).Members.Count);
+                }
+            }
+        }
+    }
+    [Fact]
+    public void Job3_LeaderKicks_MemberLeaves()
+    {
+        using (var alice = EnterHall("alice", "Alice"))
+        using (var bob = EnterHall("bob", "Bob", alice.Server))
+        using (var carol = EnterHall("carol", "Carol", alice.Server))
+        {
+            OpenTeam(alice);
+            Invite(alice, bob, "Member_0", "Bob");
+            Invite(alice, carol, "Member_2", "Carol");
+
+            // Leaving team mode in a team of three asks first.
+            alice.Do("click " + Panel + "ModeBtn_1");
+            Assert.True(alice.WaitFor(Tips, "CancelBtn"));
+            alice.Do("click " + Tips + "CancelBtn");
+
+            // Bob leaves (after his confirm) and is back on the group page leading a team of his own.
+            bob.Do("click " + Ready + "Member_1/NameNode/OutBtn");
+            Assert.True(bob.WaitFor(Tips, "ConfrimBtn"));
+            bob.Do("click " + Tips + "ConfrimBtn");
+            Assert.True(alice.WaitFor(Ready + "Member_0", "InvitationBtn"));
+            Assert.Contains("Text=\"Carol\"", alice.Tree(Ready + "Member_2"));
+            Assert.True(bob.WaitUntil(() => !bob.Tree(Ready).Contains("Alice")));
+
+            // The leader kicks Carol through her seat's menu, after a confirm.
+            alice.Do("click " + Ready + "Member_2/NameNode/MenuBtn");
+            alice.Do("click " + Ready + "Member_2/NameNode/MenuBtn/MenuNode/bg/KickBtn");
+            Assert.True(alice.WaitFor(Tips, "ConfrimBtn"));
+            alice.Do("click " + Tips + "ConfrimBtn");
+            Assert.True(alice.WaitFor(Ready + "Member_2", "InvitationBtn"));
+            Assert.True(carol.WaitFor(Ready, "AloneMode"));
+            lock (alice.Server.Sync)
+            {
+                Assert.Single(alice.Server.TeamOf(alice.Server.Accounts["alice"]).Members);
+                Assert.Null(alice.Server.TeamOf(alice.Server.Accounts["carol"]));
+            }
+        }
+    }
+
+    [Fact]
+    public void Job4_Matching_TimerShows_CloseCancels()
+    {
+        using (var run = EnterHall("alice", "Alice"))
+        {
+            lock (run.Server.Sync) run.Server.MatchWait = 60;
+            run.Do("click " + Hall + "Matching");
+            Assert.True(run.WaitFor(Ready, "AloneMode"));
+            run.Do("click " + Ready + "MatchingBtn");
+            Assert.True(run.WaitFor(Flag, "WaitTime Text=\"00:02\""));
+            Assert.Contains("Text=\"匹配中\"", run.Tree(Flag));
+            lock (run.Server.Sync)
+            {
+                Assert.NotNull(run.Server.QueueOf(run.Server.Accounts["alice"]));
+            }
+
+            run.Do("click " + Flag + "CloseBtn");
+            Assert.True(run.WaitUntil(() => !run.Tree("Canvas/TopLayer").Contains("TeamFlag")));
+            Assert.True(run.WaitFor(Ready, "MatchingBtn"));
+            lock (run.Server.Sync)
+            {
+                Assert.Null(run.Server.QueueOf(run.Server.Accounts["alice"]));
+            }
+        }
+    }
+
+    [Fact]
+    public void Job5_MatchFound_OneAgrees_OtherRefuses()
+    {
+        using (var alice = EnterHall("alice", "Alice"))
+        using (var bob = EnterHall("bob", "Bob", alice.Server))
+        {
+            lock (alice.Server.Sync) alice.Server.MatchWait = 0;
+            OpenTeam(alice);
+            Invite(alice, bob, "Member_0", "Bob");
+            alice.Do("click " + Ready + "MatchingBtn");
+            Assert.True(alice.WaitFor(Matching, "AgreeBtn"));
+            Assert.True(bob.WaitFor(Matching, "RefuseBtn"));
+
+            alice.Do("click " + Matching + "AgreeBtn");
+            Assert.True(alice.WaitFor(Matching, "Describe Text=\"1/2\""));
+
+            bob.Do("click " + Matching + "RefuseBtn");
+            Assert.True(bob.WaitFor(Panel, "ModeBtn_1"));
+            Assert.True(alice.WaitFor(Panel, "ModeBtn_1"));
+            Assert.DoesNotContain("PanelMatching", alice.Tree("Canvas/InfoLayer"));
+            Assert.DoesNotContain("PanelMatching", bob.Tree("Canvas/InfoLayer"));
+            lock (alice.Server.Sync)
+            {
+                Assert.Empty(alice.Server.Matches);
+            }
+        }
+    }
+
+    [Fact]
+    public void Job6_AllConfirmed_FightLoads()
+    {
+        using (var run = EnterHall("alice", "Alice"))
+        {
+            lock (run.Server.Sync) run.Server.MatchWait = 0.5; // alone in the queue: the match comes with bots after the wait
+            run.Do("click " + Hall + "Matching");
+            Assert.True(run.WaitFor(Ready, "AloneMode"));
+            run.Do("click " + Ready + "MatchingBtn");
+            Assert.True(run.WaitFor(Matching, "AgreeBtn"));
+            // No click: the countdown accepts by itself; 15100: the loading window (a tip from table introduce) shows while the Game scene loads.
+            string loading = "";
+            for (int i = 0; i < 300 && !loading.Contains("Describe"); i++)
+            {
+                run.Do("wait 0.03");
+                loading = run.Tree("Canvas/TopLayer/SceneLoading");
+            }
+            Assert.Matches("Describe Text=\"[^\"]+\"", loading);
+            Assert.True(run.WaitFor("ControlCanvas", "TimeLeftText"));
+        }
+    }
+
+    [Fact]
+    public void Invite_IsDropped_WhenTheAutoAcceptSettingIsOff()
+    {
+        using (var alice = EnterHall("alice", "Alice"))
+        {
+            // Bob has turned the setting off before he signs in.
+            lock (alice.Server.Sync)
+            {
+                alice.Server.Accounts["bob"] = new GameServer.Account { OpenId = "bob", Dbid = 20002, Name = "Bob", Model = 31, Level = 1, Setting = "{\"IS_AUTO_TEAM_INVITED\":\"0\"}" };
+            }
+            using (var bob = new GameRun("bob", alice.Server))
+            {
+                Assert.True(bob.WaitFor("Canvas", "HallUI"));
+                OpenTeam(alice);
+                alice.Do("click " + Ready + "Member_0/InvitationBtn");
+                alice.Do("click " + Panel + "InvitationPage/TypeBtn_2");
+                Assert.True(alice.WaitFor(List, "Text=\"Bob\""));
+                alice.Do("click " + List + "InvivationFriendItem_0/InvivationBtn");
+                Assert.True(alice.WaitFor(List, "InfoText"));
+                bob.Do("wait 1");
+                Assert.DoesNotContain("TeamTips", bob.Tree("Canvas/InfoLayer"));
+                lock (alice.Server.Sync)
+                {
+                    Assert.Single(alice.Server.TeamOf(alice.Server.Accounts["alice"]).Members);
+                }
+            }
+        }
+    }
+
+    [Fact]
+    public void OnlyTheLeader_MatchesAndKicks()
+    {
+        using (var alice = EnterHall("alice", "Alice"))
+        using (var bob = EnterHall("bob", "Bob", alice.Server))
+        {
+            OpenTeam(alice);
+            Invite(alice, bob, "Member_2", "Bob");
+            Assert.Contains("MatchingBtn", alice.Tree(Ready));
+            Assert.DoesNotContain("MatchingBtn", bob.Tree(Ready));
+
+            // Bob's kick of Alice is refused without a question.
+            bob.Do("click " + Ready + "Member_0/NameNode/MenuBtn");
+            bob.Do("click " + Ready + "Member_0/NameNode/MenuBtn/MenuNode/bg/KickBtn");
+            Assert.True(bob.WaitFor("Canvas", "您没有操作权限"));
+            Assert.DoesNotContain("TeamTips", bob.Tree("Canvas/InfoLayer"));
+            lock (alice.Server.Sync)
+            {
+                Assert.Equal(new[] { "Alice", "Bob" }, alice.Server.TeamOf(alice.Server.Accounts["alice"]).Members.ConvertAll(m => m.Name));
+            }
+        }
+    }
+
+    [Fact]
+    public void Confirm_CountShowsAfterAgreeing_FightWaitsForEveryone()
+    {
+        using (var alice = EnterHall("alice", "Alice"))
+        using (var bob = EnterHall("bob", "Bob", alice.Server))
+        {
+            lock (alice.Server.Sync) alice.Server.MatchWait = 0;
+            OpenTeam(alice);
+            Invite(alice, bob, "Member_0", "Bob");
+            alice.Do("click " + Ready + "MatchingBtn");
+            Assert.True(alice.WaitFor(Matching, "AgreeBtn"));
+            Assert.True(bob.WaitFor(Matching, "AgreeBtn"));
+
+            bob.Do("click " + Matching + "AgreeBtn");
+            Assert.True(bob.WaitFor(Matching, "Describe Text=\"1/2\""));
+            alice.Do("wait 0.5");
+            Assert.DoesNotContain("1/2", alice.Tree(Matching));
+            Assert.DoesNotContain("TimeLeftText", bob.Tree("ControlCanvas"));
+
+            alice.Do("click " + Matching + "AgreeBtn");
+            Assert.True(alice.WaitFor("ControlCanvas", "TimeLeftText"));
+            Assert.True(bob.WaitFor("ControlCanvas", "TimeLeftText"));
+        }
+    }
+}
