@@ -1,14 +1,454 @@
-// Stand-in for the game server's replies for the fight room (15000-15499).
+// Stand-in for the game server's fight room (15000-15499): heroes, moves, skills and hits, deaths and relives, kills and points, the clock and the end.
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using WelvoVo;
+
 namespace GameServer
 {
+    /// <summary>A hero in a fight room: a player's, or one of the server's bots (no session).</summary>
+    public class Fighter
+    {
+        public uint EntityId;
+        public Session Session;
+        public Account Account;
+        /// <summary>The hero table's id.</summary>
+        public int Hero;
+        public string Name;
+        public int Camp;
+        /// <summary>Position in centi-units, as 15000 carries it.</summary>
+        public int X;
+        public int Y;
+        public int Hp;
+        public bool Loaded;
+        public bool Left;
+        public bool Dead;
+        public int ReliveLeft;
+        public int Kills;
+        public int Deaths;
+        public int Points;
+        public int Walk;
+    }
+
+    public class FightRoom
+    {
+        public int Id;
+        public readonly List<Fighter> Fighters = new List<Fighter>();
+        public int LeftTime;
+        public bool Started;
+        public bool Ended;
+        public Timer Clock;
+        public int NextBullet = 1;
+        /// <summary>Bullets in flight: bullet id → its caster and skill.</summary>
+        public readonly Dictionary<int, KeyValuePair<Fighter, int>> Bullets = new Dictionary<int, KeyValuePair<Fighter, int>>();
+    }
+
     public partial class Server
     {
+        public readonly List<FightRoom> Rooms = new List<FightRoom>();
+        public int FightSeconds = 300;
+        public int ReliveSeconds = 5;
+        public int HeroHp = 1000;
+        public int SkillDamage = 250;
+        public int KillPoints = 100;
+        /// <summary>One clock step, in ms (a second of fight time).</summary>
+        public int ClockMs = 1000;
+        /// <summary>The bots' heroes (hero table ids), taken in turn.</summary>
+        public int[] BotHeroes = { 1, 11, 21 };
+        /// <summary>The skills every hero holds, by skill slot.</summary>
+        public int[] HeroSkills = { 2, 5 };
+        int nextRoom = 1;
+
+        /// <summary>Opens a fight room for the players and the given number of bots: 15100 to each player. Call under Sync.</summary>
+        public FightRoom StartFight(List<Session> players, int bots)
+        {
+            FightRoom room = new FightRoom { Id = nextRoom++, LeftTime = FightSeconds };
+            int camp = 1;
+            foreach (Session s in players)
+            {
+                room.Fighters.Add(NewFighter(room, s, s.Account, s.Account.Model, s.Account.Name, camp++));
+                s.Account.FightId = room.Id;
+            }
+            for (int i = 0; i < bots; i++)
+            {
+                int hero = BotHeroes[i % BotHeroes.Length];
+                room.Fighters.Add(NewFighter(room, null, null, hero, "Bot" + (i + 1), camp++));
+            }
+            Rooms.Add(room);
+            FIGHT2_SC_LOAD_SCENE_PROTO load = new FIGHT2_SC_LOAD_SCENE_PROTO();
+            foreach (Fighter f in room.Fighters)
+            {
+                load.heros.Add(f.Hero / 10 + 1); // the hero table's propId: id 10*n-9 has propId n
+            }
+            foreach (Session s in players)
+            {
+                Send(s, 15100, load);
+            }
+            return room;
+        }
+
+        Fighter NewFighter(FightRoom room, Session s, Account a, int hero, string name, int camp)
+        {
+            int n = room.Fighters.Count;
+            return new Fighter
+            {
+                EntityId = nextEntity++,
+                Session = s,
+                Account = a,
+                Hero = hero,
+                Name = name,
+                Camp = camp,
+                X = 2000 + 300 * n,
+                Y = 2000,
+                Hp = HeroHp,
+            };
+        }
+
+        /// <summary>The room and hero of a player's session, null when it is in no fight.</summary>
+        Fighter FighterOf(Session s, out FightRoom room)
+        {
+            foreach (FightRoom r in Rooms)
+            {
+                Fighter f = r.Fighters.Find(x => x.Session == s && !x.Left);
+                if (f != null && !r.Ended)
+                {
+                    room = r;
+                    return f;
+                }
+            }
+            room = null;
+            return null;
+        }
+
         bool HandleFight(Session s, ushort id, byte[] body)
         {
+            if (id < 15000 || id >= 15500)
+            {
+                return false;
+            }
+            FightRoom room;
+            Fighter me = FighterOf(s, out room);
+            if (me == null)
+            {
+                return true;
+            }
             switch (id)
             {
+                case 15101: // the scene is loaded
+                    me.Loaded = true;
+                    LoadDone(room, me);
+                    break;
+                case 15000: // move
+                    {
+                        FIGHT2_CS_MOVE_PROTO req = Proto.From<FIGHT2_CS_MOVE_PROTO>(body);
+                        me.X = req.x;
+                        me.Y = req.y;
+                        ToOthers(room, me, 15001, new FIGHT2_SC_MOVE_PROTO
+                        {
+                            entityID = me.EntityId,
+                            x = req.x,
+                            y = req.y,
+                            nextX = req.nextX,
+                            nextY = req.nextY,
+                            dir = req.dir,
+                            speed = req.speed,
+                            dirX = req.dirX,
+                            dirY = req.dirY,
+                        });
+                    }
+                    break;
+                case 15300: // skill use: the cast to all, then its bullet
+                    {
+                        FIGHT_CS_USE_SKILL_PROTO req = Proto.From<FIGHT_CS_USE_SKILL_PROTO>(body);
+                        if (me.Dead || Array.IndexOf(HeroSkills, req.skillID) < 0)
+                        {
+                            Send(s, 15304, new FIGHT_SC_USE_SKILL_PROTO { entityID = me.EntityId, skillID = req.skillID, result = 1 });
+                            break;
+                        }
+                        ToAll(room, 15304, new FIGHT_SC_USE_SKILL_PROTO
+                        {
+                            entityID = me.EntityId,
+                            skillID = req.skillID,
+                            target = req.target,
+                            x = req.x,
+                            y = req.y,
+                            clientParam1 = req.clientParam1,
+                            clientParam2 = req.clientParam2,
+                            clientParam3 = req.clientParam3,
+                            clientParam4 = req.clientParam4,
+                        });
+                        int bullet = room.NextBullet++;
+                        room.Bullets[bullet] = new KeyValuePair<Fighter, int>(me, req.skillID);
+                        FIGHT_SC_RELEASE_SKILL_PROTO release = new FIGHT_SC_RELEASE_SKILL_PROTO
+                        {
+                            entityID = me.EntityId,
+                            skillID = req.skillID,
+                            x = req.x,
+                            y = req.y,
+                            target = req.target,
+                            clientParam1 = req.clientParam1,
+                            clientParam2 = req.clientParam2,
+                            clientParam3 = req.clientParam3,
+                            clientParam4 = req.clientParam4,
+                        };
+                        release.bullets.Add(new FIGHT_RELISE_SKILL_BULLET_DATA { bulletID = bullet });
+                        ToAll(room, 15306, release);
+                    }
+                    break;
+                case 15301: // a bullet hit: damage to the target, or the bullet ends
+                    {
+                        FIGHT_CS_TRRIGER_SKILL_EFFECT_PROTO req = Proto.From<FIGHT_CS_TRRIGER_SKILL_EFFECT_PROTO>(body);
+                        KeyValuePair<Fighter, int> cast;
+                        if (!room.Bullets.TryGetValue(req.bulletID, out cast))
+                        {
+                            break;
+                        }
+                        room.Bullets.Remove(req.bulletID);
+                        Fighter target = room.Fighters.Find(x => x.EntityId == req.targetID);
+                        if (target != null && !target.Dead && !target.Left && target.Camp != cast.Key.Camp)
+                        {
+                            Hit(room, cast.Key, target, SkillDamage);
+                        }
+                        ToAll(room, 15308, new FIGHT_SC_DESTORY_BULLET_PROTO { bulletID = req.bulletID });
+                    }
+                    break;
+                case 15112: // leave the fight
+                    me.Left = true;
+                    if (me.Account != null)
+                    {
+                        me.Account.FightId = 0;
+                    }
+                    ToOthers(room, me, 15004, new FIGHT_SC_ENTITY_EXIT_PROTO { entityID = me.EntityId });
+                    CheckEnd(room);
+                    break;
                 default:
-                    return false;
+                    Log("#" + s.Id + " <- " + id + " has no reply here");
+                    break;
+            }
+            return true;
+        }
+
+        /// <summary>A player has loaded the scene: the room's state to it, its hero to the others; the clock starts with the first.</summary>
+        void LoadDone(FightRoom room, Fighter me)
+        {
+            Session s = me.Session;
+            Send(s, 15107, new FIGHT_SC_ROOM_INFO_PROTO { room_id = room.Id, battle_type = 2 });
+            Send(s, 15111, new FIGHT_SC_FIGHT_CONST_PROTO { point = 500, model = 1, match_type = 1 });
+            Send(s, 15002, Enter(me, true));
+            foreach (Fighter f in room.Fighters)
+            {
+                if (f != me && !f.Left)
+                {
+                    Send(s, 15002, Enter(f, false));
+                }
+            }
+            ToOthers(room, me, 15002, Enter(me, false));
+            for (int i = 0; i < HeroSkills.Length; i++)
+            {
+                Send(s, 15303, new FIGHT_SC_SKILL_UPDATE_PROTO { skillID = HeroSkills[i], level = 0, index = i, count = 1 });
+            }
+            Send(s, 15205, new FIGHT_SC_RUNE_UPDATE_PROTO());
+            Send(s, 15105, new FIGHT2_SC_LEFT_TIME_PROTO { leftTime = room.LeftTime });
+            Send(s, 15113, new FIGHT_SC_UPDATE_GAME_STATE_PROTO { state = 1 });
+            Send(s, 15106, Scores(room));
+            if (!room.Started)
+            {
+                room.Started = true;
+                room.Clock = new Timer(_ => { lock (Sync) { Tick(room); } }, null, ClockMs, ClockMs);
+            }
+        }
+
+        FIGHT_SC_ENTITY_ENTER_PROTO Enter(Fighter f, bool isMe)
+        {
+            FIGHT_SC_ENTITY_ENTER_PROTO e = new FIGHT_SC_ENTITY_ENTER_PROTO
+            {
+                isMe = isMe,
+                entityID = f.EntityId,
+                x = f.X / 20, // the map's grid cells are 0.2 units
+                y = f.Y / 20,
+                type = 1, // EntityType.HERO
+            };
+            e.props.Add(Prop(1, f.Hero)); // ROLE_MODEL
+            e.props.Add(new FightPBProp { propId = 2, propString = f.Name }); // ROLE_NAME
+            e.props.Add(Prop(3, 1)); // ROLE_LEVEL
+            e.props.Add(Prop(4, f.Hp)); // ROLE_HP
+            e.props.Add(Prop(5, HeroHp)); // ROLE_MAX_HP
+            e.props.Add(Prop(9, f.Camp)); // ROLE_CAMPID
+            e.props.Add(Prop(26, 5000)); // ROLE_MOVE_SPEED, x1000
+            e.props.Add(Prop(168, f.Points)); // PLAYER_POINT
+            return e;
+        }
+
+        static FightPBProp Prop(int id, int value)
+        {
+            return new FightPBProp { propId = id, propInt = value, propString = "" };
+        }
+
+        void Hit(FightRoom room, Fighter by, Fighter target, int damage)
+        {
+            target.Hp = Math.Max(0, target.Hp - damage);
+            ToAll(room, 15307, new FIGHT_SC_SKILL_EFFECT_PROTO { entityID = target.EntityId, damage = damage });
+            FIGHT_SC_PROP_UPDATE_PROTO hp = new FIGHT_SC_PROP_UPDATE_PROTO { entityID = target.EntityId };
+            hp.props.Add(Prop(4, target.Hp));
+            ToAll(room, 15003, hp);
+            if (target.Hp > 0)
+            {
+                return;
+            }
+            target.Dead = true;
+            target.Deaths++;
+            target.ReliveLeft = ReliveSeconds;
+            by.Kills++;
+            by.Points += KillPoints;
+            ToAll(room, 15006, new FIGHT_SC_DEAD_PROTO { entityID = target.EntityId, killerID = by.EntityId, reliveTime = ReliveSeconds });
+            FIGHT_SC_PROP_UPDATE_PROTO points = new FIGHT_SC_PROP_UPDATE_PROTO { entityID = by.EntityId };
+            points.props.Add(Prop(168, by.Points)); // PLAYER_POINT
+            points.props.Add(Prop(169, by.Points)); // PLAYER_ACCUMULATE_POINT
+            ToAll(room, 15003, points);
+            foreach (Fighter f in new[] { by, target })
+            {
+                ToAll(room, 15104, new FIGHT_SC_KILL_COUNT_PROTO { entitID = f.EntityId, killCount = f.Kills, dieCount = f.Deaths });
+            }
+            ToAll(room, 15106, Scores(room));
+        }
+
+        FIGHT2_SC_SCORE_PROTO Scores(FightRoom room)
+        {
+            List<Fighter> ranked = Ranked(room);
+            FIGHT2_SC_SCORE_PROTO ret = new FIGHT2_SC_SCORE_PROTO();
+            for (int i = 0; i < ranked.Count; i++)
+            {
+                ret.entitySocre.Add(new FIGHT2_ENTITY_SCORE_DATA { entityID = ranked[i].EntityId, socre = ranked[i].Points, rank = i + 1 });
+            }
+            return ret;
+        }
+
+        static List<Fighter> Ranked(FightRoom room)
+        {
+            List<Fighter> ranked = room.Fighters.FindAll(f => !f.Left);
+            ranked.Sort((a, b) => b.Points != a.Points ? b.Points.CompareTo(a.Points) : a.EntityId.CompareTo(b.EntityId));
+            return ranked;
+        }
+
+        /// <summary>A second of fight time: relives, the bots' walk, the clock and the end.</summary>
+        void Tick(FightRoom room)
+        {
+            if (room.Ended)
+            {
+                return;
+            }
+            foreach (Fighter f in room.Fighters)
+            {
+                if (f.Dead && --f.ReliveLeft <= 0)
+                {
+                    f.Dead = false;
+                    f.Hp = HeroHp;
+                    ToAll(room, 15005, new FIGHT_SC_RELIVE_PROTO { entityID = f.EntityId, hp = f.Hp, x = f.X / 20, y = f.Y / 20 });
+                }
+                else if (f.Session == null && !f.Dead)
+                {
+                    // A bot walks a step to one side and back.
+                    int step = (f.Walk++ % 2 == 0) ? 100 : -100;
+                    ToAll(room, 15001, new FIGHT2_SC_MOVE_PROTO { entityID = f.EntityId, x = f.X, y = f.Y, nextX = f.X + step, nextY = f.Y, speed = 1000 });
+                    f.X += step;
+                }
+            }
+            room.LeftTime--;
+            if (room.LeftTime <= 0)
+            {
+                EndFight(room);
+            }
+        }
+
+        /// <summary>Ends the fight when only one side is left in it.</summary>
+        void CheckEnd(FightRoom room)
+        {
+            HashSet<int> camps = new HashSet<int>();
+            bool players = false;
+            foreach (Fighter f in room.Fighters)
+            {
+                if (!f.Left)
+                {
+                    camps.Add(f.Camp);
+                    players |= f.Session != null;
+                }
+            }
+            if (camps.Count <= 1 || !players)
+            {
+                EndFight(room);
+            }
+        }
+
+        void EndFight(FightRoom room)
+        {
+            if (room.Ended)
+            {
+                return;
+            }
+            room.Ended = true;
+            if (room.Clock != null)
+            {
+                room.Clock.Dispose();
+            }
+            ToAll(room, 15113, new FIGHT_SC_UPDATE_GAME_STATE_PROTO { state = 3 });
+            List<Fighter> ranked = Ranked(room);
+            foreach (Fighter f in room.Fighters)
+            {
+                if (f.Account != null)
+                {
+                    f.Account.FightId = 0;
+                }
+                if (f.Session == null || f.Left)
+                {
+                    continue;
+                }
+                FIGHT_SC_FIGHT_END_PROTO end = new FIGHT_SC_FIGHT_END_PROTO
+                {
+                    exp = f.Account.Xp,
+                    money = f.Account.Money,
+                    player_grade = f.Account.Level,
+                    new_player_grade = f.Account.Level,
+                    battle_type = 2,
+                };
+                for (int i = 0; i < ranked.Count; i++)
+                {
+                    Fighter r = ranked[i];
+                    end.fightInfo.Add(new FIGHT_RESULT_DATA
+                    {
+                        player_id = r.EntityId, // the client finds its own row by entity id
+                        name = r.Name,
+                        model_id = r.Hero,
+                        rank = i + 1,
+                        kill = r.Kills,
+                        dead = r.Deaths,
+                        point = r.Points,
+                        honour = "",
+                    });
+                }
+                Send(f.Session, 15103, end);
+            }
+            Rooms.Remove(room);
+        }
+
+        void ToAll(FightRoom room, ushort id, object msg)
+        {
+            foreach (Fighter f in room.Fighters)
+            {
+                if (f.Session != null && f.Loaded && !f.Left)
+                {
+                    Send(f.Session, id, msg);
+                }
+            }
+        }
+
+        void ToOthers(FightRoom room, Fighter me, ushort id, object msg)
+        {
+            foreach (Fighter f in room.Fighters)
+            {
+                if (f != me && f.Session != null && f.Loaded && !f.Left)
+                {
+                    Send(f.Session, id, msg);
+                }
             }
         }
     }
