@@ -66,15 +66,28 @@ namespace Player
             // TouchControl: voice toggles, skill buttons (button i holds skill i, i+8 from the third on), cancel and pick-up.
             Node(hud, "ToggleMic", typeof(Toggle));
             Node(hud, "ToggleSpkr", typeof(Toggle));
+            TouchControl touch = hud.GetComponent<TouchControl>();
             for (int i = 0; i < 6; i++)
-                Node(hud, "ActiveSkillIcons/SkillButton" + i, typeof(Image), typeof(ETCSkillJoystick))
-                    .GetComponent<ETCSkillJoystick>().SkillId = i < 2 ? i : i + 8;
+            {
+                ETCSkillJoystick stick = Node(hud, "ActiveSkillIcons/SkillButton" + i, typeof(Image), typeof(ETCSkillJoystick)).GetComponent<ETCSkillJoystick>();
+                stick.SkillId = i < 2 ? i : i + 8;
+                stick.onTouchStart = touch.OnSkillStickTouchDown;
+                stick.onTouchUp = touch.OnSkillStickTouchUp;
+            }
             Node(hud, "CancelSKillBtn", typeof(Image), typeof(Button));
             Node(hud, "PickUpBtn", typeof(Image), typeof(Button));
             Node(hud, "PassiveSkillBtns", typeof(PassiveSkillIcons));
             Node(hud, "ShowAttribute/AttributeFloor/TempText", typeof(Text));
             hud.transform.Find("ShowAttribute").gameObject.AddComponent<MyAttribute>();
             hud.transform.Find("ShowAttribute").gameObject.AddComponent<ShowMyAttribute>();
+
+            // The last of TopRightBack, TimeLeftText and PanelScoreRank to register takes 15105 and 15106.
+            Node(hud, "TopRight", typeof(TopRight));
+            foreach (string text in new[] { "currentTime", "kilNumText1", "kilNumText2", "leftTime", "score" })
+                Node(hud, "TopRightBack/" + text, typeof(Text));
+            foreach (string image in new[] { "powerBar", "signalIcon" })
+                Node(hud, "TopRightBack/" + image, typeof(Image));
+            hud.transform.Find("TopRightBack").gameObject.AddComponent<TopRightBack>();
 
             Node(hud, "TimeLeftText/LiveBg/Text", typeof(Text));
             foreach (string text in new[] { "Text", "Des" })
@@ -83,13 +96,6 @@ namespace Player
             Node(hud, "TimeLeftText/LiveBg/SliderBg/Button", typeof(Image), typeof(Button));
             hud.transform.Find("TimeLeftText").gameObject.AddComponent<Text>();
             hud.transform.Find("TimeLeftText").gameObject.AddComponent<TimeLeftText>();
-
-            Node(hud, "TopRight", typeof(TopRight));
-            foreach (string text in new[] { "currentTime", "kilNumText1", "kilNumText2", "leftTime", "score" })
-                Node(hud, "TopRightBack/" + text, typeof(Text));
-            foreach (string image in new[] { "powerBar", "signalIcon" })
-                Node(hud, "TopRightBack/" + image, typeof(Image));
-            hud.transform.Find("TopRightBack").gameObject.AddComponent<TopRightBack>();
 
             Node(hud, "PanelScoreRank/rank3/mytitle/myRank", typeof(Text));
             const string row = "PanelScoreRank/rank2/ScrollView/Viewport/Content/scoreGroup";

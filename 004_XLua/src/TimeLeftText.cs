@@ -120,6 +120,11 @@ public class TimeLeftText : MonoBehaviour {
 
     void showLeftTime()
     {
+        if (m_intleftTime <= 0)
+            return;
+        TimeSpan span = new TimeSpan(0, 0, m_intleftTime);
+        m_LeftTime.text = string.Format(StringDefine.BattleTimeLeft, span.Minutes + ":" + span.Seconds);
+        m_intleftTime--;
     }
 
     void BroadCastFun(BroadCastIDEnum eventID, params object[] args)

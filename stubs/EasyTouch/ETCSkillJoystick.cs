@@ -1,8 +1,14 @@
 // Stands in for EasyTouch Controls' ETCSkillJoystick (the project's skill-button joystick): it holds the values the game sets.
+using System;
 using UnityEngine;
+using UnityEngine.EventSystems;
 
-public class ETCSkillJoystick : MonoBehaviour
+public class ETCSkillJoystick : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
 {
+    // The scene wires these to the HUD's handlers (TouchControl.OnSkillStickTouchDown/Up): a press gives the button's skill id.
+    public Action<int> onTouchStart;
+    public Action onTouchUp;
+
     public int SkillId;
     public Vector2 InitSize;
     public Vector2 touchSize;
@@ -26,5 +32,15 @@ public class ETCSkillJoystick : MonoBehaviour
     public void SetThumbCtr(bool control)
     {
         thumbControl = control;
+    }
+
+    public void OnPointerDown(PointerEventData eventData)
+    {
+        onTouchStart?.Invoke(SkillId);
+    }
+
+    public void OnPointerUp(PointerEventData eventData)
+    {
+        onTouchUp?.Invoke();
     }
 }

@@ -28,6 +28,8 @@ namespace GameServer
         public int Deaths;
         public int Points;
         public int Walk;
+        /// <summary>Rune slots: -1 locked, 0 empty, else the rune stone's id.</summary>
+        public List<int> Runes = new List<int> { 0, -1, -1 };
     }
 
     public class FightRoom
@@ -51,6 +53,8 @@ namespace GameServer
         public int HeroHp = 1000;
         public int SkillDamage = 250;
         public int KillPoints = 100;
+        /// <summary>The points the cup costs (15102).</summary>
+        public int CupPoints = 500;
         /// <summary>One clock step, in ms (a second of fight time).</summary>
         public int ClockMs = 1000;
         /// <summary>The bots' heroes (hero table ids), taken in turn.</summary>
@@ -212,6 +216,14 @@ namespace GameServer
                         ToAll(room, 15308, new FIGHT_SC_DESTORY_BULLET_PROTO { bulletID = req.bulletID });
                     }
                     break;
+                case 15102: // exchange the points for the cup: it is held to the end, whose time is shown
+                    if (me.Points >= CupPoints)
+                    {
+                        me.Points -= CupPoints;
+                        SendPoints(room, me);
+                        Send(s, 15105, new FIGHT2_SC_LEFT_TIME_PROTO { leftTime = room.LeftTime });
+                    }
+                    break;
                 case 15112: // leave the fight
                     me.Left = true;
                     if (me.Account != null)
@@ -247,8 +259,7 @@ namespace GameServer
             {
                 Send(s, 15303, new FIGHT_SC_SKILL_UPDATE_PROTO { skillID = HeroSkills[i], level = 0, index = i, count = 1 });
             }
-            Send(s, 15205, new FIGHT_SC_RUNE_UPDATE_PROTO());
-            Send(s, 15105, new FIGHT2_SC_LEFT_TIME_PROTO { leftTime = room.LeftTime });
+            Send(s, 15205, RuneUpdate(me));
             Send(s, 15113, new FIGHT_SC_UPDATE_GAME_STATE_PROTO { state = 1 });
             Send(s, 15106, Scores(room));
             if (!room.Started)
@@ -301,15 +312,27 @@ namespace GameServer
             by.Kills++;
             by.Points += KillPoints;
             ToAll(room, 15006, new FIGHT_SC_DEAD_PROTO { entityID = target.EntityId, killerID = by.EntityId, reliveTime = ReliveSeconds });
-            FIGHT_SC_PROP_UPDATE_PROTO points = new FIGHT_SC_PROP_UPDATE_PROTO { entityID = by.EntityId };
-            points.props.Add(Prop(168, by.Points)); // PLAYER_POINT
-            points.props.Add(Prop(169, by.Points)); // PLAYER_ACCUMULATE_POINT
-            ToAll(room, 15003, points);
+            SendPoints(room, by);
             foreach (Fighter f in new[] { by, target })
             {
                 ToAll(room, 15104, new FIGHT_SC_KILL_COUNT_PROTO { entitID = f.EntityId, killCount = f.Kills, dieCount = f.Deaths });
             }
             ToAll(room, 15106, Scores(room));
+        }
+
+        static FIGHT_SC_RUNE_UPDATE_PROTO RuneUpdate(Fighter f)
+        {
+            FIGHT_SC_RUNE_UPDATE_PROTO ret = new FIGHT_SC_RUNE_UPDATE_PROTO();
+            ret.runes.AddRange(f.Runes);
+            return ret;
+        }
+
+        void SendPoints(FightRoom room, Fighter f)
+        {
+            FIGHT_SC_PROP_UPDATE_PROTO points = new FIGHT_SC_PROP_UPDATE_PROTO { entityID = f.EntityId };
+            points.props.Add(Prop(168, f.Points)); // PLAYER_POINT
+            points.props.Add(Prop(169, f.Points)); // PLAYER_ACCUMULATE_POINT
+            ToAll(room, 15003, points);
         }
 
         FIGHT2_SC_SCORE_PROTO Scores(FightRoom room)

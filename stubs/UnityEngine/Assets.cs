@@ -152,7 +152,8 @@ namespace UnityEngine
         }
 
         // A blank prefab; where 004_XLua/Resources/<path>.prefab is there, it lists the prefab's children
-        // ("child/path Type Type ...", "." the root) and the components they hold, as the prefab would.
+        // ("child/path Type Type ...", "." the root) and the components they hold, as the prefab would,
+        // with the object's tag ("tag=NAME") and trigger colliders ("isTrigger").
         internal static GameObject BlankPrefab(string path)
         {
             var root = new GameObject(Path.GetFileName(path), true) { blank = true };
@@ -166,6 +167,17 @@ namespace UnityEngine
                 Transform t = parts[0] == "." ? root.transform : root.transform.FindChildPath(parts[0], true);
                 for (int i = 1; i < parts.Length; i++)
                 {
+                    // "tag=NAME" tags the object; "isTrigger" makes its colliders triggers.
+                    if (parts[i].StartsWith("tag="))
+                    {
+                        t.gameObject.tag = parts[i].Substring(4);
+                        continue;
+                    }
+                    if (parts[i] == "isTrigger")
+                    {
+                        foreach (Collider c in t.gameObject.GetComponents<Collider>()) c.isTrigger = true;
+                        continue;
+                    }
                     Type component = ComponentType(parts[i]);
                     if (component == null) throw new InvalidOperationException(layout + ": no component " + parts[i]);
                     t.gameObject.GetComponent(component, true);
