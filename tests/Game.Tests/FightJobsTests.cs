@@ -31,15 +31,88 @@ public class FightJobsTests
     }
 
     [Fact]
-    public void Diag()
+    public void EnterFight_ShowsTheHeroesAndTheHud()
     {
         using (var run = new GameRun("alice"))
         {
             var room = EnterFight(run, "Alice", 1);
-            run.Do("click ControlCanvas/ActiveSkillIcons/SkillButton0");
-            run.Do("wait 2");
-            System.Console.WriteLine(run.Tree(Hud));
-            lock (run.Server.Sync) System.Console.WriteLine("BOTHP " + room.Fighters[1].Hp);
+            string tree = run.Tree();
+            Assert.Contains("GameTarget(Clone)", tree);
+            Assert.Contains("CiLang1_Low(Clone)", tree);       // the own hero (model 31), named
+            Assert.Contains("Name Text=\"Alice\"", tree);
+            Assert.Contains("DeGuLa1_Low(Clone)", tree);       // the bot's hero (hero 1)
+            Assert.Contains("Name Text=\"连射\"", run.Tree(Hud + "/ActiveSkillIcons/SkillButton0")); // skill 2 in slot 0
+            Assert.Contains("生命值：<color=white>1000/1000</color>", run.Tree(Hud + "/ShowAttribute"));
+            Assert.Contains("scoreGroup1", run.Tree(Hud + "/PanelScoreRank"));
+            lock (run.Server.Sync)
+            {
+                Assert.Equal(room.Id, run.Server.Accounts["alice"].FightId);
+            }
+        }
+    }
+
+    [Fact]
+    public void HeldKey_MovesTheHero()
+    {
+        using (var run = new GameRun("alice"))
+        {
+            var room = EnterFight(run, "Alice", 1);
+            var me = Fighter(run, room, "Alice");
+            int x0;
+            lock (run.Server.Sync) x0 = me.X;
+            run.Do("key D 0.5");
+            run.Do("wait 0.2");
+            lock (run.Server.Sync) Assert.True(me.X > x0 + 50, "x " + x0 + " -> " + me.X);
+        }
+    }
+
+    [Fact]
+    public void SkillButton_CastsAndTheBulletHitsTheBot()
+    {
+        using (var run = new GameRun("alice"))
+        {
+            var room = EnterFight(run, "Alice", 1);
+            var bot = Fighter(run, room, "Bot1");
+            run.Do("click " + Hud + "/ActiveSkillIcons/SkillButton0");
+            Assert.True(run.WaitFor(null, "Text=\"-250\""), run.Tree());   // the damage flies up
+            lock (run.Server.Sync) Assert.Equal(750, bot.Hp);
+        }
+    }
+
+    [Fact]
+    public void Kill_CountsScoresRelivesAndTheClockEndsTheFight()
+    {
+        using (var run = new GameRun("alice"))
+        {
+            run.Server.SkillDamage = 1000;
+            run.Server.ReliveSeconds = 1;
+            var room = EnterFight(run, "Alice", 1);
+            var bot = Fighter(run, room, "Bot1");
+            run.Do("click " + Hud + "/ActiveSkillIcons/SkillButton0");
+            Assert.True(run.WaitFor(Hud + "/ScoreCount(Clone)/Kill_Text", "Text=\"1\""));
+            Assert.Contains("kilNumText1 Text=\"1\"", run.Tree(Hud + "/TopRightBack"));
+            Assert.Contains("scoreNum Text=\"100\"", run.Tree(Hud + "/PanelScoreRank"));
+            Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return !bot.Dead && bot.Hp == 1000; }, 3));
+            lock (run.Server.Sync) room.LeftTime = 1;
+            Assert.True(run.WaitFor("Canvas", "GameOverPage(Clone)", 3));
+            Assert.Contains("Name Text=\"Bot1\"", run.Tree("Canvas"));
+            lock (run.Server.Sync) Assert.Equal(0, run.Server.Accounts["alice"].FightId);
+        }
+    }
+
+    [Fact]
+    public void Points_ExchangeForTheCup_ShowsTheTimeLeft()
+    {
+        using (var run = new GameRun("alice"))
+        {
+            run.Server.SkillDamage = 1000;
+            run.Server.KillPoints = 500;
+            var room = EnterFight(run, "Alice", 1);
+            run.Do("click " + Hud + "/ActiveSkillIcons/SkillButton0");
+            Assert.True(run.WaitFor(Hud + "/TimeLeftText", "500 / 500"));
+            run.Do("click " + Hud + "/TimeLeftText/LiveBg/SliderBg/Button");
+            Assert.True(run.WaitFor(Hud + "/TimeLeftText", "剩余时间4:"), run.Tree(Hud + "/TimeLeftText"));
+            lock (run.Server.Sync) Assert.Equal(0, Fighter(run, room, "Alice").Points);
         }
     }
 }
