@@ -30,6 +30,27 @@ namespace GameServer
         public int Walk;
         /// <summary>Rune slots: -1 locked, 0 empty, else the rune stone's id.</summary>
         public List<int> Runes = new List<int> { 0, -1, -1 };
+        /// <summary>The slot (1-3) whose offer (15206) waits for a choice (15204), 0 when none.</summary>
+        public int BuyingSlot;
+        public int Level = 1;
+        public int SkillPoints;
+        /// <summary>Skill slot levels (15302), by slot.</summary>
+        public int[] SlotLevels = new int[8];
+        /// <summary>Level buffs chosen (15008).</summary>
+        public List<int> Buffs = new List<int>();
+        /// <summary>The main weapon's skill, 0 when none.</summary>
+        public int Weapon;
+    }
+
+    /// <summary>An item on the fight map.</summary>
+    public class FightItem
+    {
+        public uint EntityId;
+        /// <summary>The item table's id.</summary>
+        public int Item;
+        /// <summary>Grid cell.</summary>
+        public int X;
+        public int Y;
     }
 
     public class FightRoom
@@ -43,6 +64,7 @@ namespace GameServer
         public int NextBullet = 1;
         /// <summary>Bullets in flight: bullet id → its caster and skill.</summary>
         public readonly Dictionary<int, KeyValuePair<Fighter, int>> Bullets = new Dictionary<int, KeyValuePair<Fighter, int>>();
+        public readonly List<FightItem> Items = new List<FightItem>();
     }
 
     public partial class Server
@@ -55,6 +77,15 @@ namespace GameServer
         public int KillPoints = 100;
         /// <summary>The points the cup costs (15102).</summary>
         public int CupPoints = 500;
+        /// <summary>Rune slot costs in points (the runeSlot table), by slot.</summary>
+        public int[] RuneUnlock = { 0, 200, 400 };
+        public int[] RuneBuy = { 100, 150, 200 };
+        /// <summary>The rune stones offered for a bought slot and for a level-up.</summary>
+        public int[] RuneOffer = { 101, 102, 103 };
+        /// <summary>The equipment dropped by the first player's hero: its item id, its equipment id (effect name) and the weapon skill it gives.</summary>
+        public int DropItem = 200;
+        public string DropEquip = "1";
+        public int DropWeapon = 10;
         /// <summary>One clock step, in ms (a second of fight time).</summary>
         public int ClockMs = 1000;
         /// <summary>The bots' heroes (hero table ids), taken in turn.</summary>
@@ -77,6 +108,11 @@ namespace GameServer
             {
                 int hero = BotHeroes[i % BotHeroes.Length];
                 room.Fighters.Add(NewFighter(room, null, null, hero, "Bot" + (i + 1), camp++));
+            }
+            if (players.Count > 0)
+            {
+                Fighter first = room.Fighters[0];
+                room.Items.Add(new FightItem { EntityId = nextEntity++, Item = DropItem, X = first.X / 20 + 1, Y = first.Y / 20 });
             }
             Rooms.Add(room);
             FIGHT2_SC_LOAD_SCENE_PROTO load = new FIGHT2_SC_LOAD_SCENE_PROTO();
@@ -224,6 +260,74 @@ namespace GameServer
                         Send(s, 15105, new FIGHT2_SC_LEFT_TIME_PROTO { leftTime = room.LeftTime });
                     }
                     break;
+                case 15302: // upgrade a skill slot with a skill point
+                    {
+                        int index = Proto.From<FIGHT_CS_CHANGE_TEMP_SKILL_SLOT_PROTO>(body).index;
+                        if (me.SkillPoints > 0 && index >= 0 && index < HeroSkills.Length)
+                        {
+                            me.SkillPoints--;
+                            me.SlotLevels[index]++;
+                            Send(s, 15303, new FIGHT_SC_SKILL_UPDATE_PROTO { skillID = HeroSkills[index], index = index, count = 1, soltLevel = me.SlotLevels[index] });
+                            SendProp(room, me, 170, me.SkillPoints); // PLAYER_SKILL_POINT
+                        }
+                    }
+                    break;
+                case 15008: // the level buff chosen
+                    me.Buffs.Add(Proto.From<FIGHT_CS_CHOOSE_LEVEL_BUFF_RET_PROTO>(body).buff);
+                    break;
+                case 15202: // unlock a rune slot (1-3)
+                    {
+                        int slot = Proto.From<FIGHT_CS_UNLOCK_RUNE_SLOT_PROTO>(body).index;
+                        if (slot >= 1 && slot <= 3 && me.Runes[slot - 1] == -1 && me.Points >= RuneUnlock[slot - 1])
+                        {
+                            me.Points -= RuneUnlock[slot - 1];
+                            me.Runes[slot - 1] = 0;
+                            SendPoints(room, me);
+                        }
+                        Send(s, 15205, RuneUpdate(me));
+                    }
+                    break;
+                case 15203: // buy a rune for a slot: the offer
+                    {
+                        int slot = Proto.From<FIGHT_CS_BUY_RUNE_PROTO>(body).index;
+                        if (slot >= 1 && slot <= 3 && me.Runes[slot - 1] != -1 && me.Points >= RuneBuy[slot - 1])
+                        {
+                            me.Points -= RuneBuy[slot - 1];
+                            me.BuyingSlot = slot;
+                            SendPoints(room, me);
+                            FIGHT_SC_BUY_RUNE_PROTO offer = new FIGHT_SC_BUY_RUNE_PROTO { index = slot };
+                            offer.runeid.AddRange(RuneOffer);
+                            Send(s, 15206, offer);
+                        }
+                    }
+                    break;
+                case 15204: // the rune chosen from the offer
+                    {
+                        int rune = Proto.From<FIGHT_CS_SELECT_RUNE_PROTO>(body).runeid;
+                        if (me.BuyingSlot > 0 && Array.IndexOf(RuneOffer, rune) >= 0)
+                        {
+                            me.Runes[me.BuyingSlot - 1] = rune;
+                            me.BuyingSlot = 0;
+                        }
+                        Send(s, 15205, RuneUpdate(me));
+                    }
+                    break;
+                case 15400: // pick up an item: it goes, and its weapon is the hero's
+                    {
+                        uint entity = Proto.From<FIGHT_CS_PICKUP_EQUIP_PROTO>(body).entityID;
+                        FightItem item = room.Items.Find(x => x.EntityId == entity);
+                        if (item != null && !me.Dead)
+                        {
+                            room.Items.Remove(item);
+                            ToAll(room, 15004, new FIGHT_SC_ENTITY_EXIT_PROTO { entityID = item.EntityId });
+                            me.Weapon = DropWeapon;
+                            FIGHT_SC_PROP_UPDATE_PROTO weapon = new FIGHT_SC_PROP_UPDATE_PROTO { entityID = me.EntityId };
+                            weapon.props.Add(Prop(121, 1)); // ROLE_MAIN_WEAPON_LEVEL
+                            weapon.props.Add(Prop(118, me.Weapon)); // ROLE_MAIN_WEAPON_ID
+                            ToAll(room, 15003, weapon);
+                        }
+                    }
+                    break;
                 case 15112: // leave the fight
                     me.Left = true;
                     if (me.Account != null)
@@ -255,6 +359,10 @@ namespace GameServer
                 }
             }
             ToOthers(room, me, 15002, Enter(me, false));
+            foreach (FightItem item in room.Items)
+            {
+                Send(s, 15002, ItemEnter(item));
+            }
             for (int i = 0; i < HeroSkills.Length; i++)
             {
                 Send(s, 15303, new FIGHT_SC_SKILL_UPDATE_PROTO { skillID = HeroSkills[i], level = 0, index = i, count = 1 });
@@ -290,6 +398,17 @@ namespace GameServer
             return e;
         }
 
+        FIGHT_SC_ENTITY_ENTER_PROTO ItemEnter(FightItem item)
+        {
+            FIGHT_SC_ENTITY_ENTER_PROTO e = new FIGHT_SC_ENTITY_ENTER_PROTO { entityID = item.EntityId, x = item.X, y = item.Y, type = 4 }; // EntityType.ITEM
+            e.props.Add(Prop(1, item.Item)); // ROLE_MODEL: the item table's id
+            e.props.Add(Prop(174, 8)); // ITEM_F_TYPE: ItemType.WEAPON
+            e.props.Add(new FightPBProp { propId = 176, propString = DropEquip }); // ITEM_EFFECT_NAME
+            e.props.Add(Prop(178, 1)); // ITEM_QUALITY
+            e.props.Add(Prop(179, 1)); // ITEM_TOUCH: picked up by the button
+            return e;
+        }
+
         static FightPBProp Prop(int id, int value)
         {
             return new FightPBProp { propId = id, propInt = value, propString = "" };
@@ -313,6 +432,16 @@ namespace GameServer
             by.Points += KillPoints;
             ToAll(room, 15006, new FIGHT_SC_DEAD_PROTO { entityID = target.EntityId, killerID = by.EntityId, reliveTime = ReliveSeconds });
             SendPoints(room, by);
+            by.Level++;
+            by.SkillPoints++;
+            SendProp(room, by, 3, by.Level); // ROLE_LEVEL
+            SendProp(room, by, 170, by.SkillPoints); // PLAYER_SKILL_POINT
+            if (by.Session != null)
+            {
+                FIGHT_SC_CHOOSE_LEVEL_BUFF_PROTO choose = new FIGHT_SC_CHOOSE_LEVEL_BUFF_PROTO();
+                choose.buffs.AddRange(RuneOffer);
+                Send(by.Session, 15007, choose);
+            }
             foreach (Fighter f in new[] { by, target })
             {
                 ToAll(room, 15104, new FIGHT_SC_KILL_COUNT_PROTO { entitID = f.EntityId, killCount = f.Kills, dieCount = f.Deaths });
@@ -325,6 +454,13 @@ namespace GameServer
             FIGHT_SC_RUNE_UPDATE_PROTO ret = new FIGHT_SC_RUNE_UPDATE_PROTO();
             ret.runes.AddRange(f.Runes);
             return ret;
+        }
+
+        void SendProp(FightRoom room, Fighter f, int prop, int value)
+        {
+            FIGHT_SC_PROP_UPDATE_PROTO update = new FIGHT_SC_PROP_UPDATE_PROTO { entityID = f.EntityId };
+            update.props.Add(Prop(prop, value));
+            ToAll(room, 15003, update);
         }
 
         void SendPoints(FightRoom room, Fighter f)

@@ -115,4 +115,88 @@ public class FightJobsTests
             lock (run.Server.Sync) Assert.Equal(0, Fighter(run, room, "Alice").Points);
         }
     }
+
+    // A kill with one hit gives the player points, a level (15007) and a skill point.
+    static void KillTheBot(GameRun run, GameServer.FightRoom room)
+    {
+        run.Do("click " + Hud + "/ActiveSkillIcons/SkillButton0");
+        Assert.True(run.WaitFor(Hud + "/ScoreCount(Clone)/Kill_Text", "Text=\"1\""));
+    }
+
+    [Fact]
+    public void SkillPoint_UpgradesASkillSlot()
+    {
+        using (var run = new GameRun("alice"))
+        {
+            run.Server.SkillDamage = 1000;
+            var room = EnterFight(run, "Alice", 1);
+            const string icon = Hud + "/ActiveSkillIcons/SkillButton0/SkillIcon0";
+            Assert.DoesNotContain("Update", run.Tree(icon));
+            KillTheBot(run, room);
+            Assert.True(run.WaitFor(icon, "Update"));
+            run.Do("click " + icon + "/Update");
+            var me = Fighter(run, room, "Alice");
+            Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return me.SlotLevels[0] == 1; }, 2));
+            Assert.True(run.WaitUntil(() => !run.Tree(icon).Contains("Update"), 2));   // no skill point left
+        }
+    }
+
+    [Fact]
+    public void NearEquipment_PickUpButtonTakesIt()
+    {
+        using (var run = new GameRun("alice"))
+        {
+            var room = EnterFight(run, "Alice", 1);
+            Assert.True(run.WaitFor(Hud, "PickUpBtn"));       // the server dropped a weapon beside the hero
+            run.Do("click " + Hud + "/PickUpBtn");
+            var me = Fighter(run, room, "Alice");
+            Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return me.Weapon == 10 && room.Items.Count == 0; }, 2));
+            Assert.True(run.WaitUntil(() => !run.Tree(Hud).Contains("PickUpBtn"), 2));
+        }
+    }
+
+    [Fact]
+    public void LevelUp_ChoosesABuff()
+    {
+        using (var run = new GameRun("alice"))
+        {
+            run.Server.SkillDamage = 1000;
+            var room = EnterFight(run, "Alice", 1);
+            const string goods = Hud + "/RuneList/RuneGoods(Clone)";
+            KillTheBot(run, room);
+            Assert.True(run.WaitFor(goods, "Text=\"迅捷符文\""));
+            run.Do("click " + goods + "/Rune_2");
+            var me = Fighter(run, room, "Alice");
+            Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return me.Buffs.Contains(102); }, 2));
+            Assert.DoesNotContain("RuneGoods(Clone)", run.Tree(Hud + "/RuneList"));
+        }
+    }
+
+    [Fact]
+    public void RuneSlots_BuyAStoneThenUnlockTheNextSlot()
+    {
+        using (var run = new GameRun("alice"))
+        {
+            run.Server.SkillDamage = 1000;
+            run.Server.KillPoints = 300;
+            var room = EnterFight(run, "Alice", 1);
+            const string slot0 = Hud + "/StoneList/StroneIcon_0/RuneItem(Clone)";
+            KillTheBot(run, room);
+            Assert.True(run.WaitFor(slot0, "Price Text=\"消耗100皮\""));
+            run.Do("click " + slot0 + "/BuyBtn");
+            Assert.True(run.WaitFor(Hud + "/StoneList/RuneGoods(Clone)", "Text=\"力量符文\""));
+            run.Do("click " + Hud + "/StoneList/RuneGoods(Clone)/Rune_1");
+            Assert.True(run.WaitFor(slot0, "NameText Text=\"力量符文\""));
+            var me = Fighter(run, room, "Alice");
+            lock (run.Server.Sync)
+            {
+                Assert.Equal(new[] { 101, -1, -1 }, me.Runes);
+                Assert.Equal(200, me.Points);
+            }
+            const string slot1 = Hud + "/StoneList/StroneIcon_1/RuneItem(Clone)";
+            Assert.True(run.WaitFor(slot1, "OpenFlag"));      // 200 points unlock the second slot
+            run.Do("click " + slot1 + "/OpenFlag");
+            Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return me.Runes[1] == 0 && me.Points == 0; }, 2));
+        }
+    }
 }
