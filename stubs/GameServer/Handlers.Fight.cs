@@ -59,6 +59,8 @@ namespace GameServer
         public readonly List<Fighter> Fighters = new List<Fighter>();
         public int LeftTime;
         public bool Started;
+        /// <summary>The last phase (game state 3): the dead relive no more.</summary>
+        public bool Plague;
         public bool Ended;
         public Timer Clock;
         public int NextBullet = 1;
@@ -71,6 +73,8 @@ namespace GameServer
     {
         public readonly List<FightRoom> Rooms = new List<FightRoom>();
         public int FightSeconds = 300;
+        /// <summary>The time left when the last phase begins.</summary>
+        public int PlagueSeconds = 60;
         public int ReliveSeconds = 5;
         public int HeroHp = 1000;
         public int SkillDamage = 250;
@@ -368,7 +372,7 @@ namespace GameServer
                 Send(s, 15303, new FIGHT_SC_SKILL_UPDATE_PROTO { skillID = HeroSkills[i], level = 0, index = i, count = 1 });
             }
             Send(s, 15205, RuneUpdate(me));
-            Send(s, 15113, new FIGHT_SC_UPDATE_GAME_STATE_PROTO { state = 1 });
+            Send(s, 15113, new FIGHT_SC_UPDATE_GAME_STATE_PROTO { state = room.Plague ? 3 : 1 });
             Send(s, 15106, Scores(room));
             if (!room.Started)
             {
@@ -447,6 +451,10 @@ namespace GameServer
                 ToAll(room, 15104, new FIGHT_SC_KILL_COUNT_PROTO { entitID = f.EntityId, killCount = f.Kills, dieCount = f.Deaths });
             }
             ToAll(room, 15106, Scores(room));
+            if (room.Plague)
+            {
+                CheckEnd(room);
+            }
         }
 
         static FIGHT_SC_RUNE_UPDATE_PROTO RuneUpdate(Fighter f)
@@ -498,7 +506,7 @@ namespace GameServer
             }
             foreach (Fighter f in room.Fighters)
             {
-                if (f.Dead && --f.ReliveLeft <= 0)
+                if (f.Dead && !room.Plague && --f.ReliveLeft <= 0)
                 {
                     f.Dead = false;
                     f.Hp = HeroHp;
@@ -513,20 +521,25 @@ namespace GameServer
                 }
             }
             room.LeftTime--;
+            if (room.LeftTime == PlagueSeconds)
+            {
+                room.Plague = true;
+                ToAll(room, 15113, new FIGHT_SC_UPDATE_GAME_STATE_PROTO { state = 3 });
+            }
             if (room.LeftTime <= 0)
             {
                 EndFight(room);
             }
         }
 
-        /// <summary>Ends the fight when only one side is left in it.</summary>
+        /// <summary>Ends the fight when only one side is left in it (the dead of the last phase are out).</summary>
         void CheckEnd(FightRoom room)
         {
             HashSet<int> camps = new HashSet<int>();
             bool players = false;
             foreach (Fighter f in room.Fighters)
             {
-                if (!f.Left)
+                if (!f.Left && !(f.Dead && room.Plague))
                 {
                     camps.Add(f.Camp);
                     players |= f.Session != null;

@@ -6,20 +6,33 @@ public class FightJobsTests
 {
     const string Hud = "ControlCanvas";
 
-    // A new player creates a role, reaches the hall and is sent into a fight room with bots, as the matching does.
-    static GameServer.FightRoom EnterFight(GameRun run, string name, int bots)
+    // A new player creates a role and reaches the hall.
+    static void ToHall(GameRun run, string name)
     {
         Assert.True(run.WaitFor("Canvas", "CreateRole"));
         run.Do("type Canvas/NormalLayer/CreateRole/CreateRole(Clone)/PanelBg/InputField " + name);
         run.Do("click Canvas/NormalLayer/CreateRole/CreateRole(Clone)/Button");
         Assert.True(run.WaitFor("Canvas", "HallUI"));
+    }
+
+    // The players in the hall are sent into a fight room with bots, as the matching does; each sees the bot or the others.
+    static GameServer.FightRoom StartFight(GameRun[] runs, string[] names, int bots)
+    {
+        var server = runs[0].Server;
         GameServer.FightRoom room;
-        lock (run.Server.Sync)
+        lock (server.Sync)
         {
-            room = run.Server.StartFight(run.Server.Sessions.FindAll(s => s.Account != null && s.Account.Name == name), bots);
+            room = server.StartFight(server.Sessions.FindAll(s => s.Account != null && System.Array.IndexOf(names, s.Account.Name) >= 0), bots);
         }
-        Assert.True(run.WaitFor(null, "Name Text=\"Bot1\""), run.Tree());
+        for (int i = 0; i < runs.Length; i++)
+            Assert.True(runs[i].WaitFor(null, "Name Text=\"" + (bots > 0 ? "Bot1" : names[1 - i]) + "\""), runs[i].Tree());
         return room;
+    }
+
+    static GameServer.FightRoom EnterFight(GameRun run, string name, int bots)
+    {
+        ToHall(run, name);
+        return StartFight(new[] { run }, new[] { name }, bots);
     }
 
     static GameServer.Fighter Fighter(GameRun run, GameServer.FightRoom room, string name)
@@ -197,6 +210,47 @@ public class FightJobsTests
             Assert.True(run.WaitFor(slot1, "OpenFlag"));      // 200 points unlock the second slot
             run.Do("click " + slot1 + "/OpenFlag");
             Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return me.Runes[1] == 0 && me.Points == 0; }, 2));
+        }
+    }
+
+    [Fact]
+    public void Killed_DeadPageThenRelive()
+    {
+        using (var alice = new GameRun("alice"))
+        using (var bob = new GameRun("bob", alice.Server))
+        {
+            alice.Server.SkillDamage = 1000;
+            alice.Server.ReliveSeconds = 2;
+            ToHall(alice, "Alice");
+            ToHall(bob, "Bob");
+            var room = StartFight(new[] { alice, bob }, new[] { "Alice", "Bob" }, 0);
+            alice.Do("click " + Hud + "/ActiveSkillIcons/SkillButton0");
+            Assert.True(bob.WaitFor("Canvas", "DeadPage"), bob.Tree("Canvas"));
+            Assert.Contains("Alice", bob.Tree("Canvas"));              // the killer's name
+            Assert.True(bob.WaitUntil(() => !bob.Tree("Canvas").Contains("DeadPage"), 4));
+            lock (alice.Server.Sync) Assert.False(Fighter(alice, room, "Bob").Dead);
+        }
+    }
+
+    [Fact]
+    public void LastPhase_DeadPlayerReturnsToTheHall()
+    {
+        using (var alice = new GameRun("alice"))
+        using (var bob = new GameRun("bob", alice.Server))
+        {
+            alice.Server.SkillDamage = 1000;
+            ToHall(alice, "Alice");
+            ToHall(bob, "Bob");
+            var room = StartFight(new[] { alice, bob }, new[] { "Alice", "Bob" }, 1);
+            lock (alice.Server.Sync) room.LeftTime = alice.Server.PlagueSeconds + 1;
+            Assert.True(alice.WaitUntil(() => { lock (alice.Server.Sync) return room.Plague; }, 3));
+            alice.Do("wait 0.3");
+            alice.Do("click " + Hud + "/ActiveSkillIcons/SkillButton0");
+            Assert.True(bob.WaitFor("Canvas", "ReturnHall"), bob.Tree("Canvas"));
+            bob.Do("click Canvas/NormalLayer/PlayerDeadPage/DeadPage(Clone)/BtnGroup/ReturnHall");
+            Assert.True(bob.WaitFor("Canvas", "HallUI"));
+            Assert.True(alice.WaitUntil(() => !alice.Tree().Contains("Name Text=\"Bob\""), 3));   // 15004: Bob's hero left
+            lock (alice.Server.Sync) Assert.False(room.Ended);
         }
     }
 }
