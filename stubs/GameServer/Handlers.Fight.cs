@@ -75,6 +75,11 @@ namespace GameServer
         public int FightSeconds = 300;
         /// <summary>The time left when the last phase begins.</summary>
         public int PlagueSeconds = 60;
+        /// <summary>The last phase's poison circle: centre and radius in centi-units, speed in centi-units a second.</summary>
+        public int MapCentreX = 2250;
+        public int MapCentreY = 2000;
+        public int PoisonRadius = 2000;
+        public int PoisonSpeed = 10;
         public int ReliveSeconds = 5;
         public int HeroHp = 1000;
         public int SkillDamage = 250;
@@ -525,6 +530,11 @@ namespace GameServer
             {
                 room.Plague = true;
                 ToAll(room, 15113, new FIGHT_SC_UPDATE_GAME_STATE_PROTO { state = 3 });
+                // The poison circle closes on the map's centre, where the cup's boss comes (a mini-map marker).
+                ToAll(room, 15110, new FIGHT_SC_POSION_UPDATE_PROTO { x = MapCentreX, y = MapCentreY, radius = PoisonRadius, speed = PoisonSpeed });
+                FIGHT_SC_EVENT_NOTIFY_PROTO boss = new FIGHT_SC_EVENT_NOTIFY_PROTO { event_type = 1, time = PlagueSeconds };
+                boss.grids.Add(new posInfo { x = MapCentreX / 20, y = MapCentreY / 20 });
+                ToAll(room, 15109, boss);
             }
             if (room.LeftTime <= 0)
             {

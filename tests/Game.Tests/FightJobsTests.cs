@@ -233,7 +233,7 @@ public class FightJobsTests
     }
 
     [Fact]
-    public void LastPhase_DeadPlayerReturnsToTheHall()
+    public void LastPhase_MapShowsThePoison_DeadPlayerReturnsToTheHall()
     {
         using (var alice = new GameRun("alice"))
         using (var bob = new GameRun("bob", alice.Server))
@@ -244,7 +244,8 @@ public class FightJobsTests
             var room = StartFight(new[] { alice, bob }, new[] { "Alice", "Bob" }, 1);
             lock (alice.Server.Sync) room.LeftTime = alice.Server.PlagueSeconds + 1;
             Assert.True(alice.WaitUntil(() => { lock (alice.Server.Sync) return room.Plague; }, 3));
-            alice.Do("wait 0.3");
+            Assert.True(alice.WaitFor(Hud + "/TopLeftBg/map/Boss", "BossInMap(Clone)"));   // 15109 on the mini-map
+            Assert.Contains("PoisionOut", alice.Tree(Hud + "/TopLeftBg/map/Poision"));      // 15110 the poison circle
             alice.Do("click " + Hud + "/ActiveSkillIcons/SkillButton0");
             Assert.True(bob.WaitFor("Canvas", "ReturnHall"), bob.Tree("Canvas"));
             bob.Do("click Canvas/NormalLayer/PlayerDeadPage/DeadPage(Clone)/BtnGroup/ReturnHall");
