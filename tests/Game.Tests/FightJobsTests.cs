@@ -254,4 +254,18 @@ public class FightJobsTests
             lock (alice.Server.Sync) Assert.False(room.Ended);
         }
     }
+
+    [Fact]
+    public void HeroInfoButton_ShowsTheHerosAttributes()
+    {
+        using (var run = new GameRun("alice"))
+        {
+            var room = EnterFight(run, "Alice", 1);
+            run.Do("click " + Hud + "/TopLeftBg/heroInfo");
+            const string panel = "Canvas/InfoLayer/HeroInfoPanel/heroEquipInfo(Clone)";
+            Assert.True(run.WaitFor(panel, "DescText Text=\"生命值  0\\n体力值  0\\n被动:\\n\""), run.Tree(panel));
+            run.Do("click " + panel + "/clostBtn");
+            Assert.True(run.WaitUntil(() => !run.Tree("Canvas").Contains("heroEquipInfo"), 2));
+        }
+    }
 }
