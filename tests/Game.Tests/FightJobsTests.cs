@@ -48,7 +48,17 @@ public class FightJobsTests
     {
         using (var run = new GameRun("alice"))
         {
-            var room = EnterFight(run, "Alice", 1);
+            ToHall(run, "Alice");
+            GameServer.FightRoom room;
+            lock (run.Server.Sync) room = run.Server.StartFight(new List<GameServer.Session>(run.Server.Sessions), 1);
+            string loading = "";
+            for (int frame = 0; frame < 30 && !loading.Contains("SceneLoading(Clone)"); frame++)   // 15100: the loading screen, a frame or two
+            {
+                run.Do("wait 0.03");
+                loading = run.Tree("Canvas");
+            }
+            Assert.Matches("Text=\"(靠近地上的法宝可以拾取|积分满500可以兑换奖杯)\"", loading);   // a tip from the introduce table
+            Assert.True(run.WaitFor(null, "Name Text=\"Bot1\""));
             string tree = run.Tree();
             Assert.Contains("GameTarget(Clone)", tree);
             Assert.Contains("CiLang1_Low(Clone)", tree);       // the own hero (model 31), named
