@@ -48,6 +48,12 @@ namespace GameServer
         public uint EntityId;
         /// <summary>The item table's id.</summary>
         public int Item;
+        /// <summary>ItemType: 1 a buff (the exchanged points), 8 a weapon.</summary>
+        public int Type;
+        /// <summary>Its prefab or equipment (ITEM_EFFECT_NAME).</summary>
+        public string Effect;
+        /// <summary>Taken with the pick-up button.</summary>
+        public bool Touch;
         /// <summary>Grid cell.</summary>
         public int X;
         public int Y;
@@ -95,6 +101,8 @@ namespace GameServer
         public int DropItem = 200;
         public string DropEquip = "1";
         public int DropWeapon = 10;
+        /// <summary>The big pi that exchanged points become (the item table's id).</summary>
+        public int PiItem = 300;
         /// <summary>One clock step, in ms (a second of fight time).</summary>
         public int ClockMs = 1000;
         /// <summary>The bots' heroes (hero table ids), taken in turn.</summary>
@@ -121,7 +129,7 @@ namespace GameServer
             if (players.Count > 0)
             {
                 Fighter first = room.Fighters[0];
-                room.Items.Add(new FightItem { EntityId = nextEntity++, Item = DropItem, X = first.X / 20 + 1, Y = first.Y / 20 });
+                room.Items.Add(new FightItem { EntityId = nextEntity++, Item = DropItem, Type = 8, Effect = DropEquip, Touch = true, X = first.X / 20 + 1, Y = first.Y / 20 });
             }
             Rooms.Add(room);
             FIGHT2_SC_LOAD_SCENE_PROTO load = new FIGHT2_SC_LOAD_SCENE_PROTO();
@@ -266,6 +274,12 @@ namespace GameServer
                     {
                         me.Points -= CupPoints;
                         SendPoints(room, me);
+                        // The points burst out of the hero as a big pi that jumps a few cells away.
+                        FightItem pi = new FightItem { EntityId = nextEntity++, Item = PiItem, Type = 1, Effect = "PiPing", X = me.X / 20, Y = me.Y / 20 };
+                        room.Items.Add(pi);
+                        ToAll(room, 15002, ItemEnter(pi));
+                        pi.Y += 5;
+                        ToAll(room, 15108, new FIGHT_SC_BLOW_PI_PROTO { entity_id = pi.EntityId, new_x = pi.X, new_y = pi.Y });
                         Send(s, 15105, new FIGHT2_SC_LEFT_TIME_PROTO { leftTime = room.LeftTime });
                     }
                     break;
@@ -324,7 +338,7 @@ namespace GameServer
                 case 15400: // pick up an item: it goes, and its weapon is the hero's
                     {
                         uint entity = Proto.From<FIGHT_CS_PICKUP_EQUIP_PROTO>(body).entityID;
-                        FightItem item = room.Items.Find(x => x.EntityId == entity);
+                        FightItem item = room.Items.Find(x => x.EntityId == entity && x.Touch);
                         if (item != null && !me.Dead)
                         {
                             room.Items.Remove(item);
@@ -411,10 +425,10 @@ namespace GameServer
         {
             FIGHT_SC_ENTITY_ENTER_PROTO e = new FIGHT_SC_ENTITY_ENTER_PROTO { entityID = item.EntityId, x = item.X, y = item.Y, type = 4 }; // EntityType.ITEM
             e.props.Add(Prop(1, item.Item)); // ROLE_MODEL: the item table's id
-            e.props.Add(Prop(174, 8)); // ITEM_F_TYPE: ItemType.WEAPON
-            e.props.Add(new FightPBProp { propId = 176, propString = DropEquip }); // ITEM_EFFECT_NAME
+            e.props.Add(Prop(174, item.Type)); // ITEM_F_TYPE
+            e.props.Add(new FightPBProp { propId = 176, propString = item.Effect }); // ITEM_EFFECT_NAME
             e.props.Add(Prop(178, 1)); // ITEM_QUALITY
-            e.props.Add(Prop(179, 1)); // ITEM_TOUCH: picked up by the button
+            e.props.Add(Prop(179, item.Touch ? 1 : 0)); // ITEM_TOUCH: taken with the pick-up button
             return e;
         }
 

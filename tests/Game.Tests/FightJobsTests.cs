@@ -134,7 +134,8 @@ public class FightJobsTests
             run.Do("click " + Hud + "/ActiveSkillIcons/SkillButton0");
             Assert.True(run.WaitFor(Hud + "/TimeLeftText", "500 / 500"));
             run.Do("click " + Hud + "/TimeLeftText/LiveBg/SliderBg/Button");
-            Assert.True(run.WaitFor(Hud + "/TimeLeftText", "剩余时间4:"), run.Tree(Hud + "/TimeLeftText"));
+            Assert.True(run.WaitFor(Hud + "/TimeLeftText", "剩余时间4:"), run.Tree(Hud + "/TimeLeftText"));   // 15105: the cup's time
+            Assert.Contains("PiPingEffect(Clone)", run.Tree());                                            // 15108: the big pi jumps
             lock (run.Server.Sync) Assert.Equal(0, Fighter(run, room, "Alice").Points);
         }
     }
