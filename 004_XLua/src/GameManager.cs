@@ -438,9 +438,9 @@ public class GameManager : MonoBehaviour
                     
                     for (int i = 0; i < param.fightInfo.Count; i++)
                     {
-                        // The local hero is matched by player_id; if it is missing from fightInfo,
-                        // no result music plays.
-                        if (param.fightInfo[i].player_id == (long)HeroManager.instance.m_heroWC.m_entityData.m_entityID)
+                        // The local player is matched by player_id (its dbid, as GameOverPage reads it); if it
+                        // is missing from fightInfo, no result music plays.
+                        if (param.fightInfo[i].player_id == long.Parse(UserData.instance.dbid))
                         {
                             // Rank 1 plays the success music and any other rank the fail music.
                             if (param.fightInfo[i].rank == 1)

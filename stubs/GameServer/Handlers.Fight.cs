@@ -73,6 +73,8 @@ namespace GameServer
         /// <summary>Bullets in flight: bullet id → its caster and skill.</summary>
         public readonly Dictionary<int, KeyValuePair<Fighter, int>> Bullets = new Dictionary<int, KeyValuePair<Fighter, int>>();
         public readonly List<FightItem> Items = new List<FightItem>();
+        /// <summary>Big pis that jump away at the next clock step (15108), once the clients hold them.</summary>
+        public readonly List<FightItem> Blown = new List<FightItem>();
     }
 
     public partial class Server
@@ -278,8 +280,7 @@ namespace GameServer
                         FightItem pi = new FightItem { EntityId = nextEntity++, Item = PiItem, Type = 1, Effect = "PiPing", X = me.X / 20, Y = me.Y / 20 };
                         room.Items.Add(pi);
                         ToAll(room, 15002, ItemEnter(pi));
-                        pi.Y += 5;
-                        ToAll(room, 15108, new FIGHT_SC_BLOW_PI_PROTO { entity_id = pi.EntityId, new_x = pi.X, new_y = pi.Y });
+                        room.Blown.Add(pi);
                         Send(s, 15105, new FIGHT2_SC_LEFT_TIME_PROTO { leftTime = room.LeftTime });
                     }
                     break;
@@ -539,6 +540,12 @@ namespace GameServer
                     f.X += step;
                 }
             }
+            foreach (FightItem pi in room.Blown)
+            {
+                pi.Y += 5;
+                ToAll(room, 15108, new FIGHT_SC_BLOW_PI_PROTO { entity_id = pi.EntityId, new_x = pi.X, new_y = pi.Y });
+            }
+            room.Blown.Clear();
             room.LeftTime--;
             if (room.LeftTime == PlagueSeconds)
             {
@@ -611,7 +618,7 @@ namespace GameServer
                     Fighter r = ranked[i];
                     end.fightInfo.Add(new FIGHT_RESULT_DATA
                     {
-                        player_id = r.EntityId, // the client finds its own row by entity id
+                        player_id = r.Account != null ? r.Account.Dbid : 0,
                         name = r.Name,
                         model_id = r.Hero,
                         rank = i + 1,

@@ -135,7 +135,7 @@ public class FightJobsTests
             Assert.True(run.WaitFor(Hud + "/TimeLeftText", "500 / 500"));
             run.Do("click " + Hud + "/TimeLeftText/LiveBg/SliderBg/Button");
             Assert.True(run.WaitFor(Hud + "/TimeLeftText", "剩余时间4:"), run.Tree(Hud + "/TimeLeftText"));   // 15105: the cup's time
-            Assert.Contains("PiPingEffect(Clone)", run.Tree());                                            // 15108: the big pi jumps
+            Assert.True(run.WaitFor(null, "PiPingEffect(Clone)", 2));                                        // 15108: the big pi jumps
             lock (run.Server.Sync) Assert.Equal(0, Fighter(run, room, "Alice").Points);
         }
     }
@@ -277,6 +277,26 @@ public class FightJobsTests
             Assert.True(run.WaitFor(panel, "DescText Text=\"生命值  0\\n体力值  0\\n被动:\\n\""), run.Tree(panel));
             run.Do("click " + panel + "/clostBtn");
             Assert.True(run.WaitUntil(() => !run.Tree("Canvas").Contains("heroEquipInfo"), 2));
+        }
+    }
+
+    [Fact]
+    public void GameOver_PagesThenReturnToTheHall()
+    {
+        using (var run = new GameRun("alice"))
+        {
+            var room = EnterFight(run, "Alice", 1);
+            lock (run.Server.Sync) room.LeftTime = 1;
+            const string page = "Canvas/NormalLayer/GameOverPage/GameOverPage(Clone)";
+            Assert.True(run.WaitFor(page, "First", 3));
+            Assert.Contains("Name Text=\"Bot1\"", run.Tree(page + "/Fifth/Floor"));                // the rank list
+            Assert.Contains("Name Text=\"Alice\"", run.Tree(page + "/Fifth/Floor2/NameFloor"));    // the player's own row, found by dbid
+            foreach (string next in new[] { "First", "Second", "Third" })
+                run.Do("click " + page + "/" + next);
+            run.Do("wait 2.6");                                                                     // the reward box opens
+            run.Do("click " + page + "/Fourth");
+            run.Do("click " + page + "/Fifth/Btn2");
+            Assert.True(run.WaitFor("Canvas", "HallUI"));
         }
     }
 }
