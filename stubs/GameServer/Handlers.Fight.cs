@@ -40,6 +40,8 @@ namespace GameServer
         public List<int> Buffs = new List<int>();
         /// <summary>The main weapon's skill, 0 when none.</summary>
         public int Weapon;
+        /// <summary>The hero marked for revenge (15402), 0 when none.</summary>
+        public uint DsTarget;
     }
 
     /// <summary>An item on the fight map.</summary>
@@ -352,6 +354,24 @@ namespace GameServer
                         }
                     }
                     break;
+                case 15402: // revenge: the killer is marked for this player, and told
+                    {
+                        FIGHT_CS_DS_TARGET_PROTO req = Proto.From<FIGHT_CS_DS_TARGET_PROTO>(body);
+                        Fighter target = room.Fighters.Find(x => x.EntityId == (uint)req.target && !x.Left);
+                        bool ok = target != null && target != me && me.Account.DsFightTimes > 0;
+                        if (ok)
+                        {
+                            me.Account.DsFightTimes--;
+                            me.DsTarget = target.EntityId;
+                            if (target.Session != null)
+                            {
+                                Send(target.Session, 15404, new FIGHT_SC_BE_DS_PROTO { dser = (int)me.EntityId, index = req.index });
+                            }
+                        }
+                        Send(s, 15403, new FIGHT_SC_DS_TARGET_PROTO { success = ok ? 1 : 0, target = req.target });
+                        Send(s, 15406, new FIGHT_SC_DS_CNT_INFO_PROTO { cnt = me.Account.DsFightTimes });
+                    }
+                    break;
                 case 15112: // leave the fight
                     me.Left = true;
                     if (me.Account != null)
@@ -392,6 +412,7 @@ namespace GameServer
                 Send(s, 15303, new FIGHT_SC_SKILL_UPDATE_PROTO { skillID = HeroSkills[i], level = 0, index = i, count = 1 });
             }
             Send(s, 15205, RuneUpdate(me));
+            Send(s, 15406, new FIGHT_SC_DS_CNT_INFO_PROTO { cnt = me.Account.DsFightTimes });
             Send(s, 15113, new FIGHT_SC_UPDATE_GAME_STATE_PROTO { state = room.Plague ? 3 : 1 });
             Send(s, 15106, Scores(room));
             if (!room.Started)
@@ -451,6 +472,18 @@ namespace GameServer
             }
             target.Dead = true;
             target.Deaths++;
+            foreach (Fighter f in room.Fighters)
+            {
+                // A revenge mark goes when its target dies.
+                if (f.DsTarget == target.EntityId)
+                {
+                    f.DsTarget = 0;
+                    if (f.Session != null)
+                    {
+                        Send(f.Session, 15405, new FIGHT_SC_DEL_DS_TARGET_PROTO { target = (int)target.EntityId });
+                    }
+                }
+            }
             target.ReliveLeft = ReliveSeconds;
             by.Kills++;
             by.Points += KillPoints;

@@ -299,4 +299,27 @@ public class FightJobsTests
             Assert.True(run.WaitFor("Canvas", "HallUI"));
         }
     }
+
+    [Fact]
+    public void Killed_RevengeMarksTheKiller()
+    {
+        using (var alice = new GameRun("alice"))
+        using (var bob = new GameRun("bob", alice.Server))
+        {
+            alice.Server.SkillDamage = 1000;
+            ToHall(alice, "Alice");
+            Assert.True(bob.WaitFor("Canvas", "CreateRole"));
+            lock (alice.Server.Sync) alice.Server.Accounts["bob"].DsFightTimes = 1;
+            ToHall(bob, "Bob");
+            var room = StartFight(new[] { alice, bob }, new[] { "Alice", "Bob" }, 0);
+            alice.Do("click " + Hud + "/ActiveSkillIcons/SkillButton0");
+            const string dsBtn = "Canvas/NormalLayer/PlayerDeadPage/DeadPage(Clone)/DsBtn";
+            Assert.True(bob.WaitFor("Canvas", "DsBtn"), bob.Tree("Canvas"));          // a known killer and a revenge left
+            bob.Do("click " + dsBtn);
+            var bobF = Fighter(alice, room, "Bob");
+            Assert.True(bob.WaitUntil(() => { lock (alice.Server.Sync) return bobF.DsTarget == Fighter(alice, room, "Alice").EntityId; }, 2));
+            lock (alice.Server.Sync) Assert.Equal(0, alice.Server.Accounts["bob"].DsFightTimes);
+            Assert.DoesNotContain("DsBtn", bob.Tree("Canvas"));
+        }
+    }
 }
