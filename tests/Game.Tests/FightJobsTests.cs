@@ -322,4 +322,28 @@ public class FightJobsTests
             Assert.DoesNotContain("DsBtn", bob.Tree("Canvas"));
         }
     }
+
+    [Fact]
+    public void LastPhase_DeadPlayerWatchesThenGoesHome()
+    {
+        using (var alice = new GameRun("alice"))
+        using (var bob = new GameRun("bob", alice.Server))
+        {
+            alice.Server.SkillDamage = 1000;
+            ToHall(alice, "Alice");
+            ToHall(bob, "Bob");
+            var room = StartFight(new[] { alice, bob }, new[] { "Alice", "Bob" }, 1);
+            lock (alice.Server.Sync) room.LeftTime = alice.Server.PlagueSeconds + 1;
+            Assert.True(bob.WaitFor(Hud + "/TopLeftBg/map/Boss", "BossInMap(Clone)", 3));     // the last phase has begun
+            alice.Do("click " + Hud + "/ActiveSkillIcons/SkillButton0");
+            Assert.True(bob.WaitFor("Canvas", "ChangeView"));
+            bob.Do("click Canvas/NormalLayer/PlayerDeadPage/DeadPage(Clone)/BtnGroup/ChangeView");
+            Assert.True(bob.WaitFor(Hud, "WatchBattleModel"));
+            Assert.DoesNotContain("ActiveSkillIcons", bob.Tree(Hud));                          // the HUD is hidden but the map
+            bob.Do("click " + Hud + "/WatchBattleModel/SwitchBtn");
+            bob.Do("click " + Hud + "/WatchBattleModel/HomeBtn");
+            Assert.True(bob.WaitFor("Canvas", "HallUI"));
+            lock (alice.Server.Sync) Assert.True(Fighter(alice, room, "Bob").Left);
+        }
+    }
 }
