@@ -559,6 +559,20 @@ namespace GameServer
             }
             foreach (Fighter f in room.Fighters)
             {
+                // A player whose connection closed has left the fight.
+                if (f.Session != null && f.Session.Closed && !f.Left)
+                {
+                    f.Left = true;
+                    ToOthers(room, f, 15004, new FIGHT_SC_ENTITY_EXIT_PROTO { entityID = f.EntityId });
+                    CheckEnd(room);
+                }
+            }
+            if (room.Ended)
+            {
+                return;
+            }
+            foreach (Fighter f in room.Fighters)
+            {
                 if (f.Dead && !room.Plague && --f.ReliveLeft <= 0)
                 {
                     f.Dead = false;

@@ -90,14 +90,17 @@ public class FightJobsTests
     }
 
     [Fact]
-    public void SkillButton_CastsAndTheBulletHitsTheBot()
+    public void SkillButton_CastsCoolsDownAndTheBulletHitsTheBot()
     {
         using (var run = new GameRun("alice"))
         {
             var room = EnterFight(run, "Alice", 1);
             var bot = Fighter(run, room, "Bot1");
             run.Do("click " + Hud + "/ActiveSkillIcons/SkillButton0");
+            run.Do("wait 0.05");
+            Assert.Contains("Mask", run.Tree(Hud + "/ActiveSkillIcons/SkillButton0"));                // the cool-down (skill 2: 0.5 s)
             Assert.True(run.WaitFor(null, "Text=\"-250\""), run.Tree());   // the damage flies up
+            Assert.True(run.WaitUntil(() => !run.Tree(Hud + "/ActiveSkillIcons/SkillButton0").Contains("Mask"), 2));
             lock (run.Server.Sync) Assert.Equal(750, bot.Hp);
         }
     }
