@@ -72,8 +72,8 @@ namespace GameServer
         public bool Ended;
         public Timer Clock;
         public int NextBullet = 1;
-        /// <summary>Bullets in flight: bullet id → its caster and skill.</summary>
-        public readonly Dictionary<int, KeyValuePair<Fighter, int>> Bullets = new Dictionary<int, KeyValuePair<Fighter, int>>();
+        /// <summary>Bullets in flight: bullet id → its caster.</summary>
+        public readonly Dictionary<int, Fighter> Bullets = new Dictionary<int, Fighter>();
         public readonly List<FightItem> Items = new List<FightItem>();
         /// <summary>Big pis that jump away at the next clock step (15108), once the clients hold them.</summary>
         public readonly List<FightItem> Blown = new List<FightItem>();
@@ -101,7 +101,7 @@ namespace GameServer
         public int[] RuneBuy = { 100, 150, 200 };
         /// <summary>The rune stones offered for a bought slot and for a level-up.</summary>
         public int[] RuneOffer = { 101, 102, 103 };
-        /// <summary>The equipment dropped by the first player's hero: its item id, its equipment id (effect name) and the weapon skill it gives.</summary>
+        /// <summary>The equipment that lies beside the first player's hero: its item id, its equipment id (effect name) and the weapon skill it gives.</summary>
         public int DropItem = 200;
         public string DropEquip = "1";
         public int DropWeapon = 10;
@@ -239,7 +239,7 @@ namespace GameServer
                             clientParam4 = req.clientParam4,
                         });
                         int bullet = room.NextBullet++;
-                        room.Bullets[bullet] = new KeyValuePair<Fighter, int>(me, req.skillID);
+                        room.Bullets[bullet] = me;
                         FIGHT_SC_RELEASE_SKILL_PROTO release = new FIGHT_SC_RELEASE_SKILL_PROTO
                         {
                             entityID = me.EntityId,
@@ -259,16 +259,16 @@ namespace GameServer
                 case 15301: // a bullet hit: damage to the target, or the bullet ends
                     {
                         FIGHT_CS_TRRIGER_SKILL_EFFECT_PROTO req = Proto.From<FIGHT_CS_TRRIGER_SKILL_EFFECT_PROTO>(body);
-                        KeyValuePair<Fighter, int> cast;
-                        if (!room.Bullets.TryGetValue(req.bulletID, out cast))
+                        Fighter caster;
+                        if (!room.Bullets.TryGetValue(req.bulletID, out caster))
                         {
                             break;
                         }
                         room.Bullets.Remove(req.bulletID);
                         Fighter target = room.Fighters.Find(x => x.EntityId == req.targetID);
-                        if (target != null && !target.Dead && !target.Left && target.Camp != cast.Key.Camp)
+                        if (target != null && !target.Dead && !target.Left && target.Camp != caster.Camp)
                         {
-                            Hit(room, cast.Key, target, SkillDamage);
+                            Hit(room, caster, target, SkillDamage);
                         }
                         ToAll(room, 15308, new FIGHT_SC_DESTORY_BULLET_PROTO { bulletID = req.bulletID });
                     }
