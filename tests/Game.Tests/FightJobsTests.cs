@@ -175,10 +175,12 @@ public class FightJobsTests
         {
             var room = EnterFight(run, "Alice", 1);
             Assert.True(run.WaitFor(Hud, "PickUpBtn"));       // the server dropped a weapon beside the hero
+            Assert.DoesNotContain("  Weapon", run.Tree("CiLang1_Low(Clone)/Bip/WeaponPoint"));
             run.Do("click " + Hud + "/PickUpBtn");
             var me = Fighter(run, room, "Alice");
             Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return me.Weapon == 10 && room.Items.Count == 0; }, 2));
-            Assert.True(run.WaitUntil(() => !run.Tree(Hud).Contains("PickUpBtn"), 2));
+            Assert.True(run.WaitUntil(() => !run.Tree(Hud).Contains("PickUpBtn"), 2));        // 15004: the item went
+            Assert.Contains("  Weapon", run.Tree("CiLang1_Low(Clone)/Bip/WeaponPoint"));          // 15003: the hero holds its weapon
         }
     }
 
