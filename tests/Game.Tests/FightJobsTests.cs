@@ -144,7 +144,7 @@ public class FightJobsTests
     }
 
     // A kill with one hit gives the player points, a level (15007) and a skill point.
-    static void KillTheBot(GameRun run, GameServer.FightRoom room)
+    static void KillTheBot(GameRun run)
     {
         run.Do("click " + Hud + "/ActiveSkillIcons/SkillButton0");
         Assert.True(run.WaitFor(Hud + "/ScoreCount(Clone)/Kill_Text", "Text=\"1\""));
@@ -159,7 +159,7 @@ public class FightJobsTests
             var room = EnterFight(run, "Alice", 1);
             const string icon = Hud + "/ActiveSkillIcons/SkillButton0/SkillIcon0";
             Assert.DoesNotContain("Update", run.Tree(icon));
-            KillTheBot(run, room);
+            KillTheBot(run);
             Assert.True(run.WaitFor(icon, "Update"));
             run.Do("click " + icon + "/Update");
             var me = Fighter(run, room, "Alice");
@@ -192,7 +192,7 @@ public class FightJobsTests
             run.Server.SkillDamage = 1000;
             var room = EnterFight(run, "Alice", 1);
             const string goods = Hud + "/RuneList/RuneGoods(Clone)";
-            KillTheBot(run, room);
+            KillTheBot(run);
             Assert.True(run.WaitFor(goods, "Text=\"迅捷符文\""));
             run.Do("click " + goods + "/Rune_2");
             var me = Fighter(run, room, "Alice");
@@ -210,7 +210,7 @@ public class FightJobsTests
             run.Server.KillPoints = 300;
             var room = EnterFight(run, "Alice", 1);
             const string slot0 = Hud + "/StoneList/StroneIcon_0/RuneItem(Clone)";
-            KillTheBot(run, room);
+            KillTheBot(run);
             Assert.True(run.WaitFor(slot0, "Price Text=\"消耗100皮\""));
             run.Do("click " + slot0 + "/BuyBtn");
             Assert.True(run.WaitFor(Hud + "/StoneList/RuneGoods(Clone)", "Text=\"力量符文\""));
