@@ -1,14 +1,704 @@
-// Stand-in for the game server's replies for the fight room (15000-15499).
+// Stand-in for the game server's fight room (15000-15499): heroes, moves, skills and hits, deaths and relives, kills and points, the clock and the end.
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using WelvoVo;
+
 namespace GameServer
 {
+    /// <summary>A hero in a fight room: a player's, or one of the server's bots (no session).</summary>
+    public class Fighter
+    {
+        public uint EntityId;
+        public Session Session;
+        public Account Account;
+        /// <summary>The hero table's id.</summary>
+        public int Hero;
+        public string Name;
+        public int Camp;
+        /// <summary>Position in centi-units, as 15000 carries it.</summary>
+        public int X;
+        public int Y;
+        public int Hp;
+        public bool Loaded;
+        public bool Left;
+        public bool Dead;
+        public int ReliveLeft;
+        public int Kills;
+        public int Deaths;
+        public int Points;
+        public int Walk;
+        /// <summary>Rune slots: -1 locked, 0 empty, else the rune stone's id.</summary>
+        public List<int> Runes = new List<int> { 0, -1, -1 };
+        /// <summary>The slot (1-3) whose offer (15206) waits for a choice (15204), 0 when none.</summary>
+        public int BuyingSlot;
+        public int Level = 1;
+        public int SkillPoints;
+        /// <summary>Skill slot levels (15302), by slot.</summary>
+        public int[] SlotLevels = new int[8];
+        /// <summary>Level buffs chosen (15008).</summary>
+        public List<int> Buffs = new List<int>();
+        /// <summary>The main weapon's skill, 0 when none.</summary>
+        public int Weapon;
+        /// <summary>The hero marked for revenge (15402), 0 when none.</summary>
+        public uint DsTarget;
+    }
+
+    /// <summary>An item on the fight map.</summary>
+    public class FightItem
+    {
+        public uint EntityId;
+        /// <summary>The item table's id.</summary>
+        public int Item;
+        /// <summary>ItemType: 1 a buff (the exchanged points), 8 a weapon.</summary>
+        public int Type;
+        /// <summary>Its prefab or equipment (ITEM_EFFECT_NAME).</summary>
+        public string Effect;
+        /// <summary>Taken with the pick-up button.</summary>
+        public bool Touch;
+        /// <summary>Grid cell.</summary>
+        public int X;
+        public int Y;
+    }
+
+    public class FightRoom
+    {
+        public int Id;
+        public readonly List<Fighter> Fighters = new List<Fighter>();
+        public int LeftTime;
+        public bool Started;
+        /// <summary>The last phase (game state 3): the dead relive no more.</summary>
+        public bool Plague;
+        public bool Ended;
+        public Timer Clock;
+        public int NextBullet = 1;
+        /// <summary>Bullets in flight: bullet id → its caster.</summary>
+        public readonly Dictionary<int, Fighter> Bullets = new Dictionary<int, Fighter>();
+        public readonly List<FightItem> Items = new List<FightItem>();
+        /// <summary>Big pis that jump away at the next clock step (15108), once the clients hold them.</summary>
+        public readonly List<FightItem> Blown = new List<FightItem>();
+    }
+
     public partial class Server
     {
+        public readonly List<FightRoom> Rooms = new List<FightRoom>();
+        public int FightSeconds = 300;
+        /// <summary>The time left when the last phase begins.</summary>
+        public int PlagueSeconds = 60;
+        /// <summary>The last phase's poison circle: centre and radius in centi-units, speed in centi-units a second.</summary>
+        public int MapCentreX = 2250;
+        public int MapCentreY = 2000;
+        public int PoisonRadius = 2000;
+        public int PoisonSpeed = 10;
+        public int ReliveSeconds = 5;
+        public int HeroHp = 1000;
+        public int SkillDamage = 250;
+        public int KillPoints = 100;
+        /// <summary>The points the cup costs (15102).</summary>
+        public int CupPoints = 500;
+        /// <summary>Rune slot costs in points (the runeSlot table), by slot.</summary>
+        public int[] RuneUnlock = { 0, 200, 400 };
+        public int[] RuneBuy = { 100, 150, 200 };
+        /// <summary>The rune stones offered for a bought slot and for a level-up.</summary>
+        public int[] RuneOffer = { 101, 102, 103 };
+        /// <summary>The equipment that lies beside the first player's hero: its item id, its equipment id (effect name) and the weapon skill it gives.</summary>
+        public int DropItem = 200;
+        public string DropEquip = "1";
+        public int DropWeapon = 10;
+        /// <summary>The big pi that exchanged points become (the item table's id).</summary>
+        public int PiItem = 300;
+        /// <summary>One clock step, in ms (a second of fight time).</summary>
+        public int ClockMs = 1000;
+        /// <summary>The bots' heroes (hero table ids), taken in turn.</summary>
+        public int[] BotHeroes = { 1, 11, 21 };
+        /// <summary>The skills every hero holds, by skill slot.</summary>
+        public int[] HeroSkills = { 2, 5 };
+        int nextRoom = 1;
+
+        /// <summary>Opens a fight room for the players and the given number of bots: 15100 to each player. Call under Sync.</summary>
+        public FightRoom StartFight(List<Session> players, int bots)
+        {
+            FightRoom room = new FightRoom { Id = nextRoom++, LeftTime = FightSeconds };
+            int camp = 1;
+            foreach (Session s in players)
+            {
+                room.Fighters.Add(NewFighter(room, s, s.Account, s.Account.Model, s.Account.Name, camp++));
+                s.Account.FightId = room.Id;
+            }
+            for (int i = 0; i < bots; i++)
+            {
+                int hero = BotHeroes[i % BotHeroes.Length];
+                room.Fighters.Add(NewFighter(room, null, null, hero, "Bot" + (i + 1), camp++));
+            }
+            if (players.Count > 0)
+            {
+                Fighter first = room.Fighters[0];
+                room.Items.Add(new FightItem { EntityId = nextEntity++, Item = DropItem, Type = 8, Effect = DropEquip, Touch = true, X = first.X / 20 + 1, Y = first.Y / 20 });
+            }
+            Rooms.Add(room);
+            FIGHT2_SC_LOAD_SCENE_PROTO load = new FIGHT2_SC_LOAD_SCENE_PROTO();
+            foreach (Fighter f in room.Fighters)
+            {
+                load.heros.Add(f.Hero / 10 + 1); // the hero table's propId: id 10*n-9 has propId n
+            }
+            foreach (Session s in players)
+            {
+                Send(s, 15100, load);
+            }
+            return room;
+        }
+
+        Fighter NewFighter(FightRoom room, Session s, Account a, int hero, string name, int camp)
+        {
+            int n = room.Fighters.Count;
+            return new Fighter
+            {
+                EntityId = nextEntity++,
+                Session = s,
+                Account = a,
+                Hero = hero,
+                Name = name,
+                Camp = camp,
+                X = 2000 + 300 * n,
+                Y = 2000,
+                Hp = HeroHp,
+            };
+        }
+
+        /// <summary>The room and hero of a player's session, null when it is in no fight.</summary>
+        Fighter FighterOf(Session s, out FightRoom room)
+        {
+            foreach (FightRoom r in Rooms)
+            {
+                Fighter f = r.Fighters.Find(x => x.Session == s && !x.Left);
+                if (f != null && !r.Ended)
+                {
+                    room = r;
+                    return f;
+                }
+            }
+            room = null;
+            return null;
+        }
+
         bool HandleFight(Session s, ushort id, byte[] body)
         {
+            if (id < 15000 || id >= 15500)
+            {
+                return false;
+            }
+            FightRoom room;
+            Fighter me = FighterOf(s, out room);
+            if (me == null)
+            {
+                return true;
+            }
             switch (id)
             {
+                case 15101: // the scene is loaded
+                    me.Loaded = true;
+                    LoadDone(room, me);
+                    break;
+                case 15000: // move
+                    {
+                        FIGHT2_CS_MOVE_PROTO req = Proto.From<FIGHT2_CS_MOVE_PROTO>(body);
+                        me.X = req.x;
+                        me.Y = req.y;
+                        ToOthers(room, me, 15001, new FIGHT2_SC_MOVE_PROTO
+                        {
+                            entityID = me.EntityId,
+                            x = req.x,
+                            y = req.y,
+                            nextX = req.nextX,
+                            nextY = req.nextY,
+                            dir = req.dir,
+                            speed = req.speed,
+                            dirX = req.dirX,
+                            dirY = req.dirY,
+                        });
+                    }
+                    break;
+                case 15300: // skill use: the cast to all, then its bullet
+                    {
+                        FIGHT_CS_USE_SKILL_PROTO req = Proto.From<FIGHT_CS_USE_SKILL_PROTO>(body);
+                        if (me.Dead || Array.IndexOf(HeroSkills, req.skillID) < 0)
+                        {
+                            Send(s, 15304, new FIGHT_SC_USE_SKILL_PROTO { entityID = me.EntityId, skillID = req.skillID, result = 1 });
+                            break;
+                        }
+                        ToAll(room, 15304, new FIGHT_SC_USE_SKILL_PROTO
+                        {
+                            entityID = me.EntityId,
+                            skillID = req.skillID,
+                            target = req.target,
+                            x = req.x,
+                            y = req.y,
+                            clientParam1 = req.clientParam1,
+                            clientParam2 = req.clientParam2,
+                            clientParam3 = req.clientParam3,
+                            clientParam4 = req.clientParam4,
+                        });
+                        int bullet = room.NextBullet++;
+                        room.Bullets[bullet] = me;
+                        FIGHT_SC_RELEASE_SKILL_PROTO release = new FIGHT_SC_RELEASE_SKILL_PROTO
+                        {
+                            entityID = me.EntityId,
+                            skillID = req.skillID,
+                            x = req.x,
+                            y = req.y,
+                            target = req.target,
+                            clientParam1 = req.clientParam1,
+                            clientParam2 = req.clientParam2,
+                            clientParam3 = req.clientParam3,
+                            clientParam4 = req.clientParam4,
+                        };
+                        release.bullets.Add(new FIGHT_RELISE_SKILL_BULLET_DATA { bulletID = bullet });
+                        ToAll(room, 15306, release);
+                    }
+                    break;
+                case 15301: // a bullet hit: damage to the target, or the bullet ends
+                    {
+                        FIGHT_CS_TRRIGER_SKILL_EFFECT_PROTO req = Proto.From<FIGHT_CS_TRRIGER_SKILL_EFFECT_PROTO>(body);
+                        Fighter caster;
+                        if (!room.Bullets.TryGetValue(req.bulletID, out caster))
+                        {
+                            break;
+                        }
+                        room.Bullets.Remove(req.bulletID);
+                        Fighter target = room.Fighters.Find(x => x.EntityId == req.targetID);
+                        if (target != null && !target.Dead && !target.Left && target.Camp != caster.Camp)
+                        {
+                            Hit(room, caster, target, SkillDamage);
+                        }
+                        ToAll(room, 15308, new FIGHT_SC_DESTORY_BULLET_PROTO { bulletID = req.bulletID });
+                    }
+                    break;
+                case 15102: // exchange the points for the cup: it is held to the end, whose time is shown
+                    if (me.Points >= CupPoints)
+                    {
+                        me.Points -= CupPoints;
+                        SendPoints(room, me);
+                        // The points burst out of the hero as a big pi that jumps a few cells away.
+                        FightItem pi = new FightItem { EntityId = nextEntity++, Item = PiItem, Type = 1, Effect = "PiPing", X = me.X / 20, Y = me.Y / 20 };
+                        room.Items.Add(pi);
+                        ToAll(room, 15002, ItemEnter(pi));
+                        room.Blown.Add(pi);
+                        Send(s, 15105, new FIGHT2_SC_LEFT_TIME_PROTO { leftTime = room.LeftTime });
+                    }
+                    break;
+                case 15302: // upgrade a skill slot with a skill point
+                    {
+                        int index = Proto.From<FIGHT_CS_CHANGE_TEMP_SKILL_SLOT_PROTO>(body).index;
+                        if (me.SkillPoints > 0 && index >= 0 && index < HeroSkills.Length)
+                        {
+                            me.SkillPoints--;
+                            me.SlotLevels[index]++;
+                            Send(s, 15303, new FIGHT_SC_SKILL_UPDATE_PROTO { skillID = HeroSkills[index], index = index, count = 1, soltLevel = me.SlotLevels[index] });
+                            SendProp(room, me, 170, me.SkillPoints); // PLAYER_SKILL_POINT
+                        }
+                    }
+                    break;
+                case 15008: // the level buff chosen
+                    me.Buffs.Add(Proto.From<FIGHT_CS_CHOOSE_LEVEL_BUFF_RET_PROTO>(body).buff);
+                    break;
+                case 15202: // unlock a rune slot (1-3)
+                    {
+                        int slot = Proto.From<FIGHT_CS_UNLOCK_RUNE_SLOT_PROTO>(body).index;
+                        if (slot >= 1 && slot <= 3 && me.Runes[slot - 1] == -1 && me.Points >= RuneUnlock[slot - 1])
+                        {
+                            me.Points -= RuneUnlock[slot - 1];
+                            me.Runes[slot - 1] = 0;
+                            SendPoints(room, me);
+                        }
+                        Send(s, 15205, RuneUpdate(me));
+                    }
+                    break;
+                case 15203: // buy a rune for a slot: the offer
+                    {
+                        int slot = Proto.From<FIGHT_CS_BUY_RUNE_PROTO>(body).index;
+                        if (slot >= 1 && slot <= 3 && me.Runes[slot - 1] != -1 && me.Points >= RuneBuy[slot - 1])
+                        {
+                            me.Points -= RuneBuy[slot - 1];
+                            me.BuyingSlot = slot;
+                            SendPoints(room, me);
+                            FIGHT_SC_BUY_RUNE_PROTO offer = new FIGHT_SC_BUY_RUNE_PROTO { index = slot };
+                            offer.runeid.AddRange(RuneOffer);
+                            Send(s, 15206, offer);
+                        }
+                    }
+                    break;
+                case 15204: // the rune chosen from the offer
+                    {
+                        int rune = Proto.From<FIGHT_CS_SELECT_RUNE_PROTO>(body).runeid;
+                        if (me.BuyingSlot > 0 && Array.IndexOf(RuneOffer, rune) >= 0)
+                        {
+                            me.Runes[me.BuyingSlot - 1] = rune;
+                            me.BuyingSlot = 0;
+                        }
+                        Send(s, 15205, RuneUpdate(me));
+                    }
+                    break;
+                case 15400: // pick up an item: it goes, and its weapon is the hero's
+                    {
+                        uint entity = Proto.From<FIGHT_CS_PICKUP_EQUIP_PROTO>(body).entityID;
+                        FightItem item = room.Items.Find(x => x.EntityId == entity && x.Touch);
+                        if (item != null && !me.Dead)
+                        {
+                            room.Items.Remove(item);
+                            ToAll(room, 15004, new FIGHT_SC_ENTITY_EXIT_PROTO { entityID = item.EntityId });
+                            me.Weapon = DropWeapon;
+                            FIGHT_SC_PROP_UPDATE_PROTO weapon = new FIGHT_SC_PROP_UPDATE_PROTO { entityID = me.EntityId };
+                            weapon.props.Add(Prop(121, 1)); // ROLE_MAIN_WEAPON_LEVEL
+                            weapon.props.Add(Prop(118, me.Weapon)); // ROLE_MAIN_WEAPON_ID
+                            ToAll(room, 15003, weapon);
+                        }
+                    }
+                    break;
+                case 15402: // revenge: the killer is marked for this player, and told
+                    {
+                        FIGHT_CS_DS_TARGET_PROTO req = Proto.From<FIGHT_CS_DS_TARGET_PROTO>(body);
+                        Fighter target = room.Fighters.Find(x => x.EntityId == (uint)req.target && !x.Left);
+                        bool ok = target != null && target != me && me.Account.DsFightTimes > 0;
+                        if (ok)
+                        {
+                            me.Account.DsFightTimes--;
+                            me.DsTarget = target.EntityId;
+                            if (target.Session != null)
+                            {
+                                Send(target.Session, 15404, new FIGHT_SC_BE_DS_PROTO { dser = (int)me.EntityId, index = req.index });
+                            }
+                        }
+                        Send(s, 15403, new FIGHT_SC_DS_TARGET_PROTO { success = ok ? 1 : 0, target = req.target });
+                        Send(s, 15406, new FIGHT_SC_DS_CNT_INFO_PROTO { cnt = me.Account.DsFightTimes });
+                    }
+                    break;
+                case 15112: // leave the fight
+                    me.Left = true;
+                    if (me.Account != null)
+                    {
+                        me.Account.FightId = 0;
+                    }
+                    ToOthers(room, me, 15004, new FIGHT_SC_ENTITY_EXIT_PROTO { entityID = me.EntityId });
+                    CheckEnd(room);
+                    break;
                 default:
-                    return false;
+                    Log("#" + s.Id + " <- " + id + " has no reply here");
+                    break;
+            }
+            return true;
+        }
+
+        /// <summary>A player has loaded the scene: the room's state to it, its hero to the others; the clock starts with the first.</summary>
+        void LoadDone(FightRoom room, Fighter me)
+        {
+            Session s = me.Session;
+            Send(s, 15107, new FIGHT_SC_ROOM_INFO_PROTO { room_id = room.Id, battle_type = 2 });
+            Send(s, 15111, new FIGHT_SC_FIGHT_CONST_PROTO { point = 500, model = 1, match_type = 1 });
+            Send(s, 15002, Enter(me, true));
+            foreach (Fighter f in room.Fighters)
+            {
+                if (f != me && !f.Left)
+                {
+                    Send(s, 15002, Enter(f, false));
+                }
+            }
+            ToOthers(room, me, 15002, Enter(me, false));
+            foreach (FightItem item in room.Items)
+            {
+                Send(s, 15002, ItemEnter(item));
+            }
+            for (int i = 0; i < HeroSkills.Length; i++)
+            {
+                Send(s, 15303, new FIGHT_SC_SKILL_UPDATE_PROTO { skillID = HeroSkills[i], level = 0, index = i, count = 1 });
+            }
+            Send(s, 15205, RuneUpdate(me));
+            Send(s, 15406, new FIGHT_SC_DS_CNT_INFO_PROTO { cnt = me.Account.DsFightTimes });
+            Send(s, 15113, new FIGHT_SC_UPDATE_GAME_STATE_PROTO { state = room.Plague ? 3 : 1 });
+            Send(s, 15106, Scores(room));
+            if (!room.Started)
+            {
+                room.Started = true;
+                room.Clock = new Timer(_ => { lock (Sync) { Tick(room); } }, null, ClockMs, ClockMs);
+            }
+        }
+
+        FIGHT_SC_ENTITY_ENTER_PROTO Enter(Fighter f, bool isMe)
+        {
+            FIGHT_SC_ENTITY_ENTER_PROTO e = new FIGHT_SC_ENTITY_ENTER_PROTO
+            {
+                isMe = isMe,
+                entityID = f.EntityId,
+                x = f.X / 20, // the map's grid cells are 0.2 units
+                y = f.Y / 20,
+                type = 1, // EntityType.HERO
+            };
+            e.props.Add(Prop(1, f.Hero)); // ROLE_MODEL
+            e.props.Add(new FightPBProp { propId = 2, propString = f.Name }); // ROLE_NAME
+            e.props.Add(Prop(3, 1)); // ROLE_LEVEL
+            e.props.Add(Prop(4, f.Hp)); // ROLE_HP
+            e.props.Add(Prop(5, HeroHp)); // ROLE_MAX_HP
+            e.props.Add(Prop(9, f.Camp)); // ROLE_CAMPID
+            e.props.Add(Prop(26, 5000)); // ROLE_MOVE_SPEED, x1000
+            e.props.Add(Prop(168, f.Points)); // PLAYER_POINT
+            return e;
+        }
+
+        FIGHT_SC_ENTITY_ENTER_PROTO ItemEnter(FightItem item)
+        {
+            FIGHT_SC_ENTITY_ENTER_PROTO e = new FIGHT_SC_ENTITY_ENTER_PROTO { entityID = item.EntityId, x = item.X, y = item.Y, type = 4 }; // EntityType.ITEM
+            e.props.Add(Prop(1, item.Item)); // ROLE_MODEL: the item table's id
+            e.props.Add(Prop(174, item.Type)); // ITEM_F_TYPE
+            e.props.Add(new FightPBProp { propId = 176, propString = item.Effect }); // ITEM_EFFECT_NAME
+            e.props.Add(Prop(178, 1)); // ITEM_QUALITY
+            e.props.Add(Prop(179, item.Touch ? 1 : 0)); // ITEM_TOUCH: taken with the pick-up button
+            return e;
+        }
+
+        static FightPBProp Prop(int id, int value)
+        {
+            return new FightPBProp { propId = id, propInt = value, propString = "" };
+        }
+
+        void Hit(FightRoom room, Fighter by, Fighter target, int damage)
+        {
+            target.Hp = Math.Max(0, target.Hp - damage);
+            ToAll(room, 15307, new FIGHT_SC_SKILL_EFFECT_PROTO { entityID = target.EntityId, damage = damage });
+            FIGHT_SC_PROP_UPDATE_PROTO hp = new FIGHT_SC_PROP_UPDATE_PROTO { entityID = target.EntityId };
+            hp.props.Add(Prop(4, target.Hp));
+            ToAll(room, 15003, hp);
+            if (target.Hp > 0)
+            {
+                return;
+            }
+            target.Dead = true;
+            target.Deaths++;
+            foreach (Fighter f in room.Fighters)
+            {
+                // A revenge mark goes when its target dies.
+                if (f.DsTarget == target.EntityId)
+                {
+                    f.DsTarget = 0;
+                    if (f.Session != null)
+                    {
+                        Send(f.Session, 15405, new FIGHT_SC_DEL_DS_TARGET_PROTO { target = (int)target.EntityId });
+                    }
+                }
+            }
+            target.ReliveLeft = ReliveSeconds;
+            by.Kills++;
+            by.Points += KillPoints;
+            ToAll(room, 15006, new FIGHT_SC_DEAD_PROTO { entityID = target.EntityId, killerID = by.EntityId, reliveTime = ReliveSeconds });
+            SendPoints(room, by);
+            by.Level++;
+            by.SkillPoints++;
+            SendProp(room, by, 3, by.Level); // ROLE_LEVEL
+            SendProp(room, by, 170, by.SkillPoints); // PLAYER_SKILL_POINT
+            if (by.Session != null)
+            {
+                FIGHT_SC_CHOOSE_LEVEL_BUFF_PROTO choose = new FIGHT_SC_CHOOSE_LEVEL_BUFF_PROTO();
+                choose.buffs.AddRange(RuneOffer);
+                Send(by.Session, 15007, choose);
+            }
+            foreach (Fighter f in new[] { by, target })
+            {
+                ToAll(room, 15104, new FIGHT_SC_KILL_COUNT_PROTO { entitID = f.EntityId, killCount = f.Kills, dieCount = f.Deaths });
+            }
+            ToAll(room, 15106, Scores(room));
+            if (room.Plague)
+            {
+                CheckEnd(room);
+            }
+        }
+
+        static FIGHT_SC_RUNE_UPDATE_PROTO RuneUpdate(Fighter f)
+        {
+            FIGHT_SC_RUNE_UPDATE_PROTO ret = new FIGHT_SC_RUNE_UPDATE_PROTO();
+            ret.runes.AddRange(f.Runes);
+            return ret;
+        }
+
+        void SendProp(FightRoom room, Fighter f, int prop, int value)
+        {
+            FIGHT_SC_PROP_UPDATE_PROTO update = new FIGHT_SC_PROP_UPDATE_PROTO { entityID = f.EntityId };
+            update.props.Add(Prop(prop, value));
+            ToAll(room, 15003, update);
+        }
+
+        void SendPoints(FightRoom room, Fighter f)
+        {
+            FIGHT_SC_PROP_UPDATE_PROTO points = new FIGHT_SC_PROP_UPDATE_PROTO { entityID = f.EntityId };
+            points.props.Add(Prop(168, f.Points)); // PLAYER_POINT
+            points.props.Add(Prop(169, f.Points)); // PLAYER_ACCUMULATE_POINT
+            ToAll(room, 15003, points);
+        }
+
+        FIGHT2_SC_SCORE_PROTO Scores(FightRoom room)
+        {
+            List<Fighter> ranked = Ranked(room);
+            FIGHT2_SC_SCORE_PROTO ret = new FIGHT2_SC_SCORE_PROTO();
+            for (int i = 0; i < ranked.Count; i++)
+            {
+                ret.entitySocre.Add(new FIGHT2_ENTITY_SCORE_DATA { entityID = ranked[i].EntityId, socre = ranked[i].Points, rank = i + 1 });
+            }
+            return ret;
+        }
+
+        static List<Fighter> Ranked(FightRoom room)
+        {
+            List<Fighter> ranked = room.Fighters.FindAll(f => !f.Left);
+            ranked.Sort((a, b) => b.Points != a.Points ? b.Points.CompareTo(a.Points) : a.EntityId.CompareTo(b.EntityId));
+            return ranked;
+        }
+
+        /// <summary>A second of fight time: relives, the bots' walk, the clock and the end.</summary>
+        void Tick(FightRoom room)
+        {
+            if (room.Ended)
+            {
+                return;
+            }
+            foreach (Fighter f in room.Fighters)
+            {
+                // A player whose connection closed has left the fight.
+                if (f.Session != null && f.Session.Closed && !f.Left)
+                {
+                    f.Left = true;
+                    ToOthers(room, f, 15004, new FIGHT_SC_ENTITY_EXIT_PROTO { entityID = f.EntityId });
+                    CheckEnd(room);
+                }
+            }
+            if (room.Ended)
+            {
+                return;
+            }
+            foreach (Fighter f in room.Fighters)
+            {
+                if (f.Dead && !room.Plague && --f.ReliveLeft <= 0)
+                {
+                    f.Dead = false;
+                    f.Hp = HeroHp;
+                    ToAll(room, 15005, new FIGHT_SC_RELIVE_PROTO { entityID = f.EntityId, hp = f.Hp, x = f.X / 20, y = f.Y / 20 });
+                }
+                else if (f.Session == null && !f.Dead)
+                {
+                    // A bot walks a step to one side and back.
+                    int step = (f.Walk++ % 2 == 0) ? 100 : -100;
+                    ToAll(room, 15001, new FIGHT2_SC_MOVE_PROTO { entityID = f.EntityId, x = f.X, y = f.Y, nextX = f.X + step, nextY = f.Y, speed = 1000 });
+                    f.X += step;
+                }
+            }
+            foreach (FightItem pi in room.Blown)
+            {
+                pi.Y += 5;
+                ToAll(room, 15108, new FIGHT_SC_BLOW_PI_PROTO { entity_id = pi.EntityId, new_x = pi.X, new_y = pi.Y });
+            }
+            room.Blown.Clear();
+            room.LeftTime--;
+            if (room.LeftTime == PlagueSeconds)
+            {
+                room.Plague = true;
+                ToAll(room, 15113, new FIGHT_SC_UPDATE_GAME_STATE_PROTO { state = 3 });
+                // The poison circle closes on the map's centre, where the cup's boss comes (a mini-map marker).
+                ToAll(room, 15110, new FIGHT_SC_POSION_UPDATE_PROTO { x = MapCentreX, y = MapCentreY, radius = PoisonRadius, speed = PoisonSpeed });
+                FIGHT_SC_EVENT_NOTIFY_PROTO boss = new FIGHT_SC_EVENT_NOTIFY_PROTO { event_type = 1, time = PlagueSeconds };
+                boss.grids.Add(new posInfo { x = MapCentreX / 20, y = MapCentreY / 20 });
+                ToAll(room, 15109, boss);
+            }
+            if (room.LeftTime <= 0)
+            {
+                EndFight(room);
+            }
+        }
+
+        /// <summary>Ends the fight when only one side is left in it (the dead of the last phase are out).</summary>
+        void CheckEnd(FightRoom room)
+        {
+            HashSet<int> camps = new HashSet<int>();
+            bool players = false;
+            foreach (Fighter f in room.Fighters)
+            {
+                if (!f.Left && !(f.Dead && room.Plague))
+                {
+                    camps.Add(f.Camp);
+                    players |= f.Session != null;
+                }
+            }
+            if (camps.Count <= 1 || !players)
+            {
+                EndFight(room);
+            }
+        }
+
+        void EndFight(FightRoom room)
+        {
+            if (room.Ended)
+            {
+                return;
+            }
+            room.Ended = true;
+            if (room.Clock != null)
+            {
+                room.Clock.Dispose();
+            }
+            ToAll(room, 15113, new FIGHT_SC_UPDATE_GAME_STATE_PROTO { state = 3 });
+            List<Fighter> ranked = Ranked(room);
+            foreach (Fighter f in room.Fighters)
+            {
+                if (f.Account != null)
+                {
+                    f.Account.FightId = 0;
+                }
+                if (f.Session == null || f.Left)
+                {
+                    continue;
+                }
+                FIGHT_SC_FIGHT_END_PROTO end = new FIGHT_SC_FIGHT_END_PROTO
+                {
+                    exp = f.Account.Xp,
+                    money = f.Account.Money,
+                    player_grade = f.Account.Level,
+                    new_player_grade = f.Account.Level,
+                    battle_type = 2,
+                };
+                for (int i = 0; i < ranked.Count; i++)
+                {
+                    Fighter r = ranked[i];
+                    end.fightInfo.Add(new FIGHT_RESULT_DATA
+                    {
+                        player_id = r.Account != null ? r.Account.Dbid : 0,
+                        name = r.Name,
+                        model_id = r.Hero,
+                        rank = i + 1,
+                        kill = r.Kills,
+                        dead = r.Deaths,
+                        point = r.Points,
+                        honour = "",
+                    });
+                }
+                Send(f.Session, 15103, end);
+            }
+            Rooms.Remove(room);
+        }
+
+        void ToAll(FightRoom room, ushort id, object msg)
+        {
+            foreach (Fighter f in room.Fighters)
+            {
+                if (f.Session != null && f.Loaded && !f.Left)
+                {
+                    Send(f.Session, id, msg);
+                }
+            }
+        }
+
+        void ToOthers(FightRoom room, Fighter me, ushort id, object msg)
+        {
+            foreach (Fighter f in room.Fighters)
+            {
+                if (f != me && f.Session != null && f.Loaded && !f.Left)
+                {
+                    Send(f.Session, id, msg);
+                }
             }
         }
     }
