@@ -103,6 +103,7 @@ public class HallUI : MonoBehaviour
             "BGM",
             "Flag",
             "Lottery",
+            "Every",
         };
 
         string[] hideNames = new string[] {

@@ -59,5 +59,19 @@ namespace GameServer
         public List<long> Friends = new List<long>();
         public List<long> Applies = new List<long>();
         public List<long> Black = new List<long>();
+
+        /// <summary>Weapon levels by weapon id; a weapon not listed is at level 1.</summary>
+        public Dictionary<int, int> WeaponLevels = new Dictionary<int, int>();
+        /// <summary>Music pieces owned by BGM id, the one in use, and the compose material.</summary>
+        public Dictionary<int, int> Bgms = new Dictionary<int, int>();
+        public int CurBgm;
+        public int BgmPieces;
+        /// <summary>Today's tasks (state 0 not done, 1 done, 2 claimed) and the extra reward.</summary>
+        public List<TASK_DATA_PROTO> Tasks = new List<TASK_DATA_PROTO>();
+        public int TaskExtraReward;
+        public int TaskExtraPicked;
+        /// <summary>The prize pool (PrizePool row ids) and the refreshes left today.</summary>
+        public List<int> PrizePool = new List<int>();
+        public int PrizeFreshTimes;
     }
 }

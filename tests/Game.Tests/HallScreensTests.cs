@@ -1,0 +1,93 @@
+using System;
+using GameServer;
+using Xunit;
+
+/// <summary>The hall's own screens (notes/jobs.md E44-E54): each from the player's start through the hall button that opens it.</summary>
+public class HallScreensTests
+{
+    const string Skin = "Canvas/NormalLayer/";
+
+    /// <summary>Signs in, lets the server stand-in give the new account what the test names, creates the role and waits in the hall.</summary>
+    static GameRun Hall(string name, Action<Account> give = null)
+    {
+        var run = new GameRun(name);
+        Assert.True(run.WaitFor("Canvas", "CreateRole"));
+        lock (run.Server.Sync)
+        {
+            give?.Invoke(run.Server.Accounts[name]);
+        }
+        run.Do("type Canvas/NormalLayer/CreateRole/CreateRole(Clone)/PanelBg/InputField " + name);
+        run.Do("click Canvas/NormalLayer/CreateRole/CreateRole(Clone)/Button");
+        Assert.True(run.WaitFor("Canvas", "HallUI"));
+        Assert.True(run.WaitFor("Canvas", "Buttons"), run.Tree("Canvas"));
+        run.Do("wait 0.5");
+        return run;
+    }
+
+    static void Give(Account a, int item, int num)
+    {
+        a.Items[item] = new WelvoVo.ITEM_DATA_PROTO { item_id = item, item_num = num, update_time = 1 };
+    }
+
+    static void HallButton(GameRun run, string button)
+    {
+        run.Do("click Canvas/SceneLayer/HallUI(Clone)/Buttons/" + button);
+    }
+
+    [Fact]
+    public void Bag_ShowsTabs_AndUseOpensTheItemsScreen()
+    {
+        using (var run = Hall("bagger", a => { Give(a, 6000, 2); Give(a, 3101, 3); }))
+        {
+            const string bag = Skin + "BagPanel/BagPanel(Clone)/";
+            HallButton(run, "Bag");
+            // All items, oldest change first by id: the weapon pieces (3) lead; the props tab holds only the lottery ticket (2).
+            Assert.True(run.WaitFor(bag + "ScrollBg", "Num Text=\"3\""), run.Tree("Canvas"));
+            run.Do("click " + bag + "TypeBtn_1");
+            Assert.True(run.WaitFor(bag + "ScrollBg", "Num Text=\"2\""), run.Tree(bag));
+            run.Do("click " + bag + "ScrollBg/Scroll View/List/BagItem_0");
+            Assert.True(run.WaitFor(bag + "Desc", "抽奖券"), run.Tree(bag));
+            run.Do("click " + bag + "Desc/UseBtn");
+            Assert.True(run.WaitFor("Canvas", "LotteryPanel"), run.Tree("Canvas"));
+            Assert.DoesNotContain("BagPanel", run.Tree("Canvas"));
+        }
+    }
+
+    [Fact]
+    public void Lottery_ShowsPool_DrawsWithATicket_AndRefreshes()
+    {
+        using (var run = Hall("lucky", a => Give(a, 6000, 2)))
+        {
+            const string lottery = "LotteryPanel(Clone)";
+            HallButton(run, "Lottery");
+            Assert.True(run.WaitFor("Canvas", "Item_5"), run.Tree("Canvas"));
+            Assert.Contains("Text=\"3\"", run.Tree("Canvas"));
+            run.Do("click " + PathOf(run, lottery) + "/DrawBtn");
+            Assert.True(run.WaitFor("SpanCanvas", "AwardGroup"), run.Tree("SpanCanvas"));
+            lock (run.Server.Sync)
+            {
+                Assert.Equal(1, run.Server.Accounts["lucky"].Items[6000].item_num);
+            }
+            run.Do("click " + PathOf(run, lottery) + "/FreshBtn");
+            Assert.True(run.WaitUntil(() => run.Tree("Canvas").Contains("Text=\"2\"")), run.Tree("Canvas"));
+        }
+    }
+
+    /// <summary>The slash path of the first active object with that name under Canvas.</summary>
+    static string PathOf(GameRun run, string name)
+    {
+        var stack = new System.Collections.Generic.List<string>();
+        foreach (string line in run.Tree("Canvas").Split('\n'))
+        {
+            if (line.Trim().Length == 0) continue;
+            int depth = (line.Length - line.TrimStart().Length) / 2;
+            string node = line.Trim();
+            int cut = node.IndexOf(' ');
+            if (cut > 0 && node.IndexOf('=') > cut) node = node.Substring(0, cut);
+            stack.RemoveRange(depth, stack.Count - depth);
+            stack.Add(node);
+            if (node == name) return string.Join("/", stack);
+        }
+        throw new Exception("no " + name + " in\n" + run.Tree("Canvas"));
+    }
+}
