@@ -73,6 +73,65 @@ public class HallScreensTests
         }
     }
 
+    /// <summary>Opens the weapon list from the bag's weapon pieces (the hall's Weapon button is hidden) and a weapon's details.</summary>
+    static string OpenWeapon(GameRun run)
+    {
+        const string bag = Skin + "BagPanel/BagPanel(Clone)/";
+        HallButton(run, "Bag");
+        Assert.True(run.WaitFor(bag + "ScrollBg", "BagItem_0"), run.Tree("Canvas"));
+        run.Do("click " + bag + "ScrollBg/Scroll View/List/BagItem_0");
+        run.Do("click " + bag + "Desc/UseBtn");
+        Assert.True(run.WaitFor(Skin + "WeaponMainUI", "地鼠锤"), run.Tree("Canvas"));
+        run.Do("click " + Skin + "WeaponMainUI/WeaponMain(Clone)/ScrollView/Viewport/Content/Item");
+        Assert.True(run.WaitFor(Skin + "WeaponInfoUI", "Lv.1"), run.Tree("Canvas"));
+        return Skin + "WeaponInfoUI/WeaponInfo(Clone)/";
+    }
+
+    [Fact]
+    public void Weapon_FromBagPieces_LevelsUp()
+    {
+        using (var run = Hall("smith", a => Give(a, 3101, 3)))
+        {
+            string info = OpenWeapon(run);
+            run.Do("click " + info + "Right/UpButton");
+            Assert.True(run.WaitFor("Canvas", "WeaponLevelUp"), run.Tree("Canvas"));
+            string levelUp = PathOf(run, "WeaponLevelUp(Clone)");
+            Assert.Contains("Text=\"2\"", run.Tree(levelUp));
+            run.Do("click " + levelUp + "/ConfirmButton");
+            Assert.True(run.WaitFor(Skin + "WeaponInfoUI", "Lv.2"), run.Tree("Canvas"));
+            lock (run.Server.Sync)
+            {
+                Account a = run.Server.Accounts["smith"];
+                Assert.Equal(2, a.WeaponLevels[19]);
+                Assert.Equal(900, a.Money);
+                Assert.Equal(1, a.Items[3101].item_num);
+            }
+        }
+    }
+
+    [Fact]
+    public void Weapon_LevelUpWithTooLittleMoney_IsRefused()
+    {
+        using (var run = Hall("poor", a => Give(a, 3101, 3)))
+        {
+            lock (run.Server.Sync)
+            {
+                run.Server.Accounts["poor"].Money = 50;
+            }
+            string info = OpenWeapon(run);
+            run.Do("click " + info + "Right/UpButton");
+            Assert.True(run.WaitFor("Canvas/TipLayer", "金币不足"), run.Tree("Canvas/TipLayer"));
+            Assert.DoesNotContain("WeaponLevelUp", run.Tree("Canvas"));
+            lock (run.Server.Sync)
+            {
+                Account a = run.Server.Accounts["poor"];
+                Assert.False(a.WeaponLevels.ContainsKey(19));
+                Assert.Equal(50, a.Money);
+                Assert.Equal(3, a.Items[3101].item_num);
+            }
+        }
+    }
+
     /// <summary>The slash path of the first active object with that name under Canvas.</summary>
     static string PathOf(GameRun run, string name)
     {
