@@ -132,6 +132,43 @@ public class HallScreensTests
         }
     }
 
+    [Fact]
+    public void Skins_UnlockWithPieces_Use_AndFilter()
+    {
+        using (var run = Hall("dandy", a => Give(a, 3001, 2)))
+        {
+            const string role = Skin + "UIRole/UIRole(Clone)/";
+            const string row = role + "ScrollView/Viewport/Content/Row/";
+            HallButton(run, "Skin");
+            Assert.True(run.WaitFor(role, "ToggleAll"), run.Tree("Canvas"));
+            run.Do("wait 0.3");
+            run.Do("click " + role + "LeftTop/ToggleAll");
+            run.Do("click " + row + "Skin_0/Icon");
+            Assert.True(run.WaitFor(role + "Right", "GetButton"), run.Tree(role));
+            Assert.Contains("Text=\"2/2\"", run.Tree(role + "Right"));
+            run.Do("click " + role + "Right/GetButton");
+            Assert.True(run.WaitFor(role + "Right", "UseButton"), run.Tree(role));
+            Assert.True(run.WaitFor("Canvas", "WeaponLevelUp"), run.Tree("Canvas"));
+            run.Do("click " + role + "Right/UseButton");
+            Assert.True(run.WaitFor(role + "Right", "Using"), run.Tree(role));
+            lock (run.Server.Sync)
+            {
+                Account a = run.Server.Accounts["dandy"];
+                Assert.Equal(new[] { 101 }, a.Skins);
+                Assert.Equal(101, a.Skin);
+                Assert.False(a.Items.ContainsKey(3001));
+            }
+            // The filters: the locked ones leave one cell (skin 102), the owned ones one (skin 101, in use).
+            Assert.Contains("Skin_1", run.Tree(row));
+            run.Do("click " + role + "LeftTop/ToggleLock");
+            Assert.DoesNotContain("Skin_1", run.Tree(row));
+            Assert.DoesNotContain("equip", run.Tree(row));
+            run.Do("click " + role + "LeftTop/ToggleHad");
+            Assert.DoesNotContain("Skin_1", run.Tree(row));
+            Assert.Contains("equip", run.Tree(row));
+        }
+    }
+
     /// <summary>The slash path of the first active object with that name under Canvas.</summary>
     static string PathOf(GameRun run, string name)
     {
