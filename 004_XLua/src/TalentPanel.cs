@@ -336,11 +336,11 @@ public class TalentPanel : SceneBase
 
             data = (CSVLine)_data;
 
-            // Shows the talent as unlocked when the hero's value for key 166 is at least the
+            // Shows the talent as unlocked when the hero's level (ROLE_LEVEL) is at least the
             // unlock level.
             int level = int.Parse(data["unlockLevel"].ToString()); ;
             //单位等级是
-            int level2 = MonoSingleton<HeroManager>.instance.m_heroWC.m_entityData.GetInt(166 + "");
+            int level2 = MonoSingleton<HeroManager>.instance.m_heroWC.m_entityData.GetInt((int)EntityProp.ROLE_LEVEL + "");
             bool isUnLock = level2 >= level;
             lockImg.gameObject.SetActive(!isUnLock);
             nameText.color = isUnLock ? new Color(189/255f, 8.48f, 240/255f, 1) : new Color(243/255f, 101 / 255f, 99 / 255f, 1);
@@ -447,7 +447,7 @@ public class TalentPanel : SceneBase
 
             int level = int.Parse(data["unlockLevel"].ToString());
             //单位等级是
-            int level2 = MonoSingleton<HeroManager>.instance.m_heroWC.m_entityData.GetInt(166 + "");
+            int level2 = MonoSingleton<HeroManager>.instance.m_heroWC.m_entityData.GetInt((int)EntityProp.ROLE_LEVEL + "");
             bool isUnLock = level2 >= level;
             selectBtn.gameObject.SetActive(isUnLock);
             lockObj.SetActive(!isUnLock);

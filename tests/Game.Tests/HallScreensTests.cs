@@ -169,6 +169,25 @@ public class HallScreensTests
         }
     }
 
+    [Fact]
+    public void Talents_ChooseTheMainTalent()
+    {
+        using (var run = Hall("sage"))
+        {
+            const string talent = Skin + "TalentPanel/TalentPanel(Clone)/";
+            HallButton(run, "Talent");
+            Assert.True(run.WaitFor(talent, "TalentItem_0"), run.Tree("Canvas"));
+            run.Do("click " + talent + "ScrollBg/Scroll View/List/TalentItem_0/Bg");
+            Assert.True(run.WaitFor(talent + "Tips", "SelectBtn"), run.Tree(talent));
+            run.Do("click " + talent + "Tips/SelectBtn");
+            Assert.True(run.WaitFor(talent + "Left/Main", "狂暴"), run.Tree(talent));
+            lock (run.Server.Sync)
+            {
+                Assert.Equal(1, run.Server.Accounts["sage"].MainTalent);
+            }
+        }
+    }
+
     /// <summary>The slash path of the first active object with that name under Canvas.</summary>
     static string PathOf(GameRun run, string name)
     {
