@@ -239,6 +239,32 @@ public class HallScreensTests
         }
     }
 
+    [Fact]
+    public void Expressions_UnlockAnAction_AndPutItInASlot()
+    {
+        using (var run = Hall("mime", a => Give(a, 4002, 1)))
+        {
+            const string express = Skin + "Expression/Expression(Clone)/";
+            HallButton(run, "Expression");
+            // The actions page opens on its first action (the atlas stand-in has no sprites, so no icons are drawn).
+            Assert.True(run.WaitFor(express + "RightFloor/Unlock", "解锁"), run.Tree("Canvas"));
+            run.Do("click " + express + "RightFloor/Unlock");
+            Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return run.Server.Accounts["mime"].Acts.Contains(2); }));
+            run.Do("click " + express + "ButtonGroup/Btn3");
+            Assert.True(run.WaitFor(express, "ActiveIcon_2"), run.Tree(express));
+            // The icon's blank placeholder starts with its Selected mark shown (a layout can't hide it), so the
+            // first click takes the mark off and the second puts the action in the first free action slot (4).
+            run.Do("click " + express + "MidFloor/ScrollView/Viewport/Content/ActiveIcon_2");
+            run.Do("wait 0.2");
+            run.Do("click " + express + "MidFloor/ScrollView/Viewport/Content/ActiveIcon_2");
+            Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return run.Server.Accounts["mime"].FaceCfg[3] == 2; }), run.Tree(express));
+            lock (run.Server.Sync)
+            {
+                Assert.False(run.Server.Accounts["mime"].Items.ContainsKey(4002));
+            }
+        }
+    }
+
     /// <summary>The slash path of the first active object with that name under Canvas.</summary>
     static string PathOf(GameRun run, string name)
     {
