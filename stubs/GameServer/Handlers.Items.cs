@@ -173,7 +173,7 @@ namespace GameServer
                         Send(s, 6501, ret);
                         break;
                     }
-                case 6502: // use an owned piece: the hall plays it
+                case 6502: // use an owned piece: the hall (everyone on the line) plays it
                     {
                         int bgm = Proto.From<LOGIC_CS_USE_BGM_PROTO>(body).bgm_id;
                         if (!a.Bgms.ContainsKey(bgm))
@@ -182,7 +182,10 @@ namespace GameServer
                         }
                         a.CurBgm = bgm;
                         Send(s, 6503, new LOGIC_SC_USE_BGM_RET_PROTO { bgm_id = bgm });
-                        Send(s, 6506, new LOGIC_SC_REC_BGM_PROTO { bgm_id = bgm });
+                        foreach (Session other in Sessions.FindAll(x => x.Account != null && x.Account.Line == a.Line))
+                        {
+                            Send(other, 6506, new LOGIC_SC_REC_BGM_PROTO { bgm_id = bgm });
+                        }
                         break;
                     }
                 case 6504: // compose a piece of the target star from the BGM_compose recipe

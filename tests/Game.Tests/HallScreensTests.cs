@@ -265,6 +265,33 @@ public class HallScreensTests
         }
     }
 
+    [Fact]
+    public void Music_UseAPiece_AndComposeANewOne()
+    {
+        using (var run = Hall("bard", a => { a.Bgms[100] = 1; a.Bgms[101] = 1; a.BgmPieces = 10; }))
+        {
+            const string bgm = Skin + "BgmMain/BGMMain(Clone)/";
+            HallButton(run, "BGM");
+            Assert.True(run.WaitFor(bgm, "ToggleBGM"), run.Tree("Canvas"));
+            run.Do("wait 0.3");
+            run.Do("click " + bgm + "Toggles/ToggleBGM");
+            Assert.True(run.WaitFor(bgm + "Right", "激昂"), run.Tree(bgm));
+            run.Do("click " + bgm + "Right/UseBtn");
+            Assert.True(run.WaitFor(bgm + "Right", "Used"), run.Tree(bgm));
+            run.Do("click " + bgm + "Toggles/ToggleComp");
+            Assert.True(run.WaitFor(bgm + "Compose", "10/5"), run.Tree(bgm));
+            run.Do("click " + bgm + "Compose/Left/ComposeBtn");
+            Assert.True(run.WaitFor("Canvas", "WeaponLevelUp"), run.Tree("Canvas"));
+            lock (run.Server.Sync)
+            {
+                Account a = run.Server.Accounts["bard"];
+                Assert.Equal(101, a.CurBgm);
+                Assert.Equal(2, a.Bgms[100]);
+                Assert.Equal(5, a.BgmPieces);
+            }
+        }
+    }
+
     /// <summary>The slash path of the first active object with that name under Canvas.</summary>
     static string PathOf(GameRun run, string name)
     {
