@@ -292,6 +292,22 @@ public class HallScreensTests
         }
     }
 
+    [Fact]
+    public void Runes_ListsFromTheTable_WithThePinnedRuneFirst()
+    {
+        using (var run = Hall("rune"))
+        {
+            const string rune = Skin + "RunePanel/RunePanel(Clone)/";
+            HallButton(run, "Rune");
+            // Nothing pinned yet: the table's first compound rune (201) is pinned, so it leads the list ahead of 200.
+            Assert.True(run.WaitFor(rune + "ScrollBg/Scroll View/List/RuneItem_0", "狂风符文"), run.Tree("Canvas"));
+            run.Do("click " + rune + "TypeBtn_1");
+            Assert.True(run.WaitFor(rune + "ScrollBg", "力量符文"), run.Tree(rune));
+            run.Do("click " + rune + "ScrollBg/Scroll View/List/RuneItem_0");
+            Assert.True(run.WaitFor(rune + "Desc", "攻击提高"), run.Tree(rune));
+        }
+    }
+
     /// <summary>The slash path of the first active object with that name under Canvas.</summary>
     static string PathOf(GameRun run, string name)
     {
