@@ -70,6 +70,18 @@ public class HallScreensTests
             }
             run.Do("click " + PathOf(run, lottery) + "/FreshBtn");
             Assert.True(run.WaitUntil(() => run.Tree("Canvas").Contains("Text=\"2\"")), run.Tree("Canvas"));
+            // The bag took the change (6202): its ticket cell holds what the server holds (the draw may give a ticket back).
+            run.Do("click " + PathOf(run, lottery) + "/CloseBtn");
+            int tickets;
+            lock (run.Server.Sync)
+            {
+                tickets = run.Server.Accounts["lucky"].Items[6000].item_num;
+            }
+            const string bag = Skin + "BagPanel/BagPanel(Clone)/";
+            HallButton(run, "Bag");
+            Assert.True(run.WaitFor(bag, "TypeBtn_1"), run.Tree("Canvas"));
+            run.Do("click " + bag + "TypeBtn_1");
+            Assert.True(run.WaitFor(bag + "ScrollBg", "Num Text=\"" + tickets + "\""), run.Tree(bag));
         }
     }
 
@@ -305,6 +317,33 @@ public class HallScreensTests
             Assert.True(run.WaitFor(rune + "ScrollBg", "力量符文"), run.Tree(rune));
             run.Do("click " + rune + "ScrollBg/Scroll View/List/RuneItem_0");
             Assert.True(run.WaitFor(rune + "Desc", "攻击提高"), run.Tree(rune));
+        }
+    }
+
+    [Fact]
+    public void Unlocks_WithTooFewPiecesOrNoTicket_AreRefused()
+    {
+        using (var run = Hall("short", a => Give(a, 3001, 1)))
+        {
+            const string role = Skin + "UIRole/UIRole(Clone)/";
+            HallButton(run, "Skin");
+            Assert.True(run.WaitFor(role, "ToggleAll"), run.Tree("Canvas"));
+            run.Do("wait 0.3");
+            run.Do("click " + role + "ScrollView/Viewport/Content/Row/Skin_0/Icon");
+            Assert.True(run.WaitFor(role + "Right", "1/2"), run.Tree(role));
+            run.Do("click " + role + "Right/GetButton");
+            Assert.True(run.WaitFor("Canvas/TipLayer", "材料不足"), run.Tree("Canvas/TipLayer"));
+            HallButton(run, "Lottery");
+            Assert.True(run.WaitFor("Canvas", "Item_5"), run.Tree("Canvas"));
+            run.Do("click " + PathOf(run, "LotteryPanel(Clone)") + "/DrawBtn");
+            Assert.True(run.WaitFor("Canvas/TipLayer", "抽奖券不足"), run.Tree("Canvas/TipLayer"));
+            lock (run.Server.Sync)
+            {
+                Account a = run.Server.Accounts["short"];
+                Assert.Empty(a.Skins);
+                Assert.Equal(1, a.Items[3001].item_num);
+            }
+            Assert.DoesNotContain("AwardGroup", run.Tree("SpanCanvas"));
         }
     }
 
