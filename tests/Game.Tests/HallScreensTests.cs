@@ -5,7 +5,7 @@ using Xunit;
 /// <summary>The hall's own screens (notes/jobs.md E44-E54): each from the player's start through the hall button that opens it.</summary>
 public class HallScreensTests
 {
-    const string Skin = "Canvas/NormalLayer/";
+    const string Normal = "Canvas/NormalLayer/";
 
     /// <summary>Signs in, lets the server stand-in give the new account what the test names, creates the role and waits in the hall.</summary>
     static GameRun Hall(string name, Action<Account> give = null)
@@ -39,9 +39,9 @@ public class HallScreensTests
     {
         using (var run = Hall("bagger", a => { Give(a, 6000, 2); Give(a, 3101, 3); }))
         {
-            const string bag = Skin + "BagPanel/BagPanel(Clone)/";
+            const string bag = Normal + "BagPanel/BagPanel(Clone)/";
             HallButton(run, "Bag");
-            // All items, oldest change first by id: the weapon pieces (3) lead; the props tab holds only the lottery ticket (2).
+            // All items (same change time, so by id): the weapon pieces (3) lead; the props tab holds only the lottery ticket (2).
             Assert.True(run.WaitFor(bag + "ScrollBg", "Num Text=\"3\""), run.Tree("Canvas"));
             run.Do("click " + bag + "TypeBtn_1");
             Assert.True(run.WaitFor(bag + "ScrollBg", "Num Text=\"2\""), run.Tree(bag));
@@ -77,7 +77,7 @@ public class HallScreensTests
             {
                 tickets = run.Server.Accounts["lucky"].Items[6000].item_num;
             }
-            const string bag = Skin + "BagPanel/BagPanel(Clone)/";
+            const string bag = Normal + "BagPanel/BagPanel(Clone)/";
             HallButton(run, "Bag");
             Assert.True(run.WaitFor(bag, "TypeBtn_1"), run.Tree("Canvas"));
             run.Do("click " + bag + "TypeBtn_1");
@@ -88,15 +88,15 @@ public class HallScreensTests
     /// <summary>Opens the weapon list from the bag's weapon pieces (the hall's Weapon button is hidden) and a weapon's details.</summary>
     static string OpenWeapon(GameRun run)
     {
-        const string bag = Skin + "BagPanel/BagPanel(Clone)/";
+        const string bag = Normal + "BagPanel/BagPanel(Clone)/";
         HallButton(run, "Bag");
         Assert.True(run.WaitFor(bag + "ScrollBg", "BagItem_0"), run.Tree("Canvas"));
         run.Do("click " + bag + "ScrollBg/Scroll View/List/BagItem_0");
         run.Do("click " + bag + "Desc/UseBtn");
-        Assert.True(run.WaitFor(Skin + "WeaponMainUI", "地鼠锤"), run.Tree("Canvas"));
-        run.Do("click " + Skin + "WeaponMainUI/WeaponMain(Clone)/ScrollView/Viewport/Content/Item");
-        Assert.True(run.WaitFor(Skin + "WeaponInfoUI", "Lv.1"), run.Tree("Canvas"));
-        return Skin + "WeaponInfoUI/WeaponInfo(Clone)/";
+        Assert.True(run.WaitFor(Normal + "WeaponMainUI", "地鼠锤"), run.Tree("Canvas"));
+        run.Do("click " + Normal + "WeaponMainUI/WeaponMain(Clone)/ScrollView/Viewport/Content/Item");
+        Assert.True(run.WaitFor(Normal + "WeaponInfoUI", "Lv.1"), run.Tree("Canvas"));
+        return Normal + "WeaponInfoUI/WeaponInfo(Clone)/";
     }
 
     [Fact]
@@ -110,7 +110,7 @@ public class HallScreensTests
             string levelUp = PathOf(run, "WeaponLevelUp(Clone)");
             Assert.Contains("Text=\"2\"", run.Tree(levelUp));
             run.Do("click " + levelUp + "/ConfirmButton");
-            Assert.True(run.WaitFor(Skin + "WeaponInfoUI", "Lv.2"), run.Tree("Canvas"));
+            Assert.True(run.WaitFor(Normal + "WeaponInfoUI", "Lv.2"), run.Tree("Canvas"));
             lock (run.Server.Sync)
             {
                 Account a = run.Server.Accounts["smith"];
@@ -149,7 +149,7 @@ public class HallScreensTests
     {
         using (var run = Hall("dandy", a => Give(a, 3001, 2)))
         {
-            const string role = Skin + "UIRole/UIRole(Clone)/";
+            const string role = Normal + "UIRole/UIRole(Clone)/";
             const string row = role + "ScrollView/Viewport/Content/Row/";
             HallButton(run, "Skin");
             Assert.True(run.WaitFor(role, "ToggleAll"), run.Tree("Canvas"));
@@ -186,7 +186,7 @@ public class HallScreensTests
     {
         using (var run = Hall("sage"))
         {
-            const string talent = Skin + "TalentPanel/TalentPanel(Clone)/";
+            const string talent = Normal + "TalentPanel/TalentPanel(Clone)/";
             HallButton(run, "Talent");
             Assert.True(run.WaitFor(talent, "TalentItem_0"), run.Tree("Canvas"));
             run.Do("click " + talent + "ScrollBg/Scroll View/List/TalentItem_0/Bg");
@@ -209,7 +209,7 @@ public class HallScreensTests
         a.TaskExtraReward = 903;
     }
 
-    const string Every = Skin + "EveryPanel/EveryPanel(Clone)/";
+    const string Every = Normal + "EveryPanel/EveryPanel(Clone)/";
 
     [Fact]
     public void DailyTasks_ClaimADoneTask_ShowsTheReward()
@@ -256,7 +256,7 @@ public class HallScreensTests
     {
         using (var run = Hall("mime", a => Give(a, 4002, 1)))
         {
-            const string express = Skin + "Expression/Expression(Clone)/";
+            const string express = Normal + "Expression/Expression(Clone)/";
             HallButton(run, "Expression");
             // The actions page opens on its first action (the atlas stand-in has no sprites, so no icons are drawn).
             Assert.True(run.WaitFor(express + "RightFloor/Unlock", "解锁"), run.Tree("Canvas"));
@@ -282,7 +282,7 @@ public class HallScreensTests
     {
         using (var run = Hall("bard", a => { a.Bgms[100] = 1; a.Bgms[101] = 1; a.BgmPieces = 10; }))
         {
-            const string bgm = Skin + "BgmMain/BGMMain(Clone)/";
+            const string bgm = Normal + "BgmMain/BGMMain(Clone)/";
             HallButton(run, "BGM");
             Assert.True(run.WaitFor(bgm, "ToggleBGM"), run.Tree("Canvas"));
             run.Do("wait 0.3");
@@ -309,7 +309,7 @@ public class HallScreensTests
     {
         using (var run = Hall("rune"))
         {
-            const string rune = Skin + "RunePanel/RunePanel(Clone)/";
+            const string rune = Normal + "RunePanel/RunePanel(Clone)/";
             HallButton(run, "Rune");
             // Nothing pinned yet: the table's first compound rune (201) is pinned, so it leads the list ahead of 200.
             Assert.True(run.WaitFor(rune + "ScrollBg/Scroll View/List/RuneItem_0", "狂风符文"), run.Tree("Canvas"));
@@ -325,7 +325,7 @@ public class HallScreensTests
     {
         using (var run = Hall("short", a => Give(a, 3001, 1)))
         {
-            const string role = Skin + "UIRole/UIRole(Clone)/";
+            const string role = Normal + "UIRole/UIRole(Clone)/";
             HallButton(run, "Skin");
             Assert.True(run.WaitFor(role, "ToggleAll"), run.Tree("Canvas"));
             run.Do("wait 0.3");
