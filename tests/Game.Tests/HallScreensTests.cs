@@ -2,15 +2,15 @@ using System;
 using GameServer;
 using Xunit;
 
-/// <summary>The hall's own screens (notes/jobs.md E44-E54): each from the player's start through the hall button that opens it.</summary>
+/// <summary>The hall's own screens (notes/jobs.md E44-E55): each from the player's start through the hall button that opens it.</summary>
 public class HallScreensTests
 {
     const string Normal = "Canvas/NormalLayer/";
 
     /// <summary>Signs in, lets the server stand-in give the new account what the test names, creates the role and waits in the hall.</summary>
-    static GameRun Hall(string name, Action<Account> give = null)
+    static GameRun Hall(string name, Action<Account> give = null, Server server = null)
     {
-        var run = new GameRun(name);
+        var run = new GameRun(name, server);
         Assert.True(run.WaitFor("Canvas", "CreateRole"));
         lock (run.Server.Sync)
         {
@@ -344,6 +344,46 @@ public class HallScreensTests
                 Assert.Equal(1, a.Items[3001].item_num);
             }
             Assert.DoesNotContain("AwardGroup", run.Tree("SpanCanvas"));
+        }
+    }
+
+    [Fact]
+    public void Settings_ClosingSendsThem_AndTheNextSignInBringsThemBack()
+    {
+        var server = new Server();
+        server.Start(0);
+        try
+        {
+            using (var run = Hall("tuner", null, server))
+            {
+                HallButton(run, "Setting");
+                Assert.True(run.WaitFor("Canvas", "SettingLayer(Clone)"), run.Tree("Canvas"));
+                string layer = PathOf(run, "SettingLayer(Clone)");
+                run.Do("click " + layer + "/Quality/High");
+                run.Do("click " + layer + "/Operator/TeamInvite/TeamInviteBtn");
+                run.Do("click " + layer + "/Voice/VoiceSwitch/VoiceSwitchBtn");
+                run.Do("click " + layer + "/Operator/TeleRod/FixMoveBtn");
+                run.Do("click " + PathOf(run, "FixMove_1"));
+                run.Do("click " + layer + "/CloseBtn");
+                Assert.True(run.WaitUntil(() => { lock (server.Sync) return server.Accounts["tuner"].Setting != ""; }), run.Tree("Canvas"));
+                // By SettingProp: fixed joystick, invites not auto-accepted, high quality, the volumes, muted, intelligent cast.
+                Assert.Equal("{\"0\":\"1\",\"1\":\"0\",\"2\":\"2\",\"3\":\"30\",\"4\":\"100\",\"5\":\"1\",\"6\":\"1\"}", server.Accounts["tuner"].Setting);
+            }
+            using (var run = new GameRun("tuner", server))
+            {
+                Assert.True(run.WaitFor("Canvas", "Buttons"), run.Tree("Canvas"));
+                HallButton(run, "Setting");
+                Assert.True(run.WaitFor("Canvas", "SettingLayer(Clone)"), run.Tree("Canvas"));
+                string tree = run.Tree(PathOf(run, "SettingLayer(Clone)"));
+                Assert.Contains("High Toggle=on", tree);
+                Assert.Contains("Low Toggle=off", tree);
+                Assert.Contains("FixMoveBtn\n        Text Text=\"固定\"", tree);
+                Assert.Contains("TeamInviteBtn\n        Text Text=\"关闭\"", tree);
+            }
+        }
+        finally
+        {
+            server.Stop();
         }
     }
 
