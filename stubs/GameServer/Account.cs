@@ -42,7 +42,7 @@ namespace GameServer
         public int SignDays;
         public bool SignedToday;
 
-        public int DsRelationTimes;
+        public int DsRelationTimes = 5;
         public int DsFightTimes;
         public int NegPower;
         public List<long> DsFriends = new List<long>();
@@ -59,5 +59,26 @@ namespace GameServer
         public List<long> Friends = new List<long>();
         public List<long> Applies = new List<long>();
         public List<long> Black = new List<long>();
+
+        /// <summary>Players met in recent fights, newest last (5512).</summary>
+        public List<long> RecentMates = new List<long>();
+
+        // The flag (5900-5917): 0 none, 1 a task under way, 2 finished (FlagResult 1 won, 0 failed).
+        public int InFlag;
+        public int FlagTask;
+        public int FlagProgress;
+        public int FlagResult;
+        public int FlagTimes = 3;
+        public int FlagDeals;
+        /// <summary>The three dealt cards (table flag ids) until one is raised.</summary>
+        public List<int> FlagChoices = new List<int>();
+        /// <summary>Gifts of power left today, the boxes waiting to be filled and the power in the current one.</summary>
+        public int PowerTimes = 3;
+        public int BoxNum;
+        public int BoxPower;
+        public List<INJECT_RECORD_PROTO> InjectRecords = new List<INJECT_RECORD_PROTO>();
+
+        /// <summary>Season honours: honour id → count (6105).</summary>
+        public Dictionary<int, int> Honors = new Dictionary<int, int>();
     }
 }

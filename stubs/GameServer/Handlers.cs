@@ -288,6 +288,7 @@ namespace GameServer
                     single_grade = info.single_grade,
                     single_star_num = info.single_star_num,
                     desc = p.Desc,
+                    has_flag_box = p.BoxNum > 0 ? 1 : 0,
                 });
             }
             return ret;
