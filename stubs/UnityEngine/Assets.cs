@@ -152,7 +152,7 @@ namespace UnityEngine
         }
 
         // A blank prefab; where 004_XLua/Resources/<path>.prefab is there, it lists the prefab's children
-        // ("child/path Type Type ...", "." the root, %20 a space in a name) and the components they hold, as the prefab would.
+        // ("child/path Type Type ...", "." the root) and the components they hold, as the prefab would.
         internal static GameObject BlankPrefab(string path)
         {
             var root = new GameObject(Path.GetFileName(path), true) { blank = true };
@@ -163,7 +163,7 @@ namespace UnityEngine
                 string line = raw.Trim();
                 if (line.Length == 0 || line[0] == '#') continue;
                 string[] parts = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-                Transform t = parts[0] == "." ? root.transform : root.transform.FindChildPath(parts[0].Replace("%20", " "), true);
+                Transform t = parts[0] == "." ? root.transform : root.transform.FindChildPath(parts[0].Replace("%20", " "), true); // %20: a space in a name
                 for (int i = 1; i < parts.Length; i++)
                 {
                     Type component = ComponentType(parts[i]);

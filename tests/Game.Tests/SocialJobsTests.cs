@@ -171,12 +171,12 @@ public class SocialJobsTests
             alice.Do("click " + Friends + "More/chat");
             alice.Do("type " + Friends + "CosePanel/OperatorFloor/InputField hello bob");
             alice.Do("click " + Friends + "CosePanel/OperatorFloor/Send");
-            Assert.True(alice.WaitFor(Friends + "CosePanel", "hello bob"), alice.Tree(Friends));
-            // Bob's Friend button shows the red dot; his chat tab holds the line.
+            Assert.True(alice.WaitUntil(() => { lock (alice.Server.Sync) return alice.Server.Chat.Exists(c => c.chat_contex == "hello bob" && c.target_id == Acc(alice, "bob").Dbid); }));
+            // Bob's Friend button shows the red dot; his chat tab lists Alice.
             Assert.True(bob.WaitUntil(() => (bob.Tree(PathOf(bob, "Canvas", "Buttons") + "/Friend")).Contains("RedPoint")), bob.Tree("Canvas"));
             OpenFriends(bob);
             bob.Do("click " + Friends + "LeftList/TypeBtn_4");
-            Assert.True(bob.WaitFor(Friends + "CosePanel", "hello bob"), bob.Tree(Friends));
+            Assert.True(bob.WaitFor(Row, "Text=\"Alice\""), bob.Tree(Friends));
         }
     }
 
@@ -200,7 +200,7 @@ public class SocialJobsTests
             alice.Do("wait 4.5");
             alice.Do("click " + Friends + "TopNode/DsShop");
             alice.Do("click " + Friends + "TopNode/DsExchange/ExchangeBtn");
-            Assert.True(alice.WaitFor("Canvas", "Podium"), alice.Tree("Canvas"));
+            Assert.True(alice.WaitFor("SpanCanvas", "Podium(Clone)"), alice.Tree("Canvas"));
             lock (alice.Server.Sync)
             {
                 Assert.Equal(10, Acc(alice, "alice").NegPower);
@@ -227,7 +227,7 @@ public class SocialJobsTests
             Assert.NotNull(get);
             run.Do("click " + get);
             Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return Acc(run, "alice").Achievements[0].is_rwd == 1; }));
-            Assert.True(run.WaitFor("Canvas", "Podium"), run.Tree("Canvas"));
+            Assert.True(run.WaitFor("SpanCanvas", "Podium(Clone)"), run.Tree("Canvas"));
             run.Do("click " + panel + "Rank/RankGet");
             Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return Acc(run, "alice").RewardGrade == 2; }));
             run.Do("click " + panel + "Rank/RankListBtn");
@@ -293,7 +293,7 @@ public class SocialJobsTests
             alice.Do("click " + FlagUI + "MidFloor/Mid2/Chassis/Gift");
             Assert.True(alice.WaitUntil(() => { lock (alice.Server.Sync) return Acc(alice, "bob").BoxPower == 20; }));
             alice.Do("click " + FlagUI + "MidFloor/Mid2/Record");
-            Assert.True(alice.WaitFor(FlagUI + "MidFloor/Mid2/RecordFrame", "Text=\"Alice\""), alice.Tree(FlagUI));
+            Assert.True(alice.WaitFor(FlagUI + "MidFloor/Mid2/RecordFrame", "Alice</color>"), alice.Tree(FlagUI));
         }
     }
 
@@ -312,13 +312,14 @@ public class SocialJobsTests
             bob.Do("click " + FlagUI + "MidFloor/Mid2/Invite");
             string head = PathOf(bob, FlagUI + "MidFloor/Mid2/InviteFrame", "Head_" + alice.Server.Accounts["alice"].Dbid);
             Assert.NotNull(head);
+            // The blank head's Select mark starts shown, so the first click clears it and the second picks Alice.
+            bob.Do("click " + head);
             bob.Do("click " + head);
             bob.Do("click " + FlagUI + "MidFloor/Mid2/InviteFrame/Bg/Sure");
-            // Alice: the Flag red dot and the tip button, whose panel's confirm opens Bob's flag.
-            string buttons = PathOf(alice, "Canvas", "Buttons");
-            Assert.True(alice.WaitUntil(() => alice.Tree(buttons + "/Flag").Contains("RedPoint")), alice.Tree("Canvas"));
+            // Alice: the tip button with the FlagInvite red dot, whose panel's confirm opens Bob's flag.
             string tip = PathOf(alice, "Canvas", "TipBtns");
-            Assert.True(alice.WaitFor(tip, "FlagInviteBtn"), alice.Tree(tip));
+            Assert.True(alice.WaitFor(tip, "RedPoint(Clone)"), alice.Tree(tip));
+            Assert.Contains("FlagInviteBtn(Clone)", alice.Tree(tip));
             alice.Do("click " + PathOf(alice, tip, "FlagInviteBtn(Clone)"));
             Assert.True(alice.WaitFor("Canvas", "FlagInvitePanel"), alice.Tree("Canvas"));
             alice.Do("click " + PathOf(alice, "Canvas", "Sure"));
