@@ -327,4 +327,258 @@ public class SocialJobsTests
             Assert.True(alice.WaitFor(FlagUI + "MidFloor/Mid2/Chassis/Count", "Text=\"1\""), alice.Tree(FlagUI));
         }
     }
+
+    // ---- rules, through the protocol: a second client that signs in and creates its role ----
+
+    sealed class Client : IDisposable
+    {
+        readonly System.Net.Sockets.Socket socket = new System.Net.Sockets.Socket(System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
+        readonly FrameReader reader = new FrameReader();
+        readonly List<KeyValuePair<ushort, byte[]>> held = new List<KeyValuePair<ushort, byte[]>>();
+        public readonly long Dbid;
+
+        public Client(Server server, string openId)
+        {
+            socket.Connect(System.Net.IPAddress.Loopback, server.Port);
+            Send(1005, new WelvoVo.LOGIN_CS_LOGIN_VERIFY_PROTO { open_id = openId });
+            Dbid = long.Parse(Read<WelvoVo.LOGIN_SC_SIGN_IN_PROTO>(1001).dbid);
+            Send(1003, new WelvoVo.LOGIN_CS_CREATE_PLAYER_PROTO { name = openId, modelID = 1 });
+            Read<WelvoVo.LOGIN_SC_CREATE_PLAYER_PROTO>(1004);
+        }
+
+        public void Send(ushort id, object msg) => socket.Send(Frame.Encode(id, Proto.ToBytes(msg)));
+
+        // The next message of that id (others are kept for later reads); default when none comes within the time.
+        public T Read<T>(ushort id, int ms = 3000) where T : class
+        {
+            DateTime end = DateTime.UtcNow.AddMilliseconds(ms);
+            while (true)
+            {
+                int at = held.FindIndex(m => m.Key == id);
+                if (at >= 0)
+                {
+                    byte[] body = held[at].Value;
+                    held.RemoveAt(at);
+                    return Proto.From<T>(body);
+                }
+                int left = (int)(end - DateTime.UtcNow).TotalMilliseconds;
+                if (left <= 0) return null;
+                socket.ReceiveTimeout = left;
+                var buf = new byte[4096];
+                int n;
+                try { n = socket.Receive(buf); } catch (System.Net.Sockets.SocketException) { return null; }
+                reader.Add(buf, n);
+                ushort got;
+                byte[] b;
+                while (reader.TryRead(out got, out b)) held.Add(new KeyValuePair<ushort, byte[]>(got, b));
+            }
+        }
+
+        public void Dispose() => socket.Close();
+    }
+
+    static Server NewServer()
+    {
+        var server = new Server();
+        server.Start(0);
+        return server;
+    }
+
+    static void MakeFriends(Server server, Client a, Client b)
+    {
+        lock (server.Sync)
+        {
+            server.FindByDbid(a.Dbid).Friends.Add(b.Dbid);
+            server.FindByDbid(b.Dbid).Friends.Add(a.Dbid);
+        }
+    }
+
+    [Fact]
+    public void Relations_Rules()
+    {
+        Server server = NewServer();
+        using (var a = new Client(server, "a"))
+        using (var b = new Client(server, "b"))
+        {
+            // Nobody by that name: a tip, no apply.
+            a.Send(5500, new WelvoVo.LOGIC_CS_APPLY_FRIEND_PROTO { name_or_id = "nobody" });
+            Assert.NotNull(a.Read<WelvoVo.LOGIC_SC_SEND_CLIENT_TEXT_PROTO>(5303));
+            // By id: b gets the apply once, however often a asks.
+            a.Send(5500, new WelvoVo.LOGIC_CS_APPLY_FRIEND_PROTO { name_or_id = b.Dbid.ToString() });
+            a.Send(5500, new WelvoVo.LOGIC_CS_APPLY_FRIEND_PROTO { name_or_id = "b" });
+            Assert.Equal(a.Dbid, b.Read<WelvoVo.LOGIC_SC_NEW_APPLY_PROTO>(5503).player_info.player_id);
+            Assert.Null(b.Read<WelvoVo.LOGIC_SC_NEW_APPLY_PROTO>(5503, 300));
+            // Agreeing to an apply never made does nothing.
+            a.Send(5501, new WelvoVo.LOGIC_CS_DEAL_RELATION_PROTO { player_id = b.Dbid, deal_type = 1 });
+            Assert.Null(a.Read<WelvoVo.LOGIC_SC_DEAL_RELATION_RET_PROTO>(5506, 300));
+            // b agrees: both learn the other by 5504.
+            b.Send(5501, new WelvoVo.LOGIC_CS_DEAL_RELATION_PROTO { player_id = a.Dbid, deal_type = 1 });
+            Assert.Equal(a.Dbid, b.Read<WelvoVo.LOGIC_SC_APPLY_FRIEND_RET_PROTO>(5504).player_info.player_id);
+            Assert.Equal(b.Dbid, a.Read<WelvoVo.LOGIC_SC_APPLY_FRIEND_RET_PROTO>(5504).player_info.player_id);
+            Assert.Equal(1, b.Read<WelvoVo.LOGIC_SC_DEAL_RELATION_RET_PROTO>(5506).deal_type);
+            // Already friends: a tip.
+            a.Send(5500, new WelvoVo.LOGIC_CS_APPLY_FRIEND_PROTO { name_or_id = "b" });
+            Assert.NotNull(a.Read<WelvoVo.LOGIC_SC_SEND_CLIENT_TEXT_PROTO>(5303));
+            // b shields a: the friendship ends on both sides, and a's applies no longer reach b.
+            b.Send(5501, new WelvoVo.LOGIC_CS_DEAL_RELATION_PROTO { player_id = a.Dbid, deal_type = 3, name = "a" });
+            Assert.Equal(a.Dbid, b.Read<WelvoVo.LOGIC_SC_ADD_BLACK_RET_PROTO>(5507).player_info.player_id);
+            Assert.Equal(5, a.Read<WelvoVo.LOGIC_SC_DEAL_RELATION_RET_PROTO>(5506).deal_type);
+            a.Send(5500, new WelvoVo.LOGIC_CS_APPLY_FRIEND_PROTO { name_or_id = "b" });
+            Assert.Null(b.Read<WelvoVo.LOGIC_SC_NEW_APPLY_PROTO>(5503, 300));
+            lock (server.Sync)
+            {
+                Assert.Empty(server.FindByDbid(a.Dbid).Friends);
+                Assert.Empty(server.FindByDbid(b.Dbid).Friends);
+                Assert.Empty(server.FindByDbid(b.Dbid).Applies);
+            }
+        }
+        server.Stop();
+    }
+
+    [Fact]
+    public void PrivateChat_Rules()
+    {
+        Server server = NewServer();
+        using (var a = new Client(server, "a"))
+        using (var b = new Client(server, "b"))
+        {
+            var line = new WelvoVo.LOGIC_CS_SEND_CHAT_MSG_PROTO { chat_type = 1, target_id = b.Dbid, chat_contex = "hi" };
+            // Not friends: dropped.
+            a.Send(5600, line);
+            Assert.Null(b.Read<WelvoVo.LOGIC_SC_GET_CHAT_MSG_PROTO>(5602, 300));
+            // Friends: both see it, sender and target set.
+            MakeFriends(server, a, b);
+            a.Send(5600, line);
+            WelvoVo.CHAT_INFO_PROTO got = b.Read<WelvoVo.LOGIC_SC_GET_CHAT_MSG_PROTO>(5602).chat_info[0];
+            Assert.Equal(new object[] { a.Dbid, b.Dbid, "hi", "a" }, new object[] { got.player_id, got.target_id, got.chat_contex, got.name });
+            Assert.NotNull(a.Read<WelvoVo.LOGIC_SC_GET_CHAT_MSG_PROTO>(5602));
+            // Shielded by the target: dropped.
+            lock (server.Sync) server.FindByDbid(b.Dbid).Black.Add(a.Dbid);
+            a.Send(5600, line);
+            Assert.Null(b.Read<WelvoVo.LOGIC_SC_GET_CHAT_MSG_PROTO>(5602, 300));
+        }
+        server.Stop();
+    }
+
+    [Fact]
+    public void Prank_Rules()
+    {
+        Server server = NewServer();
+        using (var a = new Client(server, "a"))
+        using (var b = new Client(server, "b"))
+        using (var c = new Client(server, "c"))
+        {
+            var prankB = new WelvoVo.LOGIC_CS_DS_PLAYER_PROTO { tar_player_id = b.Dbid, ds_scene = 1 };
+            // Not a friend: nothing.
+            a.Send(6001, prankB);
+            Assert.Null(a.Read<WelvoVo.LOGIC_SC_DS_PLAYER_RET_PROTO>(6004, 300));
+            // A friend: a type 1-3, energy for a, 6005 for b; the same friend only once.
+            MakeFriends(server, a, b);
+            MakeFriends(server, a, c);
+            a.Send(6001, prankB);
+            WelvoVo.LOGIC_SC_DS_PLAYER_RET_PROTO ret = a.Read<WelvoVo.LOGIC_SC_DS_PLAYER_RET_PROTO>(6004);
+            Assert.InRange(ret.ds_type, 1, 3);
+            Assert.Equal(server.DsPower, ret.cur_neg_power);
+            Assert.Equal(a.Dbid, b.Read<WelvoVo.LOGIC_SC_REC_DS_PROTO>(6005).ds_player_id);
+            a.Send(6001, prankB);
+            Assert.Null(a.Read<WelvoVo.LOGIC_SC_DS_PLAYER_RET_PROTO>(6004, 300));
+            // No pranks left: nothing.
+            lock (server.Sync) server.FindByDbid(a.Dbid).DsRelationTimes = 0;
+            a.Send(6001, new WelvoVo.LOGIC_CS_DS_PLAYER_PROTO { tar_player_id = c.Dbid, ds_scene = 1 });
+            Assert.Null(a.Read<WelvoVo.LOGIC_SC_DS_PLAYER_RET_PROTO>(6004, 300));
+            // The exchange needs the cost in energy.
+            a.Send(6002, new WelvoVo.LOGIC_CS_PICK_DS_REWARD_PROTO());
+            Assert.Null(a.Read<WelvoVo.LOGIC_SC_PICK_DS_REWARD_RET_PROTO>(6006, 300));
+            a.Send(6000, new WelvoVo.LOGIC_CS_GET_DS_DATA_PROTO());
+            WelvoVo.LOGIC_SC_GET_DS_DATA_RET_PROTO counts = a.Read<WelvoVo.LOGIC_SC_GET_DS_DATA_RET_PROTO>(6003);
+            Assert.Equal(new long[] { b.Dbid }, counts.has_ds_friends);
+            Assert.Equal(0, counts.relation_ds_times);
+        }
+        server.Stop();
+    }
+
+    [Fact]
+    public void Achievement_Rules()
+    {
+        Server server = NewServer();
+        using (var a = new Client(server, "a"))
+        {
+            lock (server.Sync)
+            {
+                Account acc = server.FindByDbid(a.Dbid);
+                acc.Achievements.Add(new WelvoVo.ACHIEVE_INFO_PROTO { achieve_id = 101, is_done = 1 });
+                acc.Achievements.Add(new WelvoVo.ACHIEVE_INFO_PROTO { achieve_id = 102 });
+                acc.AchieveGrade = 1;
+            }
+            // Not done, unknown, claimed twice: result 0.
+            foreach (int id in new[] { 102, 999, 101, 101 })
+                a.Send(5700, new WelvoVo.LOGIC_CS_GET_ACHIEVE_RWD_PROTO { achieve_id = id });
+            var results = new List<int>();
+            for (int i = 0; i < 4; i++) results.Add(a.Read<WelvoVo.LOGIC_SC_RES_ACHIEVE_RWD_PROTO>(5703).result);
+            Assert.Equal(new[] { 0, 0, 1, 0 }, results);
+            // Grade rewards in order, up to the grade reached.
+            foreach (int grade in new[] { 2, 1, 1 })
+                a.Send(5701, new WelvoVo.LOGIC_CS_GET_ACHIEVE_GRADE_RWD_PROTO { grade = grade });
+            results.Clear();
+            for (int i = 0; i < 3; i++) results.Add(a.Read<WelvoVo.LOGIC_SC_RES_ACHIEVE_GRADE_RWD_PROTO>(5704).result);
+            Assert.Equal(new[] { 0, 1, 0 }, results);
+        }
+        server.Stop();
+    }
+
+    [Fact]
+    public void Flag_Rules()
+    {
+        Server server = NewServer();
+        using (var a = new Client(server, "a"))
+        using (var b = new Client(server, "b"))
+        {
+            // Three cards dealt; an index out of range is refused; a raised flag costs one of the day's times.
+            a.Send(5900, new WelvoVo.LOGIC_CS_GET_FLAG_DATA_PROTO());
+            WelvoVo.LOGIC_SC_GET_FLAG_DATA_RET_PROTO data = a.Read<WelvoVo.LOGIC_SC_GET_FLAG_DATA_RET_PROTO>(5904);
+            Assert.Equal(3, data.choose_list.Count);
+            a.Send(5901, new WelvoVo.LOGIC_CS_CHOOSE_FLAG_PROTO { index = 4 });
+            Assert.Null(a.Read<WelvoVo.LOGIC_SC_CHOOSE_FLAG_RET_PROTO>(5905, 300));
+            a.Send(5901, new WelvoVo.LOGIC_CS_CHOOSE_FLAG_PROTO { index = 3 });
+            Assert.Equal(3, a.Read<WelvoVo.LOGIC_SC_CHOOSE_FLAG_RET_PROTO>(5905).index);
+            a.Send(5901, new WelvoVo.LOGIC_CS_CHOOSE_FLAG_PROTO { index = 1 });
+            Assert.Null(a.Read<WelvoVo.LOGIC_SC_CHOOSE_FLAG_RET_PROTO>(5905, 300));
+            a.Send(5900, new WelvoVo.LOGIC_CS_GET_FLAG_DATA_PROTO());
+            data = a.Read<WelvoVo.LOGIC_SC_GET_FLAG_DATA_RET_PROTO>(5904);
+            Assert.Equal(new[] { 1, 2, data.choose_list.Count }, new[] { data.is_in_flag, data.flag_times, 0 });
+            // The box opens only once the flag is finished.
+            a.Send(5911, new WelvoVo.LOGIC_CS_PICK_BOX_PROTO());
+            Assert.Null(a.Read<WelvoVo.LOGIC_SC_OPEN_FLAG_BOX_RET_PROTO>(5913, 300));
+            // Power: only into a friend's box that exists; every fifth gift strikes; a full box opens for its owner.
+            a.Send(5902, new WelvoVo.LOGIC_CS_INJECT_POWER_PROTO { player_id = b.Dbid });
+            Assert.Null(a.Read<WelvoVo.LOGIC_SC_INJECT_POWER_RET_PROTO>(5906, 300));
+            MakeFriends(server, a, b);
+            lock (server.Sync)
+            {
+                server.FindByDbid(b.Dbid).BoxNum = 2;
+                server.FindByDbid(a.Dbid).PowerTimes = 5;
+            }
+            var crits = new List<int>();
+            for (int i = 0; i < 5; i++)
+            {
+                a.Send(5902, new WelvoVo.LOGIC_CS_INJECT_POWER_PROTO { player_id = b.Dbid });
+                crits.Add(a.Read<WelvoVo.LOGIC_SC_INJECT_POWER_RET_PROTO>(5906).is_crit);
+            }
+            Assert.Equal(new[] { 0, 0, 0, 0, 1 }, crits);
+            Assert.Equal(300, b.Read<WelvoVo.LOGIC_SC_OPEN_FLAG_BOX_RET_PROTO>(5913).reward[0].num);
+            b.Send(5903, new WelvoVo.LOGIC_CS_GET_FLAG_BOX_PROTO { player_id = b.Dbid });
+            WelvoVo.LOGIC_SC_GET_FLAG_BOX_RET_PROTO box = b.Read<WelvoVo.LOGIC_SC_GET_FLAG_BOX_RET_PROTO>(5907);
+            Assert.Equal(new[] { 1, 20 }, new[] { box.box_num, box.cur_box_power });
+            a.Send(5902, new WelvoVo.LOGIC_CS_INJECT_POWER_PROTO { player_id = b.Dbid });
+            Assert.Null(a.Read<WelvoVo.LOGIC_SC_INJECT_POWER_RET_PROTO>(5906, 300));
+            // Invitations reach friends only.
+            using (var c = new Client(server, "c"))
+            {
+                b.Send(5916, new WelvoVo.LOGIC_CS_INVITE_OPEN_FLAG_BOX_PROTO { friend_list = a.Dbid + ";" + c.Dbid + ";" });
+                Assert.Equal(b.Dbid, a.Read<WelvoVo.LOGIC_SC_REC_BOX_INVITE_PROTO>(5917).invite_player_id);
+                Assert.Null(c.Read<WelvoVo.LOGIC_SC_REC_BOX_INVITE_PROTO>(5917, 300));
+            }
+        }
+        server.Stop();
+    }
 }
