@@ -284,6 +284,7 @@ namespace GameServer
                 {
                     player_id = p.Dbid,
                     is_online = SessionOf(p) != null ? 0 : -1,
+                    in_fight = p.FightId != 0 ? 1 : 0,
                     model_id = p.Model,
                     single_grade = info.single_grade,
                     single_star_num = info.single_star_num,

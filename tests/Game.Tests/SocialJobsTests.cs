@@ -328,6 +328,29 @@ public class SocialJobsTests
         }
     }
 
+    [Fact]
+    public void Profile_StatusLine_SeenByFriend()
+    {
+        using (var alice = new GameRun("alice"))
+        using (var bob = new GameRun("bob", alice.Server))
+        {
+            Friendly(alice, bob, a => a.Honors[1] = 2);
+            const string Info = "Canvas/NormalLayer/PlayerInfo/PlayerInfo(Clone)/";
+            ClickHall(alice, "Head");
+            Assert.True(alice.WaitFor("Canvas", "PlayerInfo(Clone)"), alice.Tree("Canvas"));
+            Assert.True(alice.WaitFor(Info + "ShowFloor/Talk", "InputField"), alice.Tree(Info));
+            alice.Do("type " + Info + "ShowFloor/Talk/InputField gg all");
+            Assert.True(alice.WaitUntil(() => { lock (alice.Server.Sync) return Acc(alice, "alice").Desc == "gg all"; }));
+            // Bob opens Alice's profile from his friend list: her name, status line and honours.
+            OpenFriends(bob);
+            Assert.True(bob.WaitFor(Row, "Text=\"Alice\""), bob.Tree(Friends));
+            bob.Do("click " + Row + "HeadBtn");
+            Assert.True(bob.WaitFor(Info + "ShowFloor/Talk", "Text=\"gg all\""), bob.Tree("Canvas"));
+            Assert.Contains("Text=\"Alice\"", bob.Tree(Info + "MidBg"));
+            Assert.Contains("X2", bob.Tree(Info + "MidBg"));
+        }
+    }
+
     // ---- rules, through the protocol: a second client that signs in and creates its role ----
 
     sealed class Client : IDisposable
