@@ -177,6 +177,7 @@ public class SocialJobsTests
             OpenFriends(bob);
             bob.Do("click " + Friends + "LeftList/TypeBtn_4");
             Assert.True(bob.WaitFor(Row, "Text=\"Alice\""), bob.Tree(Friends));
+            Assert.True(bob.WaitFor(Friends + "CosePanel", "hello bob"), bob.Tree(Friends));
         }
     }
 
@@ -448,9 +449,19 @@ public class SocialJobsTests
             Assert.Equal(5, a.Read<WelvoVo.LOGIC_SC_DEAL_RELATION_RET_PROTO>(5506).deal_type);
             a.Send(5500, new WelvoVo.LOGIC_CS_APPLY_FRIEND_PROTO { name_or_id = "b" });
             Assert.Null(b.Read<WelvoVo.LOGIC_SC_NEW_APPLY_PROTO>(5503, 300));
+            // a refuses c's apply: 5506/2 and no friendship.
+            using (var c = new Client(server, "c"))
+            {
+                c.Send(5500, new WelvoVo.LOGIC_CS_APPLY_FRIEND_PROTO { name_or_id = "a" });
+                Assert.Equal(c.Dbid, a.Read<WelvoVo.LOGIC_SC_NEW_APPLY_PROTO>(5503).player_info.player_id);
+                a.Send(5501, new WelvoVo.LOGIC_CS_DEAL_RELATION_PROTO { player_id = c.Dbid, deal_type = 2 });
+                Assert.Equal(2, a.Read<WelvoVo.LOGIC_SC_DEAL_RELATION_RET_PROTO>(5506).deal_type);
+                Assert.Null(c.Read<WelvoVo.LOGIC_SC_APPLY_FRIEND_RET_PROTO>(5504, 300));
+            }
             lock (server.Sync)
             {
                 Assert.Empty(server.FindByDbid(a.Dbid).Friends);
+                Assert.Empty(server.FindByDbid(a.Dbid).Applies);
                 Assert.Empty(server.FindByDbid(b.Dbid).Friends);
                 Assert.Empty(server.FindByDbid(b.Dbid).Applies);
             }
