@@ -164,7 +164,7 @@ namespace UnityEngine
                 string line = raw.Trim();
                 if (line.Length == 0 || line[0] == '#') continue;
                 string[] parts = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-                Transform t = parts[0] == "." ? root.transform : root.transform.FindChildPath(parts[0], true);
+                Transform t = parts[0] == "." ? root.transform : root.transform.FindChildPath(parts[0].Replace("%20", " "), true); // %20: a space in a name
                 for (int i = 1; i < parts.Length; i++)
                 {
                     // "tag=NAME" tags the object; "isTrigger" makes its colliders triggers.
