@@ -338,15 +338,10 @@ namespace GameServer
             }
         }
 
-        // ---- Fight room start: minimal, sends only 15100 to each player. ----
-        // The full room (15101 onwards, the heroes, bots in the MatchSize - players.Count free places)
-        // is helper "fight"'s, in Handlers.Fight.cs; the lead joins the two there.
+        // The fight room (Handlers.Fight.cs) fills the free places of the match with the server's heroes.
         void StartFightRoom(List<Session> players)
         {
-            foreach (Session p in players)
-            {
-                Send(p, 15100, new FIGHT2_SC_LOAD_SCENE_PROTO());
-            }
+            StartFight(players, Math.Max(0, MatchSize - players.Count));
         }
     }
 }

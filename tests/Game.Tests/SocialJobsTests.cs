@@ -64,7 +64,7 @@ public class SocialJobsTests
         var stack = new List<string>();
         foreach (string line in run.Tree(under).Split('\n'))
         {
-            Match m = Regex.Match(line.TrimEnd('\r'), "^( *)(.*?)( (Text|InputField|Toggle|Slider)=.*)?$");
+            var m = Regex.Match(line.TrimEnd('\r'), "^( *)(.*?)( (Text|InputField|Toggle|Slider)=.*)?$");
             if (m.Groups[2].Value.Length == 0) continue;
             int depth = m.Groups[1].Value.Length / 2;
             stack.RemoveRange(depth, stack.Count - depth);
