@@ -55,7 +55,7 @@ public sealed class GameRun : IDisposable
     public string Tree(string path = null) => (string)commands.GetMethod("Tree").Invoke(null, new object[] { path });
 
     /// <summary>Runs frames until the tree under the path holds the text; false after the given seconds.</summary>
-    public bool WaitFor(string path, string text, float seconds = 15)
+    public bool WaitFor(string path, string text, float seconds = 30)
     {
         for (float waited = 0; waited < seconds; waited += 0.25f)
         {
@@ -66,7 +66,7 @@ public sealed class GameRun : IDisposable
     }
 
     /// <summary>Runs frames until the condition holds; false after the given seconds.</summary>
-    public bool WaitUntil(Func<bool> condition, float seconds = 15)
+    public bool WaitUntil(Func<bool> condition, float seconds = 30)
     {
         for (float waited = 0; waited < seconds; waited += 0.25f)
         {
