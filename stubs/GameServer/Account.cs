@@ -59,5 +59,8 @@ namespace GameServer
         public List<long> Friends = new List<long>();
         public List<long> Applies = new List<long>();
         public List<long> Black = new List<long>();
+
+        /// <summary>The chosen music (table BGM id), pushed as 6506 on entering the hall; 0 when none.</summary>
+        public int Bgm;
     }
 }

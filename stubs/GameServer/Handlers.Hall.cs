@@ -1,15 +1,226 @@
 // Stand-in for the game server's replies for the hall: moves, lines, world chat, server texts, music (notes/protocol.md §3, 5100-5199, 5300-5399, 5600-5699, 6500-6599 hall part).
+using System;
+using System.Collections.Generic;
+using WelvoVo;
+
 namespace GameServer
 {
     public partial class Server
     {
+        /// <summary>The sessions whose hero stands in the hall (on their account's line).</summary>
+        readonly List<Session> hall = new List<Session>();
+        /// <summary>A hero's walking speed in the hall, x1000 (5101 speed).</summary>
+        public int HallSpeed = 5000;
+
         bool HandleHall(Session s, ushort id, byte[] body)
         {
+            Account a = s.Account;
             switch (id)
             {
+                case 5100: // a move in the hall: the others on the line see it
+                    if (a != null && hall.Contains(s))
+                    {
+                        LOGIC_CS_MOVE2_PROTO move = Proto.From<LOGIC_CS_MOVE2_PROTO>(body);
+                        a.HallX = move.x;
+                        a.HallY = move.y;
+                        foreach (Session o in HallMates(s))
+                        {
+                            Send(o, 5103, new LOGIC_SC_MOVE2_PROTO
+                            {
+                                entityID = s.EntityId,
+                                x = move.x,
+                                y = move.y,
+                                nextX = move.nextX,
+                                nextY = move.nextY,
+                                dir = move.dir,
+                                speed = move.speed,
+                                dirX = move.dirX,
+                                dirY = move.dirY,
+                            });
+                        }
+                    }
+                    return true;
+                case 5308: // change line: a full one is refused with its server text
+                    if (a != null)
+                    {
+                        int line = Proto.From<LOGIC_CS_CHANGE_LIST_PROTO>(body).line_num;
+                        if (!Lines.Contains(line) || Sessions.FindAll(x => x.Account != null && x.Account.Line == line).Count >= LineCapacity)
+                        {
+                            Send(s, 5303, new LOGIC_SC_SEND_CLIENT_TEXT_PROTO { sysId = 1, textId = 2 });
+                        }
+                        else if (line != a.Line)
+                        {
+                            HallLeave(s);
+                            a.Line = line;
+                        }
+                    }
+                    return true;
+                case 5600: // chat: to everyone on the channel
+                    if (a != null)
+                    {
+                        SendChat(s, Proto.From<LOGIC_CS_SEND_CHAT_MSG_PROTO>(body));
+                    }
+                    return true;
+                case 5500: // friends belong to Handlers.Social.cs; here only what a tap in the hall needs
+                case 5501:
+                    return HandleSocial(s, id, body) || a != null && HallRelation(s, a, id, body);
                 default:
                     return false;
             }
+        }
+
+        /// <summary>The other sessions in the hall on the same line.</summary>
+        List<Session> HallMates(Session s)
+        {
+            return hall.FindAll(o => o != s && !o.Closed && o.Account != null && o.Account.Line == s.Account.Line);
+        }
+
+        LOGIC_SC_ENTITY_ENTER_PROTO HeroEnter(Session s)
+        {
+            Account a = s.Account;
+            return new LOGIC_SC_ENTITY_ENTER_PROTO
+            {
+                entityID = s.EntityId,
+                mapID = a.Line,
+                x = a.HallX,
+                y = a.HallY,
+                type = 1, // EntityType.HERO
+                modelID = a.Model,
+                skinID = a.Skin,
+                level = a.Level,
+                name = a.Name,
+                speed = HallSpeed,
+                fightFlag = a.FightId != 0 ? 1 : 0,
+                player_id = a.Dbid,
+            };
+        }
+
+        /// <summary>The hero enters the hall (5000): it sees the others on its line, they see it; then the account's music.</summary>
+        void HallEnter(Session s, Account a)
+        {
+            List<Session> mates = HallMates(s);
+            foreach (Session o in mates)
+            {
+                Send(s, 5101, HeroEnter(o));
+            }
+            if (!hall.Contains(s))
+            {
+                hall.Add(s);
+                foreach (Session o in mates)
+                {
+                    Send(o, 5101, HeroEnter(s));
+                }
+            }
+            if (a.Bgm != 0)
+            {
+                Send(s, 6506, new LOGIC_SC_REC_BGM_PROTO { bgm_id = a.Bgm });
+            }
+        }
+
+        /// <summary>The hero leaves the hall (another line, logout, disconnect): the others on its line see it go.</summary>
+        void HallLeave(Session s)
+        {
+            if (hall.Remove(s) && s.Account != null)
+            {
+                foreach (Session o in HallMates(s))
+                {
+                    Send(o, 5102, new LOGIC_SC_ENTITY_EXIT_PROTO { entityID = s.EntityId });
+                }
+            }
+        }
+
+        /// <summary>The hero's look changed (model, fight flag): the others on its line see the change (5104).</summary>
+        public void HallPropUpdate(Account a)
+        {
+            Session s = SessionOf(a);
+            if (s == null || !hall.Contains(s))
+            {
+                return;
+            }
+            foreach (Session o in HallMates(s))
+            {
+                Send(o, 5104, new LOGIC_SC_ENTITY_PROP_UPDATE_PROTO { entityID = s.EntityId, fightFlag = a.FightId != 0 ? 1 : 0, modelID = a.Model, buff = "" });
+            }
+        }
+
+        void SendChat(Session s, LOGIC_CS_SEND_CHAT_MSG_PROTO req)
+        {
+            Account a = s.Account;
+            CHAT_INFO_PROTO info = new CHAT_INFO_PROTO
+            {
+                chat_type = req.chat_type,
+                chat_contex = req.chat_contex,
+                player_id = a.Dbid,
+                target_id = req.target_id,
+                name = a.Name,
+                level = a.Level,
+                chat_time = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
+                entityID = (int)s.EntityId,
+            };
+            Chat.Add(info);
+            List<Session> to;
+            if (req.chat_type == 5) // EnumMessageType.NEIGHBOUR: those in the hall on the line
+            {
+                to = HallMates(s);
+                to.Add(s);
+            }
+            else if (req.chat_type >= 2) // the world
+            {
+                to = Sessions.FindAll(o => o.Account != null);
+            }
+            else // private: the two of them
+            {
+                to = Sessions.FindAll(o => o.Account != null && (o == s || o.Account.Dbid == req.target_id));
+            }
+            LOGIC_SC_GET_CHAT_MSG_PROTO msg = new LOGIC_SC_GET_CHAT_MSG_PROTO();
+            msg.chat_info.Add(info);
+            foreach (Session o in to)
+            {
+                if (!o.Account.Black.Contains(a.Dbid))
+                {
+                    Send(o, 5602, msg);
+                }
+            }
+        }
+
+        /// <summary>Add (5500: the other gets 5503) and shield (5501 deal 3: 5507) from the hall's player menu.</summary>
+        bool HallRelation(Session s, Account a, ushort id, byte[] body)
+        {
+            if (id == 5500)
+            {
+                string key = Proto.From<LOGIC_CS_APPLY_FRIEND_PROTO>(body).name_or_id;
+                Account target = null;
+                foreach (Account p in Accounts.Values)
+                {
+                    if (p != a && p.HasRole && (p.Name == key || p.Dbid.ToString() == key))
+                    {
+                        target = p;
+                    }
+                }
+                if (target != null && !target.Applies.Contains(a.Dbid) && !target.Friends.Contains(a.Dbid))
+                {
+                    target.Applies.Add(a.Dbid);
+                    Session ts = SessionOf(target);
+                    if (ts != null)
+                    {
+                        Send(ts, 5503, new LOGIC_SC_NEW_APPLY_PROTO { player_info = PlayerInfo(a) });
+                    }
+                }
+                return true;
+            }
+            LOGIC_CS_DEAL_RELATION_PROTO deal = Proto.From<LOGIC_CS_DEAL_RELATION_PROTO>(body);
+            Account other = FindByDbid(deal.player_id);
+            if (deal.deal_type != 3 || other == null)
+            {
+                return false;
+            }
+            if (!a.Black.Contains(other.Dbid))
+            {
+                a.Black.Add(other.Dbid);
+            }
+            a.Friends.Remove(other.Dbid);
+            Send(s, 5507, new LOGIC_SC_ADD_BLACK_RET_PROTO { player_info = PlayerInfo(other) });
+            return true;
         }
     }
 }

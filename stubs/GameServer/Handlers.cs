@@ -36,6 +36,7 @@ namespace GameServer
                     Send(s, 1101, new LOGIN_SC_HEART_BEAT_RETURN_PROTO());
                     break;
                 case 1006: // logout: no reply
+                    HallLeave(s);
                     s.Account = null;
                     break;
                 case 5000: // enter the hall
@@ -204,6 +205,7 @@ namespace GameServer
                 skin = a.Skin,
                 name = a.Name,
             });
+            HallEnter(s, a);
             Send(s, 5101, new LOGIC_SC_ENTITY_ENTER_PROTO
             {
                 isMe = true,
@@ -216,6 +218,7 @@ namespace GameServer
                 skinID = a.Skin,
                 level = a.Level,
                 name = a.Name,
+                speed = HallSpeed,
                 player_id = a.Dbid,
             });
             LOGIC_SC_GET_ALL_ITEM_RET_PROTO items = new LOGIC_SC_GET_ALL_ITEM_RET_PROTO();

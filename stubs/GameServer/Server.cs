@@ -155,6 +155,7 @@ namespace GameServer
         void Close(Session s)
         {
             s.Closed = true;
+            HallLeave(s);
             s.Account = null;
             Sessions.Remove(s);
             try

@@ -1,0 +1,109 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Loader;
+using Xunit;
+using Xunit.Abstractions;
+
+/// <summary>The hall (notes/jobs.md B12-B17): walking and meeting players, lines, world chat, server texts and red dots, server music.</summary>
+public class HallJobsTests
+{
+    readonly ITestOutputHelper log;
+    public HallJobsTests(ITestOutputHelper log) { this.log = log; }
+
+    // Signs in a new account, creates its role through the CreateRole screen and waits for the hall.
+    static GameRun Enter(string account, string name, GameServer.Server server = null)
+    {
+        var run = new GameRun(account, server);
+        Assert.True(run.WaitFor("Canvas", "CreateRole"));
+        run.Do("type Canvas/NormalLayer/CreateRole/CreateRole(Clone)/PanelBg/InputField " + name);
+        run.Do("click Canvas/NormalLayer/CreateRole/CreateRole(Clone)/Button");
+        Assert.True(run.WaitFor("Canvas", "Text=\"" + name + "\""));
+        return run;
+    }
+
+    // Where a hero stands on a player's screen (x, z), by entity id: the game's EntityManager in that run.
+    static float[] HeroAt(GameRun run, uint entityId)
+    {
+        var context = (AssemblyLoadContext)typeof(GameRun).GetField("context", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(run);
+        Assembly game = context.Assemblies.First(a => a.GetName().Name == "Game");
+        object manager = game.GetType("EntityManager").GetProperty("instance", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy).GetValue(null);
+        dynamic entity = manager.GetType().GetMethod("GetEntity").Invoke(manager, new object[] { entityId });
+        if (entity == null) return null;
+        dynamic pos = entity.m_root.position;
+        return new float[] { pos.x, pos.z };
+    }
+
+    const string Line = "Canvas/SceneLayer/HallUI(Clone)/PlayerInfo/SelectLine(Clone)";
+
+    // Opens the line list (5306 → 5307) and picks its first row (5308 → Loading → Hall).
+    static void ChangeLine(GameRun run)
+    {
+        run.Do("click " + Line + "/CurrentLine/ListBtn");
+        Assert.True(run.WaitFor(Line + "/ScrollBg", "LineItem_0"));
+        run.Do("click " + Line + "/ScrollBg/Scroll View/List/LineItem_0");
+    }
+
+    static uint EntityOf(GameRun run, string account)
+    {
+        lock (run.Server.Sync) return run.Server.SessionOf(run.Server.Accounts[account]).EntityId;
+    }
+
+    [Fact]
+    public void Walk_SeesOthersEnterMoveChangeAndLeave()
+    {
+        using (var alice = Enter("alice", "Alice"))
+        using (var bob = Enter("bob", "Bob", alice.Server))
+        {
+            lock (alice.Server.Sync) alice.Server.Lines.Reverse();
+            uint bobHero = EntityOf(alice, "bob");
+            Assert.True(alice.WaitFor(null, "Name Text=\"Bob\""));
+            Assert.True(bob.WaitFor(null, "Name Text=\"Alice\""));
+            float[] before = HeroAt(alice, bobHero);
+
+            bob.Do("key W 1.5");
+            bob.Do("wait 0.5");
+            lock (alice.Server.Sync) Assert.NotEqual(0, alice.Server.Accounts["bob"].HallY);
+            Assert.True(alice.WaitUntil(() => HeroAt(alice, bobHero)[1] != before[1]));
+
+            lock (alice.Server.Sync)
+            {
+                alice.Server.Accounts["bob"].FightId = 7;
+                alice.Server.HallPropUpdate(alice.Server.Accounts["bob"]);
+            }
+            Assert.True(alice.WaitFor(null, "InGame"));
+
+            ChangeLine(bob);
+            Assert.True(alice.WaitUntil(() => HeroAt(alice, bobHero) == null));
+            Assert.DoesNotContain("Name Text=\"Bob\"", alice.Tree());
+        }
+    }
+
+    [Fact]
+    public void ChangeLine_ListsLinesWithLoad_AndEntersTheChosenOne()
+    {
+        using (var run = Enter("alice", "Alice"))
+        {
+            // The list shows its first row only (a blank view is one row high): the server lists its lines last first.
+            lock (run.Server.Sync) run.Server.Lines.Reverse();
+            Assert.True(run.WaitFor(Line, "线路1"));
+            run.Do("click " + Line + "/CurrentLine/ListBtn");
+            Assert.True(run.WaitFor(Line + "/ScrollBg", "线路3 畅通"));
+            run.Do("click " + Line + "/ScrollBg/Scroll View/List/LineItem_0");
+            Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return run.Server.Accounts["alice"].Line == 3; }));
+            Assert.True(run.WaitFor("Canvas", "Loading"), run.Tree("Canvas"));
+            Assert.True(run.WaitFor(Line, "Text=\"线路3\""));
+
+            lock (run.Server.Sync)
+            {
+                run.Server.LineCapacity = 0;
+                run.Server.Lines.Reverse();
+            }
+            run.Do("click " + Line + "/CurrentLine/ListBtn");
+            Assert.True(run.WaitFor(Line + "/ScrollBg", "线路1 爆满"));
+            run.Do("click " + Line + "/ScrollBg/Scroll View/List/LineItem_0");
+            Assert.True(run.WaitFor("Canvas/TipLayer", "线路不可选，请重新选择"));
+            lock (run.Server.Sync) Assert.Equal(3, run.Server.Accounts["alice"].Line);
+        }
+    }
+}
