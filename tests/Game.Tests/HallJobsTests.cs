@@ -106,4 +106,49 @@ public class HallJobsTests
             lock (run.Server.Sync) Assert.Equal(3, run.Server.Accounts["alice"].Line);
         }
     }
+
+    // Taps the first hero on the screen (a frame between taps lets the button come up).
+    static void Tap(GameRun run)
+    {
+        run.Do("wait 0.1");
+        run.Do("tap CiLang1_Low(Clone)");
+        Assert.True(run.WaitFor(Menu, "个人信息"));
+    }
+
+    const string Menu = "Canvas/InfoLayer/FriendMeun/FriendMenu(Clone)";
+
+    [Fact]
+    public void TapPlayer_MenuOpensInfoAddsChatsAndShields()
+    {
+        using (var alice = Enter("alice", "Alice"))
+        {
+            // Alice walks off the spot where the others appear.
+            alice.Do("key D 1");
+            alice.Do("wait 0.5");
+            using (var bob = Enter("bob", "Bob", alice.Server))
+            using (var carol = Enter("carol", "Carol", alice.Server))
+            {
+                // On Bob's and Carol's screens Alice's hero came first (the others enter before oneself).
+                Assert.True(bob.WaitFor(null, "Name Text=\"Alice\""));
+                Tap(bob);
+                bob.Do("click " + Menu + "/add");
+                Assert.True(alice.WaitFor("Canvas/SceneLayer/HallUI(Clone)/Buttons/Friend", "RedPoint"));
+                lock (alice.Server.Sync) Assert.Contains(alice.Server.Accounts["bob"].Dbid, alice.Server.Accounts["alice"].Applies);
+
+                Tap(bob);
+                bob.Do("click " + Menu + "/shield");
+                Assert.True(bob.WaitUntil(() => { lock (alice.Server.Sync) return alice.Server.Accounts["bob"].Black.Contains(alice.Server.Accounts["alice"].Dbid); }));
+
+                Tap(bob);
+                bob.Do("click " + Menu + "/info");
+                Assert.True(bob.WaitFor("Canvas/NormalLayer/PlayerInfo", "Name Text=\"Alice\""));
+
+                Assert.True(carol.WaitFor(null, "Name Text=\"Alice\""));
+                Tap(carol);
+                carol.Do("click " + Menu + "/chat");
+                Assert.True(carol.WaitFor("Canvas/NormalLayer/FriendPanel", "CosePanel"));
+                Assert.Contains("Name Text=\"Alice\"", carol.Tree("Canvas/NormalLayer/FriendPanel"));
+            }
+        }
+    }
 }
