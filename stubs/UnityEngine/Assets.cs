@@ -152,7 +152,8 @@ namespace UnityEngine
         }
 
         // A blank prefab; where 004_XLua/Resources/<path>.prefab is there, it lists the prefab's children
-        // ("child/path Type Type ...", "." the root) and the components they hold, as the prefab would.
+        // ("child/path Type Type ...", "." the root) and the components they hold, as the prefab would
+        // ("exact" among the types: that object holds no others).
         internal static GameObject BlankPrefab(string path)
         {
             var root = new GameObject(Path.GetFileName(path), true) { blank = true };
@@ -166,6 +167,11 @@ namespace UnityEngine
                 Transform t = parts[0] == "." ? root.transform : root.transform.FindChildPath(parts[0], true);
                 for (int i = 1; i < parts.Length; i++)
                 {
+                    if (parts[i] == "exact")
+                    {
+                        t.gameObject.exact = true;
+                        continue;
+                    }
                     Type component = ComponentType(parts[i]);
                     if (component == null) throw new InvalidOperationException(layout + ": no component " + parts[i]);
                     t.gameObject.GetComponent(component, true);

@@ -151,4 +151,37 @@ public class HallJobsTests
             }
         }
     }
+
+    const string Cose = "Canvas/BackgroudLayer/CoseLayer/CoseBg";
+
+    [Fact]
+    public void WorldChat_SendsToTheChannel_NearShowsABubble()
+    {
+        using (var alice = Enter("alice", "Alice"))
+        using (var bob = Enter("bob", "Bob", alice.Server))
+        {
+            alice.Do("click Canvas/SceneLayer/HallUI(Clone)/CoseShow(Clone)");
+            alice.Do("type " + Cose + "/OperatorFloor/InputField hello all");
+            alice.Do("click " + Cose + "/OperatorFloor/Send");
+            Assert.True(bob.WaitFor("Canvas/SceneLayer/HallUI(Clone)/CoseShow(Clone)", "Alice：</color>hello all"));
+            string row = Cose + "/Middle/CoseShowLayer(Clone)/Scroll View/Viewport/Content/InlineText/Cose1/CoseContent2";
+            Assert.Contains("Info Text=\"Alice\"", bob.Tree(row));
+
+            // Bob taps Alice's head: her card.
+            bob.Do("click " + row + "/Head");
+            Assert.True(bob.WaitFor("Canvas/BackgroudLayer", "NameAndLv Text=\"Alice\""));
+
+            // The neighbourhood channel: a bubble over Alice's head on Bob's screen.
+            alice.Do("click " + Cose + "/Left/BtnGroup/Neighborhood");
+            alice.Do("type " + Cose + "/OperatorFloor/InputField hi near");
+            alice.Do("click " + Cose + "/OperatorFloor/Send");
+            Assert.True(bob.WaitFor("Canvas/SceneLayer/CoseFrameGroup", "Text=\"hi near\""));
+
+            // An empty message sends nothing.
+            alice.Do("type " + Cose + "/OperatorFloor/InputField  ");
+            alice.Do("click " + Cose + "/OperatorFloor/Send");
+            alice.Do("wait 0.3");
+            lock (alice.Server.Sync) Assert.Equal(2, alice.Server.Chat.Count);
+        }
+    }
 }
