@@ -143,6 +143,15 @@ namespace GameServer
             }
         }
 
+        /// <summary>A server text to everyone signed in (5303): type 1 normal tip, 2 bloom, 3 rolling line.</summary>
+        public void Announce(int type, string text)
+        {
+            foreach (Session o in Sessions.FindAll(x => x.Account != null))
+            {
+                Send(o, 5303, new LOGIC_SC_SEND_CLIENT_TEXT_PROTO { servieNoticeType = type, servieNoticeMsg = text });
+            }
+        }
+
         void SendChat(Session s, LOGIC_CS_SEND_CHAT_MSG_PROTO req)
         {
             Account a = s.Account;

@@ -115,6 +115,17 @@ public class HallJobsTests
         Assert.True(run.WaitFor(Menu, "个人信息"));
     }
 
+    // Frame by frame until the screen shows the text (a tip shown while the scene changes lasts a few frames).
+    static bool Seen(GameRun run, string text)
+    {
+        for (int i = 0; i < 150; i++)
+        {
+            if (run.Tree().Contains(text)) return true;
+            run.Do("wait 0.03");
+        }
+        return false;
+    }
+
     const string Menu = "Canvas/InfoLayer/FriendMeun/FriendMenu(Clone)";
 
     [Fact]
@@ -182,6 +193,45 @@ public class HallJobsTests
             alice.Do("click " + Cose + "/OperatorFloor/Send");
             alice.Do("wait 0.3");
             lock (alice.Server.Sync) Assert.Equal(2, alice.Server.Chat.Count);
+        }
+    }
+
+    [Fact]
+    public void ServerTexts_AndRedDots()
+    {
+        using (var alice = Enter("alice", "Alice"))
+        {
+            alice.Do("key D 1");
+            alice.Do("wait 0.5");
+            using (var bob = Enter("bob", "Bob", alice.Server))
+            {
+                // A rolling line and a tip from the server's own text.
+                lock (alice.Server.Sync) alice.Server.Announce(3, "今晚八点维护");
+                Assert.True(bob.WaitFor("Canvas/TipLayer", "今晚八点维护"));
+                lock (alice.Server.Sync) alice.Server.Announce(1, "欢迎");
+                Assert.True(bob.WaitFor("Canvas/TipLayer", "欢迎"));
+
+                // A refused line change: the line filled after the list came, the server answers with its clientMsg row.
+                lock (alice.Server.Sync) alice.Server.Lines.Reverse();
+                bob.Do("click " + Line + "/CurrentLine/ListBtn");
+                Assert.True(bob.WaitFor(Line + "/ScrollBg", "线路3 畅通"));
+                lock (alice.Server.Sync) alice.Server.LineCapacity = 0;
+                bob.Do("click " + Line + "/ScrollBg/Scroll View/List/LineItem_0");
+                Assert.True(Seen(bob, "该线路已满"));
+                lock (alice.Server.Sync) Assert.Equal(1, alice.Server.Accounts["bob"].Line);
+
+                // Red dots: Bob's application lights Alice's Friend button and apply tab; seeing the tab puts it out.
+                Assert.True(bob.WaitFor(Line, "线路1"));
+                Tap(bob);
+                bob.Do("click " + Menu + "/add");
+                Assert.True(alice.WaitFor("Canvas/SceneLayer/HallUI(Clone)/Buttons/Friend", "RedPoint"));
+                alice.Do("click Canvas/SceneLayer/HallUI(Clone)/Buttons/Friend");
+                string tabs = "Canvas/NormalLayer/FriendPanel/FriendPanel(Clone)/LeftList";
+                Assert.True(alice.WaitFor(tabs + "/TypeBtn_2", "RedPoint"));
+                alice.Do("click " + tabs + "/TypeBtn_2");
+                alice.Do("wait 0.2");
+                Assert.DoesNotContain("RedPoint", alice.Tree(tabs + "/TypeBtn_2"));
+            }
         }
     }
 }
