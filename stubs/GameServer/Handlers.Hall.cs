@@ -111,7 +111,14 @@ namespace GameServer
                     Send(o, 5101, HeroEnter(s));
                 }
             }
-            if (a.Bgm != 0)
+            HallMusic(a);
+        }
+
+        /// <summary>The account's chosen music to its player (6506); none when it chose none.</summary>
+        public void HallMusic(Account a)
+        {
+            Session s = SessionOf(a);
+            if (s != null && a.Bgm != 0)
             {
                 Send(s, 6506, new LOGIC_SC_REC_BGM_PROTO { bgm_id = a.Bgm });
             }

@@ -44,6 +44,17 @@ public class HallJobsTests
         run.Do("click " + Line + "/ScrollBg/Scroll View/List/LineItem_0");
     }
 
+    // The music the player plays: the clip of BGMSound's music source.
+    static string Music(GameRun run)
+    {
+        var context = (AssemblyLoadContext)typeof(GameRun).GetField("context", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(run);
+        Assembly game = context.Assemblies.First(a => a.GetName().Name == "Game");
+        Type type = game.GetType("BGMSound");
+        object sound = type.GetProperty("instance", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy).GetValue(null);
+        dynamic source = type.GetField("bgmAudio", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(sound);
+        return source.clip == null ? "" : source.clip.name;
+    }
+
     static uint EntityOf(GameRun run, string account)
     {
         lock (run.Server.Sync) return run.Server.SessionOf(run.Server.Accounts[account]).EntityId;
@@ -232,6 +243,37 @@ public class HallJobsTests
                 alice.Do("wait 0.2");
                 Assert.DoesNotContain("RedPoint", alice.Tree(tabs + "/TypeBtn_2"));
             }
+        }
+    }
+
+    [Fact]
+    public void ServerMusic_PlaysTheChosenPiece_NotWhileBgmMainIsOpen()
+    {
+        var server = new GameServer.Server();
+        server.Start(0);
+        try
+        {
+            Enter("alice", "Alice", server).Dispose();
+            lock (server.Sync) server.Accounts["alice"].Bgm = 101;
+            using (var alice = new GameRun("alice", server))
+            {
+                Assert.True(alice.WaitFor("Canvas", "HallUI(Clone)"));
+                Assert.True(alice.WaitUntil(() => Music(alice) == "101"));
+
+                alice.Do("click Canvas/SceneLayer/HallUI(Clone)/Buttons/BGM");
+                Assert.True(alice.WaitFor("Canvas", "BgmMain"));
+                lock (server.Sync)
+                {
+                    server.Accounts["alice"].Bgm = 100;
+                    server.HallMusic(server.Accounts["alice"]);
+                }
+                alice.Do("wait 0.5");
+                Assert.Equal("101", Music(alice));
+            }
+        }
+        finally
+        {
+            server.Stop();
         }
     }
 }
