@@ -9,6 +9,8 @@ namespace GameServer
     {
         /// <summary>The sessions whose hero stands in the hall (on their account's line).</summary>
         readonly List<Session> hall = new List<Session>();
+        /// <summary>The line each near-chat line was said on.</summary>
+        readonly Dictionary<CHAT_INFO_PROTO, int> nearLines = new Dictionary<CHAT_INFO_PROTO, int>();
         /// <summary>A hero's walking speed in the hall, x1000 (5101 speed).</summary>
         public int HallSpeed = 5000;
 
@@ -174,6 +176,10 @@ namespace GameServer
                 entityID = (int)s.EntityId,
             };
             Chat.Add(info);
+            if (req.chat_type == 5)
+            {
+                nearLines[info] = a.Line;
+            }
             List<Session> to;
             if (req.chat_type == 5) // EnumMessageType.NEIGHBOUR: those in the hall on the line
             {
@@ -192,11 +198,26 @@ namespace GameServer
             msg.chat_info.Add(info);
             foreach (Session o in to)
             {
-                if (!o.Account.Black.Contains(a.Dbid))
+                if (Hears(o.Account, info))
                 {
                     Send(o, 5602, msg);
                 }
             }
+        }
+
+        /// <summary>Whether a chat line reaches the account: its channel (near: the same line; private: the two), and not from one it shields.</summary>
+        bool Hears(Account a, CHAT_INFO_PROTO c)
+        {
+            if (a.Black.Contains(c.player_id))
+            {
+                return false;
+            }
+            if (c.chat_type == 5)
+            {
+                int line;
+                return nearLines.TryGetValue(c, out line) && line == a.Line;
+            }
+            return c.chat_type >= 2 || c.target_id == a.Dbid || c.player_id == a.Dbid;
         }
 
         /// <summary>Add (5500: the other gets 5503) and shield (5501 deal 3: 5507) from the hall's player menu.</summary>

@@ -74,7 +74,7 @@ namespace GameServer
                     if (a != null)
                     {
                         LOGIC_SC_GET_CHAT_MSG_PROTO chat = new LOGIC_SC_GET_CHAT_MSG_PROTO();
-                        chat.chat_info.AddRange(Chat.FindAll(c => c.chat_type >= 2 || c.target_id == a.Dbid || c.player_id == a.Dbid));
+                        chat.chat_info.AddRange(Chat.FindAll(c => Hears(a, c)));
                         Send(s, 5602, chat);
                     }
                     break;

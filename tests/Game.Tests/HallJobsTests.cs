@@ -276,4 +276,40 @@ public class HallJobsTests
             server.Stop();
         }
     }
+
+    // Rules: near chat and moves reach only the line; world chat reaches every line; a shielded player's words don't reach.
+    [Fact]
+    public void Channels_ReachTheirPlayersOnly()
+    {
+        using (var alice = Enter("alice", "Alice"))
+        using (var bob = Enter("bob", "Bob", alice.Server))
+        using (var carol = Enter("carol", "Carol", alice.Server))
+        {
+            lock (alice.Server.Sync) alice.Server.Lines.Reverse();
+            ChangeLine(carol);
+            Assert.True(carol.WaitUntil(() => { lock (alice.Server.Sync) return alice.Server.Accounts["carol"].Line == 3; }));
+            Assert.True(alice.WaitUntil(() => !alice.Tree().Contains("Name Text=\"Carol\"")));
+            Assert.True(carol.WaitUntil(() => !carol.Tree().Contains("Name Text=\"Alice\"")));
+            Assert.True(carol.WaitFor(null, "Name Text=\"Carol\""));
+
+            alice.Do("click Canvas/SceneLayer/HallUI(Clone)/CoseShow(Clone)");
+            alice.Do("click " + Cose + "/Left/BtnGroup/Neighborhood");
+            alice.Do("type " + Cose + "/OperatorFloor/InputField near only");
+            alice.Do("click " + Cose + "/OperatorFloor/Send");
+            Assert.True(bob.WaitFor("Canvas/SceneLayer/HallUI(Clone)/CoseShow(Clone)", "near only"));
+
+            alice.Do("click " + Cose + "/Left/BtnGroup/AllServer");
+            alice.Do("type " + Cose + "/OperatorFloor/InputField to all");
+            alice.Do("click " + Cose + "/OperatorFloor/Send");
+            Assert.True(carol.WaitFor("Canvas/SceneLayer/HallUI(Clone)/CoseShow(Clone)", "to all"));
+            Assert.DoesNotContain("near only", carol.Tree());
+
+            lock (alice.Server.Sync) alice.Server.Accounts["bob"].Black.Add(alice.Server.Accounts["alice"].Dbid);
+            alice.Do("type " + Cose + "/OperatorFloor/InputField not for bob");
+            alice.Do("click " + Cose + "/OperatorFloor/Send");
+            Assert.True(carol.WaitFor("Canvas/SceneLayer/HallUI(Clone)/CoseShow(Clone)", "not for bob"));
+            bob.Do("wait 0.3");
+            Assert.DoesNotContain("not for bob", bob.Tree());
+        }
+    }
 }
