@@ -204,6 +204,13 @@ public class HallJobsTests
             alice.Do("click " + Cose + "/OperatorFloor/Send");
             alice.Do("wait 0.3");
             lock (alice.Server.Sync) Assert.Equal(2, alice.Server.Chat.Count);
+
+            // On another line Bob's new hall asks what was said (5603 → 5602): the world line, not the near one.
+            lock (alice.Server.Sync) alice.Server.Lines.Reverse();
+            ChangeLine(bob);
+            Assert.True(bob.WaitUntil(() => !bob.Tree().Contains("Name Text=\"Alice\"")));
+            Assert.True(bob.WaitFor("Canvas/SceneLayer/HallUI(Clone)/CoseShow(Clone)", "hello all"));
+            Assert.DoesNotContain("hi near", bob.Tree("Canvas/SceneLayer/HallUI(Clone)/CoseShow(Clone)"));
         }
     }
 
