@@ -3,14 +3,10 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.Loader;
 using Xunit;
-using Xunit.Abstractions;
 
 /// <summary>The hall (notes/jobs.md B12-B17): walking and meeting players, lines, world chat, server texts and red dots, server music.</summary>
 public class HallJobsTests
 {
-    readonly ITestOutputHelper log;
-    public HallJobsTests(ITestOutputHelper log) { this.log = log; }
-
     // Signs in a new account, creates its role through the CreateRole screen and waits for the hall.
     static GameRun Enter(string account, string name, GameServer.Server server = null)
     {
@@ -22,11 +18,17 @@ public class HallJobsTests
         return run;
     }
 
+    // The game's assembly in that run's load context.
+    static Assembly Game(GameRun run)
+    {
+        var context = (AssemblyLoadContext)typeof(GameRun).GetField("context", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(run);
+        return context.Assemblies.First(a => a.GetName().Name == "Game");
+    }
+
     // Where a hero stands on a player's screen (x, z), by entity id: the game's EntityManager in that run.
     static float[] HeroAt(GameRun run, uint entityId)
     {
-        var context = (AssemblyLoadContext)typeof(GameRun).GetField("context", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(run);
-        Assembly game = context.Assemblies.First(a => a.GetName().Name == "Game");
+        Assembly game = Game(run);
         object manager = game.GetType("EntityManager").GetProperty("instance", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy).GetValue(null);
         dynamic entity = manager.GetType().GetMethod("GetEntity").Invoke(manager, new object[] { entityId });
         if (entity == null) return null;
@@ -47,8 +49,7 @@ public class HallJobsTests
     // The music the player plays: the clip of BGMSound's music source.
     static string Music(GameRun run)
     {
-        var context = (AssemblyLoadContext)typeof(GameRun).GetField("context", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(run);
-        Assembly game = context.Assemblies.First(a => a.GetName().Name == "Game");
+        Assembly game = Game(run);
         Type type = game.GetType("BGMSound");
         object sound = type.GetProperty("instance", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy).GetValue(null);
         dynamic source = type.GetField("bgmAudio", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(sound);
