@@ -95,5 +95,7 @@ namespace GameServer
 
         /// <summary>Season honours: honour id → count (6105).</summary>
         public Dictionary<int, int> Honors = new Dictionary<int, int>();
+        /// <summary>The chosen music (table BGM id), pushed as 6506 on entering the hall; 0 when none.</summary>
+        public int Bgm;
     }
 }

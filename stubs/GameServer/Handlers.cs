@@ -40,6 +40,7 @@ namespace GameServer
                     Send(s, 1101, new LOGIN_SC_HEART_BEAT_RETURN_PROTO());
                     break;
                 case 1006: // logout: no reply
+                    HallLeave(s);
                     s.Account = null;
                     break;
                 case 5000: // enter the hall
@@ -77,7 +78,7 @@ namespace GameServer
                     if (a != null)
                     {
                         LOGIC_SC_GET_CHAT_MSG_PROTO chat = new LOGIC_SC_GET_CHAT_MSG_PROTO();
-                        chat.chat_info.AddRange(Chat.FindAll(c => c.chat_type >= 2 || c.target_id == a.Dbid || c.player_id == a.Dbid));
+                        chat.chat_info.AddRange(Chat.FindAll(c => Hears(a, c)));
                         Send(s, 5602, chat);
                     }
                     break;
@@ -208,6 +209,7 @@ namespace GameServer
                 skin = a.Skin,
                 name = a.Name,
             });
+            HallEnter(s, a);
             Send(s, 5101, new LOGIC_SC_ENTITY_ENTER_PROTO
             {
                 isMe = true,
@@ -220,6 +222,7 @@ namespace GameServer
                 skinID = a.Skin,
                 level = a.Level,
                 name = a.Name,
+                speed = HallSpeed,
                 player_id = a.Dbid,
             });
             LOGIC_SC_GET_ALL_ITEM_RET_PROTO items = new LOGIC_SC_GET_ALL_ITEM_RET_PROTO();

@@ -152,8 +152,8 @@ namespace UnityEngine
         }
 
         // A blank prefab; where 004_XLua/Resources/<path>.prefab is there, it lists the prefab's children
-        // ("child/path Type Type ...", "." the root) and the components they hold, as the prefab would,
-        // with the object's tag ("tag=NAME") and trigger colliders ("isTrigger").
+        // ("child/path Type Type ...", "." the root, %20 a space in a name) and the components they hold, as the prefab would,
+        // with the object's tag ("tag=NAME"), trigger colliders ("isTrigger") and "exact" among the types: that object holds no others.
         internal static GameObject BlankPrefab(string path)
         {
             var root = new GameObject(Path.GetFileName(path), true) { blank = true };
@@ -167,7 +167,7 @@ namespace UnityEngine
                 Transform t = parts[0] == "." ? root.transform : root.transform.FindChildPath(parts[0].Replace("%20", " "), true); // %20: a space in a name
                 for (int i = 1; i < parts.Length; i++)
                 {
-                    // "tag=NAME" tags the object; "isTrigger" makes its colliders triggers.
+                    // "tag=NAME" tags the object; "isTrigger" makes its colliders triggers; "exact" ends its component list.
                     if (parts[i].StartsWith("tag="))
                     {
                         t.gameObject.tag = parts[i].Substring(4);
@@ -176,6 +176,11 @@ namespace UnityEngine
                     if (parts[i] == "isTrigger")
                     {
                         foreach (Collider c in t.gameObject.GetComponents<Collider>()) c.isTrigger = true;
+                        continue;
+                    }
+                    if (parts[i] == "exact")
+                    {
+                        t.gameObject.exact = true;
                         continue;
                     }
                     Type component = ComponentType(parts[i]);
