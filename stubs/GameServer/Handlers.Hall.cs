@@ -57,10 +57,15 @@ namespace GameServer
                         }
                     }
                     return true;
-                case 5600: // chat: to everyone on the channel
+                case 5600: // chat: to everyone on the channel; private chat (type 1) is Handlers.Social.cs's
                     if (a != null)
                     {
-                        SendChat(s, Proto.From<LOGIC_CS_SEND_CHAT_MSG_PROTO>(body));
+                        LOGIC_CS_SEND_CHAT_MSG_PROTO chat = Proto.From<LOGIC_CS_SEND_CHAT_MSG_PROTO>(body);
+                        if (chat.chat_type < 2)
+                        {
+                            return HandleSocial(s, id, body);
+                        }
+                        SendChat(s, chat);
                     }
                     return true;
                 case 5500: // friends belong to Handlers.Social.cs; here only what a tap in the hall needs

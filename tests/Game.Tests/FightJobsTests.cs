@@ -24,6 +24,9 @@ public class FightJobsTests
         {
             room = server.StartFight(server.Sessions.FindAll(s => s.Account != null && System.Array.IndexOf(names, s.Account.Name) >= 0), bots);
         }
+        // Every player's Game scene has loaded (15101) before the others' names count: in the hall they show too.
+        for (int i = 0; i < runs.Length; i++)
+            Assert.True(runs[i].WaitUntil(() => { lock (server.Sync) return room.Fighters.Find(f => f.Name == names[i]).Loaded; }), runs[i].Tree());
         for (int i = 0; i < runs.Length; i++)
             Assert.True(runs[i].WaitFor(null, "Name Text=\"" + (bots > 0 ? "Bot1" : names[1 - i]) + "\""), runs[i].Tree());
         return room;
