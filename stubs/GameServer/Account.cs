@@ -64,7 +64,7 @@ namespace GameServer
         public int Heartbeats;
         /// <summary>Weapon levels by weapon id; a weapon not listed is at level 1.</summary>
         public Dictionary<int, int> WeaponLevels = new Dictionary<int, int>();
-        /// <summary>Music pieces owned by BGM id, the one in use, and the compose material.</summary>
+        /// <summary>Music pieces owned by BGM id, the one in use (pushed as 6506 on entering the hall; 0 when none), and the compose material.</summary>
         public Dictionary<int, int> Bgms = new Dictionary<int, int>();
         public int CurBgm;
         public int BgmPieces;
@@ -95,7 +95,5 @@ namespace GameServer
 
         /// <summary>Season honours: honour id → count (6105).</summary>
         public Dictionary<int, int> Honors = new Dictionary<int, int>();
-        /// <summary>The chosen music (table BGM id), pushed as 6506 on entering the hall; 0 when none.</summary>
-        public int Bgm;
     }
 }

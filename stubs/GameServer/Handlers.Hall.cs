@@ -125,9 +125,9 @@ namespace GameServer
         public void HallMusic(Account a)
         {
             Session s = SessionOf(a);
-            if (s != null && a.Bgm != 0)
+            if (s != null && a.CurBgm != 0)
             {
-                Send(s, 6506, new LOGIC_SC_REC_BGM_PROTO { bgm_id = a.Bgm });
+                Send(s, 6506, new LOGIC_SC_REC_BGM_PROTO { bgm_id = a.CurBgm });
             }
         }
 

@@ -262,7 +262,7 @@ public class HallJobsTests
         try
         {
             Enter("alice", "Alice", server).Dispose();
-            lock (server.Sync) server.Accounts["alice"].Bgm = 101;
+            lock (server.Sync) server.Accounts["alice"].CurBgm = 101;
             using (var alice = new GameRun("alice", server))
             {
                 Assert.True(alice.WaitFor("Canvas", "HallUI(Clone)"));
@@ -272,7 +272,7 @@ public class HallJobsTests
                 Assert.True(alice.WaitFor("Canvas", "BgmMain"));
                 lock (server.Sync)
                 {
-                    server.Accounts["alice"].Bgm = 100;
+                    server.Accounts["alice"].CurBgm = 100;
                     server.HallMusic(server.Accounts["alice"]);
                 }
                 alice.Do("wait 0.5");
