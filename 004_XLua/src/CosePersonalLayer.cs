@@ -130,13 +130,11 @@ public class CosePersonalLayer : MonoBehaviour
                 OnClick(_sendBtn.gameObject, true, null);
             }
         );
-        // CoseInfoData is taken from the layer when it already holds one, else added.
-        m_CoseInfoDatas = this.gameObject.GetComponent<CoseInfoData>();
-        if (!m_CoseInfoDatas)
+        // The scroll view, content and Back button are found only when this call adds
+        // CoseInfoData; if the component already exists, these fields stay null.
+        if (!this.gameObject.GetComponent<CoseInfoData>())
         {
             m_CoseInfoDatas = this.gameObject.AddComponent<CoseInfoData>();
-        }
-        {
             if (m_CoseInfoDatas)
             {
                 m_CoseScrollRect = this.transform.Find("Scroll View").GetComponent<ScrollRect>();
