@@ -148,11 +148,15 @@ namespace Player
 
         static string Quote(string s) => "\"" + (s ?? "").Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\n", "\\n").Replace("\r", "") + "\"";
 
-        // A tap as the event system delivers it: pointer down, up and click to the object's handlers (a Button fires onClick).
+        // A tap as the event system delivers it: pointer down, up and click to the object's handlers (a Button fires onClick),
+        // or, where it has none, to the nearest object up from it that has; with the canvas camera.
         public static void Click(GameObject go)
         {
-            Vector2 point = ScreenPoint(go);
-            var data = new PointerEventData(GameObject.Find("EventSystem")?.GetComponent<EventSystem>()) { position = point, pressPosition = point };
+            Camera camera;
+            Vector2 point = ScreenPoint(go, out camera);
+            while (go.transform.parent != null && Handlers<IPointerDownHandler>(go).Count + Handlers<IPointerUpHandler>(go).Count + Handlers<IPointerClickHandler>(go).Count == 0)
+                go = go.transform.parent.gameObject;
+            var data = new PointerEventData(GameObject.Find("EventSystem")?.GetComponent<EventSystem>()) { position = point, pressPosition = point, enterEventCamera = camera, pressEventCamera = camera };
             foreach (IPointerDownHandler h in Handlers<IPointerDownHandler>(go)) h.OnPointerDown(data);
             foreach (IPointerUpHandler h in Handlers<IPointerUpHandler>(go)) h.OnPointerUp(data);
             foreach (IPointerClickHandler h in Handlers<IPointerClickHandler>(go)) h.OnPointerClick(data);
@@ -183,13 +187,14 @@ namespace Player
         }
 
         // A UI object's screen point: its world position on an overlay canvas, else through the canvas camera.
-        static Vector2 ScreenPoint(GameObject go)
+        static Vector2 ScreenPoint(GameObject go, out Camera camera)
         {
             Transform root = go.transform;
             while (root.parent != null) root = root.parent;
             Canvas canvas = root.GetComponent<Canvas>();
-            if (canvas != null && canvas.renderMode == RenderMode.ScreenSpaceCamera && canvas.worldCamera != null)
-                return canvas.worldCamera.WorldToScreenPoint(go.transform.position);
+            camera = canvas != null && canvas.renderMode == RenderMode.ScreenSpaceCamera ? canvas.worldCamera : null;
+            if (camera != null)
+                return camera.WorldToScreenPoint(go.transform.position);
             return go.transform.position;
         }
     }

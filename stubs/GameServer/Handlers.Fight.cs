@@ -42,6 +42,8 @@ namespace GameServer
         public int Weapon;
         /// <summary>The hero marked for revenge (15402), 0 when none.</summary>
         public uint DsTarget;
+        /// <summary>The last taunt's face or action id (15407), 0 when none.</summary>
+        public int Taunt;
     }
 
     /// <summary>An item on the fight map.</summary>
@@ -371,6 +373,9 @@ namespace GameServer
                         Send(s, 15403, new FIGHT_SC_DS_TARGET_PROTO { success = ok ? 1 : 0, target = req.target });
                         Send(s, 15406, new FIGHT_SC_DS_CNT_INFO_PROTO { cnt = me.Account.DsFightTimes });
                     }
+                    break;
+                case 15407: // a taunt (a face or an action): no reply id exists
+                    me.Taunt = Proto.From<FIGHT_CS_TAUNT_PROTO>(body).taunt_id;
                     break;
                 case 15112: // leave the fight
                     me.Left = true;

@@ -1,6 +1,7 @@
 // Stand-in for Unity's assets and Resources: text assets read from 004_XLua/Resources, everything else a blank named placeholder.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Text;
@@ -153,7 +154,8 @@ namespace UnityEngine
 
         // A blank prefab; where 004_XLua/Resources/<path>.prefab is there, it lists the prefab's children
         // ("child/path Type Type ...", "." the root) and the components they hold, as the prefab would,
-        // with the object's tag ("tag=NAME") and trigger colliders ("isTrigger").
+        // with the object's tag ("tag=NAME"), trigger colliders ("isTrigger") and local position ("pos=X,Y");
+        // "only": the object holds only the listed components (GetComponent adds none).
         internal static GameObject BlankPrefab(string path)
         {
             var root = new GameObject(Path.GetFileName(path), true) { blank = true };
@@ -171,6 +173,17 @@ namespace UnityEngine
                     if (parts[i].StartsWith("tag="))
                     {
                         t.gameObject.tag = parts[i].Substring(4);
+                        continue;
+                    }
+                    if (parts[i].StartsWith("pos="))
+                    {
+                        string[] xy = parts[i].Substring(4).Split(',');
+                        t.localPosition = new Vector3(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture), 0);
+                        continue;
+                    }
+                    if (parts[i] == "only")
+                    {
+                        t.gameObject.listed = true;
                         continue;
                     }
                     if (parts[i] == "isTrigger")

@@ -15,6 +15,8 @@ namespace UnityEngine
         // A placeholder for art the repo lacks (a prefab, its copies and their children):
         // Transform.Find creates missing children and GetComponent<T>() adds missing components.
         internal bool blank;
+        // Marked "only" in a prefab layout: it holds only the components listed, so GetComponent<T>() adds none.
+        internal bool listed;
         // Loaded from Resources and not in the scene: no lifecycle, not found by GameObject.Find.
         internal bool isAsset;
         // Marked by DontDestroyOnLoad (on a root).
@@ -101,7 +103,7 @@ namespace UnityEngine
 
         public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
 
-        public Component GetComponent(Type type) => GetComponent(type, blank);
+        public Component GetComponent(Type type) => GetComponent(type, blank && !listed);
 
         internal Component GetComponent(Type type, bool addWhenMissing)
         {

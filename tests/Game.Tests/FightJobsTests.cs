@@ -351,4 +351,62 @@ public class FightJobsTests
             lock (alice.Server.Sync) Assert.True(Fighter(alice, room, "Bob").Left);
         }
     }
+
+    [Fact]
+    public void ExpressionButton_RingTauntsWithAnEquippedFace()
+    {
+        using (var run = new GameRun("alice"))
+        {
+            ToHall(run, "Alice");
+            lock (run.Server.Sync) run.Server.Accounts["alice"].FaceCfg[0] = 1;   // slot 1: the face 微笑
+            var room = StartFight(new[] { run }, new[] { "Alice" }, 1);
+            run.Do("click " + Hud + "/ExpressionBtn(Clone)");
+            Assert.True(run.WaitFor("Canvas", "ERound"), run.Tree("Canvas"));
+            var me = Fighter(run, room, "Alice");
+            Assert.True(run.WaitUntil(() =>                                                 // pressed again until the slots (6405) have come
+            {
+                run.Do("click Canvas/NormalLayer/ExpressRound/ExpressRound(Clone)/ERound/Express_1");
+                lock (run.Server.Sync) return me.Taunt == 1;
+            }, 5));
+            Assert.True(run.WaitUntil(() => !run.Tree("Canvas").Contains("ERound"), 1), run.Tree("Canvas"));
+        }
+    }
+
+    [Fact]
+    public void RoomInfo_JoinsTheVoiceChannel_TogglesMuteMicAndSpeaker()
+    {
+        using (var run = new GameRun("alice"))
+        {
+            EnterFight(run, "Alice", 1);
+            Assert.Contains("ToggleMic Toggle=off", run.Tree(Hud));
+            run.Do("click " + Hud + "/ToggleMic");
+            run.Do("click " + Hud + "/ToggleSpkr");
+            Assert.Contains("ToggleMic Toggle=on", run.Tree(Hud));
+            Assert.Contains("ToggleSpkr Toggle=on", run.Tree(Hud));
+        }
+    }
+
+    [Fact]
+    public void GameOver_AddFriendFromARow_PlayAgainOpensTheTeamPanel()
+    {
+        using (var alice = new GameRun("alice"))
+        using (var bob = new GameRun("bob", alice.Server))
+        {
+            ToHall(alice, "Alice");
+            ToHall(bob, "Bob");
+            var room = StartFight(new[] { alice, bob }, new[] { "Alice", "Bob" }, 0);
+            lock (alice.Server.Sync) room.LeftTime = 1;
+            const string page = "Canvas/NormalLayer/GameOverPage/GameOverPage(Clone)";
+            Assert.True(alice.WaitFor(page, "First", 3));
+            foreach (string next in new[] { "First", "Second", "Third" })
+                alice.Do("click " + page + "/" + next);
+            alice.Do("wait 2.6");                                                                   // the reward box opens
+            alice.Do("click " + page + "/Fourth");
+            alice.Do("click " + page + "/Fifth/Floor/Bg/ScrollView/Viewport/Content/Cell(Clone)/Operate/AddFriend");   // Bob's row: Alice's own has none
+            Assert.True(alice.WaitUntil(() => { lock (alice.Server.Sync) return alice.Server.Accounts["bob"].Applies.Contains(alice.Server.Accounts["alice"].Dbid); }, 2));
+            alice.Do("click " + page + "/Fifth/Btn1");
+            Assert.True(alice.WaitFor("Canvas", "TeamPanel"), alice.Tree("Canvas"));
+            Assert.Contains("HallUI", alice.Tree("Canvas"));
+        }
+    }
 }
