@@ -1,6 +1,7 @@
 // Stand-in for Unity's assets and Resources: text assets read from 004_XLua/Resources, everything else a blank named placeholder.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Text;
@@ -153,7 +154,8 @@ namespace UnityEngine
 
         // A blank prefab; where 004_XLua/Resources/<path>.prefab is there, it lists the prefab's children
         // ("child/path Type Type ...", "." the root, %20 a space in a name) and the components they hold, as the prefab would,
-        // with the object's tag ("tag=NAME"), trigger colliders ("isTrigger") and "exact" among the types: that object holds no others.
+        // with the object's tag ("tag=NAME"), trigger colliders ("isTrigger"), local position ("pos=X,Y")
+        // and "exact" among the types: that object holds no others.
         internal static GameObject BlankPrefab(string path)
         {
             var root = new GameObject(Path.GetFileName(path), true) { blank = true };
@@ -167,10 +169,16 @@ namespace UnityEngine
                 Transform t = parts[0] == "." ? root.transform : root.transform.FindChildPath(parts[0].Replace("%20", " "), true); // %20: a space in a name
                 for (int i = 1; i < parts.Length; i++)
                 {
-                    // "tag=NAME" tags the object; "isTrigger" makes its colliders triggers; "exact" ends its component list.
+                    // "tag=NAME" tags the object; "pos=X,Y" places it; "isTrigger" makes its colliders triggers; "exact" ends its component list.
                     if (parts[i].StartsWith("tag="))
                     {
                         t.gameObject.tag = parts[i].Substring(4);
+                        continue;
+                    }
+                    if (parts[i].StartsWith("pos="))
+                    {
+                        string[] xy = parts[i].Substring(4).Split(',');
+                        t.localPosition = new Vector3(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture), 0);
                         continue;
                     }
                     if (parts[i] == "isTrigger")
