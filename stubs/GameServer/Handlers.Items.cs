@@ -403,6 +403,12 @@ namespace GameServer
             return a.Items.TryGetValue(item, out cell) ? cell.item_num : 0;
         }
 
+        /// <summary>The server's own gift to an online player (an event's present): into the bag as any reward.</summary>
+        public void Gift(Account a, int item, int num)
+        {
+            GiveItem(SessionOf(a), a, item, num);
+        }
+
         /// <summary>Adds to the bag (6202 op 1 new, 2 more); item 1 is money.</summary>
         void GiveItem(Session s, Account a, int item, int num)
         {

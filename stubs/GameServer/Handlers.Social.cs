@@ -209,6 +209,23 @@ namespace GameServer
             }
         }
 
+        /// <summary>An achievement becomes done (its progress reached on the server): the player online gets the data again (5705).</summary>
+        public void AchieveDone(Account a, int achieveId)
+        {
+            ACHIEVE_INFO_PROTO info = a.Achievements.Find(x => x.achieve_id == achieveId);
+            if (info == null)
+            {
+                info = new ACHIEVE_INFO_PROTO { achieve_id = achieveId };
+                a.Achievements.Add(info);
+            }
+            info.is_done = 1;
+            Session s = SessionOf(a);
+            if (s != null)
+            {
+                Send(s, 5705, AchieveData(a));
+            }
+        }
+
         Account FindByNameOrId(string nameOrId)
         {
             nameOrId = (nameOrId ?? "").Trim();

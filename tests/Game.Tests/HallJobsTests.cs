@@ -254,6 +254,33 @@ public class HallJobsTests
         }
     }
 
+    const string Buttons = "Canvas/SceneLayer/HallUI(Clone)/Buttons/";
+
+    [Fact]
+    public void RedDots_ExpressionAndAchievement_LightOnNews_GoOutWhenDealtWith()
+    {
+        using (var alice = Enter("alice", "Alice"))
+        {
+            // A gift of the pieces that unlock an action lights Expression; unlocking it puts the dot out.
+            lock (alice.Server.Sync) alice.Server.Gift(alice.Server.Accounts["alice"], 4002, 1);
+            Assert.True(alice.WaitFor(Buttons + "Expression", "RedPoint(Clone)"), alice.Tree(Buttons));
+            alice.Do("click " + Buttons + "Expression");
+            string express = "Canvas/NormalLayer/Expression/Expression(Clone)/";
+            Assert.True(alice.WaitFor(express + "RightFloor/Unlock", "解锁"), alice.Tree("Canvas"));
+            alice.Do("click " + express + "RightFloor/Unlock");
+            Assert.True(alice.WaitUntil(() => !alice.Tree(Buttons + "Expression").Contains("RedPoint(Clone)")), alice.Tree(Buttons));
+
+            // An achievement done on the server lights Achievement; claiming its reward puts the dot out.
+            lock (alice.Server.Sync) alice.Server.AchieveDone(alice.Server.Accounts["alice"], 101);
+            Assert.True(alice.WaitFor(Buttons + "Achievement", "RedPoint(Clone)"), alice.Tree(Buttons));
+            alice.Do("click " + Buttons + "Achievement");
+            string panel = "Canvas/NormalLayer/AchievementPanel/AchievementPanel(Clone)/";
+            Assert.True(alice.WaitFor(panel + "ScrollBg", "初战告捷"), alice.Tree("Canvas"));
+            alice.Do("click " + panel + "ScrollBg/Scroll View/List/AchievementItem_0/GetBtn");
+            Assert.True(alice.WaitUntil(() => !alice.Tree(Buttons + "Achievement").Contains("RedPoint(Clone)")), alice.Tree(Buttons));
+        }
+    }
+
     [Fact]
     public void ServerMusic_PlaysTheChosenPiece_NotWhileBgmMainIsOpen()
     {
