@@ -7,11 +7,12 @@ using Xunit;
 /// <summary>The hall (notes/jobs.md B12-B17): walking and meeting players, lines, world chat, server texts and red dots, server music.</summary>
 public class HallJobsTests
 {
-    // Signs in a new account, creates its role through the CreateRole screen and waits for the hall.
-    static GameRun Enter(string account, string name, GameServer.Server server = null)
+    // Signs in a new account, creates its role through the CreateRole screen and waits for the hall; seed (under the server's lock) runs before the role.
+    static GameRun Enter(string account, string name, GameServer.Server server = null, Action<GameServer.Account> seed = null)
     {
         var run = new GameRun(account, server);
         Assert.True(run.WaitFor("Canvas", "CreateRole"));
+        if (seed != null) lock (run.Server.Sync) seed(run.Server.Accounts[account]);
         run.Do("type Canvas/NormalLayer/CreateRole/CreateRole(Clone)/PanelBg/InputField " + name);
         run.Do("click Canvas/NormalLayer/CreateRole/CreateRole(Clone)/Button");
         Assert.True(run.WaitFor("Canvas", "Text=\"" + name + "\""));
@@ -257,7 +258,7 @@ public class HallJobsTests
     const string Buttons = "Canvas/SceneLayer/HallUI(Clone)/Buttons/";
 
     [Fact]
-    public void RedDots_ExpressionAndAchievement_LightOnNews_GoOutWhenDealtWith()
+    public void RedDots_ExpressionAchievementFlag_LightOnNews_GoOutWhenDealtWith()
     {
         using (var alice = Enter("alice", "Alice"))
         {
@@ -278,6 +279,31 @@ public class HallJobsTests
             Assert.True(alice.WaitFor(panel + "ScrollBg", "初战告捷"), alice.Tree("Canvas"));
             alice.Do("click " + panel + "ScrollBg/Scroll View/List/AchievementItem_0/GetBtn");
             Assert.True(alice.WaitUntil(() => !alice.Tree(Buttons + "Achievement").Contains("RedPoint(Clone)")), alice.Tree(Buttons));
+
+            // A friend's gift fills Alice's box: it opens for her (5913) and lights Flag; her own flag's box page puts it out.
+            using (var bob = Enter("bob", "Bob", alice.Server, b =>
+            {
+                GameServer.Account a = alice.Server.Accounts["alice"];
+                a.Friends.Add(b.Dbid);
+                b.Friends.Add(a.Dbid);
+                a.BoxNum = 1;
+                a.BoxPower = 80;
+            }))
+            {
+                bob.Do("click " + Buttons + "Friend");
+                string row = "Canvas/NormalLayer/FriendPanel/FriendPanel(Clone)/ScrollBg/Scroll View/List/FriendItem_0/";
+                Assert.True(bob.WaitFor(row, "Text=\"Alice\""), bob.Tree("Canvas"));
+                bob.Do("click " + row + "FlagBtn");
+                string flag = "Canvas/NormalLayer/Flag/Flag(Clone)/";
+                Assert.True(bob.WaitFor(flag + "MidFloor/Mid2/Chassis/Count", "Text=\"1\""), bob.Tree("Canvas"));
+                bob.Do("click " + flag + "MidFloor/Mid2/Chassis/Gift");
+                Assert.True(alice.WaitFor(Buttons + "Flag", "RedPoint(Clone)"), alice.Tree(Buttons));
+                alice.Do("click " + Buttons + "Flag");
+                Assert.True(alice.WaitFor("Canvas", "Flag(Clone)"), alice.Tree("Canvas"));
+                alice.Do("wait 0.3");
+                alice.Do("click " + flag + "ButtonGroup/Btn2");
+                Assert.True(alice.WaitUntil(() => !alice.Tree(Buttons + "Flag").Contains("RedPoint(Clone)")), alice.Tree(Buttons));
+            }
         }
     }
 
