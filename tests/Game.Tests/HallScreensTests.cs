@@ -62,6 +62,12 @@ public class HallScreensTests
             HallButton(run, "Lottery");
             Assert.True(run.WaitFor("Canvas", "Item_5"), run.Tree("Canvas"));
             Assert.Contains("Text=\"3\"", run.Tree("Canvas"));
+            lock (run.Server.Sync)
+            {
+                // The draw is random; with no ticket (row 5) in the pool it cannot give the ticket back.
+                List<int> pool = run.Server.Accounts["lucky"].PrizePool;
+                for (int i = 0; i < pool.Count; i++) if (pool[i] == 5) pool[i] = 1;
+            }
             run.Do("click " + PathOf(run, lottery) + "/DrawBtn");
             Assert.True(run.WaitFor("SpanCanvas", "AwardGroup"), run.Tree("SpanCanvas"));
             lock (run.Server.Sync)

@@ -126,8 +126,8 @@ public class StartJobsTests
                 // Its confirm reconnects and goes back to GameLogin, which signs in again and so kicks the second one.
                 run.Do("click " + Tip + "Sure");
                 Assert.True(Sees(run, "GameLogin"), run.Tree());
-                run.Do("wait 2");
-                Assert.True(second.WaitFor("Canvas", "您的账户已在其他设备登陆"), second.Tree());
+                // Both keep running frames until the first one's new sign-in has kicked the second.
+                Assert.True(second.WaitUntil(() => { run.Do("wait 0.1"); return second.Tree("Canvas").Contains("您的账户已在其他设备登陆"); }), second.Tree());
             }
         }
     }
