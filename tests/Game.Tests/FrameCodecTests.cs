@@ -46,6 +46,8 @@ public class FrameCodecTests : IClassFixture<FrameCodecTests.Link>
             listener.Start();
             Net.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port, null);
             Server = listener.AcceptSocket();
+            // On a loaded machine the connect callback may come after Connect has stopped waiting.
+            for (int i = 0; i < 500 && Net.GetState() != ENUM_SOCKET_STATE.CONNECTED; i++) Thread.Sleep(10);
         }
 
         /// <summary>Runs the client's parse loop until the work list holds n packets (or a second has passed).</summary>
