@@ -18,6 +18,8 @@ public class UiRulesTests : System.IDisposable
     public UiRulesTests()
     {
         Application.logMessageReceived += OnLog;
+        // Should anything here start the network, the game's server list points at this machine.
+        PlayerPrefs.SetString("CUSTOM_NET_IP", "127.0.0.1:1#");
         // The layers live under "Canvas"; a scene load elsewhere may have destroyed an earlier one.
         if (GameObject.Find("Canvas") == null)
         {
