@@ -265,7 +265,7 @@ public class TeamJobsTests
             OpenTeam(alice);
             Invite(alice, bob, "Member_2", "Bob");
             Assert.Contains("MatchingBtn", alice.Tree(Ready));
-            Assert.DoesNotContain("MatchingBtn", bob.Tree(Ready));
+            Assert.True(bob.WaitUntil(() => !bob.Tree(Ready).Contains("MatchingBtn")), bob.Tree(Ready));
 
             // Bob's kick of Alice is refused without a question.
             bob.Do("click " + Ready + "Member_0/NameNode/MenuBtn");
