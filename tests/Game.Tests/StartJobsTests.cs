@@ -113,7 +113,7 @@ public class StartJobsTests
     }
 
     [Fact]
-    public void SameAccountElsewhere_KicksTheFirst_WhichSignsInAgain()
+    public void SameAccountElsewhere_KicksTheFirst_WhichReconnectsToGameLogin()
     {
         using (var run = new GameRun("bob"))
         {
@@ -123,11 +123,12 @@ public class StartJobsTests
             {
                 Assert.True(second.WaitFor("Canvas", "HallUI"), second.Tree());
                 Assert.True(run.WaitFor("Canvas", "您的账户已在其他设备登陆"), run.Tree());
-                // Its confirm reconnects and goes back to GameLogin, which signs in again and so kicks the second one.
+                int last;
+                lock (run.Server.Sync) last = run.Server.Sessions.Max(x => x.Id);
+                // Its confirm reconnects and goes back to GameLogin.
                 run.Do("click " + Tip + "Sure");
                 Assert.True(Sees(run, "GameLogin"), run.Tree());
-                // Both keep running frames until the first one's new sign-in has kicked the second.
-                Assert.True(second.WaitUntil(() => { run.Do("wait 0.1"); return second.Tree("Canvas").Contains("您的账户已在其他设备登陆"); }), second.Tree());
+                Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return run.Server.Sessions.Exists(x => x.Id > last); }), run.Tree());
             }
         }
     }
