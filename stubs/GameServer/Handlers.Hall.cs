@@ -68,9 +68,6 @@ namespace GameServer
                         SendChat(s, chat);
                     }
                     return true;
-                case 5500: // friends belong to Handlers.Social.cs; here only what a tap in the hall needs
-                case 5501:
-                    return HandleSocial(s, id, body) || a != null && HallRelation(s, a, id, body);
                 default:
                     return false;
             }
@@ -223,46 +220,6 @@ namespace GameServer
                 return nearLines.TryGetValue(c, out line) && line == a.Line;
             }
             return c.chat_type >= 2 || c.target_id == a.Dbid || c.player_id == a.Dbid;
-        }
-
-        /// <summary>Add (5500: the other gets 5503) and shield (5501 deal 3: 5507) from the hall's player menu.</summary>
-        bool HallRelation(Session s, Account a, ushort id, byte[] body)
-        {
-            if (id == 5500)
-            {
-                string key = Proto.From<LOGIC_CS_APPLY_FRIEND_PROTO>(body).name_or_id;
-                Account target = null;
-                foreach (Account p in Accounts.Values)
-                {
-                    if (p != a && p.HasRole && (p.Name == key || p.Dbid.ToString() == key))
-                    {
-                        target = p;
-                    }
-                }
-                if (target != null && !target.Applies.Contains(a.Dbid) && !target.Friends.Contains(a.Dbid))
-                {
-                    target.Applies.Add(a.Dbid);
-                    Session ts = SessionOf(target);
-                    if (ts != null)
-                    {
-                        Send(ts, 5503, new LOGIC_SC_NEW_APPLY_PROTO { player_info = PlayerInfo(a) });
-                    }
-                }
-                return true;
-            }
-            LOGIC_CS_DEAL_RELATION_PROTO deal = Proto.From<LOGIC_CS_DEAL_RELATION_PROTO>(body);
-            Account other = FindByDbid(deal.player_id);
-            if (deal.deal_type != 3 || other == null)
-            {
-                return false;
-            }
-            if (!a.Black.Contains(other.Dbid))
-            {
-                a.Black.Add(other.Dbid);
-            }
-            a.Friends.Remove(other.Dbid);
-            Send(s, 5507, new LOGIC_SC_ADD_BLACK_RET_PROTO { player_info = PlayerInfo(other) });
-            return true;
         }
     }
 }

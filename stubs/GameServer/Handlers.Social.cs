@@ -370,32 +370,18 @@ namespace GameServer
             };
             LOGIC_SC_GET_CHAT_MSG_PROTO msg = new LOGIC_SC_GET_CHAT_MSG_PROTO();
             msg.chat_info.Add(line);
-            if (req.chat_type < 2)
+            // Private (the hall's handlers keep the channels): to a friend who has not shielded the sender; the sender sees it come back.
+            Account p = FindByDbid(req.target_id);
+            if (p == null || !a.Friends.Contains(p.Dbid) || p.Black.Contains(a.Dbid))
             {
-                // Private: to a friend who has not shielded the sender; the sender sees it come back.
-                Account p = FindByDbid(req.target_id);
-                if (p == null || !a.Friends.Contains(p.Dbid) || p.Black.Contains(a.Dbid))
-                {
-                    return;
-                }
-                Chat.Add(line);
-                Send(s, 5602, msg);
-                Session ps = SessionOf(p);
-                if (ps != null)
-                {
-                    Send(ps, 5602, msg);
-                }
                 return;
             }
-            // A channel: every player in the hall (neighbours: on the same line) who has not shielded the sender.
             Chat.Add(line);
-            foreach (Session other in Sessions.ToArray())
+            Send(s, 5602, msg);
+            Session ps = SessionOf(p);
+            if (ps != null)
             {
-                Account p = other.Account;
-                if (p != null && p.HasRole && !p.Black.Contains(a.Dbid) && (req.chat_type != 5 || p.Line == a.Line))
-                {
-                    Send(other, 5602, msg);
-                }
+                Send(ps, 5602, msg);
             }
         }
 

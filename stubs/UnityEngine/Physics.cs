@@ -32,24 +32,6 @@ namespace UnityEngine
         }
     }
 
-    public class BoxCollider : Collider
-    {
-        public Vector3 size { get; set; } = Vector3.one;
-        public Vector3 center { get; set; }
-
-        internal override Vector3 worldCenter => transform.TransformPoint(center);
-
-        internal override float boundingRadius => Vector3.Scale(size * 0.5f, transform.lossyScale).magnitude;
-
-        // Nearest point of the box to a world point.
-        internal Vector3 ClosestPoint(Vector3 world)
-        {
-            Vector3 p = transform.InverseTransformPoint(world) - center, h = size * 0.5f;
-            p = new Vector3(Mathf.Clamp(p.x, -h.x, h.x), Mathf.Clamp(p.y, -h.y, h.y), Mathf.Clamp(p.z, -h.z, h.z));
-            return transform.TransformPoint(p + center);
-        }
-    }
-
     public struct RaycastHit
     {
         internal Collider m_collider;
@@ -97,29 +79,6 @@ namespace UnityEngine
                 if (t < 0) t = -b + (float)Math.Sqrt(disc);
                 return t < 0 ? -1 : t;
             }
-            if (c is BoxCollider box)
-            {
-                // Slab test in the box's local space (a point and a second point give the local direction).
-                Vector3 o = box.transform.InverseTransformPoint(ray.origin) - box.center;
-                Vector3 d = box.transform.InverseTransformPoint(ray.origin + ray.direction) - box.center - o;
-                Vector3 h = box.size * 0.5f;
-                float tMin = float.NegativeInfinity, tMax = float.PositiveInfinity;
-                for (int i = 0; i < 3; i++)
-                {
-                    float oi = i == 0 ? o.x : i == 1 ? o.y : o.z, di = i == 0 ? d.x : i == 1 ? d.y : d.z, hi = i == 0 ? h.x : i == 1 ? h.y : h.z;
-                    if (Math.Abs(di) < 1e-9f)
-                    {
-                        if (oi < -hi || oi > hi) return -1;
-                        continue;
-                    }
-                    float t1 = (-hi - oi) / di, t2 = (hi - oi) / di;
-                    tMin = Math.Max(tMin, Math.Min(t1, t2));
-                    tMax = Math.Min(tMax, Math.Max(t1, t2));
-                }
-                if (tMax < Math.Max(tMin, 0)) return -1;
-                // Local parameter equals world distance, since the local direction came from a unit world step.
-                return tMin >= 0 ? tMin : tMax;
-            }
             return -1;
         }
 
@@ -134,26 +93,8 @@ namespace UnityEngine
 
         static bool Overlap(Collider a, Collider b)
         {
-            if (a is BoxCollider && b is SphereCollider) return Overlap(b, a);
-            if (a is SphereCollider sa)
-            {
-                if (b is SphereCollider sb)
-                    return Vector3.Distance(sa.worldCenter, sb.worldCenter) <= sa.boundingRadius + sb.boundingRadius;
-                if (b is BoxCollider bb)
-                    return Vector3.Distance(bb.ClosestPoint(sa.worldCenter), sa.worldCenter) <= sa.boundingRadius;
-            }
-            if (a is BoxCollider ba && b is BoxCollider bx)
-            {
-                // Alternating nearest points meet when the two boxes share a point.
-                Vector3 p = bx.worldCenter;
-                for (int k = 0; k < 8; k++)
-                {
-                    Vector3 pa = ba.ClosestPoint(p);
-                    p = bx.ClosestPoint(pa);
-                    if (Vector3.Distance(pa, p) < 1e-4f) return true;
-                }
-            }
-            return false;
+            return a is SphereCollider sa && b is SphereCollider sb
+                && Vector3.Distance(sa.worldCenter, sb.worldCenter) <= sa.boundingRadius + sb.boundingRadius;
         }
 
         static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
