@@ -19,12 +19,12 @@ namespace GameServer
             Account a = s.Account;
             switch (id)
             {
-                case 5100: // a move in the hall: the others on the line see it
+                case 5100: // a move in the hall (hundredths of a unit): the others on the line see it
                     if (a != null && hall.Contains(s))
                     {
                         LOGIC_CS_MOVE2_PROTO move = Proto.From<LOGIC_CS_MOVE2_PROTO>(body);
-                        a.HallX = move.x;
-                        a.HallY = move.y;
+                        a.HallX = move.x / 20; // the hall grid's cells are 0.2 units
+                        a.HallY = move.y / 20;
                         foreach (Session o in HallMates(s))
                         {
                             Send(o, 5103, new LOGIC_SC_MOVE2_PROTO

@@ -1,0 +1,69 @@
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Loader;
+using Xunit;
+
+/// <summary>The server stand-in's hall, team and task answers as the game reads them (issue 14: items 1-4, 17), with two or three players.</summary>
+public class ServerHallTeamTests
+{
+    const string Hall = "Canvas/SceneLayer/HallUI(Clone)/Buttons/";
+    const string Menu = "Canvas/InfoLayer/FriendMeun/FriendMenu(Clone)";
+    const string Panel = "Canvas/NormalLayer/TeamPanel/TeamPanel(Clone)/";
+    const string Ready = Panel + "ReadyPage/";
+    const string Tips = "Canvas/InfoLayer/TeamTips/TeamTips(Clone)/";
+    const string Matching = "Canvas/InfoLayer/PanelMatching/PanelMatching(Clone)/MaskingOut/Bg/";
+
+    // Signs in a new account, creates its role through the CreateRole screen and waits in the hall.
+    static GameRun Enter(string account, string name, GameServer.Server server = null)
+    {
+        var run = new GameRun(account, server);
+        Assert.True(run.WaitFor("Canvas", "CreateRole"));
+        run.Do("type Canvas/NormalLayer/CreateRole/CreateRole(Clone)/PanelBg/InputField " + name);
+        run.Do("click Canvas/NormalLayer/CreateRole/CreateRole(Clone)/Button");
+        Assert.True(run.WaitFor("Canvas", "Text=\"" + name + "\""));
+        return run;
+    }
+
+    // The player quits; Unity then destroys every object, and the game's NetworkManager closes its connection (OnDestroy).
+    static void Quit(GameRun run)
+    {
+        run.Do("quit");
+        var context = (AssemblyLoadContext)typeof(GameRun).GetField("context", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(run);
+        System.Type type = context.Assemblies.First(a => a.GetName().Name == "Game").GetType("NetworkManager");
+        object manager = type.GetProperty("instance", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy).GetValue(null);
+        type.GetMethod("OnDestroy", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(manager, null);
+    }
+
+    // Where a hero stands on a player's screen (x, z), by entity id: the game's EntityManager in that run.
+    static float[] HeroAt(GameRun run, uint entityId)
+    {
+        var context = (AssemblyLoadContext)typeof(GameRun).GetField("context", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(run);
+        System.Type type = context.Assemblies.First(a => a.GetName().Name == "Game").GetType("EntityManager");
+        object manager = type.GetProperty("instance", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy).GetValue(null);
+        dynamic pos = ((dynamic)type.GetMethod("GetEntity").Invoke(manager, new object[] { entityId })).m_root.position;
+        return new float[] { pos.x, pos.z };
+    }
+
+    [Fact]
+    public void LateEntrant_SeesAndTapsAHeroThatWalked()
+    {
+        using (var alice = Enter("alice", "Alice"))
+        {
+            alice.Do("key D 1");
+            alice.Do("wait 0.5");
+            uint hero;
+            lock (alice.Server.Sync) hero = alice.Server.SessionOf(alice.Server.Accounts["alice"]).EntityId;
+            float[] at = HeroAt(alice, hero);
+            using (var bob = Enter("bob", "Bob", alice.Server))
+            {
+                Assert.True(bob.WaitFor(null, "Name Text=\"Alice\""));
+                float[] seen = HeroAt(bob, hero);
+                Assert.InRange(seen[0], at[0] - 0.3f, at[0] + 0.3f);
+                Assert.InRange(seen[1], at[1] - 0.3f, at[1] + 0.3f);
+                bob.Do("wait 0.1");
+                bob.Do("tap CiLang1_Low(Clone)");
+                Assert.True(bob.WaitFor(Menu, "个人信息"), bob.Tree("Canvas/InfoLayer"));
+            }
+        }
+    }
+}
