@@ -22,8 +22,9 @@ namespace GameServer
         public string Desc = "";
         public string Setting = "";
         public int Line = 1;
-        public int HallX;
-        public int HallY;
+        /// <summary>The hero's cell on the hall's 100x100 grid (5101 x/y); a new role starts in the middle.</summary>
+        public int HallX = 50;
+        public int HallY = 50;
         /// <summary>A fight room to return to (1001.fightid), 0 when none.</summary>
         public int FightId;
 

@@ -66,4 +66,22 @@ public class ServerHallTeamTests
             }
         }
     }
+
+    [Fact]
+    public void NewHero_WalksLeftAndDown()
+    {
+        using (var run = Enter("alice", "Alice"))
+        {
+            int x, y;
+            lock (run.Server.Sync) { x = run.Server.Accounts["alice"].HallX; y = run.Server.Accounts["alice"].HallY; }
+            run.Do("key A 0.5");
+            run.Do("key S 0.5");
+            run.Do("wait 0.3");
+            lock (run.Server.Sync)
+            {
+                Assert.True(run.Server.Accounts["alice"].HallX < x);
+                Assert.True(run.Server.Accounts["alice"].HallY < y);
+            }
+        }
+    }
 }
