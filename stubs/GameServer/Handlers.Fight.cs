@@ -126,6 +126,7 @@ namespace GameServer
             {
                 room.Fighters.Add(NewFighter(room, s, s.Account, s.Account.Model, s.Account.Name, camp++));
                 s.Account.FightId = room.Id;
+                HallPropUpdate(s.Account); // the others in his hall see him in a fight
             }
             for (int i = 0; i < bots; i++)
             {
@@ -382,6 +383,7 @@ namespace GameServer
                     if (me.Account != null)
                     {
                         me.Account.FightId = 0;
+                        HallPropUpdate(me.Account);
                     }
                     ToOthers(room, me, 15004, new FIGHT_SC_ENTITY_EXIT_PROTO { entityID = me.EntityId });
                     CheckEnd(room);
@@ -652,6 +654,7 @@ namespace GameServer
                 if (f.Account != null)
                 {
                     f.Account.FightId = 0;
+                    HallPropUpdate(f.Account);
                 }
                 if (f.Session == null || f.Left)
                 {

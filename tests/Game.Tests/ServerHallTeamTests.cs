@@ -84,4 +84,26 @@ public class ServerHallTeamTests
             }
         }
     }
+
+    [Fact]
+    public void FightingPlayer_ShowsInGameInTheOthersHall_UntilTheFightEnds()
+    {
+        using (var alice = Enter("alice", "Alice"))
+        using (var bob = Enter("bob", "Bob", alice.Server))
+        {
+            lock (alice.Server.Sync)
+            {
+                alice.Server.MatchWait = 0.5;
+                alice.Server.FightSeconds = 5;
+            }
+            Assert.True(alice.WaitFor(null, "Name Text=\"Bob\""));
+            bob.Do("click " + Hall + "Matching");
+            Assert.True(bob.WaitFor(Ready, "AloneMode"));
+            bob.Do("click " + Ready + "MatchingBtn");
+            Assert.True(bob.WaitFor("ControlCanvas", "TimeLeftText"));
+            Assert.True(alice.WaitFor(null, "InGame"));
+            Assert.True(bob.WaitFor("Canvas", "GameOverPage"), bob.Tree("Canvas"));
+            Assert.True(alice.WaitUntil(() => !alice.Tree().Contains("InGame")));
+        }
+    }
 }
