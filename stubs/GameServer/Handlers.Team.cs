@@ -123,12 +123,7 @@ namespace GameServer
                 case 5205: // refuse the match found: it breaks up, its players are told to match again
                     if (a != null)
                     {
-                        Match m = MatchOf(a);
-                        if (m != null)
-                        {
-                            Matches.Remove(m);
-                            SendAll(m.Players, 5206, new MATCHING_SC_REMATCHING_PROTO());
-                        }
+                        RefuseMatch(a);
                     }
                     return true;
                 case 5304: // players one may invite: those online on the same hall line, not in one's team
@@ -223,7 +218,7 @@ namespace GameServer
 
         void SendAll(List<Account> players, ushort id, object msg)
         {
-            foreach (Account p in players)
+            foreach (Account p in players.ToArray())
             {
                 Session ps = SessionOf(p);
                 if (ps != null)
@@ -310,6 +305,16 @@ namespace GameServer
             {
                 Matches.Remove(m);
                 SendAll(m.Players, 5215, new MATCHING_SC_STOP_MATCH_PROTO());
+            }
+        }
+
+        void RefuseMatch(Account a)
+        {
+            Match m = MatchOf(a);
+            if (m != null)
+            {
+                Matches.Remove(m);
+                SendAll(m.Players, 5206, new MATCHING_SC_REMATCHING_PROTO());
             }
         }
 

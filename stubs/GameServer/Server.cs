@@ -156,6 +156,12 @@ namespace GameServer
         {
             s.Closed = true;
             HallLeave(s);
+            if (s.Account != null) // he leaves the match found, the queue and the team as if he had refused or quit them
+            {
+                RefuseMatch(s.Account);
+                StopMatching(s.Account);
+                LeaveTeam(s.Account);
+            }
             s.Account = null;
             Sessions.Remove(s);
             try

@@ -106,4 +106,36 @@ public class ServerHallTeamTests
             Assert.True(alice.WaitUntil(() => !alice.Tree().Contains("InGame")));
         }
     }
+
+    [Fact]
+    public void Quitter_LeavesTheMatchFoundAndTheTeam()
+    {
+        using (var alice = Enter("alice", "Alice"))
+        using (var bob = Enter("bob", "Bob", alice.Server))
+        {
+            lock (alice.Server.Sync) alice.Server.MatchWait = 0;
+            alice.Do("click " + Hall + "Matching");
+            Assert.True(alice.WaitFor("Canvas", "ModeBtn_2"));
+            alice.Do("click " + Panel + "ModeBtn_2");
+            Assert.True(alice.WaitFor(Ready, "RoomFlag"));
+            alice.Do("click " + Ready + "Member_0/InvitationBtn");
+            alice.Do("click " + Panel + "InvitationPage/TypeBtn_0");
+            alice.Do("click " + Panel + "InvitationPage/TypeBtn_2");
+            Assert.True(alice.WaitFor(Panel + "InvitationPage", "Text=\"Bob\""));
+            alice.Do("click " + Panel + "InvitationPage/Scroll View/List/InvivationFriendItem_0/InvivationBtn");
+            Assert.True(bob.WaitFor("Canvas/InfoLayer", "ConfrimBtn"));
+            bob.Do("click " + Tips + "ConfrimBtn");
+            Assert.True(alice.WaitFor(Ready + "Member_0", "Text=\"Bob\""));
+
+            alice.Do("click " + Ready + "MatchingBtn");
+            Assert.True(alice.WaitFor(Matching, "AgreeBtn"));
+            alice.Do("click " + Matching + "AgreeBtn");
+            Assert.True(bob.WaitFor(Matching, "AgreeBtn"));
+            Quit(bob);
+
+            Assert.True(alice.WaitUntil(() => !alice.Tree("Canvas/InfoLayer").Contains("PanelMatching")));
+            Assert.True(alice.WaitFor(Ready + "Member_0", "InvitationBtn"), alice.Tree(Ready));
+            Assert.DoesNotContain("Bob", alice.Tree(Ready));
+        }
+    }
 }
