@@ -17,7 +17,7 @@ namespace GameServer
         public int PrizePoolSize = 6;
         public int PrizeFreshTimes = 3;
         /// <summary>The rewardID of the daily tasks' extra reward.</summary>
-        public int TaskExtraReward = 3;
+        public int TaskExtraReward = 1;
 
         readonly Random itemsRandom = new Random();
         readonly Dictionary<string, List<Dictionary<string, string>>> itemsTables = new Dictionary<string, List<Dictionary<string, string>>>();

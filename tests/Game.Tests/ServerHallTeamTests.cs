@@ -138,4 +138,14 @@ public class ServerHallTeamTests
             Assert.DoesNotContain("Bob", alice.Tree(Ready));
         }
     }
+
+    [Fact]
+    public void DailyTasks_NewPlayer_SeesTheExtraReward()
+    {
+        using (var run = Enter("alice", "Alice"))
+        {
+            run.Do("click " + Hall + "Every");
+            Assert.True(run.WaitFor("Canvas/NormalLayer/EveryPanel/EveryPanel(Clone)/extraAward", "Text=\"100\""), run.Tree("Canvas/NormalLayer"));
+        }
+    }
 }
