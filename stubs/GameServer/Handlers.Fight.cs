@@ -38,6 +38,12 @@ namespace GameServer
         public int[] SlotLevels = new int[8];
         /// <summary>Level buffs chosen (15008).</summary>
         public List<int> Buffs = new List<int>();
+        /// <summary>The level buffs last offered (15007), until one is chosen.</summary>
+        public List<int> BuffOffer = new List<int>();
+        /// <summary>The compound rune stone its rune slots have made, 0 when none: it gives the super skill (slot 30).</summary>
+        public int Compound;
+        /// <summary>The super skill's charge (PLAYER_SUPER_ENERGY).</summary>
+        public int Energy;
         /// <summary>The main weapon's skill, 0 when none.</summary>
         public int Weapon;
         /// <summary>The hero marked for revenge (15402), 0 when none.</summary>
@@ -63,6 +69,18 @@ namespace GameServer
         public int Y;
     }
 
+    /// <summary>A monster of the monster table on the fight map.</summary>
+    public class FightMonster
+    {
+        public uint EntityId;
+        /// <summary>The monster table's id.</summary>
+        public int Monster;
+        public int Hp;
+        /// <summary>Grid cell.</summary>
+        public int X;
+        public int Y;
+    }
+
     public class FightRoom
     {
         public int Id;
@@ -76,6 +94,9 @@ namespace GameServer
         public int NextBullet = 1;
         /// <summary>Bullets in flight: bullet id → its caster.</summary>
         public readonly Dictionary<int, Fighter> Bullets = new Dictionary<int, Fighter>();
+        /// <summary>Bullets in flight: bullet id → the skill that cast it.</summary>
+        public readonly Dictionary<int, int> BulletSkills = new Dictionary<int, int>();
+        public readonly List<FightMonster> Monsters = new List<FightMonster>();
         public readonly List<FightItem> Items = new List<FightItem>();
         /// <summary>Big pis that jump away at the next clock step (15108), once the clients hold them.</summary>
         public readonly List<FightItem> Blown = new List<FightItem>();
@@ -94,15 +115,20 @@ namespace GameServer
         public int PoisonSpeed = 10;
         public int ReliveSeconds = 5;
         public int HeroHp = 1000;
+        /// <summary>The heroes' attack: a skill hits for its row's damage, a percent of it.</summary>
         public int SkillDamage = 250;
+        /// <summary>The heroes' move speed (ROLE_MOVE_SPEED, x1000) before their buffs and runes.</summary>
+        public int MoveSpeed = 5000;
+        /// <summary>The super skill a compound rune gives (skill slot 30), its full charge and its charge a second.</summary>
+        public int SuperSkill = 2001;
+        public int SuperEnergy = 100;
+        public int SuperCharge = 10;
         public int KillPoints = 100;
         /// <summary>The points the cup costs (15102).</summary>
         public int CupPoints = 500;
         /// <summary>Rune slot costs in points (the runeSlot table), by slot.</summary>
         public int[] RuneUnlock = { 0, 200, 400 };
         public int[] RuneBuy = { 100, 150, 200 };
-        /// <summary>The rune stones offered for a bought slot and for a level-up.</summary>
-        public int[] RuneOffer = { 101, 102, 103 };
         /// <summary>The equipment that lies beside the first player's hero: its item id, its equipment id (effect name) and the weapon skill it gives.</summary>
         public int DropItem = 200;
         public string DropEquip = "1";
@@ -136,6 +162,11 @@ namespace GameServer
             {
                 Fighter first = room.Fighters[0];
                 room.Items.Add(new FightItem { EntityId = nextEntity++, Item = DropItem, Type = 8, Effect = DropEquip, Touch = true, X = first.X / 20 + 1, Y = first.Y / 20 });
+            }
+            // The monster table's monsters stand in a row beside the map's centre, off the heroes' line.
+            foreach (Dictionary<string, string> row in ItemsTable("monster"))
+            {
+                room.Monsters.Add(new FightMonster { EntityId = nextEntity++, Monster = ItemsInt(row, "id"), Hp = ItemsInt(row, "hp"), X = MapCentreX / 20 + 10 * room.Monsters.Count, Y = MapCentreY / 20 + 15 });
             }
             Rooms.Add(room);
             FIGHT2_SC_LOAD_SCENE_PROTO load = new FIGHT2_SC_LOAD_SCENE_PROTO();
@@ -223,7 +254,8 @@ namespace GameServer
                 case 15300: // skill use: the cast to all, then its bullet
                     {
                         FIGHT_CS_USE_SKILL_PROTO req = Proto.From<FIGHT_CS_USE_SKILL_PROTO>(body);
-                        if (me.Dead || Array.IndexOf(HeroSkills, req.skillID) < 0)
+                        bool super = req.skillID == SkillAt(me, 30);
+                        if (me.Dead || !Holds(me, req.skillID) || super && me.Energy < SuperEnergy)
                         {
                             Send(s, 15304, new FIGHT_SC_USE_SKILL_PROTO { entityID = me.EntityId, skillID = req.skillID, result = 1 });
                             break;
@@ -240,8 +272,14 @@ namespace GameServer
                             clientParam3 = req.clientParam3,
                             clientParam4 = req.clientParam4,
                         });
+                        if (super)
+                        {
+                            me.Energy = 0;
+                            SendEnergy(me);
+                        }
                         int bullet = room.NextBullet++;
                         room.Bullets[bullet] = me;
+                        room.BulletSkills[bullet] = req.skillID;
                         FIGHT_SC_RELEASE_SKILL_PROTO release = new FIGHT_SC_RELEASE_SKILL_PROTO
                         {
                             entityID = me.EntityId,
@@ -267,10 +305,13 @@ namespace GameServer
                             break;
                         }
                         room.Bullets.Remove(req.bulletID);
+                        int skill;
+                        room.BulletSkills.TryGetValue(req.bulletID, out skill);
+                        room.BulletSkills.Remove(req.bulletID);
                         Fighter target = room.Fighters.Find(x => x.EntityId == req.targetID);
                         if (target != null && !target.Dead && !target.Left && target.Camp != caster.Camp)
                         {
-                            Hit(room, caster, target, SkillDamage);
+                            Hit(room, caster, target, Damage(caster, target, skill));
                         }
                         ToAll(room, 15308, new FIGHT_SC_DESTORY_BULLET_PROTO { bulletID = req.bulletID });
                     }
@@ -295,13 +336,21 @@ namespace GameServer
                         {
                             me.SkillPoints--;
                             me.SlotLevels[index]++;
-                            Send(s, 15303, new FIGHT_SC_SKILL_UPDATE_PROTO { skillID = HeroSkills[index], index = index, count = 1, soltLevel = me.SlotLevels[index] });
+                            Send(s, 15303, new FIGHT_SC_SKILL_UPDATE_PROTO { skillID = SkillAt(me, index), index = index, count = 1, soltLevel = me.SlotLevels[index] });
                             SendProp(room, me, 170, me.SkillPoints); // PLAYER_SKILL_POINT
                         }
                     }
                     break;
-                case 15008: // the level buff chosen
-                    me.Buffs.Add(Proto.From<FIGHT_CS_CHOOSE_LEVEL_BUFF_RET_PROTO>(body).buff);
+                case 15008: // the level buff chosen: what its stone raises goes up (15003)
+                    {
+                        int buff = Proto.From<FIGHT_CS_CHOOSE_LEVEL_BUFF_RET_PROTO>(body).buff;
+                        if (me.BuffOffer.Contains(buff))
+                        {
+                            me.BuffOffer.Clear();
+                            me.Buffs.Add(buff);
+                            SendStats(room, me);
+                        }
+                    }
                     break;
                 case 15202: // unlock a rune slot (1-3)
                     {
@@ -324,7 +373,7 @@ namespace GameServer
                             me.BuyingSlot = slot;
                             SendPoints(room, me);
                             FIGHT_SC_BUY_RUNE_PROTO offer = new FIGHT_SC_BUY_RUNE_PROTO { index = slot };
-                            offer.runeid.AddRange(RuneOffer);
+                            offer.runeid.AddRange(BasicRunes());
                             Send(s, 15206, offer);
                         }
                     }
@@ -332,12 +381,25 @@ namespace GameServer
                 case 15204: // the rune chosen from the offer
                     {
                         int rune = Proto.From<FIGHT_CS_SELECT_RUNE_PROTO>(body).runeid;
-                        if (me.BuyingSlot > 0 && Array.IndexOf(RuneOffer, rune) >= 0)
+                        bool compound = false;
+                        if (me.BuyingSlot > 0 && BasicRunes().Contains(rune))
                         {
                             me.Runes[me.BuyingSlot - 1] = rune;
                             me.BuyingSlot = 0;
+                            if (me.Compound == 0)
+                            {
+                                me.Compound = CompoundOf(me);
+                                compound = me.Compound != 0;
+                            }
+                            SendStats(room, me);
                         }
                         Send(s, 15205, RuneUpdate(me));
+                        if (compound)
+                        {
+                            // The compound stone gives the super skill, charged as the fight goes.
+                            Send(s, 15303, new FIGHT_SC_SKILL_UPDATE_PROTO { skillID = SuperSkill, index = 30, count = 1 });
+                            SendEnergy(me);
+                        }
                     }
                     break;
                 case 15400: // pick up an item: it goes, and its weapon is the hero's
@@ -353,6 +415,7 @@ namespace GameServer
                             weapon.props.Add(Prop(121, 1)); // ROLE_MAIN_WEAPON_LEVEL
                             weapon.props.Add(Prop(118, me.Weapon)); // ROLE_MAIN_WEAPON_ID
                             ToAll(room, 15003, weapon);
+                            Send(s, 15303, new FIGHT_SC_SKILL_UPDATE_PROTO { skillID = me.Weapon, index = 1, count = 1, soltLevel = me.SlotLevels[1] });
                         }
                     }
                     break;
@@ -412,9 +475,13 @@ namespace GameServer
             {
                 Send(s, 15002, ItemEnter(item));
             }
+            foreach (FightMonster m in room.Monsters)
+            {
+                Send(s, 15002, MonsterEnter(m));
+            }
             for (int i = 0; i < HeroSkills.Length; i++)
             {
-                Send(s, 15303, new FIGHT_SC_SKILL_UPDATE_PROTO { skillID = HeroSkills[i], level = 0, index = i, count = 1 });
+                Send(s, 15303, new FIGHT_SC_SKILL_UPDATE_PROTO { skillID = SkillAt(me, i), level = 0, index = i, count = 1 });
             }
             Send(s, 15205, RuneUpdate(me));
             Send(s, 15406, new FIGHT_SC_DS_CNT_INFO_PROTO { cnt = me.Account.DsFightTimes });
@@ -443,7 +510,7 @@ namespace GameServer
             e.props.Add(Prop(4, f.Hp)); // ROLE_HP
             e.props.Add(Prop(5, HeroHp)); // ROLE_MAX_HP
             e.props.Add(Prop(9, f.Camp)); // ROLE_CAMPID
-            e.props.Add(Prop(26, 5000)); // ROLE_MOVE_SPEED, x1000
+            e.props.AddRange(Stats(f));
             e.props.Add(Prop(168, f.Points)); // PLAYER_POINT
             return e;
         }
@@ -452,11 +519,114 @@ namespace GameServer
         {
             FIGHT_SC_ENTITY_ENTER_PROTO e = new FIGHT_SC_ENTITY_ENTER_PROTO { entityID = item.EntityId, x = item.X, y = item.Y, type = 4 }; // EntityType.ITEM
             e.props.Add(Prop(1, item.Item)); // ROLE_MODEL: the item table's id
+            e.props.Add(new FightPBProp { propId = 2, propString = ItemsRow("item", item.Item)["name"] }); // ROLE_NAME
             e.props.Add(Prop(174, item.Type)); // ITEM_F_TYPE
             e.props.Add(new FightPBProp { propId = 176, propString = item.Effect }); // ITEM_EFFECT_NAME
             e.props.Add(Prop(178, 1)); // ITEM_QUALITY
             e.props.Add(Prop(179, item.Touch ? 1 : 0)); // ITEM_TOUCH: taken with the pick-up button
             return e;
+        }
+
+        FIGHT_SC_ENTITY_ENTER_PROTO MonsterEnter(FightMonster m)
+        {
+            FIGHT_SC_ENTITY_ENTER_PROTO e = new FIGHT_SC_ENTITY_ENTER_PROTO { entityID = m.EntityId, x = m.X, y = m.Y, type = 3 }; // EntityType.MONSTER
+            e.props.Add(Prop(1, m.Monster)); // ROLE_MODEL: the monster table's id
+            e.props.Add(Prop(4, m.Hp)); // ROLE_HP
+            e.props.Add(Prop(5, m.Hp)); // ROLE_MAX_HP
+            return e;
+        }
+
+        /// <summary>The skill in a hero's slot: the picked weapon's in slot 1, the super skill in slot 30 once a compound rune is made, else the heroes' own.</summary>
+        int SkillAt(Fighter f, int slot)
+        {
+            if (slot == 1 && f.Weapon != 0)
+            {
+                return f.Weapon;
+            }
+            if (slot == 30)
+            {
+                return f.Compound != 0 ? SuperSkill : 0;
+            }
+            return slot < HeroSkills.Length ? HeroSkills[slot] : 0;
+        }
+
+        bool Holds(Fighter f, int skill)
+        {
+            for (int slot = 0; slot < HeroSkills.Length; slot++)
+            {
+                if (SkillAt(f, slot) == skill)
+                {
+                    return true;
+                }
+            }
+            return skill != 0 && skill == SkillAt(f, 30);
+        }
+
+        /// <summary>A hit: the skill row's damage (a percent of the heroes' attack), raised by the caster's attack and lowered by the target's defence.</summary>
+        int Damage(Fighter by, Fighter target, int skill)
+        {
+            return SkillDamage * ItemsInt(ItemsRow("skill", skill), "damage") / 100 * (100 + Raise(by, "攻击提高")) / (100 + Raise(target, "防御提高"));
+        }
+
+        /// <summary>What a hero's level buffs and rune slots raise, in percent: the runeStone rows whose desc says it, by their value.</summary>
+        int Raise(Fighter f, string desc)
+        {
+            int sum = 0;
+            List<int> stones = new List<int>(f.Buffs);
+            stones.AddRange(f.Runes);
+            foreach (int stone in stones)
+            {
+                Dictionary<string, string> row = ItemsRow("runeStone", stone);
+                if (row != null && row["desc"] == desc)
+                {
+                    sum += ItemsInt(row, "value");
+                }
+            }
+            return sum;
+        }
+
+        /// <summary>The props a hero's buffs and runes change: attack and defence (ROLE_AT_PERCENT, ROLE_AT_DF_PERCENT, the hero info) and move speed.</summary>
+        List<FightPBProp> Stats(Fighter f)
+        {
+            return new List<FightPBProp>
+            {
+                Prop(78, Raise(f, "攻击提高")),
+                Prop(80, Raise(f, "防御提高")),
+                Prop(26, MoveSpeed * (100 + Raise(f, "移动速度提高")) / 100), // ROLE_MOVE_SPEED, x1000
+            };
+        }
+
+        /// <summary>The super skill's charge, to its own player only: the game shows any hero's charge on its own button.</summary>
+        void SendEnergy(Fighter f)
+        {
+            if (f.Session != null)
+            {
+                FIGHT_SC_PROP_UPDATE_PROTO energy = new FIGHT_SC_PROP_UPDATE_PROTO { entityID = f.EntityId };
+                energy.props.Add(Prop(172, SuperEnergy)); // PLAYER_SUPER_ENERGY_MAX
+                energy.props.Add(Prop(171, f.Energy)); // PLAYER_SUPER_ENERGY
+                Send(f.Session, 15003, energy);
+            }
+        }
+
+        void SendStats(FightRoom room, Fighter f)
+        {
+            FIGHT_SC_PROP_UPDATE_PROTO update = new FIGHT_SC_PROP_UPDATE_PROTO { entityID = f.EntityId };
+            update.props.AddRange(Stats(f));
+            ToAll(room, 15003, update);
+        }
+
+        /// <summary>The rune stones offered for a bought slot (15206) and a level-up (15007): the runeStone table's basic stones (stoneType 1 and 2), three as the offer shows.</summary>
+        List<int> BasicRunes()
+        {
+            List<int> ids = ItemsTable("runeStone").FindAll(r => ItemsInt(r, "stoneType") == 1 || ItemsInt(r, "stoneType") == 2).ConvertAll(r => ItemsInt(r, "id"));
+            return ids.GetRange(0, Math.Min(3, ids.Count));
+        }
+
+        /// <summary>The compound stone (stoneType 3) whose recipe, '_'-separated basic stones, the hero's rune slots hold; 0 when none.</summary>
+        int CompoundOf(Fighter f)
+        {
+            int id;
+            return ItemsInt(ItemsTable("runeStone").Find(r => ItemsInt(r, "stoneType") == 3 && Array.TrueForAll(r["compound"].Split('_'), c => int.TryParse(c, out id) && f.Runes.Contains(id))), "id");
         }
 
         static FightPBProp Prop(int id, int value)
@@ -501,7 +671,8 @@ namespace GameServer
             if (by.Session != null)
             {
                 FIGHT_SC_CHOOSE_LEVEL_BUFF_PROTO choose = new FIGHT_SC_CHOOSE_LEVEL_BUFF_PROTO();
-                choose.buffs.AddRange(RuneOffer);
+                by.BuffOffer = BasicRunes();
+                choose.buffs.AddRange(by.BuffOffer);
                 Send(by.Session, 15007, choose);
             }
             foreach (Fighter f in new[] { by, target })
@@ -519,6 +690,7 @@ namespace GameServer
         {
             FIGHT_SC_RUNE_UPDATE_PROTO ret = new FIGHT_SC_RUNE_UPDATE_PROTO();
             ret.runes.AddRange(f.Runes);
+            ret.compundRune = f.Compound;
             return ret;
         }
 
@@ -590,6 +762,15 @@ namespace GameServer
                     int step = (f.Walk++ % 2 == 0) ? 100 : -100;
                     ToAll(room, 15001, new FIGHT2_SC_MOVE_PROTO { entityID = f.EntityId, x = f.X, y = f.Y, nextX = f.X + step, nextY = f.Y, speed = 1000 });
                     f.X += step;
+                }
+            }
+            foreach (Fighter f in room.Fighters)
+            {
+                // The super skill charges while the fight goes.
+                if (f.Compound != 0 && f.Energy < SuperEnergy && !f.Left)
+                {
+                    f.Energy = Math.Min(SuperEnergy, f.Energy + SuperCharge);
+                    SendEnergy(f);
                 }
             }
             foreach (FightItem pi in room.Blown)
