@@ -43,7 +43,7 @@ namespace GameServer
         public bool SignedToday;
 
         public int DsRelationTimes = 5;
-        public int DsFightTimes;
+        public int DsFightTimes = 5;
         public int NegPower;
         public List<long> DsFriends = new List<long>();
 

@@ -124,7 +124,10 @@ namespace GameServer
             int camp = 1;
             foreach (Session s in players)
             {
-                room.Fighters.Add(NewFighter(room, s, s.Account, s.Account.Model, s.Account.Name, camp++));
+                // Team mates share a camp.
+                Team team = TeamOf(s.Account);
+                Fighter mate = team == null ? null : room.Fighters.Find(f => team.Members.Contains(f.Account));
+                room.Fighters.Add(NewFighter(room, s, s.Account, s.Account.Model, s.Account.Name, mate != null ? mate.Camp : camp++));
                 s.Account.FightId = room.Id;
             }
             for (int i = 0; i < bots; i++)
@@ -167,14 +170,15 @@ namespace GameServer
             };
         }
 
-        /// <summary>The room and hero of a player's session, null when it is in no fight.</summary>
+        /// <summary>The room and hero of a player's account, null when it is in no fight; the session takes the hero's place.</summary>
         Fighter FighterOf(Session s, out FightRoom room)
         {
             foreach (FightRoom r in Rooms)
             {
-                Fighter f = r.Fighters.Find(x => x.Session == s && !x.Left);
+                Fighter f = r.Fighters.Find(x => x.Account != null && x.Account == s.Account && !x.Left);
                 if (f != null && !r.Ended)
                 {
+                    f.Session = s;
                     room = r;
                     return f;
                 }
@@ -197,9 +201,12 @@ namespace GameServer
             }
             switch (id)
             {
-                case 15101: // the scene is loaded
-                    me.Loaded = true;
-                    LoadDone(room, me);
+                case 15101: // the scene is loaded (again, when the player comes back)
+                    {
+                        bool back = me.Loaded;
+                        me.Loaded = true;
+                        LoadDone(room, me, back);
+                    }
                     break;
                 case 15000: // move
                     {
@@ -393,13 +400,13 @@ namespace GameServer
             return true;
         }
 
-        /// <summary>A player has loaded the scene: the room's state to it, its hero to the others; the clock starts with the first.</summary>
-        void LoadDone(FightRoom room, Fighter me)
+        /// <summary>A player has loaded the scene: the room's state to it, its hero to the others (who hold it already when he is back); the clock starts with the first.</summary>
+        void LoadDone(FightRoom room, Fighter me, bool back)
         {
             Session s = me.Session;
+            Send(s, 15002, Enter(me, true)); // first: the voice channel's join (15107) takes the user id from it
             Send(s, 15107, new FIGHT_SC_ROOM_INFO_PROTO { room_id = room.Id, battle_type = 2 });
             Send(s, 15111, new FIGHT_SC_FIGHT_CONST_PROTO { point = 500, model = 1, match_type = 1 });
-            Send(s, 15002, Enter(me, true));
             foreach (Fighter f in room.Fighters)
             {
                 if (f != me && !f.Left)
@@ -407,7 +414,10 @@ namespace GameServer
                     Send(s, 15002, Enter(f, false));
                 }
             }
-            ToOthers(room, me, 15002, Enter(me, false));
+            if (!back)
+            {
+                ToOthers(room, me, 15002, Enter(me, false));
+            }
             foreach (FightItem item in room.Items)
             {
                 Send(s, 15002, ItemEnter(item));
@@ -550,7 +560,7 @@ namespace GameServer
 
         static List<Fighter> Ranked(FightRoom room)
         {
-            List<Fighter> ranked = room.Fighters.FindAll(f => !f.Left);
+            List<Fighter> ranked = new List<Fighter>(room.Fighters);
             ranked.Sort((a, b) => b.Points != a.Points ? b.Points.CompareTo(a.Points) : a.EntityId.CompareTo(b.EntityId));
             return ranked;
         }
@@ -558,20 +568,6 @@ namespace GameServer
         /// <summary>A second of fight time: relives, the bots' walk, the clock and the end.</summary>
         void Tick(FightRoom room)
         {
-            if (room.Ended)
-            {
-                return;
-            }
-            foreach (Fighter f in room.Fighters)
-            {
-                // A player whose connection closed has left the fight.
-                if (f.Session != null && f.Session.Closed && !f.Left)
-                {
-                    f.Left = true;
-                    ToOthers(room, f, 15004, new FIGHT_SC_ENTITY_EXIT_PROTO { entityID = f.EntityId });
-                    CheckEnd(room);
-                }
-            }
             if (room.Ended)
             {
                 return;

@@ -316,8 +316,6 @@ public class FightJobsTests
         {
             alice.Server.SkillDamage = 1000;
             ToHall(alice, "Alice");
-            Assert.True(bob.WaitFor("Canvas", "CreateRole"));
-            lock (alice.Server.Sync) alice.Server.Accounts["bob"].DsFightTimes = 1;
             ToHall(bob, "Bob");
             var room = StartFight(new[] { alice, bob }, new[] { "Alice", "Bob" }, 0);
             alice.Do("click " + Hud + "/ActiveSkillIcons/SkillButton0");
@@ -326,7 +324,7 @@ public class FightJobsTests
             bob.Do("click " + dsBtn);
             var bobF = Fighter(alice, room, "Bob");
             Assert.True(bob.WaitUntil(() => { lock (alice.Server.Sync) return bobF.DsTarget == Fighter(alice, room, "Alice").EntityId; }, 2));
-            lock (alice.Server.Sync) Assert.Equal(0, alice.Server.Accounts["bob"].DsFightTimes);
+            lock (alice.Server.Sync) Assert.Equal(4, alice.Server.Accounts["bob"].DsFightTimes);   // of the 5 a player is granted
             Assert.DoesNotContain("DsBtn", bob.Tree("Canvas"));
         }
     }

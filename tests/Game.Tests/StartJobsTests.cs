@@ -198,19 +198,6 @@ public class StartJobsTests
         }
     }
 
-    [Fact]
-    public void UnfinishedFight_OffersReturn_AndLoadsGameScene()
-    {
-        using (var run = new GameRun("bob"))
-        {
-            GiveRole(run, "bob", "Bob");
-            lock (run.Server.Sync) run.Server.Accounts["bob"].FightId = 7;
-            Assert.True(run.WaitFor("Canvas", "系统检测你已在游戏中"), run.Tree());
-            run.Do("click " + Tip + "Sure");
-            Assert.True(run.WaitUntil(() => run.Tree().Contains("TimeLeftText")), run.Tree());
-        }
-    }
-
     /// <summary>Runs frames one at a time until the screen shows the text (for a screen that lasts only a few frames).</summary>
     static bool Sees(GameRun run, string text, float seconds = 10)
     {

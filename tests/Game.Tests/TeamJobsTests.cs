@@ -24,7 +24,7 @@ public class TeamJobsTests
     }
 
     // From the hall: the team screen on the group page, the player leading a team of one.
-    static void OpenTeam(GameRun run)
+    internal static void OpenTeam(GameRun run)
     {
         run.Do("click " + Hall + "Matching");
         Assert.True(run.WaitFor("Canvas", "ModeBtn_2"));
@@ -33,7 +33,7 @@ public class TeamJobsTests
     }
 
     // The leader invites a player through the nearby tab of an empty seat; the player agrees in the hall.
-    static void Invite(GameRun leader, GameRun player, string seat, string name)
+    internal static void Invite(GameRun leader, GameRun player, string seat, string name)
     {
         leader.Do("click " + Ready + seat + "/InvitationBtn");
         leader.Do("click " + Panel + "InvitationPage/TypeBtn_0");
