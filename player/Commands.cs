@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Text;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -85,27 +86,32 @@ namespace Player
 
         static GameObject Need(string path) => Find(path) ?? throw new ArgumentException("no active object at " + path);
 
-        // The active object at a slash path whose first part names a root object.
+        // The active object at a slash path whose first part names a root object; a part "NAME#N" is the Nth active object
+        // of that name there (from 1, in the tree's order), where clones share a name.
         public static GameObject Find(string path)
         {
-            string[] parts = path.Trim('/').Split('/');
+            var roots = new List<Transform>();
             foreach (GameObject root in Engine.Roots())
-            {
-                if (root.name != parts[0] || !root.activeInHierarchy) continue;
-                Transform found = Walk(root.transform, parts, 1);
-                if (found != null) return found.gameObject;
-            }
-            return null;
+                if (root.activeInHierarchy) roots.Add(root.transform);
+            return Walk(roots, path.Trim('/').Split('/'), 0)?.gameObject;
         }
 
-        static Transform Walk(Transform t, string[] parts, int index)
+        static Transform Walk(IEnumerable<Transform> candidates, string[] parts, int index)
         {
-            if (index == parts.Length) return t;
-            foreach (Transform child in t)
+            string name = parts[index];
+            int nth = 0, hash = name.LastIndexOf('#');
+            if (hash > 0 && int.TryParse(name.Substring(hash + 1), out nth) && nth > 0) name = name.Substring(0, hash);
+            else nth = 0;
+            foreach (Transform child in candidates)
             {
-                if (child.name != parts[index] || !child.gameObject.activeSelf) continue;
-                Transform found = Walk(child, parts, index + 1);
-                if (found != null) return found;
+                if (child.name != name || !child.gameObject.activeSelf) continue;
+                if (nth > 1)
+                {
+                    nth--;
+                    continue;
+                }
+                Transform found = index + 1 == parts.Length ? child : Walk(child.Cast<Transform>(), parts, index + 1);
+                if (found != null || nth == 1) return found;
             }
             return null;
         }

@@ -117,8 +117,17 @@ namespace UnityEngine
         // Untyped: the text asset when a file is there, else a blank prefab.
         public static Object Load(string path) => Load(path, null);
 
-        // An atlas folder: only its blank texture (the sprite names are unknown here).
-        public static Object[] LoadAll(string path) => new Object[] { Load(path, typeof(Texture2D)) };
+        // An atlas: its blank texture and a blank sprite for each name listed in 004_XLua/Resources/<path>.atlas (names, '#' lines skipped).
+        public static Object[] LoadAll(string path)
+        {
+            var all = new List<Object> { Load(path, typeof(Texture2D)) };
+            string file = Path.Combine(Engine.rootDir, "004_XLua", "Resources", path.Replace('\\', '/') + ".atlas");
+            if (File.Exists(file))
+                foreach (string line in File.ReadAllLines(file))
+                    if (!line.StartsWith("#"))
+                        foreach (string name in line.Split(' ', StringSplitOptions.RemoveEmptyEntries)) all.Add(new Sprite { name = name });
+            return all.ToArray();
+        }
 
         public static AsyncOperation UnloadUnusedAssets() => AsyncOperation.Done();
 
@@ -154,13 +163,14 @@ namespace UnityEngine
 
         // A blank prefab; where 004_XLua/Resources/<path>.prefab is there, it lists the prefab's children
         // ("child/path Type Type ...", "." the root, %20 a space in a name) and the components they hold, as the prefab would,
-        // with the object's tag ("tag=NAME"), trigger colliders ("isTrigger"), local position ("pos=X,Y")
-        // and "exact" among the types: that object holds no others.
+        // with the object's tag ("tag=NAME"), trigger colliders ("isTrigger"), local position ("pos=X,Y"), size ("size=W,H"),
+        // "exact" among the types: that object holds no others, and "listed": its children are only those listed.
         internal static GameObject BlankPrefab(string path)
         {
             var root = new GameObject(Path.GetFileName(path), true) { blank = true };
             string layout = LayoutFile(path);
             if (layout == null) return root;
+            var listed = new List<GameObject>();
             foreach (string raw in File.ReadAllLines(layout))
             {
                 string line = raw.Trim();
@@ -169,7 +179,8 @@ namespace UnityEngine
                 Transform t = parts[0] == "." ? root.transform : root.transform.FindChildPath(parts[0].Replace("%20", " "), true); // %20: a space in a name
                 for (int i = 1; i < parts.Length; i++)
                 {
-                    // "tag=NAME" tags the object; "pos=X,Y" places it; "isTrigger" makes its colliders triggers; "exact" ends its component list.
+                    // "tag=NAME" tags the object; "pos=X,Y" places it; "size=W,H" sizes it; "isTrigger" makes its colliders triggers;
+                    // "exact" ends its component list; "listed" its children (once all lines are read).
                     if (parts[i].StartsWith("tag="))
                     {
                         t.gameObject.tag = parts[i].Substring(4);
@@ -179,6 +190,17 @@ namespace UnityEngine
                     {
                         string[] xy = parts[i].Substring(4).Split(',');
                         t.localPosition = new Vector3(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture), 0);
+                        continue;
+                    }
+                    if (parts[i].StartsWith("size="))
+                    {
+                        string[] wh = parts[i].Substring(5).Split(',');
+                        ((RectTransform)t).sizeDelta = new Vector2(float.Parse(wh[0], CultureInfo.InvariantCulture), float.Parse(wh[1], CultureInfo.InvariantCulture));
+                        continue;
+                    }
+                    if (parts[i] == "listed")
+                    {
+                        listed.Add(t.gameObject);
                         continue;
                     }
                     if (parts[i] == "isTrigger")
@@ -196,6 +218,7 @@ namespace UnityEngine
                     t.gameObject.GetComponent(component, true);
                 }
             }
+            foreach (GameObject go in listed) go.listed = true;
             return root;
         }
 

@@ -17,6 +17,8 @@ namespace UnityEngine
         internal bool blank;
         // A blank object whose layout line says "exact": it holds only the components listed, GetComponent adds none.
         internal bool exact;
+        // A blank object whose layout line says "listed": its children are only those listed, Find creates none.
+        internal bool listed;
         // Loaded from Resources and not in the scene: no lifecycle, not found by GameObject.Find.
         internal bool isAsset;
         // Marked by DontDestroyOnLoad (on a root).

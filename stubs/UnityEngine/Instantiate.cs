@@ -28,7 +28,7 @@ namespace UnityEngine
         // Game objects, transforms and empty component instances; fields are filled once all exist.
         static GameObject CopyTree(GameObject source, Dictionary<Object, Object> map, List<(Component, Component)> pairs)
         {
-            var go = new GameObject(source.name) { blank = source.blank, exact = source.exact, layer = source.layer, tag = source.tag };
+            var go = new GameObject(source.name) { blank = source.blank, exact = source.exact, listed = source.listed, layer = source.layer, tag = source.tag };
             if (!source.activeSelf) go.SetActive(false);
             RectTransform rt = go.rectTransform, srcRt = source.rectTransform;
             rt.CopyLocal(srcRt);

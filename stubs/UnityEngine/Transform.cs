@@ -218,7 +218,7 @@ namespace UnityEngine
                     if (c.name == part) { next = c; break; }
                 if (next == null)
                 {
-                    if (!createWhenMissing || !t.gameObject.blank) return null;
+                    if (!createWhenMissing || !t.gameObject.blank || t.gameObject.listed) return null;
                     var go = new GameObject(part, t.gameObject.isAsset) { blank = true };
                     go.transform.SetParent(t, false);
                     next = go.transform;

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.UI's controls: Selectable, Button, Toggle, Slider, Scrollbar and InputField hold their values and fire their events.
+// Stand-in for UnityEngine.UI's controls: Selectable, Button, Toggle (with ToggleGroup), Slider, Scrollbar and InputField hold their values and fire their events.
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 
@@ -53,7 +53,8 @@ namespace UnityEngine.UI
 
         bool m_IsOn;
 
-        // Fires onValueChanged when the value changes.
+        // Fires onValueChanged when the value changes. In the ToggleGroup of its parent (if that holds one), as Unity's
+        // Toggle does: turning on turns the group's other active toggles off, and the only one on stays on (its event fires again).
         public bool isOn
         {
             get { return m_IsOn; }
@@ -61,7 +62,19 @@ namespace UnityEngine.UI
             {
                 if (m_IsOn == value) return;
                 m_IsOn = value;
-                onValueChanged.Invoke(value);
+                if (transform.parent != null && transform.parent.gameObject.GetComponent(typeof(ToggleGroup), false) != null && isActiveAndEnabled)
+                {
+                    var group = new System.Collections.Generic.List<Toggle>();
+                    foreach (Transform child in transform.parent)
+                        if (child.gameObject.GetComponent(typeof(Toggle), false) is Toggle t && t.isActiveAndEnabled) group.Add(t);
+                    if (m_IsOn || !group.Exists(t => t.m_IsOn))
+                    {
+                        m_IsOn = true;
+                        foreach (Toggle t in group)
+                            if (t != this) t.isOn = false;
+                    }
+                }
+                onValueChanged.Invoke(m_IsOn);
             }
         }
 
@@ -69,6 +82,11 @@ namespace UnityEngine.UI
         {
             if (isActiveAndEnabled && interactable) isOn = !isOn;
         }
+    }
+
+    // Holds its toggles (those of its children): at most one on, and none switches off the one that is on.
+    public class ToggleGroup : MonoBehaviour
+    {
     }
 
     public class Slider : Selectable
