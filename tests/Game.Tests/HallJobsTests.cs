@@ -39,12 +39,12 @@ public class HallJobsTests
 
     const string Line = "Canvas/SceneLayer/HallUI(Clone)/PlayerInfo/SelectLine(Clone)";
 
-    // Opens the line list (5306 → 5307) and picks its first row (5308 → Loading → Hall).
+    // Opens the line list (5306 → 5307) and picks its last row, line 3 (5308 → Loading → Hall).
     static void ChangeLine(GameRun run)
     {
         run.Do("click " + Line + "/CurrentLine/ListBtn");
-        Assert.True(run.WaitFor(Line + "/ScrollBg", "LineItem_0"));
-        run.Do("click " + Line + "/ScrollBg/Scroll View/List/LineItem_0");
+        Assert.True(run.WaitFor(Line + "/ScrollBg", "LineItem_2"));
+        run.Do("click " + Line + "/ScrollBg/Scroll View/List/LineItem_2");
     }
 
     // The music the player plays: the clip of BGMSound's music source.
@@ -68,7 +68,6 @@ public class HallJobsTests
         using (var alice = Enter("alice", "Alice"))
         using (var bob = Enter("bob", "Bob", alice.Server))
         {
-            lock (alice.Server.Sync) alice.Server.Lines.Reverse();
             uint bobHero = EntityOf(alice, "bob");
             Assert.True(alice.WaitFor(null, "Name Text=\"Bob\""));
             Assert.True(bob.WaitFor(null, "Name Text=\"Alice\""));
@@ -97,21 +96,15 @@ public class HallJobsTests
     {
         using (var run = Enter("alice", "Alice"))
         {
-            // The list shows its first row only (a blank view is one row high): the server lists its lines last first.
-            lock (run.Server.Sync) run.Server.Lines.Reverse();
             Assert.True(run.WaitFor(Line, "线路1"));
             run.Do("click " + Line + "/CurrentLine/ListBtn");
             Assert.True(run.WaitFor(Line + "/ScrollBg", "线路3 畅通"));
-            run.Do("click " + Line + "/ScrollBg/Scroll View/List/LineItem_0");
+            run.Do("click " + Line + "/ScrollBg/Scroll View/List/LineItem_2");
             Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return run.Server.Accounts["alice"].Line == 3; }));
             Assert.True(run.WaitFor("Canvas", "Loading"), run.Tree("Canvas"));
             Assert.True(run.WaitFor(Line, "Text=\"线路3\""));
 
-            lock (run.Server.Sync)
-            {
-                run.Server.LineCapacity = 0;
-                run.Server.Lines.Reverse();
-            }
+            lock (run.Server.Sync) run.Server.LineCapacity = 0;
             run.Do("click " + Line + "/CurrentLine/ListBtn");
             Assert.True(run.WaitFor(Line + "/ScrollBg", "线路1 爆满"));
             run.Do("click " + Line + "/ScrollBg/Scroll View/List/LineItem_0");
@@ -208,7 +201,6 @@ public class HallJobsTests
             lock (alice.Server.Sync) Assert.Equal(2, alice.Server.Chat.Count);
 
             // On another line Bob's new hall asks what was said (5603 → 5602): the world line, not the near one.
-            lock (alice.Server.Sync) alice.Server.Lines.Reverse();
             ChangeLine(bob);
             Assert.True(bob.WaitUntil(() => !bob.Tree().Contains("Name Text=\"Alice\"")));
             Assert.True(bob.WaitFor("Canvas/SceneLayer/HallUI(Clone)/CoseShow(Clone)", "hello all"));
@@ -232,11 +224,10 @@ public class HallJobsTests
                 Assert.True(bob.WaitFor("Canvas/TipLayer", "欢迎"));
 
                 // A refused line change: the line filled after the list came, the server answers with its clientMsg row.
-                lock (alice.Server.Sync) alice.Server.Lines.Reverse();
                 bob.Do("click " + Line + "/CurrentLine/ListBtn");
                 Assert.True(bob.WaitFor(Line + "/ScrollBg", "线路3 畅通"));
                 lock (alice.Server.Sync) alice.Server.LineCapacity = 0;
-                bob.Do("click " + Line + "/ScrollBg/Scroll View/List/LineItem_0");
+                bob.Do("click " + Line + "/ScrollBg/Scroll View/List/LineItem_2");
                 Assert.True(Seen(bob, "该线路已满"));
                 lock (alice.Server.Sync) Assert.Equal(1, alice.Server.Accounts["bob"].Line);
 
@@ -346,7 +337,6 @@ public class HallJobsTests
         using (var bob = Enter("bob", "Bob", alice.Server))
         using (var carol = Enter("carol", "Carol", alice.Server))
         {
-            lock (alice.Server.Sync) alice.Server.Lines.Reverse();
             ChangeLine(carol);
             Assert.True(carol.WaitUntil(() => { lock (alice.Server.Sync) return alice.Server.Accounts["carol"].Line == 3; }));
             Assert.True(alice.WaitUntil(() => !alice.Tree().Contains("Name Text=\"Carol\"")));

@@ -176,10 +176,10 @@ public class HallScreensTests
                 Assert.Equal(101, a.Skin);
                 Assert.False(a.Items.ContainsKey(3001));
             }
-            // The filters: the locked ones leave one cell (skin 102), the owned ones one (skin 101, in use).
-            Assert.Contains("Skin_1", run.Tree(row));
+            // The filters: the locked ones leave two cells (skins 102, 103), the owned ones one (skin 101, in use).
+            Assert.Contains("Skin_2", run.Tree(row));
             run.Do("click " + role + "LeftTop/ToggleLock");
-            Assert.DoesNotContain("Skin_1", run.Tree(row));
+            Assert.DoesNotContain("Skin_2", run.Tree(row));
             Assert.DoesNotContain("equip", run.Tree(row));
             run.Do("click " + role + "LeftTop/ToggleHad");
             Assert.DoesNotContain("Skin_1", run.Tree(row));
@@ -264,7 +264,7 @@ public class HallScreensTests
         {
             const string express = Normal + "Expression/Expression(Clone)/";
             HallButton(run, "Expression");
-            // The actions page opens on its first action (the atlas stand-in has no sprites, so no icons are drawn).
+            // The actions page opens on its first action.
             Assert.True(run.WaitFor(express + "RightFloor/Unlock", "解锁"), run.Tree("Canvas"));
             run.Do("click " + express + "RightFloor/Unlock");
             Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return run.Server.Accounts["mime"].Acts.Contains(2); }));
