@@ -1,4 +1,4 @@
-// The screen as text and the user's hands: tree, click, type, key, tap, wait, quit (one command a line, PATH a slash path from a root object).
+// The screen as text and the user's hands: tree, click, type, slide, key, tap, wait, quit (one command a line, PATH a slash path from a root object).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -55,6 +55,12 @@ namespace Player
                         Type(Need(path), cut < 0 ? "" : rest.Substring(cut + 1));
                         return null;
                     }
+                    case "slide":
+                    {
+                        int cut = rest.LastIndexOf(' ');
+                        Slide(Need(cut < 0 ? rest : rest.Substring(0, cut)), float.Parse(cut < 0 ? "" : rest.Substring(cut + 1), CultureInfo.InvariantCulture));
+                        return null;
+                    }
                     case "key":
                     {
                         string[] parts = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -78,6 +84,12 @@ namespace Player
             catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException)
             {
                 output.WriteLine("? " + line + ": " + e.Message);
+                return null;
+            }
+            catch (Exception e)
+            {
+                // Thrown by a game handler: Unity logs it and goes on.
+                output.WriteLine("Exception: " + e);
                 return null;
             }
         }
@@ -116,7 +128,7 @@ namespace Player
             return null;
         }
 
-        // The active hierarchy, two spaces a level, with each Text, InputField, Toggle and Slider value.
+        // The active hierarchy, two spaces a level, with each Text, InputField, Toggle and Slider value and each AudioSource's clip.
         public static string Tree(string path = null)
         {
             var sb = new StringBuilder();
@@ -145,6 +157,7 @@ namespace Player
                     case InputField input: sb.Append(" InputField=").Append(Quote(input.text)); break;
                     case Toggle toggle: sb.Append(" Toggle=").Append(toggle.isOn ? "on" : "off"); break;
                     case Slider slider: sb.Append(" Slider=").Append(slider.value.ToString(CultureInfo.InvariantCulture)); break;
+                    case AudioSource audio: sb.Append(" AudioSource=").Append(Quote(audio.clip?.name)).Append(audio.isPlaying ? " playing" : " stopped"); break;
                 }
             }
             sb.AppendLine();
@@ -182,6 +195,13 @@ namespace Player
             InputField input = go.GetComponent<InputField>() ?? throw new ArgumentException(go.name + " has no InputField");
             input.text = text;
             input.onEndEdit.Invoke(input.text);
+        }
+
+        // A drag of the slider's handle: sets its value (onValueChanged fires when it changes).
+        public static void Slide(GameObject go, float value)
+        {
+            Slider slider = go.GetComponent<Slider>() ?? throw new ArgumentException(go.name + " has no Slider");
+            slider.value = value;
         }
 
         // Puts the mouse on the object's screen point and presses the button (released after a frame).

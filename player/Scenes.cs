@@ -89,7 +89,10 @@ namespace Player
                 Node(hud, "TopRightBack/" + image, typeof(Image));
             hud.transform.Find("TopRightBack").gameObject.AddComponent<TopRightBack>();
 
-            Node(hud, "TimeLeftText/LiveBg/Text", typeof(Text));
+            // The last phase's label, hidden until TimeLeftText swaps it in for the points bar.
+            GameObject lastPhase = Node(hud, "TimeLeftText/LiveBg/Text", typeof(Text));
+            lastPhase.GetComponent<Text>().text = "猎杀模式";
+            lastPhase.SetActive(false);
             foreach (string text in new[] { "Text", "Des" })
                 Node(hud, "TimeLeftText/LiveBg/SliderBg/" + text, typeof(Text));
             Node(hud, "TimeLeftText/LiveBg/SliderBg/Slider", typeof(Image));

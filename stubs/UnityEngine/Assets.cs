@@ -164,7 +164,8 @@ namespace UnityEngine
         // A blank prefab; where 004_XLua/Resources/<path>.prefab is there, it lists the prefab's children
         // ("child/path Type Type ...", "." the root, %20 a space in a name) and the components they hold, as the prefab would,
         // with the object's tag ("tag=NAME"), trigger colliders ("isTrigger"), local position ("pos=X,Y"), size ("size=W,H"),
-        // "exact" among the types: that object holds no others, and "listed": its children are only those listed.
+        // its toggle on ("isOn"), the object inactive ("hidden"), "exact" among the types: that object holds no others,
+        // and "listed": its children are only those listed.
         internal static GameObject BlankPrefab(string path)
         {
             var root = new GameObject(Path.GetFileName(path), true) { blank = true };
@@ -180,7 +181,7 @@ namespace UnityEngine
                 for (int i = 1; i < parts.Length; i++)
                 {
                     // "tag=NAME" tags the object; "pos=X,Y" places it; "size=W,H" sizes it; "isTrigger" makes its colliders triggers;
-                    // "exact" ends its component list; "listed" its children (once all lines are read).
+                    // "isOn" sets its toggle on; "hidden" deactivates it; "exact" ends its component list; "listed" its children (once all lines are read).
                     if (parts[i].StartsWith("tag="))
                     {
                         t.gameObject.tag = parts[i].Substring(4);
@@ -206,6 +207,16 @@ namespace UnityEngine
                     if (parts[i] == "isTrigger")
                     {
                         foreach (Collider c in t.gameObject.GetComponents<Collider>()) c.isTrigger = true;
+                        continue;
+                    }
+                    if (parts[i] == "isOn")
+                    {
+                        ((UI.Toggle)t.gameObject.GetComponent(typeof(UI.Toggle), true)).isOn = true;
+                        continue;
+                    }
+                    if (parts[i] == "hidden")
+                    {
+                        t.gameObject.SetActive(false);
                         continue;
                     }
                     if (parts[i] == "exact")

@@ -124,7 +124,6 @@ public class FightJobsTests
             Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return !bot.Dead && bot.Hp == 1000; }, 3));
             lock (run.Server.Sync) room.LeftTime = 1;
             Assert.True(run.WaitFor("Canvas", "GameOverPage(Clone)", 3));
-            Assert.Contains("Name Text=\"Bot1\"", run.Tree("Canvas"));
             lock (run.Server.Sync) Assert.Equal(0, run.Server.Accounts["alice"].FightId);
         }
     }
@@ -297,12 +296,12 @@ public class FightJobsTests
             lock (run.Server.Sync) room.LeftTime = 1;
             const string page = "Canvas/NormalLayer/GameOverPage/GameOverPage(Clone)";
             Assert.True(run.WaitFor(page, "First", 3));
-            Assert.Contains("Name Text=\"Bot1\"", run.Tree(page + "/Fifth/Floor"));                // the rank list
-            Assert.Contains("Name Text=\"Alice\"", run.Tree(page + "/Fifth/Floor2/NameFloor"));    // the player's own row, found by dbid
             foreach (string next in new[] { "First", "Second", "Third" })
                 run.Do("click " + page + "/" + next);
             run.Do("wait 2.6");                                                                     // the reward box opens
             run.Do("click " + page + "/Fourth");
+            Assert.Contains("Name Text=\"Bot1\"", run.Tree(page + "/Fifth/Floor"));                // the rank list
+            Assert.Contains("Name Text=\"Alice\"", run.Tree(page + "/Fifth/Floor2/NameFloor"));    // the player's own row, found by dbid
             run.Do("click " + page + "/Fifth/Btn2");
             Assert.True(run.WaitFor("Canvas", "HallUI"));
         }

@@ -115,6 +115,7 @@ public class HallScreensTests
             Assert.True(run.WaitFor("Canvas", "WeaponLevelUp"), run.Tree("Canvas"));
             string levelUp = PathOf(run, "WeaponLevelUp(Clone)");
             Assert.Contains("Text=\"2\"", run.Tree(levelUp));
+            Assert.Matches("19_Low_Low\\(Clone\\)\n *Model", run.Tree(levelUp));                     // the weapon model turns round its first child
             run.Do("click " + levelUp + "/ConfirmButton");
             Assert.True(run.WaitFor(Normal + "WeaponInfoUI", "Lv.2"), run.Tree("Canvas"));
             lock (run.Server.Sync)
@@ -291,9 +292,8 @@ public class HallScreensTests
             const string bgm = Normal + "BgmMain/BGMMain(Clone)/";
             HallButton(run, "BGM");
             Assert.True(run.WaitFor(bgm, "ToggleBGM"), run.Tree("Canvas"));
-            run.Do("wait 0.3");
-            run.Do("click " + bgm + "Toggles/ToggleBGM");
-            Assert.True(run.WaitFor(bgm + "Right", "激昂"), run.Tree(bgm));
+            Assert.True(run.WaitFor(bgm + "Right", "激昂"), run.Tree(bgm));                      // the list tab is on: the first piece is chosen
+            Assert.Matches("Conditions\n *Condition_2\n *UseBtn", run.Tree(bgm + "Right"));     // a star-2 piece shows its third condition
             run.Do("click " + bgm + "Right/UseBtn");
             Assert.True(run.WaitFor(bgm + "Right", "Used"), run.Tree(bgm));
             run.Do("click " + bgm + "Toggles/ToggleComp");
@@ -394,7 +394,7 @@ public class HallScreensTests
     }
 
     /// <summary>The slash path of the first active object with that name under Canvas.</summary>
-    static string PathOf(GameRun run, string name)
+    internal static string PathOf(GameRun run, string name)
     {
         var stack = new System.Collections.Generic.List<string>();
         foreach (string line in run.Tree("Canvas").Split('\n'))

@@ -7,7 +7,7 @@ public class ScreenListsTests
     const string Normal = "Canvas/NormalLayer/";
 
     // A new account creates its role and waits in the hall.
-    static GameRun Hall(string name, GameServer.Server server = null)
+    internal static GameRun Hall(string name, GameServer.Server server = null)
     {
         var run = new GameRun(name, server);
         Assert.True(run.WaitFor("Canvas", "CreateRole"));

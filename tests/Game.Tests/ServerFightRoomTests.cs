@@ -89,7 +89,7 @@ public class ServerFightRoomTests
                 Assert.True(run.WaitFor(Matching, "AgreeBtn"));
                 run.Do("click " + Matching + "AgreeBtn");
             }
-            Assert.True(bob.WaitFor(null, "Name Text=\"Alice\""), bob.Tree());
+            Assert.True(bob.WaitUntil(() => { lock (alice.Server.Sync) return alice.Server.Rooms.Count == 1 && alice.Server.Rooms[0].Fighters.Count == 3; }), bob.Tree());
             uint aliceHero = Fighter(alice.Server, alice.Server.Rooms[0], "Alice").EntityId;
             Assert.True(bob.WaitFor(Hud + "/TopLeftBg/map", "headImg" + aliceHero), bob.Tree(Hud + "/TopLeftBg/map"));   // an ally's head
         }
@@ -141,6 +141,10 @@ public class ServerFightRoomTests
             lock (alice.Server.Sync) room.LeftTime = 1;
             const string page = "Canvas/NormalLayer/GameOverPage/GameOverPage(Clone)";
             Assert.True(alice.WaitFor(page, "First"));
+            foreach (string next in new[] { "First", "Second", "Third" })
+                alice.Do("click " + page + "/" + next);
+            alice.Do("wait 2.6");                                                                   // the reward box opens
+            alice.Do("click " + page + "/Fourth");
             Assert.Contains("Name Text=\"Bob\"", alice.Tree(page + "/Fifth/Floor"));
         }
     }
