@@ -105,8 +105,9 @@ namespace GameServer
     public partial class Server
     {
         public readonly List<FightRoom> Rooms = new List<FightRoom>();
+        /// <summary>A fight's length (--fight-seconds).</summary>
         public int FightSeconds = 300;
-        /// <summary>The time left when the last phase begins.</summary>
+        /// <summary>The time left when the last phase begins (--last-phase-seconds).</summary>
         public int PlagueSeconds = 60;
         /// <summary>The last phase's poison circle: centre and radius in centi-units, speed in centi-units a second.</summary>
         public int MapCentreX = 2250;

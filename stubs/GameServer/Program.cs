@@ -1,4 +1,4 @@
-// Stand-in for the game server's process: `GameServer [--port N] [--version V] [--notice TEXT]`, listening on 127.0.0.1.
+// Stand-in for the game server's process: `GameServer [--port N] [--version V] [--notice TEXT] [--fight-seconds N] [--last-phase-seconds N]`, listening on 127.0.0.1.
 using System;
 using System.Threading;
 
@@ -17,8 +17,10 @@ namespace GameServer
                     case "--port": port = int.Parse(args[i + 1]); break;
                     case "--version": server.Version = args[i + 1]; break;
                     case "--notice": server.Notice = args[i + 1]; break;
+                    case "--fight-seconds": server.FightSeconds = int.Parse(args[i + 1]); break;
+                    case "--last-phase-seconds": server.PlagueSeconds = int.Parse(args[i + 1]); break;
                     default:
-                        Console.Error.WriteLine("usage: GameServer [--port N] [--version V] [--notice TEXT]");
+                        Console.Error.WriteLine("usage: GameServer [--port N] [--version V] [--notice TEXT] [--fight-seconds N] [--last-phase-seconds N]");
                         return 2;
                 }
             }
