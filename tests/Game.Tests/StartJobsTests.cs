@@ -16,10 +16,7 @@ public class StartJobsTests
     {
         using (var run = new GameRun("alice"))
         {
-            Assert.True(run.WaitFor("Canvas", "CreateRole"));
-            run.Do("type " + Role + "PanelBg/InputField Alice");
-            run.Do("click " + Role + "Button");
-            Assert.True(run.WaitFor("Canvas", "HallUI"));
+            ToHall(run, "Alice");
             Assert.True(run.WaitFor("Canvas", "Text=\"Alice\""), run.Tree("Canvas"));
             lock (run.Server.Sync)
             {
@@ -56,11 +53,16 @@ public class StartJobsTests
     [Fact]
     public void KnownAccount_GoesToHall_WithoutCreateRole()
     {
-        using (var run = new GameRun("bob"))
+        using (var first = new GameRun("bob"))
         {
-            GiveRole(run, "bob", "Bob");
-            Assert.True(run.WaitFor("Canvas", "HallUI"), run.Tree());
-            Assert.True(run.WaitFor("Canvas", "Text=\"Bob\""), run.Tree("Canvas"));
+            ToHall(first, "Bob");
+            first.Do("quit");
+            using (var run = new GameRun("bob", first.Server))
+            {
+                Assert.True(run.WaitFor("Canvas", "HallUI"), run.Tree());
+                Assert.True(run.WaitFor("Canvas", "Text=\"Bob\""), run.Tree("Canvas"));
+                Assert.DoesNotContain("CreateRole", run.Tree("Canvas"));
+            }
         }
     }
 
@@ -86,10 +88,9 @@ public class StartJobsTests
     {
         using (var run = new GameRun("bob"))
         {
-            GiveRole(run, "bob", "Bob");
             string errors = ErrorsOf(() =>
             {
-                Assert.True(run.WaitFor("Canvas", "HallUI"), run.Tree());
+                ToHall(run, "Bob");
                 run.Do("wait 3");
             });
             Assert.True(errors == "", errors);
@@ -103,8 +104,7 @@ public class StartJobsTests
     {
         using (var run = new GameRun("bob"))
         {
-            GiveRole(run, "bob", "Bob");
-            Assert.True(run.WaitFor("Canvas", "HallUI"), run.Tree());
+            ToHall(run, "Bob");
             Assert.True(run.WaitUntil(() => Beats(run) > 0, 8));
             // Answered, so the count starts again: no second beat a second later.
             run.Do("wait 1.5");
@@ -117,8 +117,7 @@ public class StartJobsTests
     {
         using (var run = new GameRun("bob"))
         {
-            GiveRole(run, "bob", "Bob");
-            Assert.True(run.WaitFor("Canvas", "HallUI"), run.Tree());
+            ToHall(run, "Bob");
             using (var second = new GameRun("bob", run.Server))
             {
                 Assert.True(second.WaitFor("Canvas", "HallUI"), second.Tree());
@@ -138,8 +137,7 @@ public class StartJobsTests
     {
         using (var run = new GameRun("bob"))
         {
-            GiveRole(run, "bob", "Bob");
-            Assert.True(run.WaitFor("Canvas", "HallUI"), run.Tree());
+            ToHall(run, "Bob");
             int port = run.Server.Port;
             run.Server.Stop();
             Assert.True(run.WaitFor("Canvas", "网络不稳定"), run.Tree());
@@ -156,8 +154,7 @@ public class StartJobsTests
     {
         using (var run = new GameRun("bob"))
         {
-            GiveRole(run, "bob", "Bob");
-            Assert.True(run.WaitFor("Canvas", "HallUI"), run.Tree());
+            ToHall(run, "Bob");
             run.Do("click Canvas/SceneLayer/HallUI(Clone)/Buttons/Setting");
             Assert.True(run.WaitFor("Canvas", "SettingLayer"), run.Tree());
             run.Do("click " + Setting + "ChangeAccount");
@@ -175,8 +172,7 @@ public class StartJobsTests
     {
         using (var run = new GameRun("bob"))
         {
-            GiveRole(run, "bob", "Bob");
-            Assert.True(run.WaitFor("Canvas", "HallUI"), run.Tree());
+            ToHall(run, "Bob");
             run.Do("click Canvas/SceneLayer/HallUI(Clone)/Buttons/Setting");
             Assert.True(run.WaitFor("Canvas", "SettingLayer"), run.Tree());
             run.Do("click " + Setting + "ExitGame");
@@ -214,13 +210,13 @@ public class StartJobsTests
         lock (run.Server.Sync) return run.Server.Accounts["bob"].Heartbeats;
     }
 
-    /// <summary>Gives the account a role before it signs in, so it goes to the hall directly.</summary>
-    static void GiveRole(GameRun run, string openId, string name)
+    /// <summary>A new account creates its role and enters the hall.</summary>
+    static void ToHall(GameRun run, string name)
     {
-        lock (run.Server.Sync)
-        {
-            run.Server.Accounts[openId] = new GameServer.Account { OpenId = openId, Dbid = 90000 + run.Server.Accounts.Count, Name = name, Model = 31, Level = 1, Money = 1000 };
-        }
+        Assert.True(run.WaitFor("Canvas", "CreateRole"));
+        run.Do("type " + Role + "PanelBg/InputField " + name);
+        run.Do("click " + Role + "Button");
+        Assert.True(run.WaitFor("Canvas", "HallUI"), run.Tree());
     }
 
     /// <summary>What the engine printed to stderr on this thread (the frames run here) while the action ran.</summary>

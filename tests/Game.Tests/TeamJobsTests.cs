@@ -232,14 +232,14 @@ public class TeamJobsTests
     {
         using (var alice = EnterHall("alice", "Alice"))
         {
-            // Bob has turned the setting off before he signs in.
-            lock (alice.Server.Sync)
+            using (var bob = EnterHall("bob", "Bob", alice.Server))
             {
-                alice.Server.Accounts["bob"] = new GameServer.Account { OpenId = "bob", Dbid = 20002, Name = "Bob", Model = 31, Level = 1, Setting = "{\"IS_AUTO_TEAM_INVITED\":\"0\"}" };
-            }
-            using (var bob = new GameRun("bob", alice.Server))
-            {
-                Assert.True(bob.WaitFor("Canvas", "HallUI"));
+                // Bob turns the setting off.
+                bob.Do("click " + Hall + "Setting");
+                const string invites = "Canvas/NormalLayer/SettingLayer/SettingLayer(Clone)/Operator/TeamInvite/TeamInviteBtn";
+                Assert.True(bob.WaitFor(invites, "开启"), bob.Tree("Canvas"));
+                bob.Do("click " + invites);
+                Assert.True(bob.WaitFor(invites, "关闭"), bob.Tree("Canvas"));
                 OpenTeam(alice);
                 alice.Do("click " + Ready + "Member_0/InvitationBtn");
                 alice.Do("click " + Panel + "InvitationPage/TypeBtn_2");
