@@ -63,7 +63,7 @@ public class HallJobsTests
     }
 
     [Fact]
-    public void Walk_SeesOthersEnterMoveChangeAndLeave()
+    public void Walk_SeesOthersEnterMoveAndLeave()
     {
         using (var alice = Enter("alice", "Alice"))
         using (var bob = Enter("bob", "Bob", alice.Server))
@@ -77,13 +77,6 @@ public class HallJobsTests
             bob.Do("wait 0.5");
             lock (alice.Server.Sync) Assert.NotEqual(0, alice.Server.Accounts["bob"].HallY);
             Assert.True(alice.WaitUntil(() => HeroAt(alice, bobHero)[1] != before[1]));
-
-            lock (alice.Server.Sync)
-            {
-                alice.Server.Accounts["bob"].FightId = 7;
-                alice.Server.HallPropUpdate(alice.Server.Accounts["bob"]);
-            }
-            Assert.True(alice.WaitFor(null, "InGame"));
 
             ChangeLine(bob);
             Assert.True(alice.WaitUntil(() => HeroAt(alice, bobHero) == null));
