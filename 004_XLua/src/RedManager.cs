@@ -26,6 +26,8 @@ public class RedManager : MonoSingleton<RedManager>
 
     private void Awake()
     {
+        // This Awake hides MonoSingleton's, so the counts are kept across scenes here.
+        DontDestroyOnLoad(gameObject);
         redNum = new Dictionary<string, int>();
         dict = new Dictionary<string, RedPoint>();
         delList = new List<string>();

@@ -55,6 +55,8 @@ namespace GameServer
 
         /// <summary>Season records by battle type (1 rank, 2 match).</summary>
         public Dictionary<int, SEAZON_DATA_PROTO> Seasons = new Dictionary<int, SEAZON_DATA_PROTO>();
+        /// <summary>Season score (15103 count_score) by battle type: points that keep a star on a loss.</summary>
+        public Dictionary<int, int> SeasonScores = new Dictionary<int, int>();
 
         // Relations, by dbid.
         public List<long> Friends = new List<long>();
@@ -65,10 +67,9 @@ namespace GameServer
         public int Heartbeats;
         /// <summary>Weapon levels by weapon id; a weapon not listed is at level 1.</summary>
         public Dictionary<int, int> WeaponLevels = new Dictionary<int, int>();
-        /// <summary>Music pieces owned by BGM id, the one in use (pushed as 6506 on entering the hall; 0 when none), and the compose material.</summary>
+        /// <summary>Music pieces owned by BGM id and the one in use (pushed as 6506 on entering the hall; 0 when none); the compose material is a bag item.</summary>
         public Dictionary<int, int> Bgms = new Dictionary<int, int>();
         public int CurBgm;
-        public int BgmPieces;
         /// <summary>Today's tasks (state 0 not done, 1 done, 2 claimed) and the extra reward.</summary>
         public List<TASK_DATA_PROTO> Tasks = new List<TASK_DATA_PROTO>();
         public int TaskExtraReward;

@@ -84,6 +84,8 @@ namespace GameServer
     public class FightRoom
     {
         public int Id;
+        /// <summary>1 a solo match's fight (season table seazon), 2 a team's (seazon_mul), as 15103 and 6102 count them.</summary>
+        public int BattleType = 2;
         public readonly List<Fighter> Fighters = new List<Fighter>();
         public int LeftTime;
         public bool Started;
@@ -145,9 +147,9 @@ namespace GameServer
         int nextRoom = 1;
 
         /// <summary>Opens a fight room for the players and the given number of bots: 15100 to each player. Call under Sync.</summary>
-        public FightRoom StartFight(List<Session> players, int bots)
+        public FightRoom StartFight(List<Session> players, int bots, int battleType = 2)
         {
-            FightRoom room = new FightRoom { Id = nextRoom++, LeftTime = FightSeconds };
+            FightRoom room = new FightRoom { Id = nextRoom++, LeftTime = FightSeconds, BattleType = battleType };
             int camp = 1;
             foreach (Session s in players)
             {
@@ -827,6 +829,7 @@ namespace GameServer
             }
             ToAll(room, 15113, new FIGHT_SC_UPDATE_GAME_STATE_PROTO { state = 3 });
             List<Fighter> ranked = Ranked(room);
+            Dictionary<Fighter, string> honours = Honours(ranked);
             foreach (Fighter f in room.Fighters)
             {
                 if (f.Account != null)
@@ -834,18 +837,16 @@ namespace GameServer
                     f.Account.FightId = 0;
                     HallPropUpdate(f.Account);
                 }
-                if (f.Session == null || f.Left)
+                if (f.Session == null)
                 {
                     continue;
                 }
-                FIGHT_SC_FIGHT_END_PROTO end = new FIGHT_SC_FIGHT_END_PROTO
+                // A player's earnings: the side that leads the ranking wins.
+                FIGHT_SC_FIGHT_END_PROTO end = Earn(room, f, f.Camp == ranked[0].Camp, honours[f]);
+                if (f.Left)
                 {
-                    exp = f.Account.Xp,
-                    money = f.Account.Money,
-                    player_grade = f.Account.Level,
-                    new_player_grade = f.Account.Level,
-                    battle_type = 2,
-                };
+                    continue;
+                }
                 for (int i = 0; i < ranked.Count; i++)
                 {
                     Fighter r = ranked[i];
@@ -858,7 +859,7 @@ namespace GameServer
                         kill = r.Kills,
                         dead = r.Deaths,
                         point = r.Points,
-                        honour = "",
+                        honour = honours[r],
                     });
                 }
                 Send(f.Session, 15103, end);

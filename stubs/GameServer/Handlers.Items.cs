@@ -16,6 +16,8 @@ namespace GameServer
         public int PrizeTicket = 6000;
         public int PrizePoolSize = 6;
         public int PrizeFreshTimes = 3;
+        /// <summary>The bag item that is the music compose material ("音乐碎片").</summary>
+        public int BgmPiece = 5000;
         /// <summary>The rewardID of the daily tasks' extra reward.</summary>
         public int TaskExtraReward = 1;
 
@@ -165,7 +167,7 @@ namespace GameServer
                     }
                 case 6500: // music owned
                     {
-                        LOGIC_SC_GET_BGM_RET_PROTO ret = new LOGIC_SC_GET_BGM_RET_PROTO { cur_bgm = a.CurBgm, m_piece_num = a.BgmPieces };
+                        LOGIC_SC_GET_BGM_RET_PROTO ret = new LOGIC_SC_GET_BGM_RET_PROTO { cur_bgm = a.CurBgm, m_piece_num = ItemCount(a, BgmPiece) };
                         foreach (KeyValuePair<int, int> b in a.Bgms)
                         {
                             ret.bgm_list.Add(new LOGIC_BGM_PROTO { bgm_id = b.Key, num = b.Value });
@@ -188,12 +190,12 @@ namespace GameServer
                         }
                         break;
                     }
-                case 6504: // compose a piece of the target star from the BGM_compose recipe
+                case 6504: // compose a piece of the target star, one of that star's at random, from the BGM_compose recipe
                     {
                         LOGIC_CS_COMPOSE_BGM_PROTO req = Proto.From<LOGIC_CS_COMPOSE_BGM_PROTO>(body);
                         Dictionary<string, string> recipe = ItemsRow("BGM_compose", req.target_star);
-                        Dictionary<string, string> made = ItemsTable("BGM").Find(r => ItemsInt(r, "bgm_star") == req.target_star);
-                        if (recipe == null || made == null)
+                        List<Dictionary<string, string>> star = ItemsRows("BGM", "bgm_star", req.target_star);
+                        if (recipe == null || star.Count == 0)
                         {
                             break;
                         }
@@ -210,7 +212,8 @@ namespace GameServer
                                 need[ids[i]] = have + n;
                             }
                         }
-                        bool enough = a.BgmPieces >= ItemsInt(recipe, "need_mat_num");
+                        int material = ItemsInt(recipe, "need_mat_num");
+                        bool enough = ItemCount(a, BgmPiece) >= material;
                         foreach (KeyValuePair<int, int> n in need)
                         {
                             int have;
@@ -221,7 +224,10 @@ namespace GameServer
                             ItemsRefuse(s, 62, 1);
                             break;
                         }
-                        a.BgmPieces -= ItemsInt(recipe, "need_mat_num");
+                        if (material > 0)
+                        {
+                            TakeItem(s, a, BgmPiece, material);
+                        }
                         foreach (KeyValuePair<int, int> n in need)
                         {
                             a.Bgms[n.Key] -= n.Value;
@@ -230,7 +236,7 @@ namespace GameServer
                                 a.Bgms.Remove(n.Key);
                             }
                         }
-                        int got = ItemsInt(made, "id");
+                        int got = ItemsInt(star[itemsRandom.Next(star.Count)], "id");
                         int old;
                         a.Bgms.TryGetValue(got, out old);
                         a.Bgms[got] = old + 1;
@@ -401,12 +407,6 @@ namespace GameServer
         {
             ITEM_DATA_PROTO cell;
             return a.Items.TryGetValue(item, out cell) ? cell.item_num : 0;
-        }
-
-        /// <summary>The server's own gift to an online player (an event's present): into the bag as any reward.</summary>
-        public void Gift(Account a, int item, int num)
-        {
-            GiveItem(SessionOf(a), a, item, num);
         }
 
         /// <summary>Adds to the bag (6202 op 1 new, 2 more); item 1 is money.</summary>

@@ -24,6 +24,8 @@ namespace GameServer
     public class Match
     {
         public long Id;
+        /// <summary>The match type (1 alone, 2 a team): the fight's battle type.</summary>
+        public int MatchType;
         public readonly List<Account> Players = new List<Account>();
         public readonly List<Account> Confirmed = new List<Account>();
     }
@@ -273,7 +275,7 @@ namespace GameServer
             {
                 return;
             }
-            Match m = new Match { Id = nextMatch++ };
+            Match m = new Match { Id = nextMatch++, MatchType = entry.MatchType };
             foreach (MatchEntry e in MatchQueue.ToArray())
             {
                 if (e.MatchType == entry.MatchType && m.Players.Count + e.Players.Count <= MatchSize)
@@ -339,14 +341,14 @@ namespace GameServer
                         players.Add(ps);
                     }
                 }
-                StartFightRoom(players);
+                StartFightRoom(players, m.MatchType);
             }
         }
 
         // The fight room (Handlers.Fight.cs) fills the free places of the match with the server's heroes.
-        void StartFightRoom(List<Session> players)
+        void StartFightRoom(List<Session> players, int battleType)
         {
-            StartFight(players, Math.Max(0, MatchSize - players.Count));
+            StartFight(players, Math.Max(0, MatchSize - players.Count), battleType);
         }
     }
 }

@@ -1,4 +1,5 @@
-// Stand-in for the game server's process: `GameServer [--port N] [--version V] [--notice TEXT] [--fight-seconds N] [--last-phase-seconds N]`, listening on 127.0.0.1.
+// Stand-in for the game server's process: `GameServer [--port N] [--version V] [--notice TEXT] [--fight-seconds N] [--last-phase-seconds N]`, listening on 127.0.0.1;
+// each line typed on its stdin goes to everyone signed in as the rolling announcement.
 using System;
 using System.Threading;
 
@@ -26,6 +27,17 @@ namespace GameServer
             }
             server.Start(port);
             Console.WriteLine("[server] listening on 127.0.0.1:" + server.Port + ", version " + server.Version);
+            new Thread(() =>
+            {
+                string line;
+                while ((line = Console.In.ReadLine()) != null)
+                {
+                    lock (server.Sync)
+                    {
+                        server.Announce(3, line);
+                    }
+                }
+            }) { IsBackground = true, Name = "GameServer stdin" }.Start();
             ManualResetEvent stop = new ManualResetEvent(false);
             Console.CancelKeyPress += (s, e) => { e.Cancel = true; stop.Set(); };
             AppDomain.CurrentDomain.ProcessExit += (s, e) => stop.Set();

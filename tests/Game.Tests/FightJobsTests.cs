@@ -353,26 +353,6 @@ public class FightJobsTests
     }
 
     [Fact]
-    public void ExpressionButton_RingTauntsWithAnEquippedFace()
-    {
-        using (var run = new GameRun("alice"))
-        {
-            ToHall(run, "Alice");
-            lock (run.Server.Sync) run.Server.Accounts["alice"].FaceCfg[0] = 1;   // slot 1: the face 微笑
-            var room = StartFight(new[] { run }, new[] { "Alice" }, 1);
-            run.Do("click " + Hud + "/ExpressionBtn(Clone)");
-            Assert.True(run.WaitFor("Canvas", "ERound"), run.Tree("Canvas"));
-            var me = Fighter(run, room, "Alice");
-            Assert.True(run.WaitUntil(() =>                                                 // pressed again until the slots (6405) have come
-            {
-                run.Do("click Canvas/NormalLayer/ExpressRound/ExpressRound(Clone)/ERound/Express_1");
-                lock (run.Server.Sync) return me.Taunt == 1;
-            }, 5));
-            Assert.True(run.WaitUntil(() => !run.Tree("Canvas").Contains("ERound"), 1), run.Tree("Canvas"));
-        }
-    }
-
-    [Fact]
     public void RoomInfo_JoinsTheVoiceChannel_TogglesMuteMicAndSpeaker()
     {
         using (var run = new GameRun("alice"))

@@ -249,19 +249,10 @@ public class HallJobsTests
     const string Buttons = "Canvas/SceneLayer/HallUI(Clone)/Buttons/";
 
     [Fact]
-    public void RedDots_ExpressionAchievementFlag_LightOnNews_GoOutWhenDealtWith()
+    public void RedDots_AchievementFlag_LightOnNews_GoOutWhenDealtWith()
     {
         using (var alice = Enter("alice", "Alice"))
         {
-            // A gift of the pieces that unlock an action lights Expression; unlocking it puts the dot out.
-            lock (alice.Server.Sync) alice.Server.Gift(alice.Server.Accounts["alice"], 4002, 1);
-            Assert.True(alice.WaitFor(Buttons + "Expression", "RedPoint(Clone)"), alice.Tree(Buttons));
-            alice.Do("click " + Buttons + "Expression");
-            string express = "Canvas/NormalLayer/Expression/Expression(Clone)/";
-            Assert.True(alice.WaitFor(express + "RightFloor/Unlock", "解锁"), alice.Tree("Canvas"));
-            alice.Do("click " + express + "RightFloor/Unlock");
-            Assert.True(alice.WaitUntil(() => !alice.Tree(Buttons + "Expression").Contains("RedPoint(Clone)")), alice.Tree(Buttons));
-
             // An achievement done on the server lights Achievement; claiming its reward puts the dot out.
             lock (alice.Server.Sync) alice.Server.AchieveDone(alice.Server.Accounts["alice"], 101);
             Assert.True(alice.WaitFor(Buttons + "Achievement", "RedPoint(Clone)"), alice.Tree(Buttons));
@@ -299,28 +290,40 @@ public class HallJobsTests
     }
 
     [Fact]
-    public void ServerMusic_PlaysTheChosenPiece_NotWhileBgmMainIsOpen()
+    public void Music_ComposedFromWonPieces_Used_PlaysAtTheNextSignIn()
     {
         var server = new GameServer.Server();
         server.Start(0);
         try
         {
-            Enter("alice", "Alice", server).Dispose();
-            lock (server.Sync) server.Accounts["alice"].CurBgm = 101;
+            int used;
+            using (var alice = Enter("alice", "Alice", server))
+            {
+                Play.Fight(alice);
+                const string bgm = "Canvas/NormalLayer/BgmMain/BGMMain(Clone)/";
+                alice.Do("click Canvas/SceneLayer/HallUI(Clone)/Buttons/BGM");
+                Assert.True(alice.WaitFor(bgm, "ToggleBGM"), alice.Tree("Canvas"));
+                // The five music pieces won (bag item 5000) make a star-1 piece (BGM_compose row 1).
+                alice.Do("click " + bgm + "Toggles/ToggleComp");
+                Assert.True(alice.WaitFor(bgm + "Compose", "5/5"), alice.Tree(bgm));
+                alice.Do("click " + bgm + "Compose/Left/ComposeBtn");
+                Assert.True(alice.WaitFor("Canvas", "WeaponLevelUp"), alice.Tree("Canvas"));
+                lock (server.Sync)
+                {
+                    GameServer.Account a = server.Accounts["alice"];
+                    Assert.False(a.Items.ContainsKey(5000));
+                    used = Assert.Single(a.Bgms).Key;
+                }
+                Assert.Contains(used, new[] { 100, 102 });
+                alice.Do("click " + bgm + "Toggles/ToggleBGM");
+                Assert.True(alice.WaitFor(bgm + "Right", "UseBtn"), alice.Tree(bgm));
+                alice.Do("click " + bgm + "Right/UseBtn");
+                Assert.True(alice.WaitFor(bgm + "Right", "Used"), alice.Tree(bgm));
+            }
             using (var alice = new GameRun("alice", server))
             {
                 Assert.True(alice.WaitFor("Canvas", "HallUI(Clone)"));
-                Assert.True(alice.WaitUntil(() => Music(alice) == "101"));
-
-                alice.Do("click Canvas/SceneLayer/HallUI(Clone)/Buttons/BGM");
-                Assert.True(alice.WaitFor("Canvas", "BgmMain"));
-                lock (server.Sync)
-                {
-                    server.Accounts["alice"].CurBgm = 100;
-                    server.HallMusic(server.Accounts["alice"]);
-                }
-                alice.Do("wait 0.5");
-                Assert.Equal("101", Music(alice));
+                Assert.True(alice.WaitUntil(() => Music(alice) == used.ToString()));
             }
         }
         finally

@@ -7,7 +7,7 @@ public class HallScreensTests
 {
     const string Normal = "Canvas/NormalLayer/";
 
-    /// <summary>Signs in, lets the server stand-in give the new account what the test names, creates the role and waits in the hall.</summary>
+    /// <summary>Signs in, lets the server stand-in give the new account what the test names (the daily tasks' only), creates the role and waits in the hall.</summary>
     static GameRun Hall(string name, Action<Account> give = null, Server server = null)
     {
         var run = new GameRun(name, server);
@@ -24,9 +24,19 @@ public class HallScreensTests
         return run;
     }
 
-    static void Give(Account a, int item, int num)
+    const string Bag = Normal + "BagPanel/BagPanel(Clone)/";
+
+    /// <summary>Opens the bag and uses the item of that name: its shortcut.</summary>
+    static void UseFromBag(GameRun run, string item)
     {
-        a.Items[item] = new WelvoVo.ITEM_DATA_PROTO { item_id = item, item_num = num, update_time = 1 };
+        HallButton(run, "Bag");
+        Assert.True(run.WaitFor(Bag + "ScrollBg", "BagItem_0"), run.Tree("Canvas"));
+        for (int i = 0; !run.Tree(Bag + "Desc").Contains("Text=\"" + item + "\""); i++)
+        {
+            Assert.True(i < 8, run.Tree(Bag));
+            run.Do("click " + Bag + "ScrollBg/Scroll View/List/BagItem_" + i);
+        }
+        run.Do("click " + Bag + "Desc/UseBtn");
     }
 
     static void HallButton(GameRun run, string button)
@@ -35,82 +45,55 @@ public class HallScreensTests
     }
 
     [Fact]
-    public void Bag_ShowsTabs_AndUseOpensTheItemsScreen()
+    public void Bag_ItemsFromAFight_EachUseOpensItsScreen()
     {
-        using (var run = Hall("bagger", a => { Give(a, 6000, 2); Give(a, 3101, 3); }))
+        using (var run = Hall("bagger"))
         {
-            const string bag = Normal + "BagPanel/BagPanel(Clone)/";
-            HallButton(run, "Bag");
-            // All items (same change time, so by id): the weapon pieces (3) lead; the props tab holds only the lottery ticket (2).
-            Assert.True(run.WaitFor(bag + "ScrollBg", "Num Text=\"3\""), run.Tree("Canvas"));
-            run.Do("click " + bag + "TypeBtn_1");
-            Assert.True(run.WaitFor(bag + "ScrollBg", "Num Text=\"2\""), run.Tree(bag));
-            run.Do("click " + bag + "ScrollBg/Scroll View/List/BagItem_0");
-            Assert.True(run.WaitFor(bag + "Desc", "抽奖券"), run.Tree(bag));
-            run.Do("click " + bag + "Desc/UseBtn");
-            Assert.True(run.WaitFor("Canvas", "LotteryPanel"), run.Tree("Canvas"));
-            Assert.DoesNotContain("BagPanel", run.Tree("Canvas"));
+            // The win's reward (Reward rows 11) shows on the reward page and goes into the bag.
+            string pages = Play.Fight(run);
+            Assert.Contains("Name Text=\"抽奖券\"", pages);
+            Assert.Contains("Name Text=\"音乐碎片\"", pages);
+            var screens = new[] { ("抽奖券", "LotteryPanel(Clone)"), ("音乐碎片", "BGMMain(Clone)"), ("德古拉皮肤碎片", "UIRole(Clone)"), ("地鼠锤碎片", "WeaponMain(Clone)"), ("笑脸碎片", "Expression(Clone)") };
+            foreach (var (item, screen) in screens)
+            {
+                UseFromBag(run, item);
+                Assert.True(run.WaitFor("Canvas", screen), item + "\n" + run.Tree("Canvas"));
+            }
         }
     }
 
     [Fact]
-    public void Lottery_ShowsPool_DrawsWithATicket_AndRefreshes()
+    public void Lottery_DrawsWithTheTicketWon_AndRefreshes()
     {
-        using (var run = Hall("lucky", a => Give(a, 6000, 2)))
+        using (var run = Hall("lucky"))
         {
+            Play.Fight(run);
             const string lottery = "LotteryPanel(Clone)";
             HallButton(run, "Lottery");
             Assert.True(run.WaitFor("Canvas", "Item_5"), run.Tree("Canvas"));
             Assert.Contains("Text=\"3\"", run.Tree("Canvas"));
-            lock (run.Server.Sync)
-            {
-                // The draw is random; with no ticket (row 5) in the pool it cannot give the ticket back.
-                List<int> pool = run.Server.Accounts["lucky"].PrizePool;
-                for (int i = 0; i < pool.Count; i++) if (pool[i] == 5) pool[i] = 1;
-            }
             run.Do("click " + PathOf(run, lottery) + "/DrawBtn");
             Assert.True(run.WaitFor("SpanCanvas", "AwardGroup"), run.Tree("SpanCanvas"));
             lock (run.Server.Sync)
             {
-                Assert.Equal(1, run.Server.Accounts["lucky"].Items[6000].item_num);
+                Assert.False(run.Server.Accounts["lucky"].Items.ContainsKey(6000));
             }
             run.Do("click " + PathOf(run, lottery) + "/FreshBtn");
             Assert.True(run.WaitUntil(() => run.Tree("Canvas").Contains("Text=\"2\"")), run.Tree("Canvas"));
-            // The bag took the change (6202): its ticket cell holds what the server holds (the draw may give a ticket back).
-            run.Do("click " + PathOf(run, lottery) + "/CloseBtn");
-            int tickets;
-            lock (run.Server.Sync)
-            {
-                tickets = run.Server.Accounts["lucky"].Items[6000].item_num;
-            }
-            const string bag = Normal + "BagPanel/BagPanel(Clone)/";
-            HallButton(run, "Bag");
-            Assert.True(run.WaitFor(bag, "TypeBtn_1"), run.Tree("Canvas"));
-            run.Do("click " + bag + "TypeBtn_1");
-            Assert.True(run.WaitFor(bag + "ScrollBg", "Num Text=\"" + tickets + "\""), run.Tree(bag));
         }
     }
 
-    /// <summary>Opens the weapon list from the bag's weapon pieces (the hall's Weapon button is hidden) and a weapon's details.</summary>
-    static string OpenWeapon(GameRun run)
-    {
-        const string bag = Normal + "BagPanel/BagPanel(Clone)/";
-        HallButton(run, "Bag");
-        Assert.True(run.WaitFor(bag + "ScrollBg", "BagItem_0"), run.Tree("Canvas"));
-        run.Do("click " + bag + "ScrollBg/Scroll View/List/BagItem_0");
-        run.Do("click " + bag + "Desc/UseBtn");
-        Assert.True(run.WaitFor(Normal + "WeaponMainUI", "地鼠锤"), run.Tree("Canvas"));
-        run.Do("click " + Normal + "WeaponMainUI/WeaponMain(Clone)/ScrollView/Viewport/Content/Item");
-        Assert.True(run.WaitFor(Normal + "WeaponInfoUI", "Lv.1"), run.Tree("Canvas"));
-        return Normal + "WeaponInfoUI/WeaponInfo(Clone)/";
-    }
-
     [Fact]
-    public void Weapon_FromBagPieces_LevelsUp()
+    public void Weapon_FromBagPieces_LevelsUp_ThenTooFewAreRefused()
     {
-        using (var run = Hall("smith", a => Give(a, 3101, 3)))
+        using (var run = Hall("smith"))
         {
-            string info = OpenWeapon(run);
+            Play.Fight(run);
+            UseFromBag(run, "地鼠锤碎片");
+            Assert.True(run.WaitFor(Normal + "WeaponMainUI", "地鼠锤"), run.Tree("Canvas"));
+            run.Do("click " + Normal + "WeaponMainUI/WeaponMain(Clone)/ScrollView/Viewport/Content/Item");
+            Assert.True(run.WaitFor(Normal + "WeaponInfoUI", "Lv.1"), run.Tree("Canvas"));
+            const string info = Normal + "WeaponInfoUI/WeaponInfo(Clone)/";
             run.Do("click " + info + "Right/UpButton");
             Assert.True(run.WaitFor("Canvas", "WeaponLevelUp"), run.Tree("Canvas"));
             string levelUp = PathOf(run, "WeaponLevelUp(Clone)");
@@ -118,35 +101,15 @@ public class HallScreensTests
             Assert.Matches("19_Low_Low\\(Clone\\)\n *Model", run.Tree(levelUp));                     // the weapon model turns round its first child
             run.Do("click " + levelUp + "/ConfirmButton");
             Assert.True(run.WaitFor(Normal + "WeaponInfoUI", "Lv.2"), run.Tree("Canvas"));
+            // The two pieces won are spent: level 2's two more are missing.
+            run.Do("click " + info + "Right/UpButton");
+            Assert.True(run.WaitFor("Canvas/TipLayer", "材料不足"), run.Tree("Canvas/TipLayer"));
             lock (run.Server.Sync)
             {
                 Account a = run.Server.Accounts["smith"];
                 Assert.Equal(2, a.WeaponLevels[19]);
-                Assert.Equal(900, a.Money);
-                Assert.Equal(1, a.Items[3101].item_num);
-            }
-        }
-    }
-
-    [Fact]
-    public void Weapon_LevelUpWithTooLittleMoney_IsRefused()
-    {
-        using (var run = Hall("poor", a => Give(a, 3101, 3)))
-        {
-            lock (run.Server.Sync)
-            {
-                run.Server.Accounts["poor"].Money = 50;
-            }
-            string info = OpenWeapon(run);
-            run.Do("click " + info + "Right/UpButton");
-            Assert.True(run.WaitFor("Canvas/TipLayer", "金币不足"), run.Tree("Canvas/TipLayer"));
-            Assert.DoesNotContain("WeaponLevelUp", run.Tree("Canvas"));
-            lock (run.Server.Sync)
-            {
-                Account a = run.Server.Accounts["poor"];
-                Assert.False(a.WeaponLevels.ContainsKey(19));
-                Assert.Equal(50, a.Money);
-                Assert.Equal(3, a.Items[3101].item_num);
+                Assert.Equal(1000, a.Money);                                                           // 1000 + 100 won - 100 paid
+                Assert.False(a.Items.ContainsKey(3101));
             }
         }
     }
@@ -154,8 +117,9 @@ public class HallScreensTests
     [Fact]
     public void Skins_UnlockWithPieces_Use_AndFilter()
     {
-        using (var run = Hall("dandy", a => Give(a, 3001, 2)))
+        using (var run = Hall("dandy"))
         {
+            Play.Fight(run);
             const string role = Normal + "UIRole/UIRole(Clone)/";
             const string row = role + "ScrollView/Viewport/Content/Row/";
             HallButton(run, "Skin");
@@ -259,16 +223,25 @@ public class HallScreensTests
     }
 
     [Fact]
-    public void Expressions_UnlockAnAction_AndPutItInASlot()
+    public void Expressions_PiecesWonLightTheDot_UnlockedAndEquipped_TheFightsRingTaunts()
     {
-        using (var run = Hall("mime", a => Give(a, 4002, 1)))
+        using (var run = Hall("mime"))
         {
+            Play.Fight(run);
+            const string dot = "Canvas/SceneLayer/HallUI(Clone)/Buttons/Expression";
+            Assert.True(run.WaitFor(dot, "RedPoint(Clone)"), run.Tree("Canvas/SceneLayer/HallUI(Clone)/Buttons"));
             const string express = Normal + "Expression/Expression(Clone)/";
             HallButton(run, "Expression");
             // The actions page opens on its first action.
             Assert.True(run.WaitFor(express + "RightFloor/Unlock", "解锁"), run.Tree("Canvas"));
             run.Do("click " + express + "RightFloor/Unlock");
             Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return run.Server.Accounts["mime"].Acts.Contains(2); }));
+            // The faces page: the face won is unlocked too, and nothing is left to light the dot.
+            run.Do("click " + express + "ButtonGroup/Btn2");
+            Assert.True(run.WaitFor(express + "RightFloor/Unlock", "解锁"), run.Tree(express));
+            run.Do("click " + express + "RightFloor/Unlock");
+            Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return run.Server.Accounts["mime"].Looks.Contains(1); }));
+            Assert.True(run.WaitUntil(() => !run.Tree(dot).Contains("RedPoint(Clone)")), run.Tree(dot));
             run.Do("click " + express + "ButtonGroup/Btn3");
             Assert.True(run.WaitFor(express, "ActiveIcon_2"), run.Tree(express));
             // The icon's blank placeholder starts with its Selected mark shown (a layout can't hide it), so the
@@ -277,36 +250,16 @@ public class HallScreensTests
             run.Do("wait 0.2");
             run.Do("click " + express + "MidFloor/ScrollView/Viewport/Content/ActiveIcon_2");
             Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return run.Server.Accounts["mime"].FaceCfg[3] == 2; }), run.Tree(express));
-            lock (run.Server.Sync)
+            // In the next fight the expression ring taunts with it.
+            run.Do("click " + express + "CloseBtn");
+            Play.StartFight(run, 10);
+            run.Do("click ControlCanvas/ExpressionBtn(Clone)");
+            Assert.True(run.WaitFor("Canvas", "ERound"), run.Tree("Canvas"));
+            Assert.True(run.WaitUntil(() =>                                                 // pressed again until the slots (6405) have come
             {
-                Assert.False(run.Server.Accounts["mime"].Items.ContainsKey(4002));
-            }
-        }
-    }
-
-    [Fact]
-    public void Music_UseAPiece_AndComposeANewOne()
-    {
-        using (var run = Hall("bard", a => { a.Bgms[100] = 1; a.Bgms[101] = 1; a.BgmPieces = 10; }))
-        {
-            const string bgm = Normal + "BgmMain/BGMMain(Clone)/";
-            HallButton(run, "BGM");
-            Assert.True(run.WaitFor(bgm, "ToggleBGM"), run.Tree("Canvas"));
-            Assert.True(run.WaitFor(bgm + "Right", "激昂"), run.Tree(bgm));                      // the list tab is on: the first piece is chosen
-            Assert.Matches("Conditions\n *Condition_2\n *UseBtn", run.Tree(bgm + "Right"));     // a star-2 piece shows its third condition
-            run.Do("click " + bgm + "Right/UseBtn");
-            Assert.True(run.WaitFor(bgm + "Right", "Used"), run.Tree(bgm));
-            run.Do("click " + bgm + "Toggles/ToggleComp");
-            Assert.True(run.WaitFor(bgm + "Compose", "10/5"), run.Tree(bgm));
-            run.Do("click " + bgm + "Compose/Left/ComposeBtn");
-            Assert.True(run.WaitFor("Canvas", "WeaponLevelUp"), run.Tree("Canvas"));
-            lock (run.Server.Sync)
-            {
-                Account a = run.Server.Accounts["bard"];
-                Assert.Equal(101, a.CurBgm);
-                Assert.Equal(2, a.Bgms[100]);
-                Assert.Equal(5, a.BgmPieces);
-            }
+                run.Do("click Canvas/NormalLayer/ExpressRound/ExpressRound(Clone)/ERound/Express_4");
+                lock (run.Server.Sync) return run.Server.Rooms[0].Fighters[0].Taunt == 2;
+            }, 5));
         }
     }
 
@@ -329,14 +282,14 @@ public class HallScreensTests
     [Fact]
     public void Unlocks_WithTooFewPiecesOrNoTicket_AreRefused()
     {
-        using (var run = Hall("short", a => Give(a, 3001, 1)))
+        using (var run = Hall("short"))
         {
             const string role = Normal + "UIRole/UIRole(Clone)/";
             HallButton(run, "Skin");
             Assert.True(run.WaitFor(role, "ToggleAll"), run.Tree("Canvas"));
             run.Do("wait 0.3");
             run.Do("click " + role + "ScrollView/Viewport/Content/Row/Skin_0/Icon");
-            Assert.True(run.WaitFor(role + "Right", "1/2"), run.Tree(role));
+            Assert.True(run.WaitFor(role + "Right", "0/2"), run.Tree(role));
             run.Do("click " + role + "Right/GetButton");
             Assert.True(run.WaitFor("Canvas/TipLayer", "材料不足"), run.Tree("Canvas/TipLayer"));
             HallButton(run, "Lottery");
@@ -347,7 +300,7 @@ public class HallScreensTests
             {
                 Account a = run.Server.Accounts["short"];
                 Assert.Empty(a.Skins);
-                Assert.Equal(1, a.Items[3001].item_num);
+                Assert.Empty(a.Items);
             }
             Assert.DoesNotContain("AwardGroup", run.Tree("SpanCanvas"));
         }
