@@ -264,6 +264,42 @@ public class HallScreensTests
     }
 
     [Fact]
+    public void AWin_RaisesLevelXpAndGrade_InTheHallProfileTalentsAndTeamPanel()
+    {
+        using (var run = Hall("hero"))
+        {
+            Assert.True(run.WaitFor("Canvas/SceneLayer/HallUI(Clone)", "Text=\"0/100\""), run.Tree("Canvas/SceneLayer/HallUI(Clone)"));
+            string pages = Play.Fight(run);
+            Assert.Contains("Text=\"获得经验 +120\"", pages);
+            // 120 xp: level 2 (player_level 1's up_xp 100) with 20 of 200; a star: the season table's 白银.
+            Assert.True(run.WaitFor("Canvas/SceneLayer/HallUI(Clone)", "Text=\"20/200\""), run.Tree("Canvas/SceneLayer/HallUI(Clone)"));
+            const string info = Normal + "PlayerInfo/PlayerInfo(Clone)/";
+            HallButton(run, "Head");
+            Assert.True(run.WaitFor(info, "LvName Text=\"白银\""), run.Tree(info));
+            run.Do("click " + info + "CloseBtn");
+            // Level 2 unlocks the main talent 统帅 (talent.unlockLevel 2), third in the main list.
+            const string talent = Normal + "TalentPanel/TalentPanel(Clone)/";
+            HallButton(run, "Talent");
+            Assert.True(run.WaitFor(talent, "TalentItem_2"), run.Tree("Canvas"));
+            run.Do("click " + talent + "ScrollBg/Scroll View/List/TalentItem_2/Bg");
+            Assert.True(run.WaitFor(talent + "Tips", "SelectBtn"), run.Tree(talent));
+            run.Do("click " + talent + "Tips/SelectBtn");
+            Assert.True(run.WaitFor(talent + "Left/Main", "统帅"), run.Tree(talent));
+            HallButton(run, "Matching");
+            Assert.True(run.WaitFor(Normal + "TeamPanel", "MatchingBtn"), run.Tree("Canvas"));
+            run.Do("click " + Normal + "TeamPanel/TeamPanel(Clone)/ModeBtn_1");
+            Assert.True(run.WaitFor(Normal + "TeamPanel", "AloneMode"), run.Tree("Canvas"));
+            Assert.Contains("Name Text=\"白银\"", run.Tree(Normal + "TeamPanel/TeamPanel(Clone)/ReadyPage/Reward"));
+            lock (run.Server.Sync)
+            {
+                Account a = run.Server.Accounts["hero"];
+                Assert.Equal(2, a.Level);
+                Assert.Equal(1100, a.Money);
+            }
+        }
+    }
+
+    [Fact]
     public void Runes_ListsFromTheTable_WithThePinnedRuneFirst()
     {
         using (var run = Hall("rune"))

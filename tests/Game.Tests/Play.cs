@@ -1,29 +1,44 @@
 using Xunit;
 
-/// <summary>A short fight played from the hall as a user plays it: matching alone (bots fill the places), the fight, the game-over pages, back to the hall.</summary>
+/// <summary>A short fight played from the hall as users play it: matching alone (bots fill the places), the fight, the game-over pages, back to the hall.</summary>
 static class Play
 {
     const string Page = "Canvas/NormalLayer/GameOverPage/GameOverPage(Clone)/";
 
-    /// <summary>From the hall into a solo match's fight, of the given length (the server's settings).</summary>
-    public static void StartFight(GameRun run, int seconds = 3)
+    /// <summary>From the hall into one solo match's fight, of the given length (the server's settings); players matching together wait a second for each other.</summary>
+    public static void StartFight(GameRun run, int seconds = 3, params GameRun[] others)
     {
+        var runs = new[] { run };
+        System.Array.Resize(ref runs, 1 + others.Length);
+        others.CopyTo(runs, 1);
         lock (run.Server.Sync)
         {
             run.Server.FightSeconds = seconds;
             run.Server.PlagueSeconds = 1;
-            run.Server.MatchWait = 0;
+            run.Server.MatchWait = others.Length > 0 ? 1 : 0;
         }
         const string ready = "Canvas/NormalLayer/TeamPanel/TeamPanel(Clone)/ReadyPage/";
         const string matching = "Canvas/InfoLayer/PanelMatching/PanelMatching(Clone)/MaskingOut/Bg/";
-        run.Do("click Canvas/SceneLayer/HallUI(Clone)/Buttons/Matching");
-        Assert.True(run.WaitFor(ready, "MatchingBtn"), run.Tree("Canvas"));
-        run.Do("click Canvas/NormalLayer/TeamPanel/TeamPanel(Clone)/ModeBtn_1");                      // after a fight it opens on the team mode
-        Assert.True(run.WaitFor(ready, "AloneMode"), run.Tree("Canvas"));
-        run.Do("click " + ready + "MatchingBtn");
-        Assert.True(run.WaitFor(matching, "AgreeBtn"), run.Tree("Canvas"));
-        run.Do("click " + matching + "AgreeBtn");
-        Assert.True(run.WaitFor("ControlCanvas", "TimeLeftText"), run.Tree());
+        foreach (GameRun r in runs)
+        {
+            r.Do("click Canvas/SceneLayer/HallUI(Clone)/Buttons/Matching");
+            Assert.True(r.WaitFor(ready, "MatchingBtn"), r.Tree("Canvas"));
+            r.Do("click Canvas/NormalLayer/TeamPanel/TeamPanel(Clone)/ModeBtn_1");                      // after a fight it opens on the team mode
+            Assert.True(r.WaitFor(ready, "AloneMode"), r.Tree("Canvas"));
+        }
+        foreach (GameRun r in runs)
+        {
+            r.Do("click " + ready + "MatchingBtn");
+        }
+        foreach (GameRun r in runs)
+        {
+            Assert.True(r.WaitFor(matching, "AgreeBtn"), r.Tree("Canvas"));
+            r.Do("click " + matching + "AgreeBtn");
+        }
+        foreach (GameRun r in runs)
+        {
+            Assert.True(r.WaitFor("ControlCanvas", "TimeLeftText"), r.Tree());
+        }
     }
 
     /// <summary>Waits for the fight's end and clicks through the game-over pages back to the hall; returns what the xp, star and reward pages showed.</summary>
