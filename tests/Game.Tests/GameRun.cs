@@ -27,16 +27,17 @@ public sealed class GameRun : IDisposable
     readonly Type boot, commands;
     public readonly string DataDir = Path.Combine(Path.GetTempPath(), "gamerun-" + Guid.NewGuid().ToString("N"));
 
-    public GameRun(string account, GameServer.Server server = null, string version = null)
+    /// <summary>Against the given server stand-in, a new one of its own, or (port) a server already listening there, a GameServer process (Server null).</summary>
+    public GameRun(string account, GameServer.Server server = null, string version = null, int port = 0)
     {
-        ownServer = server == null;
-        Server = server ?? new GameServer.Server();
+        ownServer = server == null && port == 0;
+        Server = server ?? (ownServer ? new GameServer.Server() : null);
         if (ownServer) Server.Start(0);
         Assembly player = context.LoadFromAssemblyName(new AssemblyName("Player"));
         boot = player.GetType("Player.Boot");
         commands = player.GetType("Player.Commands");
         object settings = Activator.CreateInstance(player.GetType("Player.Settings"));
-        settings.GetType().GetField("Server").SetValue(settings, "127.0.0.1:" + Server.Port);
+        settings.GetType().GetField("Server").SetValue(settings, "127.0.0.1:" + (port != 0 ? port : Server.Port));
         settings.GetType().GetField("Account").SetValue(settings, account);
         settings.GetType().GetField("DataDir").SetValue(settings, DataDir);
         settings.GetType().GetField("Version").SetValue(settings, version);

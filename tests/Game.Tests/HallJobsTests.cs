@@ -209,7 +209,7 @@ public class HallJobsTests
     }
 
     [Fact]
-    public void ServerTexts_AndRedDots()
+    public void ServerText_AndRedDots()
     {
         using (var alice = Enter("alice", "Alice"))
         {
@@ -217,12 +217,6 @@ public class HallJobsTests
             alice.Do("wait 0.5");
             using (var bob = Enter("bob", "Bob", alice.Server))
             {
-                // A rolling line and a tip from the server's own text.
-                lock (alice.Server.Sync) alice.Server.Announce(3, "今晚八点维护");
-                Assert.True(bob.WaitFor("Canvas/TipLayer", "今晚八点维护"));
-                lock (alice.Server.Sync) alice.Server.Announce(1, "欢迎");
-                Assert.True(bob.WaitFor("Canvas/TipLayer", "欢迎"));
-
                 // A refused line change: the line filled after the list came, the server answers with its clientMsg row.
                 bob.Do("click " + Line + "/CurrentLine/ListBtn");
                 Assert.True(bob.WaitFor(Line + "/ScrollBg", "线路3 畅通"));
@@ -242,6 +236,47 @@ public class HallJobsTests
                 alice.Do("click " + tabs + "/TypeBtn_2");
                 alice.Do("wait 0.2");
                 Assert.DoesNotContain("RedPoint", alice.Tree(tabs + "/TypeBtn_2"));
+            }
+        }
+    }
+
+    [Fact]
+    public void Announcement_TypedOnTheServersStdin_RollsForEveryone()
+    {
+        var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        free.Start();
+        int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+        free.Stop();
+        var start = new System.Diagnostics.ProcessStartInfo("dotnet", "\"" + System.IO.Path.Combine(AppContext.BaseDirectory, "GameServer.dll") + "\" --port " + port)
+        {
+            RedirectStandardInput = true,
+            RedirectStandardOutput = true,
+        };
+        using (var server = System.Diagnostics.Process.Start(start))
+        {
+            try
+            {
+                Assert.StartsWith("[server] listening", server.StandardOutput.ReadLine());
+                System.Threading.Tasks.Task.Run(() => server.StandardOutput.ReadToEnd());      // its log, not to fill the pipe
+                using (var alice = new GameRun("alice", port: port))
+                using (var bob = new GameRun("bob", port: port))
+                {
+                    foreach (var (run, name) in new[] { (alice, "Alice"), (bob, "Bob") })
+                    {
+                        Assert.True(run.WaitFor("Canvas", "CreateRole"));
+                        run.Do("type Canvas/NormalLayer/CreateRole/CreateRole(Clone)/PanelBg/InputField " + name);
+                        run.Do("click Canvas/NormalLayer/CreateRole/CreateRole(Clone)/Button");
+                        Assert.True(run.WaitFor("Canvas", "HallUI"));
+                    }
+                    server.StandardInput.WriteLine("今晚八点维护");
+                    server.StandardInput.Flush();
+                    Assert.True(alice.WaitFor("Canvas/TipLayer", "今晚八点维护"), alice.Tree("Canvas/TipLayer"));
+                    Assert.True(bob.WaitFor("Canvas/TipLayer", "今晚八点维护"), bob.Tree("Canvas/TipLayer"));
+                }
+            }
+            finally
+            {
+                server.Kill();
             }
         }
     }

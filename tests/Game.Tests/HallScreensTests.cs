@@ -152,18 +152,24 @@ public class HallScreensTests
         }
     }
 
+    /// <summary>Opens the talents and chooses the main talent of the list's item N.</summary>
+    static void ChooseTalent(GameRun run, int item, string name)
+    {
+        const string talent = Normal + "TalentPanel/TalentPanel(Clone)/";
+        HallButton(run, "Talent");
+        Assert.True(run.WaitFor(talent, "TalentItem_" + item), run.Tree("Canvas"));
+        run.Do("click " + talent + "ScrollBg/Scroll View/List/TalentItem_" + item + "/Bg");
+        Assert.True(run.WaitFor(talent + "Tips", "SelectBtn"), run.Tree(talent));
+        run.Do("click " + talent + "Tips/SelectBtn");
+        Assert.True(run.WaitFor(talent + "Left/Main", name), run.Tree(talent));
+    }
+
     [Fact]
     public void Talents_ChooseTheMainTalent()
     {
         using (var run = Hall("sage"))
         {
-            const string talent = Normal + "TalentPanel/TalentPanel(Clone)/";
-            HallButton(run, "Talent");
-            Assert.True(run.WaitFor(talent, "TalentItem_0"), run.Tree("Canvas"));
-            run.Do("click " + talent + "ScrollBg/Scroll View/List/TalentItem_0/Bg");
-            Assert.True(run.WaitFor(talent + "Tips", "SelectBtn"), run.Tree(talent));
-            run.Do("click " + talent + "Tips/SelectBtn");
-            Assert.True(run.WaitFor(talent + "Left/Main", "狂暴"), run.Tree(talent));
+            ChooseTalent(run, 0, "狂暴");
             lock (run.Server.Sync)
             {
                 Assert.Equal(1, run.Server.Accounts["sage"].MainTalent);
@@ -278,13 +284,7 @@ public class HallScreensTests
             Assert.True(run.WaitFor(info, "LvName Text=\"白银\""), run.Tree(info));
             run.Do("click " + info + "CloseBtn");
             // Level 2 unlocks the main talent 统帅 (talent.unlockLevel 2), third in the main list.
-            const string talent = Normal + "TalentPanel/TalentPanel(Clone)/";
-            HallButton(run, "Talent");
-            Assert.True(run.WaitFor(talent, "TalentItem_2"), run.Tree("Canvas"));
-            run.Do("click " + talent + "ScrollBg/Scroll View/List/TalentItem_2/Bg");
-            Assert.True(run.WaitFor(talent + "Tips", "SelectBtn"), run.Tree(talent));
-            run.Do("click " + talent + "Tips/SelectBtn");
-            Assert.True(run.WaitFor(talent + "Left/Main", "统帅"), run.Tree(talent));
+            ChooseTalent(run, 2, "统帅");
             HallButton(run, "Matching");
             Assert.True(run.WaitFor(Normal + "TeamPanel", "MatchingBtn"), run.Tree("Canvas"));
             run.Do("click " + Normal + "TeamPanel/TeamPanel(Clone)/ModeBtn_1");

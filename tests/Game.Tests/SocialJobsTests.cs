@@ -99,7 +99,11 @@ public class SocialJobsTests
         using (var bob = new GameRun("bob", alice.Server))
         {
             Hall(alice, "alice", "Alice");
-            Hall(bob, "bob", "Bob", b => b.RecentMates.Add(alice.Server.Accounts["alice"].Dbid));
+            Hall(bob, "bob", "Bob");
+            // A fight together makes them recent match-mates.
+            Play.StartFight(alice, 3, bob);
+            Play.EndFight(alice);
+            Play.EndFight(bob);
             OpenFriends(alice);
             // Add tab: nearby players (5510 → 5511) show Bob.
             alice.Do("click " + Friends + "LeftList/TypeBtn_1");
@@ -335,7 +339,8 @@ public class SocialJobsTests
         using (var alice = new GameRun("alice"))
         using (var bob = new GameRun("bob", alice.Server))
         {
-            Friendly(alice, bob, a => a.Honors[1] = 2);
+            Friendly(alice, bob);
+            Play.Fight(alice);                                                           // honour 2, the fewest deaths: the first of the ranking
             const string Info = "Canvas/NormalLayer/PlayerInfo/PlayerInfo(Clone)/";
             ClickHall(alice, "Head");
             Assert.True(alice.WaitFor("Canvas", "PlayerInfo(Clone)"), alice.Tree("Canvas"));
@@ -348,7 +353,7 @@ public class SocialJobsTests
             bob.Do("click " + Row + "HeadBtn");
             Assert.True(bob.WaitFor(Info + "ShowFloor/Talk", "Text=\"gg all\""), bob.Tree("Canvas"));
             Assert.Contains("Text=\"Alice\"", bob.Tree(Info + "MidBg"));
-            Assert.Contains("X2", bob.Tree(Info + "MidBg"));
+            Assert.Contains("Text=\"X1\"", bob.Tree(Info + "MidBg"));
         }
     }
 
