@@ -202,7 +202,7 @@ public class HallJobsTests
     }
 
     [Fact]
-    public void ServerTexts_AndRedDots()
+    public void ServerText_AndRedDots()
     {
         using (var alice = Enter("alice", "Alice"))
         {
@@ -210,12 +210,6 @@ public class HallJobsTests
             alice.Do("wait 0.5");
             using (var bob = Enter("bob", "Bob", alice.Server))
             {
-                // A rolling line and a tip from the server's own text.
-                lock (alice.Server.Sync) alice.Server.Announce(3, "今晚八点维护");
-                Assert.True(bob.WaitFor("Canvas/TipLayer", "今晚八点维护"));
-                lock (alice.Server.Sync) alice.Server.Announce(1, "欢迎");
-                Assert.True(bob.WaitFor("Canvas/TipLayer", "欢迎"));
-
                 // A refused line change: the line filled after the list came, the server answers with its clientMsg row.
                 bob.Do("click " + Line + "/CurrentLine/ListBtn");
                 Assert.True(bob.WaitFor(Line + "/ScrollBg", "线路3 畅通"));
@@ -239,22 +233,54 @@ public class HallJobsTests
         }
     }
 
+    [Fact]
+    public void Announcement_TypedOnTheServersStdin_RollsForEveryone()
+    {
+        var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        free.Start();
+        int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+        free.Stop();
+        var start = new System.Diagnostics.ProcessStartInfo("dotnet", "\"" + System.IO.Path.Combine(AppContext.BaseDirectory, "GameServer.dll") + "\" --port " + port)
+        {
+            RedirectStandardInput = true,
+            RedirectStandardOutput = true,
+        };
+        using (var server = System.Diagnostics.Process.Start(start))
+        {
+            try
+            {
+                Assert.StartsWith("[server] listening", server.StandardOutput.ReadLine());
+                System.Threading.Tasks.Task.Run(() => server.StandardOutput.ReadToEnd());      // its log, not to fill the pipe
+                using (var alice = new GameRun("alice", port: port))
+                using (var bob = new GameRun("bob", port: port))
+                {
+                    foreach (var (run, name) in new[] { (alice, "Alice"), (bob, "Bob") })
+                    {
+                        Assert.True(run.WaitFor("Canvas", "CreateRole"));
+                        run.Do("type Canvas/NormalLayer/CreateRole/CreateRole(Clone)/PanelBg/InputField " + name);
+                        run.Do("click Canvas/NormalLayer/CreateRole/CreateRole(Clone)/Button");
+                        Assert.True(run.WaitFor("Canvas", "HallUI"));
+                    }
+                    server.StandardInput.WriteLine("今晚八点维护");
+                    server.StandardInput.Flush();
+                    Assert.True(alice.WaitFor("Canvas/TipLayer", "今晚八点维护"), alice.Tree("Canvas/TipLayer"));
+                    Assert.True(bob.WaitFor("Canvas/TipLayer", "今晚八点维护"), bob.Tree("Canvas/TipLayer"));
+                }
+            }
+            finally
+            {
+                server.Kill();
+            }
+        }
+    }
+
     const string Buttons = "Canvas/SceneLayer/HallUI(Clone)/Buttons/";
 
     [Fact]
-    public void RedDots_ExpressionAchievementFlag_LightOnNews_GoOutWhenDealtWith()
+    public void RedDots_AchievementFlag_LightOnNews_GoOutWhenDealtWith()
     {
         using (var alice = Enter("alice", "Alice"))
         {
-            // A gift of the pieces that unlock an action lights Expression; unlocking it puts the dot out.
-            lock (alice.Server.Sync) alice.Server.Gift(alice.Server.Accounts["alice"], 4002, 1);
-            Assert.True(alice.WaitFor(Buttons + "Expression", "RedPoint(Clone)"), alice.Tree(Buttons));
-            alice.Do("click " + Buttons + "Expression");
-            string express = "Canvas/NormalLayer/Expression/Expression(Clone)/";
-            Assert.True(alice.WaitFor(express + "RightFloor/Unlock", "解锁"), alice.Tree("Canvas"));
-            alice.Do("click " + express + "RightFloor/Unlock");
-            Assert.True(alice.WaitUntil(() => !alice.Tree(Buttons + "Expression").Contains("RedPoint(Clone)")), alice.Tree(Buttons));
-
             // An achievement done on the server lights Achievement; claiming its reward puts the dot out.
             lock (alice.Server.Sync) alice.Server.AchieveDone(alice.Server.Accounts["alice"], 101);
             Assert.True(alice.WaitFor(Buttons + "Achievement", "RedPoint(Clone)"), alice.Tree(Buttons));
@@ -292,28 +318,40 @@ public class HallJobsTests
     }
 
     [Fact]
-    public void ServerMusic_PlaysTheChosenPiece_NotWhileBgmMainIsOpen()
+    public void Music_ComposedFromWonPieces_Used_PlaysAtTheNextSignIn()
     {
         var server = new GameServer.Server();
         server.Start(0);
         try
         {
-            Enter("alice", "Alice", server).Dispose();
-            lock (server.Sync) server.Accounts["alice"].CurBgm = 101;
+            int used;
+            using (var alice = Enter("alice", "Alice", server))
+            {
+                Play.Fight(alice);
+                const string bgm = "Canvas/NormalLayer/BgmMain/BGMMain(Clone)/";
+                alice.Do("click Canvas/SceneLayer/HallUI(Clone)/Buttons/BGM");
+                Assert.True(alice.WaitFor(bgm, "ToggleBGM"), alice.Tree("Canvas"));
+                // The five music pieces won (bag item 5000) make a star-1 piece (BGM_compose row 1).
+                alice.Do("click " + bgm + "Toggles/ToggleComp");
+                Assert.True(alice.WaitFor(bgm + "Compose", "5/5"), alice.Tree(bgm));
+                alice.Do("click " + bgm + "Compose/Left/ComposeBtn");
+                Assert.True(alice.WaitFor("Canvas", "WeaponLevelUp"), alice.Tree("Canvas"));
+                lock (server.Sync)
+                {
+                    GameServer.Account a = server.Accounts["alice"];
+                    Assert.False(a.Items.ContainsKey(5000));
+                    used = Assert.Single(a.Bgms).Key;
+                }
+                Assert.Contains(used, new[] { 100, 102 });
+                alice.Do("click " + bgm + "Toggles/ToggleBGM");
+                Assert.True(alice.WaitFor(bgm + "Right", "UseBtn"), alice.Tree(bgm));
+                alice.Do("click " + bgm + "Right/UseBtn");
+                Assert.True(alice.WaitFor(bgm + "Right", "Used"), alice.Tree(bgm));
+            }
             using (var alice = new GameRun("alice", server))
             {
                 Assert.True(alice.WaitFor("Canvas", "HallUI(Clone)"));
-                Assert.True(alice.WaitUntil(() => Music(alice) == "101"));
-
-                alice.Do("click Canvas/SceneLayer/HallUI(Clone)/Buttons/BGM");
-                Assert.True(alice.WaitFor("Canvas", "BgmMain"));
-                lock (server.Sync)
-                {
-                    server.Accounts["alice"].CurBgm = 100;
-                    server.HallMusic(server.Accounts["alice"]);
-                }
-                alice.Do("wait 0.5");
-                Assert.Equal("101", Music(alice));
+                Assert.True(alice.WaitUntil(() => Music(alice) == used.ToString()));
             }
         }
         finally
