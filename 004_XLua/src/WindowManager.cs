@@ -84,6 +84,7 @@ public class WindowManager : MonoSingleton<WindowManager>
     {
         finishFunc = _finishFunc;
         SwitchScene(_scene, WindowType.Null);
+        finishFunc = null;
     }
 
     /// <summary>
@@ -151,6 +152,8 @@ public class WindowManager : MonoSingleton<WindowManager>
 
     private IEnumerator BeginLoad(SceneType _scene, WindowType _type, params object[] args)
     {
+        // Taken before the first frame, so only the load it was given to calls it.
+        Action _finishFunc = finishFunc;
         // Waits one frame so the loading window is created before the load starts.
         yield return null;
 
@@ -171,10 +174,8 @@ public class WindowManager : MonoSingleton<WindowManager>
         if (_type != WindowType.Null)
             SwitchUI(_type, args);
 
-        // finishFunc is not cleared, so a later SwitchScene through the second overload would call
-        // it again.
-        if (finishFunc != null)
-            finishFunc();
+        if (_finishFunc != null)
+            _finishFunc();
 
         //场景跳转提示框
         if(_scene == SceneType.Game && needShowAim)

@@ -7,7 +7,7 @@ public class FightJobsTests
     const string Hud = "ControlCanvas";
 
     // A new player creates a role and reaches the hall.
-    static void ToHall(GameRun run, string name)
+    internal static void ToHall(GameRun run, string name)
     {
         Assert.True(run.WaitFor("Canvas", "CreateRole"));
         run.Do("type Canvas/NormalLayer/CreateRole/CreateRole(Clone)/PanelBg/InputField " + name);
@@ -16,7 +16,7 @@ public class FightJobsTests
     }
 
     // The players in the hall are sent into a fight room with bots, as the matching does; each sees the bot or the others.
-    static GameServer.FightRoom StartFight(GameRun[] runs, string[] names, int bots)
+    internal static GameServer.FightRoom StartFight(GameRun[] runs, string[] names, int bots)
     {
         var server = runs[0].Server;
         GameServer.FightRoom room;

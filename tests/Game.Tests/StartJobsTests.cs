@@ -7,7 +7,7 @@ using Xunit;
 /// <summary>The start (notes/jobs.md A): from the player's start through sign-in and role creation into the hall.</summary>
 public class StartJobsTests
 {
-    const string Tip = "Canvas/InfoLayer/PanelTip/TipPanel(Clone)/PanelBg/";
+    internal const string Tip = "Canvas/InfoLayer/PanelTip/TipPanel(Clone)/PanelBg/";
     const string Role = "Canvas/NormalLayer/CreateRole/CreateRole(Clone)/";
     const string Setting = "Canvas/NormalLayer/SettingLayer/SettingLayer(Clone)/";
 
