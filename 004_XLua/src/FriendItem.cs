@@ -311,7 +311,7 @@ public class FriendItem : DynamicInfinityItem
             else
             {
                 // Elapsed seconds since the last chat, e.g. now 1000 and last 400 gives 600.
-                last_t = (int)(MonoSingleton<TimeManager>.instance.Now() - last_t);
+                last_t = (int)(MonoSingleton<TimeManager>.instance.GetServerTime - last_t);
                 signText.text = string.Format(StringDefine.OffLine2, MonoSingleton<TimeManager>.instance.GetTimeStr(int.Parse(last_t.ToString())));
             }
         }

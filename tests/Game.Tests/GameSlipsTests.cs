@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 using static FightJobsTests;
+using static SocialJobsTests;
 using static StartJobsTests;
 
 /// <summary>The game's own slips that play showed (issue 13): the hall back under the login, a chat line's age, the solo mode a match was started in (a refused team match: TeamJobsTests.Job5), the voice channel of a fight left early.</summary>
@@ -19,6 +20,38 @@ public class GameSlipsTests
             Assert.True(run.WaitFor("Canvas", "GameLogin"), run.Tree());
             run.Do("wait 1");
             Assert.DoesNotContain("HallUI", run.Tree("Canvas"));
+        }
+    }
+
+    [Fact]
+    public void ChatTab_AFreshLineReadsOneMinute()
+    {
+        using (var alice = new GameRun("alice"))
+        using (var bob = new GameRun("bob", alice.Server))
+        {
+            ToHall(alice, "Alice");
+            ToHall(bob, "Bob");
+            // Alice finds Bob and applies; he agrees.
+            OpenFriends(alice);
+            alice.Do("click " + Friends + "LeftList/TypeBtn_1");
+            Assert.True(alice.WaitFor(Friends + "ScrollBg", "Text=\"Bob\""), alice.Tree(Friends));
+            alice.Do("type " + Friends + "FriendAdd/InputField Bob");
+            alice.Do("click " + Friends + "FriendAdd/Find_2");
+            Assert.True(alice.WaitUntil(() => { lock (alice.Server.Sync) return alice.Server.Accounts["bob"].Applies.Count == 1; }));
+            OpenFriends(bob);
+            bob.Do("click " + Friends + "LeftList/TypeBtn_2");
+            Assert.True(bob.WaitFor(Row, "Text=\"Alice\""), bob.Tree(Friends));
+            bob.Do("click " + Row + "OperateBtn_2");
+            alice.Do("click " + Friends + "LeftList/TypeBtn_0");
+            Assert.True(alice.WaitFor(Row, "Text=\"Bob\""), alice.Tree(Friends));
+            alice.Do("click " + Row + "OperateBtn_2");
+            alice.Do("click " + Friends + "More/chat");
+            alice.Do("type " + Friends + "CosePanel/OperatorFloor/InputField hello bob");
+            alice.Do("click " + Friends + "CosePanel/OperatorFloor/Send");
+            Assert.True(bob.WaitFor(Friends + "LeftList/TypeBtn_4", "RedPoint"), bob.Tree(Friends + "LeftList"));   // the line has come
+            bob.Do("click " + Friends + "LeftList/TypeBtn_4");
+            Assert.True(bob.WaitFor(Row, "Text=\"Alice\""), bob.Tree(Friends));
+            Assert.Contains("Text=\"<color=#FF6C93>1分前</color>\"", bob.Tree(Row + "Sign"));
         }
     }
 }

@@ -9,8 +9,8 @@ using Xunit;
 public class SocialJobsTests
 {
     const string Role = "Canvas/NormalLayer/CreateRole/CreateRole(Clone)/";
-    const string Friends = "Canvas/NormalLayer/FriendPanel/FriendPanel(Clone)/";
-    const string Row = Friends + "ScrollBg/Scroll View/List/FriendItem_0/";
+    internal const string Friends = "Canvas/NormalLayer/FriendPanel/FriendPanel(Clone)/";
+    internal const string Row = Friends + "ScrollBg/Scroll View/List/FriendItem_0/";
     const string FlagUI = "Canvas/NormalLayer/Flag/Flag(Clone)/";
 
     // Creates the role through the UI; seed (under the server's lock) runs once the role exists and before the hall loads.
@@ -85,7 +85,7 @@ public class SocialJobsTests
         run.Do("click " + buttons + "/" + button);
     }
 
-    static void OpenFriends(GameRun run)
+    internal static void OpenFriends(GameRun run)
     {
         ClickHall(run, "Friend");
         Assert.True(run.WaitFor("Canvas", "FriendPanel(Clone)"), run.Tree("Canvas"));
