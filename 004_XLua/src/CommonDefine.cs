@@ -312,19 +312,16 @@ public enum PanelType
 }
 
 /// <summary>
-/// 4 has no name. The names after wildWar repeat a number: a fight end sets monkey (battle_type
-/// 1, a 3v3 team, so the group page) or battle; WildMode is the solo mode.
+/// 1, 2 and 4 have no name. The names after wildWar repeat a number: a fight end sets monkey
+/// (battle_type 1, a 3v3 team, so the group page) or battle.
 /// </summary>
 public enum ReadTeamMode
 {
     Null = 0,
-    PVPMode = 1,
-    PVEMode = 2,
     FightMode = 3,
     wildWar = 5,
     monkey = FightMode,
     battle = wildWar,
-    WildMode = wildWar,
 }
 
 public enum ResourceQuality

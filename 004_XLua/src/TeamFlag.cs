@@ -45,8 +45,8 @@ public class TeamFlag : MonoBehaviour
         MonoSingleton<BrodcastManager>.instance.RegedistEventCallBack(BroadCastIDEnum.Team_UpData, MatchingCall);
         MonoSingleton<BrodcastManager>.instance.RegedistEventCallBack(BroadCastIDEnum.Team_Out_Room, MatchingCall);
 
-        // Ticks once per second from the start, even while hidden; the count only advances outside
-        // WildMode.
+        // Ticks once per second from the start, even while hidden; the count only advances while a
+        // mode is set.
         InvokeRepeating("TimeFun",0,1f);
     }
 
@@ -55,7 +55,7 @@ public class TeamFlag : MonoBehaviour
     {
         // Formats the elapsed seconds as mm:ss, with hh: prefixed once an hour passes; e.g. 3725 s
         // gives "01:02:05".
-        if (MainManager.currentMode != ReadTeamMode.WildMode)
+        if (MainManager.currentMode != ReadTeamMode.Null)
         {
             m_CountDownTimeInt += 1;
 
@@ -79,7 +79,7 @@ public class TeamFlag : MonoBehaviour
         }
         else
         {
-            // In WildMode the counter stays at zero so it starts fresh on the next match.
+            // With no mode the counter stays at zero so it starts fresh on the next match.
             m_CountDownTimeInt = 0;
 
             if (waitTime != null)
@@ -94,8 +94,6 @@ public class TeamFlag : MonoBehaviour
         if (eventID == BroadCastIDEnum.Team_StartMatching)
         {
             TeamData.instance.isMatching = true;
-            // args[0] is a bool choosing PVP (true) or PVE matching.
-            MainManager.currentMode = (bool)args[0] ? ReadTeamMode.PVPMode : ReadTeamMode.PVEMode;
 
             // Closes the open team window so the badge takes its place while matching.
             if (TeamData.instance.tempPanel != null)

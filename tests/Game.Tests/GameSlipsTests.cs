@@ -4,6 +4,7 @@ using Xunit;
 using static FightJobsTests;
 using static SocialJobsTests;
 using static StartJobsTests;
+using static TeamJobsTests;
 
 /// <summary>The game's own slips that play showed (issue 13): the hall back under the login, a chat line's age, the solo mode a match was started in (a refused team match: TeamJobsTests.Job5), the voice channel of a fight left early.</summary>
 public class GameSlipsTests
@@ -52,6 +53,24 @@ public class GameSlipsTests
             bob.Do("click " + Friends + "LeftList/TypeBtn_4");
             Assert.True(bob.WaitFor(Row, "Text=\"Alice\""), bob.Tree(Friends));
             Assert.Contains("Text=\"<color=#FF6C93>1分前</color>\"", bob.Tree(Row + "Sign"));
+        }
+    }
+
+    [Fact]
+    public void SoloMatch_BadgeCounts_AndReopensTheSoloPage()
+    {
+        using (var run = new GameRun("alice"))
+        {
+            ToHall(run, "Alice");
+            lock (run.Server.Sync) run.Server.MatchWait = 60;
+            run.Do("click " + Hall + "Matching");
+            Assert.True(run.WaitFor(Ready, "AloneMode"));
+            run.Do("click " + Ready + "MatchingBtn");
+            Assert.True(run.WaitFor(TeamJobsTests.Flag, "WaitTime Text=\"00:02\""), run.Tree(TeamJobsTests.Flag));
+            run.Do("click " + TeamJobsTests.Flag + "selfBg");
+            Assert.True(run.WaitFor(Ready, "AloneMode"), run.Tree(Panel));
+            run.Do("wait 0.5");
+            lock (run.Server.Sync) Assert.Null(run.Server.TeamOf(run.Server.Accounts["alice"]));
         }
     }
 }

@@ -3,12 +3,12 @@ using Xunit;
 /// <summary>Team and matching (notes/jobs.md C18-C23): from the hall's Matching button to the fight's start.</summary>
 public class TeamJobsTests
 {
-    const string Hall = "Canvas/SceneLayer/HallUI(Clone)/Buttons/";
-    const string Panel = "Canvas/NormalLayer/TeamPanel/TeamPanel(Clone)/";
-    const string Ready = Panel + "ReadyPage/";
+    internal const string Hall = "Canvas/SceneLayer/HallUI(Clone)/Buttons/";
+    internal const string Panel = "Canvas/NormalLayer/TeamPanel/TeamPanel(Clone)/";
+    internal const string Ready = Panel + "ReadyPage/";
     const string List = Panel + "InvitationPage/Scroll View/List/";
-    const string Flag = "Canvas/TopLayer/TeamFlag(Clone)/";
-    const string Matching = "Canvas/InfoLayer/PanelMatching/PanelMatching(Clone)/MaskingOut/Bg/";
+    internal const string Flag = "Canvas/TopLayer/TeamFlag(Clone)/";
+    internal const string Matching = "Canvas/InfoLayer/PanelMatching/PanelMatching(Clone)/MaskingOut/Bg/";
     const string Tips = "Canvas/InfoLayer/TeamTips/TeamTips(Clone)/";
 
     // Signs in, creates the role through the UI and waits for the hall.
@@ -178,7 +178,7 @@ public class TeamJobsTests
     }
 
     [Fact]
-    public void Job5_MatchFound_OneAgrees_OtherRefuses()
+    public void Job5_MatchFound_OneAgrees_OtherRefuses_TheTeamRematches()
     {
         using (var alice = EnterHall("alice", "Alice"))
         using (var bob = EnterHall("bob", "Bob", alice.Server))
@@ -195,13 +195,17 @@ public class TeamJobsTests
 
             bob.Do("click " + Matching + "RefuseBtn");
             Assert.True(bob.WaitFor(Panel, "ModeBtn_1"));
-            Assert.True(alice.WaitFor(Panel, "ModeBtn_1"));
+            Assert.True(alice.WaitFor(Ready + "Member_0", "Text=\"Bob\""), alice.Tree(Panel));   // the leader's page keeps her mate
             Assert.DoesNotContain("PanelMatching", alice.Tree("Canvas/InfoLayer"));
             Assert.DoesNotContain("PanelMatching", bob.Tree("Canvas/InfoLayer"));
             lock (alice.Server.Sync)
             {
                 Assert.Empty(alice.Server.Matches);
+                alice.Server.MatchWait = 60;
             }
+            // Her rematch takes him along.
+            alice.Do("click " + Ready + "MatchingBtn");
+            Assert.True(alice.WaitUntil(() => { lock (alice.Server.Sync) return alice.Server.QueueOf(alice.Server.Accounts["alice"])?.Players.Count == 2; }));
         }
     }
 
