@@ -100,6 +100,7 @@ public class GameViewManager : MonoSingleton<GameViewManager>
                 // The server is told first that the player is leaving, then the scene switches to
                 // the Hall and HallUI is attached once it has loaded.
                 MonoSingleton<NetworkManager>.instance.SendMsg(15112, param);
+                VoiceSDKMgr.instance.LeaveChannel();
                 WindowManager.instance.SwitchScene(SceneType.Hall, new Action(delegate()
                 {
                     GameObject.Find("Canvas").AddComponent<HallUI>();

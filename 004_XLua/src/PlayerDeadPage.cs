@@ -129,6 +129,7 @@ public class PlayerDeadPage : SceneBase
                 // The leave request is sent before switching scenes. HallUI is attached to the
                 // Canvas once the hall scene has loaded.
                 MonoSingleton<NetworkManager>.instance.SendMsg(15112, leavePB);
+                VoiceSDKMgr.instance.LeaveChannel();
                 CloseThis();
                 WindowManager.instance.SwitchScene(SceneType.Hall, () =>
                 {

@@ -73,4 +73,28 @@ public class GameSlipsTests
             lock (run.Server.Sync) Assert.Null(run.Server.TeamOf(run.Server.Accounts["alice"]));
         }
     }
+
+    [Fact]
+    public void FightLeftEarly_TheNextFightJoinsItsVoiceChannel()
+    {
+        using (var alice = new GameRun("alice"))
+        using (var bob = new GameRun("bob", alice.Server))
+        {
+            var server = alice.Server;
+            server.SkillDamage = 1000;
+            server.FightSeconds = server.PlagueSeconds + 1;                  // the last phase, where the dead may go home, comes at once
+            ToHall(alice, "Alice");
+            ToHall(bob, "Bob");
+            var log = new List<string>();
+            ServerFightRoomTests.OnLog(bob, log.Add);
+            StartFight(new[] { alice, bob }, new[] { "Alice", "Bob" }, 1);
+            Assert.True(bob.WaitFor("ControlCanvas/TopLeftBg/map/Boss", "BossInMap(Clone)", 3));
+            alice.Do("click ControlCanvas/ActiveSkillIcons/SkillButton0");
+            Assert.True(bob.WaitFor("Canvas", "ReturnHall"), bob.Tree("Canvas"));
+            bob.Do("click Canvas/NormalLayer/PlayerDeadPage/DeadPage(Clone)/BtnGroup/ReturnHall");
+            Assert.True(bob.WaitFor("Canvas", "HallUI"));
+            var second = StartFight(new[] { bob }, new[] { "Bob" }, 1);
+            Assert.True(bob.WaitUntil(() => log.Any(l => l.Contains("=========2,0," + second.Id + ",")), 3));   // YOUME_EVENT_JOIN_OK
+        }
+    }
 }

@@ -111,7 +111,7 @@ public class ServerFightRoomTests
     }
 
     // Calls back with each line the game logs in that run (the engine stand-in's Application.logMessageReceived; the game turns the logger off at start).
-    static void OnLog(GameRun run, System.Action<string> back)
+    internal static void OnLog(GameRun run, System.Action<string> back)
     {
         var context = (AssemblyLoadContext)typeof(GameRun).GetField("context", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(run);
         Assembly stubs = context.Assemblies.First(a => a.GetName().Name == "Stubs");
