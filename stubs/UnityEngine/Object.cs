@@ -45,7 +45,8 @@ namespace UnityEngine
 
         public override int GetHashCode() => base.GetHashCode();
 
-        public override string ToString() => name + " (" + GetType().FullName + ")";
+        // A destroyed object prints as "null", as in Unity.
+        public override string ToString() => destroyed ? "null" : name + " (" + GetType().FullName + ")";
 
         public static void Destroy(Object obj, float t = 0)
         {

@@ -75,7 +75,7 @@ public class GameSlipsTests
     }
 
     [Fact]
-    public void FightLeftEarly_TheNextFightJoinsItsVoiceChannel()
+    public void FightLeftEarly_TheNextFightJoinsItsVoiceChannel_AndEnds()
     {
         using (var alice = new GameRun("alice"))
         using (var bob = new GameRun("bob", alice.Server))
@@ -95,6 +95,10 @@ public class GameSlipsTests
             Assert.True(bob.WaitFor("Canvas", "HallUI"));
             var second = StartFight(new[] { bob }, new[] { "Bob" }, 1);
             Assert.True(bob.WaitUntil(() => log.Any(l => l.Contains("=========2,0," + second.Id + ",")), 3));   // YOUME_EVENT_JOIN_OK
+            // Its last phase reaches the HUD, no more the first fight's destroyed one, and the fight ends.
+            Assert.True(bob.WaitFor("ControlCanvas/TopLeftBg/map/Boss", "BossInMap(Clone)", 3));
+            lock (server.Sync) second.LeftTime = 1;
+            Assert.True(bob.WaitFor("Canvas", "GameOverPage(Clone)"), bob.Tree("Canvas"));
         }
     }
 }

@@ -259,8 +259,11 @@ public class HallScreensTests
             // In the next fight the expression ring taunts with it.
             run.Do("click " + express + "CloseBtn");
             Play.StartFight(run, 10);
-            run.Do("click ControlCanvas/ExpressionBtn(Clone)");
-            Assert.True(run.WaitFor("Canvas", "ERound"), run.Tree("Canvas"));
+            Assert.True(run.WaitUntil(() =>                                                 // pressed again while the scene's load still holds windows back
+            {
+                run.Do("click ControlCanvas/ExpressionBtn(Clone)");
+                return run.WaitFor("Canvas", "ERound", 0.5f);
+            }, 10), run.Tree("Canvas"));
             Assert.True(run.WaitUntil(() =>                                                 // pressed again until the slots (6405) have come
             {
                 run.Do("click Canvas/NormalLayer/ExpressRound/ExpressRound(Clone)/ERound/Express_4");
