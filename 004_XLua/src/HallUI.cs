@@ -156,6 +156,8 @@ public class HallUI : MonoBehaviour
           () => MonoSingleton<RedManager>.Instance.GetRedNum(RedManager.RedType.Flag) > 0);
         MonoSingleton<RedManager>.Instance.RegNode(RedManager.RedType.Achievement + string.Empty, btns["Achievement"].transform,
           () => MonoSingleton<RedManager>.Instance.GetRedNum(RedManager.RedType.Achievement) > 0);
+        MonoSingleton<RedManager>.Instance.RegNode(RedManager.RedType.Event_Task + string.Empty, btns["Every"].transform,
+          () => MonoSingleton<RedManager>.Instance.GetRedNum(RedManager.RedType.Event_Task) > 0);
 
 
         ReadChatLayer();

@@ -838,6 +838,7 @@ namespace GameServer
                 {
                     continue;
                 }
+                CountFight(room, f);
                 FIGHT_SC_FIGHT_END_PROTO end = new FIGHT_SC_FIGHT_END_PROTO
                 {
                     exp = f.Account.Xp,

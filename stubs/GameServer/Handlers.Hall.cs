@@ -99,7 +99,7 @@ namespace GameServer
             };
         }
 
-        /// <summary>The hero enters the hall (5000): it sees the others on its line, they see it; then the account's music.</summary>
+        /// <summary>The hero enters the hall (5000): it sees the others on its line, they see it; then the account's music and the rewards waiting.</summary>
         void HallEnter(Session s, Account a)
         {
             List<Session> mates = HallMates(s);
@@ -116,6 +116,7 @@ namespace GameServer
                 }
             }
             HallMusic(a);
+            RewardNews(s, a);
         }
 
         /// <summary>The account's chosen music to its player (6506); none when it chose none.</summary>

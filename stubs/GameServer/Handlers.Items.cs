@@ -263,17 +263,9 @@ namespace GameServer
                         Send(s, 5003, new LOGIC_SC_TALENT_UPDATE_PROTO { mainTalent = a.MainTalent, subTalent1 = a.SubTalent1, subTalent2 = a.SubTalent2 });
                         break;
                     }
-                case 5800: // today's tasks: the first three rows of table task
+                case 5800: // today's tasks
                     {
-                        if (a.Tasks.Count == 0)
-                        {
-                            List<Dictionary<string, string>> rows = ItemsTable("task");
-                            for (int i = 0; i < 3 && i < rows.Count; i++)
-                            {
-                                a.Tasks.Add(new TASK_DATA_PROTO { task_id = ItemsInt(rows[i], "id") });
-                            }
-                            a.TaskExtraReward = TaskExtraReward;
-                        }
+                        DealTasks(a);
                         LOGIC_SC_GET_TASK_DATA_RET_PROTO ret = new LOGIC_SC_GET_TASK_DATA_RET_PROTO { extra_reward = a.TaskExtraReward, extra_reward_pick = a.TaskExtraPicked };
                         ret.task_list.AddRange(a.Tasks);
                         Send(s, 5802, ret);
@@ -298,10 +290,7 @@ namespace GameServer
                             ItemsRefuse(s, 62, 2);
                             break;
                         }
-                        foreach (Dictionary<string, string> row in ItemsRows("Reward", "rewardID", reward))
-                        {
-                            GiveItem(s, a, ItemsInt(row, "ItemID"), ItemsInt(row, "num"));
-                        }
+                        GiveReward(s, a, reward);
                         Send(s, 5803, new LOGIC_SC_PICK_TASK_REWARD_RET_PROTO { reward_index = index });
                         break;
                     }
@@ -429,6 +418,29 @@ namespace GameServer
             cell.item_num += num;
             cell.update_time = now;
             Send(s, 6202, new LOGIC_SC_UPDATE_ITEM_PROTO { item_id = item, op_type = had ? 2 : 1, op_num = num, update_time = now });
+        }
+
+        /// <summary>Today's tasks, once: the first three rows of table task.</summary>
+        void DealTasks(Account a)
+        {
+            if (a.Tasks.Count == 0)
+            {
+                List<Dictionary<string, string>> rows = ItemsTable("task");
+                for (int i = 0; i < 3 && i < rows.Count; i++)
+                {
+                    a.Tasks.Add(new TASK_DATA_PROTO { task_id = ItemsInt(rows[i], "id") });
+                }
+                a.TaskExtraReward = TaskExtraReward;
+            }
+        }
+
+        /// <summary>Gives the lines of a reward (table Reward).</summary>
+        void GiveReward(Session s, Account a, int reward)
+        {
+            foreach (Dictionary<string, string> row in ItemsRows("Reward", "rewardID", reward))
+            {
+                GiveItem(s, a, ItemsInt(row, "ItemID"), ItemsInt(row, "num"));
+            }
         }
 
         /// <summary>Takes from the bag (6202 op 3 fewer, 4 gone).</summary>

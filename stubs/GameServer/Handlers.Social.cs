@@ -75,6 +75,10 @@ namespace GameServer
                         if (ok)
                         {
                             info.is_rwd = 1;
+                            foreach (string reward in ItemsRow("achieve", achieveId)["reward"].Split(';'))
+                            {
+                                GiveReward(s, a, int.Parse(reward));
+                            }
                         }
                         Send(s, 5703, new LOGIC_SC_RES_ACHIEVE_RWD_PROTO { achieve_id = achieveId, result = ok ? 1 : 0, achieve_info = info ?? new ACHIEVE_INFO_PROTO { achieve_id = achieveId } });
                     }
@@ -86,6 +90,7 @@ namespace GameServer
                         if (ok)
                         {
                             a.RewardGrade++;
+                            GiveReward(s, a, ItemsInt(ItemsRow("achieverank", grade), "reward"));
                         }
                         Send(s, 5704, new LOGIC_SC_RES_ACHIEVE_GRADE_RWD_PROTO { grade = grade, result = ok ? 1 : 0 });
                         Send(s, 5705, AchieveData(a));
@@ -209,8 +214,64 @@ namespace GameServer
             }
         }
 
-        /// <summary>An achievement becomes done (its progress reached on the server): the player online gets the data again (5705).</summary>
-        public void AchieveDone(Account a, int achieveId)
+        /// <summary>A fight's end counts for a player in it: toward today's tasks (5804 for each one done), the achievements, which count wins, and the flag task in hand.</summary>
+        void CountFight(FightRoom room, Fighter f)
+        {
+            Account a = f.Account;
+            bool won = f.Camp == Ranked(room)[0].Camp;
+            DealTasks(a);
+            foreach (TASK_DATA_PROTO task in a.Tasks)
+            {
+                Dictionary<string, string> row = ItemsRow("task", task.task_id);
+                if (task.state == 0 && (task.cur_num += Counted(ItemsInt(row, "type"), f, won)) >= ItemsInt(row, "targetNum"))
+                {
+                    task.state = 1;
+                    Send(f.Session, 5804, new LOGIC_SC_NOTIFY_HAS_REWARD_PROTO());
+                }
+            }
+            foreach (Dictionary<string, string> row in ItemsTable("achieve"))
+            {
+                ACHIEVE_INFO_PROTO info = Achievement(a, ItemsInt(row, "id"));
+                if (won && info.is_done == 0 && ++info.degree_cnt >= ItemsInt(row, "condition_type"))
+                {
+                    AchieveDone(a, info.achieve_id);
+                }
+            }
+            if (a.InFlag == 1)
+            {
+                Dictionary<string, string> flag = ItemsRow("flag", a.FlagTask);
+                int type = ItemsInt(flag, "type");
+                // Wins count in a row; points count in one fight.
+                a.FlagProgress = type == 1 && !won ? 0 : type == 3 ? Math.Max(a.FlagProgress, f.Points) : a.FlagProgress + Counted(type, f, won);
+                if (a.FlagProgress >= ItemsInt(flag, "targetNum"))
+                {
+                    a.InFlag = 2;
+                    a.FlagResult = 1;
+                }
+            }
+        }
+
+        /// <summary>The rewards waiting to be claimed, told again as the player enters a hall, whose red dots start afresh: a task done (5804), an achievement or grade reached (5705).</summary>
+        void RewardNews(Session s, Account a)
+        {
+            if (a.Tasks.Exists(t => t.state == 1))
+            {
+                Send(s, 5804, new LOGIC_SC_NOTIFY_HAS_REWARD_PROTO());
+            }
+            if (a.Achievements.Exists(x => x.is_done == 1 && x.is_rwd == 0) || a.AchieveGrade >= a.RewardGrade)
+            {
+                Send(s, 5705, AchieveData(a));
+            }
+        }
+
+        /// <summary>What a fight counts toward a task or flag of the type: 1 a win, 2 kills, 3 points, 4 the fight itself, 5 a taunt.</summary>
+        static int Counted(int type, Fighter f, bool won)
+        {
+            int[] counts = { 0, won ? 1 : 0, f.Kills, f.Points, 1, f.Taunt != 0 ? 1 : 0 };
+            return type > 0 && type < counts.Length ? counts[type] : 0;
+        }
+
+        static ACHIEVE_INFO_PROTO Achievement(Account a, int achieveId)
         {
             ACHIEVE_INFO_PROTO info = a.Achievements.Find(x => x.achieve_id == achieveId);
             if (info == null)
@@ -218,7 +279,15 @@ namespace GameServer
                 info = new ACHIEVE_INFO_PROTO { achieve_id = achieveId };
                 a.Achievements.Add(info);
             }
-            info.is_done = 1;
+            return info;
+        }
+
+        /// <summary>An achievement becomes done: its score raises the account's, whose grade follows table achieverank; the player online gets the data again (5705).</summary>
+        void AchieveDone(Account a, int achieveId)
+        {
+            Achievement(a, achieveId).is_done = 1;
+            a.AchieveScore += ItemsInt(ItemsRow("achieve", achieveId), "score");
+            a.AchieveGrade = ItemsInt(ItemsTable("achieverank").FindLast(r => ItemsInt(r, "sore") <= a.AchieveScore), "id");
             Session s = SessionOf(a);
             if (s != null)
             {

@@ -16,7 +16,7 @@ public class FightJobsTests
     }
 
     // The players in the hall are sent into a fight room with bots, as the matching does; each sees the bot or the others.
-    static GameServer.FightRoom StartFight(GameRun[] runs, string[] names, int bots)
+    internal static GameServer.FightRoom StartFight(GameRun[] runs, string[] names, int bots)
     {
         var server = runs[0].Server;
         GameServer.FightRoom room;
@@ -30,6 +30,34 @@ public class FightJobsTests
         for (int i = 0; i < runs.Length; i++)
             Assert.True(runs[i].WaitFor(null, "Name Text=\"" + (bots > 0 ? "Bot1" : names[1 - i]) + "\""), runs[i].Tree());
         return room;
+    }
+
+    // A short fight of the player's, from the hall, against a bot (the server's settings: a fight of a few seconds, a hit that kills, a quick relive):
+    // the skill button kills the bot the given times, then the game-over pages lead back to the hall.
+    internal static void Fight(GameRun run, string name, int kills = 0)
+    {
+        lock (run.Server.Sync)
+        {
+            run.Server.FightSeconds = 3 + 3 * kills;
+            run.Server.SkillDamage = run.Server.HeroHp;
+            run.Server.ReliveSeconds = 1;
+        }
+        var bot = Fighter(run, StartFight(new[] { run }, new[] { name }, 1), "Bot1");
+        for (int i = 1; i <= kills; i++)
+        {
+            Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return !bot.Dead; }));
+            run.Do("click " + Hud + "/ActiveSkillIcons/SkillButton0");
+            Assert.True(run.WaitFor(Hud + "/ScoreCount(Clone)/Kill_Text", "Text=\"" + i + "\""), run.Tree(Hud));
+        }
+        const string page = "Canvas/NormalLayer/GameOverPage/GameOverPage(Clone)";
+        Assert.True(run.WaitFor(page, "First"), run.Tree("Canvas"));
+        foreach (string next in new[] { "First", "Second", "Third" })
+            run.Do("click " + page + "/" + next);
+        run.Do("wait 2.6");                                                                     // the reward box opens
+        run.Do("click " + page + "/Fourth");
+        run.Do("click " + page + "/Fifth/Btn2");
+        Assert.True(run.WaitFor("Canvas", "Buttons"), run.Tree("Canvas"));
+        run.Do("wait 0.5");
     }
 
     static GameServer.FightRoom EnterFight(GameRun run, string name, int bots)

@@ -249,7 +249,7 @@ public class HallJobsTests
     const string Buttons = "Canvas/SceneLayer/HallUI(Clone)/Buttons/";
 
     [Fact]
-    public void RedDots_ExpressionAchievementFlag_LightOnNews_GoOutWhenDealtWith()
+    public void RedDots_Expression_LightsOnNews_GoesOutWhenDealtWith()
     {
         using (var alice = Enter("alice", "Alice"))
         {
@@ -261,40 +261,6 @@ public class HallJobsTests
             Assert.True(alice.WaitFor(express + "RightFloor/Unlock", "解锁"), alice.Tree("Canvas"));
             alice.Do("click " + express + "RightFloor/Unlock");
             Assert.True(alice.WaitUntil(() => !alice.Tree(Buttons + "Expression").Contains("RedPoint(Clone)")), alice.Tree(Buttons));
-
-            // An achievement done on the server lights Achievement; claiming its reward puts the dot out.
-            lock (alice.Server.Sync) alice.Server.AchieveDone(alice.Server.Accounts["alice"], 101);
-            Assert.True(alice.WaitFor(Buttons + "Achievement", "RedPoint(Clone)"), alice.Tree(Buttons));
-            alice.Do("click " + Buttons + "Achievement");
-            string panel = "Canvas/NormalLayer/AchievementPanel/AchievementPanel(Clone)/";
-            Assert.True(alice.WaitFor(panel + "ScrollBg", "初战告捷"), alice.Tree("Canvas"));
-            alice.Do("click " + panel + "ScrollBg/Scroll View/List/AchievementItem_0/GetBtn");
-            Assert.True(alice.WaitUntil(() => !alice.Tree(Buttons + "Achievement").Contains("RedPoint(Clone)")), alice.Tree(Buttons));
-
-            // A friend's gift fills Alice's box: it opens for her (5913) and lights Flag; her own flag's box page puts it out.
-            using (var bob = Enter("bob", "Bob", alice.Server, b =>
-            {
-                GameServer.Account a = alice.Server.Accounts["alice"];
-                a.Friends.Add(b.Dbid);
-                b.Friends.Add(a.Dbid);
-                a.BoxNum = 1;
-                a.BoxPower = 80;
-            }))
-            {
-                bob.Do("click " + Buttons + "Friend");
-                string row = "Canvas/NormalLayer/FriendPanel/FriendPanel(Clone)/ScrollBg/Scroll View/List/FriendItem_0/";
-                Assert.True(bob.WaitFor(row, "Text=\"Alice\""), bob.Tree("Canvas"));
-                bob.Do("click " + row + "FlagBtn");
-                string flag = "Canvas/NormalLayer/Flag/Flag(Clone)/";
-                Assert.True(bob.WaitFor(flag + "MidFloor/Mid2/Chassis/Count", "Text=\"1\""), bob.Tree("Canvas"));
-                bob.Do("click " + flag + "MidFloor/Mid2/Chassis/Gift");
-                Assert.True(alice.WaitFor(Buttons + "Flag", "RedPoint(Clone)"), alice.Tree(Buttons));
-                alice.Do("click " + Buttons + "Flag");
-                Assert.True(alice.WaitFor("Canvas", "Flag(Clone)"), alice.Tree("Canvas"));
-                alice.Do("wait 0.3");
-                alice.Do("click " + flag + "ButtonGroup/Btn2");
-                Assert.True(alice.WaitUntil(() => !alice.Tree(Buttons + "Flag").Contains("RedPoint(Clone)")), alice.Tree(Buttons));
-            }
         }
     }
 

@@ -207,53 +207,34 @@ public class HallScreensTests
         }
     }
 
-    /// <summary>Today's tasks 901-903 with the first one done.</summary>
-    static void FirstTaskDone(Account a)
-    {
-        a.Tasks.Add(new WelvoVo.TASK_DATA_PROTO { task_id = 901, state = 1 });
-        a.Tasks.Add(new WelvoVo.TASK_DATA_PROTO { task_id = 902 });
-        a.Tasks.Add(new WelvoVo.TASK_DATA_PROTO { task_id = 903 });
-        a.TaskExtraReward = 903;
-    }
-
     const string Every = Normal + "EveryPanel/EveryPanel(Clone)/";
 
     [Fact]
-    public void DailyTasks_ClaimADoneTask_ShowsTheReward()
+    public void DailyTasks_AFightDoesOne_TheEveryDotLights_ClaimingPutsItOut()
     {
-        using (var run = Hall("busy", FirstTaskDone))
+        using (var run = Hall("busy"))
         {
+            FightJobsTests.Fight(run, "busy");
+            const string dot = "Canvas/SceneLayer/HallUI(Clone)/Buttons/Every";
+            Assert.True(run.WaitFor(dot, "RedPoint(Clone)"), run.Tree(dot));
             HallButton(run, "Every");
             Assert.True(run.WaitFor(Every, "完成一场比赛"), run.Tree("Canvas"));
             Assert.Contains("Text=\"1/3\"", run.Tree(Every));
-            run.Do("click " + Every + "taskList/Task_0");
-            Assert.True(run.WaitFor("SpanCanvas", "Style1"), run.Tree("SpanCanvas"));
-            lock (run.Server.Sync)
-            {
-                Account a = run.Server.Accounts["busy"];
-                Assert.Equal(2, a.Tasks[0].state);
-                Assert.Equal(1050, a.Money);
-            }
-        }
-    }
-
-    [Fact]
-    public void DailyTasks_UnfinishedTaskAndExtraReward_CannotBeClaimed()
-    {
-        using (var run = Hall("idle", FirstTaskDone))
-        {
-            HallButton(run, "Every");
-            Assert.True(run.WaitFor(Every, "击败三名敌人"), run.Tree("Canvas"));
+            // A task not done and the extra reward are not claimed.
             run.Do("click " + Every + "taskList/Task_1");
             run.Do("click " + Every + "extraAward");
             run.Do("wait 0.5");
             Assert.DoesNotContain("Style1", run.Tree("SpanCanvas"));
+            int money;
+            lock (run.Server.Sync) money = run.Server.Accounts["busy"].Money;
+            run.Do("click " + Every + "taskList/Task_0");
+            Assert.True(run.WaitFor("SpanCanvas", "Style1"), run.Tree("SpanCanvas"));
+            Assert.True(run.WaitUntil(() => !run.Tree(dot).Contains("RedPoint(Clone)")), run.Tree(dot));
             lock (run.Server.Sync)
             {
-                Account a = run.Server.Accounts["idle"];
-                Assert.Equal(0, a.Tasks[1].state);
-                Assert.Equal(0, a.TaskExtraPicked);
-                Assert.Equal(1000, a.Money);
+                Account a = run.Server.Accounts["busy"];
+                Assert.Equal(new[] { 2, 0, 0 }, a.Tasks.ConvertAll(t => t.state));
+                Assert.Equal(money + 50, a.Money);
             }
         }
     }

@@ -36,21 +36,22 @@ public class SocialJobsTests
         Assert.True(run.WaitFor("Canvas", "Text=\"" + name + "\""), run.Tree("Canvas"));
     }
 
-    // Two players who are friends from the start.
-    static void Friendly(GameRun alice, GameRun bob, Action<Account> seedAlice = null, Action<Account> seedBob = null)
+    // Two players who become friends by play: Alice finds Bob by name and applies, Bob agrees on his Applies tab.
+    static void Friendly(GameRun alice, GameRun bob, Action<Account> seedAlice = null)
     {
-        Assert.True(alice.WaitFor("Canvas", "CreateRole"));
-        alice.Do("type " + Role + "PanelBg/InputField Alice");
-        alice.Do("click " + Role + "Button");
-        Hall(bob, "bob", "Bob", b =>
+        Hall(alice, "alice", "Alice", seedAlice);
+        Hall(bob, "bob", "Bob");
+        ApplyToBob(alice);
+        OpenFriends(bob);
+        bob.Do("click " + Friends + "LeftList/TypeBtn_2");
+        Assert.True(bob.WaitFor(Friends + "ScrollBg", "Text=\"Alice\""), bob.Tree(Friends));
+        bob.Do("click " + Row + "OperateBtn_2");
+        Assert.True(bob.WaitUntil(() => { lock (bob.Server.Sync) return Acc(bob, "bob").Friends.Count == 1; }));
+        foreach (GameRun run in new[] { alice, bob })
         {
-            Account a = alice.Server.Accounts["alice"];
-            a.Friends.Add(b.Dbid);
-            b.Friends.Add(a.Dbid);
-            seedAlice?.Invoke(a);
-            seedBob?.Invoke(b);
-        });
-        Assert.True(alice.WaitFor("Canvas", "Text=\"Alice\""), alice.Tree("Canvas"));
+            run.Do("click " + Friends + "CloseBtn");
+            Assert.True(run.WaitUntil(() => !run.Tree("Canvas/NormalLayer").Contains("FriendPanel")), run.Tree("Canvas/NormalLayer"));
+        }
     }
 
     static Account Acc(GameRun run, string openId)
@@ -92,6 +93,46 @@ public class SocialJobsTests
         run.Do("wait 0.2");
     }
 
+    // Alice's Add tab: the nearby players (5510 → 5511) show Bob; found by name (5500), he gets her apply (5503).
+    static void ApplyToBob(GameRun alice)
+    {
+        OpenFriends(alice);
+        alice.Do("click " + Friends + "LeftList/TypeBtn_1");
+        Assert.True(alice.WaitFor(Friends + "ScrollBg", "Text=\"Bob\""), alice.Tree(Friends));
+        alice.Do("type " + Friends + "FriendAdd/InputField Bob");
+        alice.Do("click " + Friends + "FriendAdd/Find_2");
+        Assert.True(alice.WaitUntil(() => { lock (alice.Server.Sync) return Acc(alice, "bob").Applies.Count == 1; }));
+    }
+
+    // Raises the points flag (the third card of the first deal, 200 points in one fight), whose button then leads to the team screen,
+    // and wins it in a fight of two kills.
+    static void RaiseAndWinFlag(GameRun run, string openId, string name)
+    {
+        ClickHall(run, "Flag");
+        Assert.True(run.WaitFor("Canvas", "Flag(Clone)"), run.Tree("Canvas"));
+        run.Do("wait 0.3");
+        run.Do("click " + FlagUI + "MidFloor/Mid1/CardBtn");
+        run.Do("wait 1.5");
+        Assert.Contains("积分之旗", run.Tree(FlagUI + "MidFloor/Mid1"));
+        run.Do("click " + FlagUI + "MidFloor/Mid1/Card_2/Normal_2");
+        run.Do("click " + FlagUI + "MidFloor/Mid1/FlagBtn");
+        Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return Acc(run, openId).InFlag == 1; }));
+        run.Do("wait 0.3");
+        run.Do("click " + FlagUI + "MidFloor/Mid1/FlagBtn");
+        Assert.True(run.WaitFor("Canvas", "TeamPanel"), run.Tree("Canvas"));
+        FightJobsTests.Fight(run, name, 2);
+    }
+
+    // Opens the own flag, won, and claims its box.
+    static void ClaimFlag(GameRun run)
+    {
+        ClickHall(run, "Flag");
+        Assert.True(run.WaitFor(FlagUI + "MidFloor/Mid1", "任务已成功"), run.Tree("Canvas"));
+        run.Do("wait 0.5");
+        run.Do("click " + FlagUI + "MidFloor/Mid1/FlagBtn");
+        Assert.True(run.WaitFor(FlagUI + "Reward", "GetReward"), run.Tree(FlagUI));
+    }
+
     [Fact]
     public void Friends_FindApplyAgree_ListsAndDeletes()
     {
@@ -100,14 +141,7 @@ public class SocialJobsTests
         {
             Hall(alice, "alice", "Alice");
             Hall(bob, "bob", "Bob", b => b.RecentMates.Add(alice.Server.Accounts["alice"].Dbid));
-            OpenFriends(alice);
-            // Add tab: nearby players (5510 → 5511) show Bob.
-            alice.Do("click " + Friends + "LeftList/TypeBtn_1");
-            Assert.True(alice.WaitFor(Friends + "ScrollBg", "Text=\"Bob\""), alice.Tree(Friends));
-            // Find by name (5500): Bob gets the apply (5503).
-            alice.Do("type " + Friends + "FriendAdd/InputField Bob");
-            alice.Do("click " + Friends + "FriendAdd/Find_2");
-            Assert.True(alice.WaitUntil(() => { lock (alice.Server.Sync) return Acc(alice, "bob").Applies.Count == 1; }));
+            ApplyToBob(alice);
             OpenFriends(bob);
             // Recent match-mates (5512 → 5513) show Alice.
             bob.Do("click " + Friends + "LeftList/TypeBtn_1");
@@ -211,90 +245,84 @@ public class SocialJobsTests
     }
 
     [Fact]
-    public void Achievements_ClaimAndGradeReward()
+    public void Achievements_AWinDoesOne_ClaimAndGradeReward_TheDotGoesOut()
     {
         using (var run = new GameRun("alice"))
         {
-            Hall(run, "alice", "Alice", a =>
-            {
-                a.Achievements.Add(new WelvoVo.ACHIEVE_INFO_PROTO { achieve_id = 101, is_done = 1, degree_cnt = 1 });
-                a.AchieveGrade = 1;
-                a.AchieveScore = 150;
-            });
+            Hall(run, "alice", "Alice");
+            FightJobsTests.Fight(run, "Alice");
+            const string dot = "Canvas/SceneLayer/HallUI(Clone)/Buttons/Achievement";
+            Assert.True(run.WaitFor(dot, "RedPoint(Clone)"), run.Tree(dot));
             ClickHall(run, "Achievement");
             string panel = "Canvas/NormalLayer/AchievementPanel/AchievementPanel(Clone)/";
             Assert.True(run.WaitFor(panel + "ScrollBg", "Text=\"初战告捷\""), run.Tree("Canvas"));
-            string get = PathOf(run, panel + "ScrollBg", "GetBtn");
-            Assert.NotNull(get);
-            run.Do("click " + get);
-            Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return Acc(run, "alice").Achievements[0].is_rwd == 1; }));
+            Assert.Contains("Text=\"100/300\"", run.Tree(panel + "Rank"));
+            int money;
+            lock (run.Server.Sync) money = Acc(run, "alice").Money;
+            run.Do("click " + PathOf(run, panel + "ScrollBg", "GetBtn"));
             Assert.True(run.WaitFor("SpanCanvas", "Podium(Clone)"), run.Tree("Canvas"));
             run.Do("click " + panel + "Rank/RankGet");
-            Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return Acc(run, "alice").RewardGrade == 2; }));
+            Assert.True(run.WaitUntil(() => !run.Tree(dot).Contains("RedPoint(Clone)")), run.Tree(dot));
+            lock (run.Server.Sync)
+            {
+                Assert.Equal(new[] { 1, 2 }, new[] { Acc(run, "alice").Achievements.Find(x => x.achieve_id == 101).is_rwd, Acc(run, "alice").RewardGrade });
+                Assert.Equal(money + 200, Acc(run, "alice").Money);   // reward 1 (100 coins) for each
+            }
             run.Do("click " + panel + "Rank/RankListBtn");
             Assert.True(run.WaitFor("Canvas", "AchieveRewardList"), run.Tree("Canvas"));
         }
     }
 
     [Fact]
-    public void Flag_DealChooseRaise_TaskLeadsToTeam_FinishedBoxOpens()
+    public void Flag_DealRaise_TaskLeadsToTeam_AFightWinsIt_TheBoxOpens()
     {
         using (var run = new GameRun("alice"))
         {
             Hall(run, "alice", "Alice");
-            ClickHall(run, "Flag");
-            Assert.True(run.WaitFor("Canvas", "Flag(Clone)"), run.Tree("Canvas"));
-            run.Do("wait 0.3");
-            run.Do("click " + FlagUI + "MidFloor/Mid1/CardBtn");
-            run.Do("wait 1.5");
-            Assert.Contains("击杀之旗", run.Tree(FlagUI + "MidFloor/Mid1"));
-            run.Do("click " + FlagUI + "MidFloor/Mid1/Card_1/Normal_1");
-            run.Do("click " + FlagUI + "MidFloor/Mid1/FlagBtn");
-            Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return Acc(run, "alice").InFlag == 1; }));
+            RaiseAndWinFlag(run, "alice", "Alice");
+            int money;
+            lock (run.Server.Sync) money = Acc(run, "alice").Money;
+            ClaimFlag(run);
             lock (run.Server.Sync)
             {
-                Assert.Equal(2, Acc(run, "alice").FlagTask);
-                Assert.Equal(2, Acc(run, "alice").FlagTimes);
-            }
-            run.Do("wait 0.3");
-            run.Do("click " + FlagUI + "MidFloor/Mid1/FlagBtn");
-            Assert.True(run.WaitFor("Canvas", "TeamPanel"), run.Tree("Canvas"));
-            // The task is won: the flag's box opens.
-            lock (run.Server.Sync)
-            {
-                Acc(run, "alice").InFlag = 2;
-                Acc(run, "alice").FlagResult = 1;
-            }
-            ClickHall(run, "Flag");
-            Assert.True(run.WaitFor("Canvas", "Flag(Clone)"), run.Tree("Canvas"));
-            run.Do("wait 0.5");
-            run.Do("click " + FlagUI + "MidFloor/Mid1/FlagBtn");
-            Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return Acc(run, "alice").InFlag == 0; }));
-            Assert.True(run.WaitFor(FlagUI + "Reward", "GetReward"), run.Tree(FlagUI));
-            lock (run.Server.Sync)
-            {
-                Assert.Equal(1, Acc(run, "alice").BoxNum);
-                Assert.Equal(run.Server.StartMoney + 200, Acc(run, "alice").Money);
+                Assert.Equal(new[] { 0, 1, 2 }, new[] { Acc(run, "alice").InFlag, Acc(run, "alice").BoxNum, Acc(run, "alice").FlagTimes });
+                Assert.Equal(money + 200, Acc(run, "alice").Money);
             }
         }
     }
 
     [Fact]
-    public void FlagBox_FriendsPage_GiftAndRecords()
+    public void FlagBox_AFriendsGiftFillsIt_Records_TheOwnersFlagDot()
     {
         using (var alice = new GameRun("alice"))
-        using (var bob = new GameRun("bob", alice.Server))
         {
-            Friendly(alice, bob, null, b => b.BoxNum = 1);
-            OpenFriends(alice);
-            Assert.True(alice.WaitFor(Row, "Text=\"Bob\""), alice.Tree(Friends));
-            alice.Do("click " + Row + "FlagBtn");
-            Assert.True(alice.WaitFor("Canvas", "Flag(Clone)"), alice.Tree("Canvas"));
-            Assert.True(alice.WaitFor(FlagUI + "MidFloor/Mid2/Chassis/Count", "Text=\"1\""), alice.Tree(FlagUI));
-            alice.Do("click " + FlagUI + "MidFloor/Mid2/Chassis/Gift");
-            Assert.True(alice.WaitUntil(() => { lock (alice.Server.Sync) return Acc(alice, "bob").BoxPower == 20; }));
-            alice.Do("click " + FlagUI + "MidFloor/Mid2/Record");
-            Assert.True(alice.WaitFor(FlagUI + "MidFloor/Mid2/RecordFrame", "Alice</color>"), alice.Tree(FlagUI));
+            using (var bob = new GameRun("bob", alice.Server))
+            {
+                Friendly(alice, bob);
+                RaiseAndWinFlag(bob, "bob", "Bob");
+                ClaimFlag(bob);
+            }
+            // Bob signs in again: a Flag screen once closed takes FlagData's box handler (5913) with it.
+            using (var bob = new GameRun("bob", alice.Server))
+            {
+                Assert.True(bob.WaitFor("Canvas", "Buttons"), bob.Tree("Canvas"));
+                lock (alice.Server.Sync) alice.Server.GiftPower = 100;
+                OpenFriends(alice);
+                Assert.True(alice.WaitFor(Row, "Text=\"Bob\""), alice.Tree(Friends));
+                alice.Do("click " + Row + "FlagBtn");
+                Assert.True(alice.WaitFor(FlagUI + "MidFloor/Mid2/Chassis/Count", "Text=\"1\""), alice.Tree("Canvas"));
+                alice.Do("click " + FlagUI + "MidFloor/Mid2/Chassis/Gift");
+                alice.Do("click " + FlagUI + "MidFloor/Mid2/Record");
+                Assert.True(alice.WaitFor(FlagUI + "MidFloor/Mid2/RecordFrame", "Alice</color>"), alice.Tree(FlagUI));
+                // The gift fills Bob's box: it opens for him (5913) and lights his Flag button; his own flag's box page puts it out.
+                const string dot = "Canvas/SceneLayer/HallUI(Clone)/Buttons/Flag";
+                Assert.True(bob.WaitFor(dot, "RedPoint(Clone)"), bob.Tree(dot));
+                ClickHall(bob, "Flag");
+                Assert.True(bob.WaitFor("Canvas", "Flag(Clone)"), bob.Tree("Canvas"));
+                bob.Do("wait 0.3");
+                bob.Do("click " + FlagUI + "ButtonGroup/Btn2");
+                Assert.True(bob.WaitUntil(() => !bob.Tree(dot).Contains("RedPoint(Clone)")), bob.Tree(dot));
+            }
         }
     }
 
@@ -304,11 +332,10 @@ public class SocialJobsTests
         using (var alice = new GameRun("alice"))
         using (var bob = new GameRun("bob", alice.Server))
         {
-            Friendly(alice, bob, null, b => b.BoxNum = 1);
+            Friendly(alice, bob);
+            RaiseAndWinFlag(bob, "bob", "Bob");
+            ClaimFlag(bob);
             // Bob invites Alice from his own flag's page 2.
-            ClickHall(bob, "Flag");
-            Assert.True(bob.WaitFor("Canvas", "Flag(Clone)"), bob.Tree("Canvas"));
-            bob.Do("wait 0.3");
             bob.Do("click " + FlagUI + "ButtonGroup/Btn2");
             bob.Do("click " + FlagUI + "MidFloor/Mid2/Invite");
             string head = PathOf(bob, FlagUI + "MidFloor/Mid2/InviteFrame", "Head_" + alice.Server.Accounts["alice"].Dbid);
@@ -408,13 +435,68 @@ public class SocialJobsTests
         return server;
     }
 
+    // a applies (5500), b agrees (5501): both learn the new friend (5504).
     static void MakeFriends(Server server, Client a, Client b)
+    {
+        a.Send(5500, new WelvoVo.LOGIC_CS_APPLY_FRIEND_PROTO { name_or_id = b.Dbid.ToString() });
+        Assert.NotNull(b.Read<WelvoVo.LOGIC_SC_NEW_APPLY_PROTO>(5503));
+        b.Send(5501, new WelvoVo.LOGIC_CS_DEAL_RELATION_PROTO { player_id = a.Dbid, deal_type = 1 });
+        Assert.NotNull(a.Read<WelvoVo.LOGIC_SC_APPLY_FRIEND_RET_PROTO>(5504));
+        Assert.NotNull(b.Read<WelvoVo.LOGIC_SC_APPLY_FRIEND_RET_PROTO>(5504));
+    }
+
+    // A one-second fight of the clients' players, who load it (15101), to its end (15103): nobody scores, so the first ranks first and wins.
+    static void Fight(Server server, params Client[] players)
     {
         lock (server.Sync)
         {
-            server.FindByDbid(a.Dbid).Friends.Add(b.Dbid);
-            server.FindByDbid(b.Dbid).Friends.Add(a.Dbid);
+            server.FightSeconds = 1;
+            server.StartFight(new List<Client>(players).ConvertAll(p => server.SessionOf(server.FindByDbid(p.Dbid))), 0);
         }
+        foreach (Client p in players) p.Send(15101, new WelvoVo.FIGHT2_CS_LOAD_SCENE_CONFIRM_PROTO());
+        foreach (Client p in players) Assert.NotNull(p.Read<WelvoVo.FIGHT_SC_FIGHT_END_PROTO>(15103));
+    }
+
+    static WelvoVo.LOGIC_SC_GET_FLAG_DATA_RET_PROTO FlagOf(Client c)
+    {
+        c.Send(5900, new WelvoVo.LOGIC_CS_GET_FLAG_DATA_PROTO());
+        return c.Read<WelvoVo.LOGIC_SC_GET_FLAG_DATA_RET_PROTO>(5904);
+    }
+
+    // Rules: a fight's end counts toward today's tasks (5804 when one is done), the achievements that count wins and their score and grade (5705), and the flag in hand: wins in a row.
+    [Fact]
+    public void FightEnd_Counts_Rules()
+    {
+        Server server = NewServer();
+        using (var a = new Client(server, "a"))
+        using (var b = new Client(server, "b"))
+        {
+            // a raises the first card dealt, the streak flag: two wins in a row.
+            FlagOf(a);
+            a.Send(5901, new WelvoVo.LOGIC_CS_CHOOSE_FLAG_PROTO { index = 1 });
+            Assert.NotNull(a.Read<WelvoVo.LOGIC_SC_CHOOSE_FLAG_RET_PROTO>(5905));
+            // a wins, b loses: each has done the task "a fight"; a's win does achievement 101, whose score is grade 1.
+            Fight(server, a, b);
+            Assert.NotNull(a.Read<WelvoVo.LOGIC_SC_NOTIFY_HAS_REWARD_PROTO>(5804));
+            Assert.NotNull(b.Read<WelvoVo.LOGIC_SC_NOTIFY_HAS_REWARD_PROTO>(5804));
+            WelvoVo.LOGIC_SC_ACHIEVE_DTA_PROTO done = a.Read<WelvoVo.LOGIC_SC_ACHIEVE_DTA_PROTO>(5705);
+            Assert.Equal(new[] { 1, 100, 1 }, new[] { done.achieve_info.Find(x => x.achieve_id == 101).is_done, done.achieve_sore, done.achieve_grade });
+            Assert.Null(b.Read<WelvoVo.LOGIC_SC_ACHIEVE_DTA_PROTO>(5705, 300));
+            Assert.Equal(1, FlagOf(a).task.cur_num);
+            // a loses: no task is newly done, and his streak starts again; two wins then win the flag, whose box is his once claimed.
+            Fight(server, b, a);
+            Assert.Null(a.Read<WelvoVo.LOGIC_SC_NOTIFY_HAS_REWARD_PROTO>(5804, 300));
+            Assert.Equal(0, FlagOf(a).task.cur_num);
+            Fight(server, a, b);
+            Fight(server, a, b);
+            WelvoVo.LOGIC_SC_GET_FLAG_DATA_RET_PROTO flag = FlagOf(a);
+            Assert.Equal(new[] { 2, 1 }, new[] { flag.is_in_flag, flag.flag_result });
+            a.Send(5911, new WelvoVo.LOGIC_CS_PICK_BOX_PROTO());
+            Assert.NotNull(a.Read<WelvoVo.LOGIC_SC_OPEN_FLAG_BOX_RET_PROTO>(5913));
+            a.Send(5903, new WelvoVo.LOGIC_CS_GET_FLAG_BOX_PROTO { player_id = a.Dbid });
+            Assert.Equal(1, a.Read<WelvoVo.LOGIC_SC_GET_FLAG_BOX_RET_PROTO>(5907).box_num);
+        }
+        server.Stop();
     }
 
     [Fact]
@@ -537,13 +619,7 @@ public class SocialJobsTests
         Server server = NewServer();
         using (var a = new Client(server, "a"))
         {
-            lock (server.Sync)
-            {
-                Account acc = server.FindByDbid(a.Dbid);
-                acc.Achievements.Add(new WelvoVo.ACHIEVE_INFO_PROTO { achieve_id = 101, is_done = 1 });
-                acc.Achievements.Add(new WelvoVo.ACHIEVE_INFO_PROTO { achieve_id = 102 });
-                acc.AchieveGrade = 1;
-            }
+            Fight(server, a);   // a win: 101 done, grade 1
             // Not done, unknown, claimed twice: result 0.
             foreach (int id in new[] { 102, 999, 101, 101 })
                 a.Send(5700, new WelvoVo.LOGIC_CS_GET_ACHIEVE_RWD_PROTO { achieve_id = id });
@@ -587,22 +663,24 @@ public class SocialJobsTests
             a.Send(5902, new WelvoVo.LOGIC_CS_INJECT_POWER_PROTO { player_id = b.Dbid });
             Assert.Null(a.Read<WelvoVo.LOGIC_SC_INJECT_POWER_RET_PROTO>(5906, 300));
             MakeFriends(server, a, b);
-            lock (server.Sync)
-            {
-                server.FindByDbid(b.Dbid).BoxNum = 2;
-                server.FindByDbid(a.Dbid).PowerTimes = 5;
-            }
+            // b wins the streak flag, his first card, in two fights: its box is his.
+            FlagOf(b);
+            b.Send(5901, new WelvoVo.LOGIC_CS_CHOOSE_FLAG_PROTO { index = 1 });
+            Fight(server, b);
+            Fight(server, b);
+            b.Send(5911, new WelvoVo.LOGIC_CS_PICK_BOX_PROTO());
+            Assert.NotNull(b.Read<WelvoVo.LOGIC_SC_OPEN_FLAG_BOX_RET_PROTO>(5913));
             var crits = new List<int>();
-            for (int i = 0; i < 5; i++)
+            foreach (Client giver in new[] { a, a, a, b, b })
             {
-                a.Send(5902, new WelvoVo.LOGIC_CS_INJECT_POWER_PROTO { player_id = b.Dbid });
-                crits.Add(a.Read<WelvoVo.LOGIC_SC_INJECT_POWER_RET_PROTO>(5906).is_crit);
+                giver.Send(5902, new WelvoVo.LOGIC_CS_INJECT_POWER_PROTO { player_id = b.Dbid });
+                crits.Add(giver.Read<WelvoVo.LOGIC_SC_INJECT_POWER_RET_PROTO>(5906).is_crit);
             }
             Assert.Equal(new[] { 0, 0, 0, 0, 1 }, crits);
             Assert.Equal(300, b.Read<WelvoVo.LOGIC_SC_OPEN_FLAG_BOX_RET_PROTO>(5913).reward[0].num);
             b.Send(5903, new WelvoVo.LOGIC_CS_GET_FLAG_BOX_PROTO { player_id = b.Dbid });
             WelvoVo.LOGIC_SC_GET_FLAG_BOX_RET_PROTO box = b.Read<WelvoVo.LOGIC_SC_GET_FLAG_BOX_RET_PROTO>(5907);
-            Assert.Equal(new[] { 1, 20 }, new[] { box.box_num, box.cur_box_power });
+            Assert.Equal(new[] { 0, 20 }, new[] { box.box_num, box.cur_box_power });
             a.Send(5902, new WelvoVo.LOGIC_CS_INJECT_POWER_PROTO { player_id = b.Dbid });
             Assert.Null(a.Read<WelvoVo.LOGIC_SC_INJECT_POWER_RET_PROTO>(5906, 300));
             // Invitations reach friends only.
