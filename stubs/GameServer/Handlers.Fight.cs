@@ -847,6 +847,7 @@ namespace GameServer
                 {
                     continue;
                 }
+                CountFight(room, f);
                 for (int i = 0; i < ranked.Count; i++)
                 {
                     Fighter r = ranked[i];
