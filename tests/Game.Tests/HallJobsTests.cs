@@ -7,12 +7,11 @@ using Xunit;
 /// <summary>The hall (notes/jobs.md B12-B17): walking and meeting players, lines, world chat, server texts and red dots, server music.</summary>
 public class HallJobsTests
 {
-    // Signs in a new account, creates its role through the CreateRole screen and waits for the hall; seed (under the server's lock) runs before the role.
-    static GameRun Enter(string account, string name, GameServer.Server server = null, Action<GameServer.Account> seed = null)
+    // Signs in a new account, creates its role through the CreateRole screen and waits for the hall.
+    static GameRun Enter(string account, string name, GameServer.Server server = null)
     {
         var run = new GameRun(account, server);
         Assert.True(run.WaitFor("Canvas", "CreateRole"));
-        if (seed != null) lock (run.Server.Sync) seed(run.Server.Accounts[account]);
         run.Do("type Canvas/NormalLayer/CreateRole/CreateRole(Clone)/PanelBg/InputField " + name);
         run.Do("click Canvas/NormalLayer/CreateRole/CreateRole(Clone)/Button");
         Assert.True(run.WaitFor("Canvas", "Text=\"" + name + "\""));
@@ -317,7 +316,7 @@ public class HallJobsTests
         }
     }
 
-    // Rules: near chat and moves reach only the line; world chat reaches every line; a shielded player's words don't reach.
+    // Rules: near chat and moves reach only the line; world chat reaches every line.
     [Fact]
     public void Channels_ReachTheirPlayersOnly()
     {
@@ -342,13 +341,6 @@ public class HallJobsTests
             alice.Do("click " + Cose + "/OperatorFloor/Send");
             Assert.True(carol.WaitFor("Canvas/SceneLayer/HallUI(Clone)/CoseShow(Clone)", "to all"));
             Assert.DoesNotContain("near only", carol.Tree());
-
-            lock (alice.Server.Sync) alice.Server.Accounts["bob"].Black.Add(alice.Server.Accounts["alice"].Dbid);
-            alice.Do("type " + Cose + "/OperatorFloor/InputField not for bob");
-            alice.Do("click " + Cose + "/OperatorFloor/Send");
-            Assert.True(carol.WaitFor("Canvas/SceneLayer/HallUI(Clone)/CoseShow(Clone)", "not for bob"));
-            bob.Do("wait 0.3");
-            Assert.DoesNotContain("not for bob", bob.Tree());
         }
     }
 }

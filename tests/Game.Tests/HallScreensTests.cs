@@ -7,22 +7,7 @@ public class HallScreensTests
 {
     const string Normal = "Canvas/NormalLayer/";
 
-    /// <summary>Signs in, lets the server stand-in give the new account what the test names (the daily tasks' only), creates the role and waits in the hall.</summary>
-    static GameRun Hall(string name, Action<Account> give = null, Server server = null)
-    {
-        var run = new GameRun(name, server);
-        Assert.True(run.WaitFor("Canvas", "CreateRole"));
-        lock (run.Server.Sync)
-        {
-            give?.Invoke(run.Server.Accounts[name]);
-        }
-        run.Do("type Canvas/NormalLayer/CreateRole/CreateRole(Clone)/PanelBg/InputField " + name);
-        run.Do("click Canvas/NormalLayer/CreateRole/CreateRole(Clone)/Button");
-        Assert.True(run.WaitFor("Canvas", "HallUI"));
-        Assert.True(run.WaitFor("Canvas", "Buttons"), run.Tree("Canvas"));
-        run.Do("wait 0.5");
-        return run;
-    }
+    static GameRun Hall(string name, Server server = null) => ScreenListsTests.Hall(name, server);
 
     const string Bag = Normal + "BagPanel/BagPanel(Clone)/";
 
@@ -333,7 +318,7 @@ public class HallScreensTests
         server.Start(0);
         try
         {
-            using (var run = Hall("tuner", null, server))
+            using (var run = Hall("tuner", server))
             {
                 HallButton(run, "Setting");
                 Assert.True(run.WaitFor("Canvas", "SettingLayer(Clone)"), run.Tree("Canvas"));

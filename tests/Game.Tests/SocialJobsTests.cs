@@ -13,33 +13,20 @@ public class SocialJobsTests
     internal const string Row = Friends + "ScrollBg/Scroll View/List/FriendItem_0/";
     const string FlagUI = "Canvas/NormalLayer/Flag/Flag(Clone)/";
 
-    // Creates the role through the UI; seed (under the server's lock) runs once the role exists and before the hall loads.
-    static void Hall(GameRun run, string openId, string name, Action<Account> seed = null)
+    // Creates the role through the UI.
+    static void Hall(GameRun run, string openId, string name)
     {
         Assert.True(run.WaitFor("Canvas", "CreateRole"), run.Tree());
         run.Do("type " + Role + "PanelBg/InputField " + name);
         run.Do("click " + Role + "Button");
-        for (int i = 0; i < 500; i++)
-        {
-            lock (run.Server.Sync)
-            {
-                Account a;
-                if (run.Server.Accounts.TryGetValue(openId, out a) && a.HasRole)
-                {
-                    seed?.Invoke(a);
-                    break;
-                }
-            }
-            Thread.Sleep(10);
-        }
         Assert.True(run.WaitFor("Canvas", "HallUI"), run.Tree());
         Assert.True(run.WaitFor("Canvas", "Text=\"" + name + "\""), run.Tree("Canvas"));
     }
 
     // Two players who become friends by play: Alice finds Bob by name and applies, Bob agrees on his Applies tab.
-    static void Friendly(GameRun alice, GameRun bob, Action<Account> seedAlice = null)
+    internal static void Friendly(GameRun alice, GameRun bob)
     {
-        Hall(alice, "alice", "Alice", seedAlice);
+        Hall(alice, "alice", "Alice");
         Hall(bob, "bob", "Bob");
         ApplyToBob(alice);
         OpenFriends(bob);
@@ -190,6 +177,15 @@ public class SocialJobsTests
                 Assert.Equal(new[] { Acc(alice, "bob").Dbid }, Acc(alice, "alice").Black);
                 Assert.Empty(Acc(alice, "alice").Friends);
             }
+            // Bob's words in the world chat no more reach her.
+            const string cose = "Canvas/BackgroudLayer/CoseLayer/CoseBg/";
+            bob.Do("click Canvas/SceneLayer/HallUI(Clone)/CoseShow(Clone)");
+            bob.Do("click " + cose + "Left/BtnGroup/AllServer");
+            bob.Do("type " + cose + "OperatorFloor/InputField not for alice");
+            bob.Do("click " + cose + "OperatorFloor/Send");
+            Assert.True(bob.WaitFor("Canvas/SceneLayer/HallUI(Clone)/CoseShow(Clone)", "not for alice"), bob.Tree("Canvas"));
+            alice.Do("wait 0.3");
+            Assert.DoesNotContain("not for alice", alice.Tree());
             alice.Do("click " + Row + "OperateBtn_2");
             Assert.True(alice.WaitUntil(() => !alice.Tree(Friends + "ScrollBg").Contains("Text=\"Bob\"")), alice.Tree(Friends));
             lock (alice.Server.Sync) Assert.Empty(Acc(alice, "alice").Black);
@@ -225,7 +221,8 @@ public class SocialJobsTests
         using (var alice = new GameRun("alice"))
         using (var bob = new GameRun("bob", alice.Server))
         {
-            Friendly(alice, bob, a => a.NegPower = 90);
+            lock (alice.Server.Sync) alice.Server.DsPower = 110;                 // a setting: one prank gives enough for an exchange
+            Friendly(alice, bob);
             OpenFriends(alice);
             Assert.True(alice.WaitFor(Row, "Text=\"Bob\""), alice.Tree(Friends));
             alice.Do("click " + Row + "OperateBtn_1");

@@ -78,20 +78,11 @@ public class TeamJobsTests
     [Fact]
     public void Job2_Invite_FriendsAndNearby_InviteeAgrees()
     {
-        using (var bob = EnterHall("bob", "Bob"))
+        using (var bob = new GameRun("bob"))
         {
-            // Alice's role and her friend Bob are on the server before she signs in.
-            lock (bob.Server.Sync)
-            {
-                var b = bob.Server.Accounts["bob"];
-                var a = new GameServer.Account { OpenId = "alice", Dbid = 20001, Name = "Alice", Model = 31, Level = 1 };
-                a.Friends.Add(b.Dbid);
-                b.Friends.Add(a.Dbid);
-                bob.Server.Accounts["alice"] = a;
-            }
             using (var alice = new GameRun("alice", bob.Server))
             {
-                Assert.True(alice.WaitFor("Canvas", "HallUI"));
+                SocialJobsTests.Friendly(alice, bob);
                 OpenTeam(alice);
 
                 alice.Do("click " + Ready + "Member_0/InvitationBtn");
