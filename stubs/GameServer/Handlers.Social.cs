@@ -145,6 +145,7 @@ namespace GameServer
                         a.InFlag = 0;
                         a.FlagTask = 0;
                         Send(s, 5913, ret);
+                        ItemsProps(s, a);
                     }
                     return true;
                 case 5914: // who gave power to a box
@@ -196,6 +197,7 @@ namespace GameServer
                         LOGIC_SC_PICK_DS_REWARD_RET_PROTO ret = new LOGIC_SC_PICK_DS_REWARD_RET_PROTO { cur_neg_power = a.NegPower };
                         ret.reward.Add(Grant(a, 1, DsRewardNum));
                         Send(s, 6006, ret);
+                        ItemsProps(s, a);
                     }
                     return true;
                 case 6104: // honours
@@ -493,11 +495,12 @@ namespace GameServer
                 if (ps != null)
                 {
                     Send(ps, 5913, open);
+                    ItemsProps(ps, p);
                 }
             }
         }
 
-        /// <summary>Puts num of item id (RewardItem) in the bag; coins (1) go to the money.</summary>
+        /// <summary>Puts num of item id (RewardItem) in the bag; coins (1) go to the money (the caller sends the new money, 5302).</summary>
         static REWARD_INFO_PROTO Grant(Account a, int itemId, int num)
         {
             if (itemId == 1)

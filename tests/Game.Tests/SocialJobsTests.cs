@@ -284,6 +284,8 @@ public class SocialJobsTests
             int money;
             lock (run.Server.Sync) money = Acc(run, "alice").Money;
             ClaimFlag(run);
+            const string coins = "Canvas/SceneLayer/HallUI(Clone)/MoneyInfo/MoneyPos/MoneyNode(Clone)/CoinFloor";
+            Assert.True(run.WaitFor(coins, "Text=\"" + (money + 200) + "\""), run.Tree(coins));
             lock (run.Server.Sync)
             {
                 Assert.Equal(new[] { 0, 1, 2 }, new[] { Acc(run, "alice").InFlag, Acc(run, "alice").BoxNum, Acc(run, "alice").FlagTimes });
