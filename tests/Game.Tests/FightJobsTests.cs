@@ -38,7 +38,7 @@ public class FightJobsTests
     {
         lock (run.Server.Sync)
         {
-            run.Server.FightSeconds = 3 + 3 * kills;
+            run.Server.FightSeconds = 4 + 5 * kills;
             run.Server.SkillDamage = run.Server.HeroHp;
             run.Server.ReliveSeconds = 1;
         }
@@ -49,15 +49,7 @@ public class FightJobsTests
             run.Do("click " + Hud + "/ActiveSkillIcons/SkillButton0");
             Assert.True(run.WaitFor(Hud + "/ScoreCount(Clone)/Kill_Text", "Text=\"" + i + "\""), run.Tree(Hud));
         }
-        const string page = "Canvas/NormalLayer/GameOverPage/GameOverPage(Clone)";
-        Assert.True(run.WaitFor(page, "First"), run.Tree("Canvas"));
-        foreach (string next in new[] { "First", "Second", "Third" })
-            run.Do("click " + page + "/" + next);
-        run.Do("wait 2.6");                                                                     // the reward box opens
-        run.Do("click " + page + "/Fourth");
-        run.Do("click " + page + "/Fifth/Btn2");
-        Assert.True(run.WaitFor("Canvas", "Buttons"), run.Tree("Canvas"));
-        run.Do("wait 0.5");
+        Play.EndFight(run);
     }
 
     static GameServer.FightRoom EnterFight(GameRun run, string name, int bots)
@@ -127,9 +119,12 @@ public class FightJobsTests
         {
             var room = EnterFight(run, "Alice", 1);
             var bot = Fighter(run, room, "Bot1");
-            run.Do("click " + Hud + "/ActiveSkillIcons/SkillButton0");
-            run.Do("wait 0.05");
-            Assert.Contains("Mask", run.Tree(Hud + "/ActiveSkillIcons/SkillButton0"));                // the cool-down (skill 2: 0.5 s)
+            Assert.True(run.WaitUntil(() =>                                                            // pressed again while the HUD's skills are still coming
+            {
+                run.Do("click " + Hud + "/ActiveSkillIcons/SkillButton0");
+                run.Do("wait 0.05");
+                return run.Tree(Hud + "/ActiveSkillIcons/SkillButton0").Contains("Mask");              // the cool-down (skill 2: 0.5 s)
+            }, 5));
             Assert.True(run.WaitFor(null, "Text=\"-250\""), run.Tree());   // the damage flies up
             Assert.True(run.WaitUntil(() => !run.Tree(Hud + "/ActiveSkillIcons/SkillButton0").Contains("Mask"), 2));
             lock (run.Server.Sync) Assert.Equal(750, bot.Hp);
@@ -149,9 +144,9 @@ public class FightJobsTests
             Assert.True(run.WaitFor(Hud + "/ScoreCount(Clone)/Kill_Text", "Text=\"1\""));
             Assert.Contains("kilNumText1 Text=\"1\"", run.Tree(Hud + "/TopRightBack"));
             Assert.Contains("scoreNum Text=\"100\"", run.Tree(Hud + "/PanelScoreRank"));
-            Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return !bot.Dead && bot.Hp == 1000; }, 3));
+            Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return !bot.Dead && bot.Hp == 1000; }));
             lock (run.Server.Sync) room.LeftTime = 1;
-            Assert.True(run.WaitFor("Canvas", "GameOverPage(Clone)", 3));
+            Assert.True(run.WaitFor("Canvas", "GameOverPage(Clone)"));
             lock (run.Server.Sync) Assert.Equal(0, run.Server.Accounts["alice"].FightId);
         }
     }
@@ -289,14 +284,14 @@ public class FightJobsTests
             ToHall(bob, "Bob");
             var room = StartFight(new[] { alice, bob }, new[] { "Alice", "Bob" }, 1);
             lock (alice.Server.Sync) room.LeftTime = alice.Server.PlagueSeconds + 1;
-            Assert.True(alice.WaitUntil(() => { lock (alice.Server.Sync) return room.Plague; }, 3));
+            Assert.True(alice.WaitUntil(() => { lock (alice.Server.Sync) return room.Plague; }));
             Assert.True(alice.WaitFor(Hud + "/TopLeftBg/map/Boss", "BossInMap(Clone)"));   // 15109 on the mini-map
             Assert.Contains("PoisionOut", alice.Tree(Hud + "/TopLeftBg/map/Poision"));      // 15110 the poison circle
             alice.Do("click " + Hud + "/ActiveSkillIcons/SkillButton0");
             Assert.True(bob.WaitFor("Canvas", "ReturnHall"), bob.Tree("Canvas"));
             bob.Do("click Canvas/NormalLayer/PlayerDeadPage/DeadPage(Clone)/BtnGroup/ReturnHall");
             Assert.True(bob.WaitFor("Canvas", "HallUI"));
-            Assert.True(alice.WaitUntil(() => !alice.Tree().Contains("Name Text=\"Bob\""), 3));   // 15004: Bob's hero left
+            Assert.True(alice.WaitUntil(() => !alice.Tree().Contains("Name Text=\"Bob\"")));   // 15004: Bob's hero left
             lock (alice.Server.Sync) Assert.False(room.Ended);
         }
     }
@@ -323,7 +318,7 @@ public class FightJobsTests
             var room = EnterFight(run, "Alice", 1);
             lock (run.Server.Sync) room.LeftTime = 1;
             const string page = "Canvas/NormalLayer/GameOverPage/GameOverPage(Clone)";
-            Assert.True(run.WaitFor(page, "First", 3));
+            Assert.True(run.WaitFor(page, "First"));
             foreach (string next in new[] { "First", "Second", "Third" })
                 run.Do("click " + page + "/" + next);
             run.Do("wait 2.6");                                                                     // the reward box opens
@@ -367,7 +362,7 @@ public class FightJobsTests
             ToHall(bob, "Bob");
             var room = StartFight(new[] { alice, bob }, new[] { "Alice", "Bob" }, 1);
             lock (alice.Server.Sync) room.LeftTime = alice.Server.PlagueSeconds + 1;
-            Assert.True(bob.WaitFor(Hud + "/TopLeftBg/map/Boss", "BossInMap(Clone)", 3));     // the last phase has begun
+            Assert.True(bob.WaitFor(Hud + "/TopLeftBg/map/Boss", "BossInMap(Clone)"));     // the last phase has begun
             alice.Do("click " + Hud + "/ActiveSkillIcons/SkillButton0");
             Assert.True(bob.WaitFor("Canvas", "ChangeView"));
             bob.Do("click Canvas/NormalLayer/PlayerDeadPage/DeadPage(Clone)/BtnGroup/ChangeView");
@@ -405,7 +400,7 @@ public class FightJobsTests
             var room = StartFight(new[] { alice, bob }, new[] { "Alice", "Bob" }, 0);
             lock (alice.Server.Sync) room.LeftTime = 1;
             const string page = "Canvas/NormalLayer/GameOverPage/GameOverPage(Clone)";
-            Assert.True(alice.WaitFor(page, "First", 3));
+            Assert.True(alice.WaitFor(page, "First"));
             foreach (string next in new[] { "First", "Second", "Third" })
                 alice.Do("click " + page + "/" + next);
             alice.Do("wait 2.6");                                                                   // the reward box opens

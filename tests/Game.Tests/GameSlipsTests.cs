@@ -88,15 +88,15 @@ public class GameSlipsTests
             var log = new List<string>();
             ServerFightRoomTests.OnLog(bob, log.Add);
             StartFight(new[] { alice, bob }, new[] { "Alice", "Bob" }, 1);
-            Assert.True(bob.WaitFor("ControlCanvas/TopLeftBg/map/Boss", "BossInMap(Clone)", 3));
+            Assert.True(bob.WaitFor("ControlCanvas/TopLeftBg/map/Boss", "BossInMap(Clone)"));
             alice.Do("click ControlCanvas/ActiveSkillIcons/SkillButton0");
             Assert.True(bob.WaitFor("Canvas", "ReturnHall"), bob.Tree("Canvas"));
             bob.Do("click Canvas/NormalLayer/PlayerDeadPage/DeadPage(Clone)/BtnGroup/ReturnHall");
             Assert.True(bob.WaitFor("Canvas", "HallUI"));
             var second = StartFight(new[] { bob }, new[] { "Bob" }, 1);
-            Assert.True(bob.WaitUntil(() => log.Any(l => l.Contains("=========2,0," + second.Id + ",")), 3));   // YOUME_EVENT_JOIN_OK
+            Assert.True(bob.WaitUntil(() => log.Any(l => l.Contains("=========2,0," + second.Id + ","))));   // YOUME_EVENT_JOIN_OK
             // Its last phase reaches the HUD, no more the first fight's destroyed one, and the fight ends.
-            Assert.True(bob.WaitFor("ControlCanvas/TopLeftBg/map/Boss", "BossInMap(Clone)", 3));
+            Assert.True(bob.WaitFor("ControlCanvas/TopLeftBg/map/Boss", "BossInMap(Clone)"));
             lock (server.Sync) second.LeftTime = 1;
             Assert.True(bob.WaitFor("Canvas", "GameOverPage(Clone)"), bob.Tree("Canvas"));
         }

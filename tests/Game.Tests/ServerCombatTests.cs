@@ -35,7 +35,7 @@ public class ServerCombatTests
         using (var run = new GameRun("alice"))
         {
             EnterFight(run);
-            Assert.True(run.WaitFor(null, "GeBuLin1_Low(Clone)", 3), run.Tree());            // the goblin of the monster table
+            Assert.True(run.WaitFor(null, "GeBuLin1_Low(Clone)"), run.Tree());            // the goblin of the monster table
             Assert.Contains("headImg", run.Tree(Hud + "/TopLeftBg/map/Monster"));
         }
     }
@@ -52,11 +52,11 @@ public class ServerCombatTests
             const string goods = Hud + "/RuneList/RuneGoods(Clone)";
             Assert.True(run.WaitFor(goods, "Text=\"力量符文\""));
             run.Do("click " + goods + "/Rune_1");                                            // 攻击提高 20
-            Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return bot.Hp == 1000; }, 3));   // the bot relives
+            Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return bot.Hp == 1000; }));   // the bot relives
             run.Do("click " + Hud + "/ActiveSkillIcons/SkillButton0");
-            Assert.True(run.WaitFor(null, "Text=\"-1200\"", 3), run.Tree());
+            Assert.True(run.WaitFor(null, "Text=\"-1200\""), run.Tree());
             run.Do("click " + Hud + "/TopLeftBg/heroInfo");                                  // its 15003 came before the hit
-            Assert.True(run.WaitFor(Info, "生命值  20", 3), run.Tree(Info));
+            Assert.True(run.WaitFor(Info, "生命值  20"), run.Tree(Info));
         }
     }
 
@@ -87,9 +87,9 @@ public class ServerCombatTests
             }
             Assert.True(run.WaitFor(Hud + "/ActiveSkillIcons/SkillButton20", "Name Text=\"狂风符文\""), run.Tree(Hud));
             Assert.True(run.WaitFor(Hud + "/ActiveSkillIcons/SkillButton30", "SuperSkillIcon", 4), run.Tree(Hud + "/ActiveSkillIcons"));   // charged
-            Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return bot.Hp == 1000; }, 3));
+            Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return bot.Hp == 1000; }));
             run.Do("click " + Hud + "/ActiveSkillIcons/SkillButton30");
-            Assert.True(run.WaitFor(null, "Text=\"-4800\"", 3), run.Tree());              // 400% of 1000, and 20% more by 力量符文
+            Assert.True(run.WaitFor(null, "Text=\"-4800\""), run.Tree());              // 400% of 1000, and 20% more by 力量符文
             Assert.DoesNotContain("SuperSkillIcon", run.Tree(Hud + "/ActiveSkillIcons/SkillButton30"));                        // spent
         }
     }

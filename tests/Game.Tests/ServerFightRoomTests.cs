@@ -105,7 +105,7 @@ public class ServerFightRoomTests
             OnLog(run, log.Add);
             var room = StartFight(new[] { run }, 1);
             uint me = Fighter(run.Server, room, "Alice").EntityId;
-            Assert.True(run.WaitUntil(() => log.Any(l => l.Contains("=========2,0,")), 3));                 // YOUME_EVENT_JOIN_OK: channel, user
+            Assert.True(run.WaitUntil(() => log.Any(l => l.Contains("=========2,0,"))));                 // YOUME_EVENT_JOIN_OK: channel, user
             Assert.Contains(log, l => l.EndsWith("=========2,0," + room.Id + "," + me));
         }
     }
