@@ -79,7 +79,8 @@ namespace UnityEngine
 
     public class AudioClip : Object
     {
-        public float length => 0;
+        // A blank clip is ten seconds of silence, so a source that plays it shows as playing for a while.
+        public float length => 10;
         public bool preloadAudioData => true;
 
         public bool LoadAudioData() => true;
