@@ -501,6 +501,10 @@ namespace GameServer
             Send(s, 15205, RuneUpdate(me));
             Send(s, 15406, new FIGHT_SC_DS_CNT_INFO_PROTO { cnt = me.Account.DsFightTimes });
             Send(s, 15113, new FIGHT_SC_UPDATE_GAME_STATE_PROTO { state = room.Plague ? 3 : 1 });
+            if (room.Plague) // one who loads in the last phase gets its circle and boss too
+            {
+                LastPhase(room, (id, msg) => Send(s, id, msg));
+            }
             Send(s, 15106, Scores(room));
             if (!room.Started)
             {
@@ -785,16 +789,21 @@ namespace GameServer
             {
                 room.Plague = true;
                 ToAll(room, 15113, new FIGHT_SC_UPDATE_GAME_STATE_PROTO { state = 3 });
-                // The poison circle closes on the map's centre, where the cup's boss comes (a mini-map marker).
-                ToAll(room, 15110, new FIGHT_SC_POSION_UPDATE_PROTO { x = MapCentreX, y = MapCentreY, radius = PoisonRadius, speed = PoisonSpeed });
-                FIGHT_SC_EVENT_NOTIFY_PROTO boss = new FIGHT_SC_EVENT_NOTIFY_PROTO { event_type = 1, time = PlagueSeconds };
-                boss.grids.Add(new posInfo { x = MapCentreX / 20, y = MapCentreY / 20 });
-                ToAll(room, 15109, boss);
+                LastPhase(room, (id, msg) => ToAll(room, id, msg));
             }
             if (room.LeftTime <= 0)
             {
                 EndFight(room);
             }
+        }
+
+        /// <summary>The last phase's poison circle closes on the map's centre, where the cup's boss comes (a mini-map marker for the time left).</summary>
+        void LastPhase(FightRoom room, Action<ushort, object> send)
+        {
+            send(15110, new FIGHT_SC_POSION_UPDATE_PROTO { x = MapCentreX, y = MapCentreY, radius = PoisonRadius, speed = PoisonSpeed });
+            FIGHT_SC_EVENT_NOTIFY_PROTO boss = new FIGHT_SC_EVENT_NOTIFY_PROTO { event_type = 1, time = room.LeftTime };
+            boss.grids.Add(new posInfo { x = MapCentreX / 20, y = MapCentreY / 20 });
+            send(15109, boss);
         }
 
         /// <summary>Ends the fight when only one side is left in it (the dead of the last phase are out).</summary>

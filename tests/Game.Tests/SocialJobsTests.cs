@@ -306,9 +306,10 @@ public class SocialJobsTests
                 ClaimFlag(bob);
             }
             // Bob signs in again: a Flag screen once closed takes FlagData's box handler (5913) with it.
+            // The hall's chat box comes a frame after its Buttons, with the hall's setup that registers that handler again.
             using (var bob = new GameRun("bob", alice.Server))
             {
-                Assert.True(bob.WaitFor("Canvas", "Buttons"), bob.Tree("Canvas"));
+                Assert.True(bob.WaitFor("Canvas", "CoseShow(Clone)"), bob.Tree("Canvas"));
                 lock (alice.Server.Sync) alice.Server.GiftPower = 100;
                 OpenFriends(alice);
                 Assert.True(alice.WaitFor(Row, "Text=\"Bob\""), alice.Tree(Friends));
