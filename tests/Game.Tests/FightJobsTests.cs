@@ -46,8 +46,12 @@ public class FightJobsTests
         for (int i = 1; i <= kills; i++)
         {
             Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return !bot.Dead; }));
-            run.Do("click " + Hud + "/ActiveSkillIcons/SkillButton0");
-            Assert.True(run.WaitFor(Hud + "/ScoreCount(Clone)/Kill_Text", "Text=\"" + i + "\""), run.Tree(Hud));
+            int kill = i;
+            Assert.True(run.WaitUntil(() =>                                                            // pressed again while the HUD's skills are still coming
+            {
+                run.Do("click " + Hud + "/ActiveSkillIcons/SkillButton0");
+                return run.WaitFor(Hud + "/ScoreCount(Clone)/Kill_Text", "Text=\"" + kill + "\"", 0.5f);
+            }), run.Tree(Hud));
         }
         Play.EndFight(run);
     }
