@@ -12,7 +12,7 @@ public class FightJobsTests
         Assert.True(run.WaitFor("Canvas", "CreateRole"));
         run.Do("type Canvas/NormalLayer/CreateRole/CreateRole(Clone)/PanelBg/InputField " + name);
         run.Do("click Canvas/NormalLayer/CreateRole/CreateRole(Clone)/Button");
-        Assert.True(run.WaitFor("Canvas", "HallUI"));
+        Assert.True(run.WaitFor("Canvas", "CoseShow(Clone)"));
     }
 
     // The players in the hall are sent into a fight room with bots, as the matching does; each sees the bot or the others.

@@ -15,6 +15,7 @@ public class HallJobsTests
         run.Do("type Canvas/NormalLayer/CreateRole/CreateRole(Clone)/PanelBg/InputField " + name);
         run.Do("click Canvas/NormalLayer/CreateRole/CreateRole(Clone)/Button");
         Assert.True(run.WaitFor("Canvas", "Text=\"" + name + "\""));
+        Assert.True(run.WaitFor("Canvas", "CoseShow(Clone)"));
         return run;
     }
 

@@ -335,7 +335,7 @@ public class HallScreensTests
             }
             using (var run = new GameRun("tuner", server))
             {
-                Assert.True(run.WaitFor("Canvas", "Buttons"), run.Tree("Canvas"));
+                Assert.True(run.WaitFor("Canvas", "CoseShow(Clone)"), run.Tree("Canvas"));   // the hall set up (HallFinish follows its chat box)
                 HallButton(run, "Setting");
                 Assert.True(run.WaitFor("Canvas", "SettingLayer(Clone)"), run.Tree("Canvas"));
                 string tree = run.Tree(PathOf(run, "SettingLayer(Clone)"));

@@ -56,7 +56,7 @@ static class Play
         seen += run.Tree(Page);
         run.Do("click " + Page + "Fourth");
         run.Do("click " + Page + "Fifth/Btn2");
-        Assert.True(run.WaitFor("Canvas", "Buttons"), run.Tree("Canvas"));
+        Assert.True(run.WaitFor("Canvas", "CoseShow(Clone)"), run.Tree("Canvas"));   // the hall set up (HallFinish follows its chat box)
         run.Do("wait 0.5");
         return seen;
     }

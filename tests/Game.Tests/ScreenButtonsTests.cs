@@ -72,7 +72,7 @@ public class ScreenButtonsTests
                 Assert.Matches("AudioSource=\"[^\"]+\" playing", run.Tree());
                 run.Do("type Canvas/NormalLayer/CreateRole/CreateRole(Clone)/PanelBg/InputField ears");
                 run.Do("click Canvas/NormalLayer/CreateRole/CreateRole(Clone)/Button");
-                Assert.True(run.WaitFor("Canvas", "Buttons"), run.Tree("Canvas"));
+                Assert.True(run.WaitFor("Canvas", "CoseShow(Clone)"), run.Tree("Canvas"));   // the hall set up (HallFinish follows its chat box)
                 run.Do("click " + Hall + "Setting");
                 Assert.True(run.WaitFor("Canvas", "MusicSlider"), run.Tree("Canvas"));
                 string layer = HallScreensTests.PathOf(run, "SettingLayer(Clone)");
@@ -83,7 +83,7 @@ public class ScreenButtonsTests
             }
             using (var run = new GameRun("ears", server))
             {
-                Assert.True(run.WaitFor("Canvas", "Buttons"), run.Tree("Canvas"));
+                Assert.True(run.WaitFor("Canvas", "CoseShow(Clone)"), run.Tree("Canvas"));   // the hall set up (HallFinish follows its chat box)
                 run.Do("click " + Hall + "Setting");
                 Assert.True(run.WaitFor("Canvas", "MusicSlider"), run.Tree("Canvas"));
                 string voice = run.Tree(HallScreensTests.PathOf(run, "SettingLayer(Clone)") + "/Voice");

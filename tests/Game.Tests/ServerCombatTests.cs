@@ -12,7 +12,7 @@ public class ServerCombatTests
         Assert.True(run.WaitFor("Canvas", "CreateRole"));
         run.Do("type Canvas/NormalLayer/CreateRole/CreateRole(Clone)/PanelBg/InputField " + name);
         run.Do("click Canvas/NormalLayer/CreateRole/CreateRole(Clone)/Button");
-        Assert.True(run.WaitFor("Canvas", "HallUI"));
+        Assert.True(run.WaitFor("Canvas", "CoseShow(Clone)"));
     }
 
     static GameServer.FightRoom EnterFight(GameRun run)

@@ -19,7 +19,7 @@ public class SocialJobsTests
         Assert.True(run.WaitFor("Canvas", "CreateRole"), run.Tree());
         run.Do("type " + Role + "PanelBg/InputField " + name);
         run.Do("click " + Role + "Button");
-        Assert.True(run.WaitFor("Canvas", "HallUI"), run.Tree());
+        Assert.True(run.WaitFor("Canvas", "CoseShow(Clone)"), run.Tree());
         Assert.True(run.WaitFor("Canvas", "Text=\"" + name + "\""), run.Tree("Canvas"));
     }
 

@@ -216,7 +216,7 @@ public class StartJobsTests
         Assert.True(run.WaitFor("Canvas", "CreateRole"));
         run.Do("type " + Role + "PanelBg/InputField " + name);
         run.Do("click " + Role + "Button");
-        Assert.True(run.WaitFor("Canvas", "HallUI"), run.Tree());
+        Assert.True(run.WaitFor("Canvas", "CoseShow(Clone)"), run.Tree());
     }
 
     /// <summary>What the engine printed to stderr on this thread (the frames run here) while the action ran.</summary>

@@ -18,7 +18,7 @@ public class TeamJobsTests
         Assert.True(run.WaitFor("Canvas", "CreateRole"));
         run.Do("type Canvas/NormalLayer/CreateRole/CreateRole(Clone)/PanelBg/InputField " + name);
         run.Do("click Canvas/NormalLayer/CreateRole/CreateRole(Clone)/Button");
-        Assert.True(run.WaitFor("Canvas", "HallUI"));
+        Assert.True(run.WaitFor("Canvas", "CoseShow(Clone)"));
         Assert.True(run.WaitFor("Canvas", "Text=\"" + name + "\""));
         return run;
     }
