@@ -8,7 +8,7 @@ using Xunit;
 public class HallJobsTests
 {
     // Signs in a new account, creates its role through the CreateRole screen and waits for the hall.
-    static GameRun Enter(string account, string name, GameServer.Server server = null)
+    internal static GameRun Enter(string account, string name, GameServer.Server server = null)
     {
         var run = new GameRun(account, server);
         Assert.True(run.WaitFor("Canvas", "CreateRole"));

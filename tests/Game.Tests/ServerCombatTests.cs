@@ -7,17 +7,9 @@ public class ServerCombatTests
     const string Info = "Canvas/InfoLayer/HeroInfoPanel/heroEquipInfo(Clone)";
 
     // A new player reaches the hall and is sent into a fight room with a bot, as the matching does.
-    static void ToHall(GameRun run, string name)
-    {
-        Assert.True(run.WaitFor("Canvas", "CreateRole"));
-        run.Do("type Canvas/NormalLayer/CreateRole/CreateRole(Clone)/PanelBg/InputField " + name);
-        run.Do("click Canvas/NormalLayer/CreateRole/CreateRole(Clone)/Button");
-        Assert.True(run.WaitFor("Canvas", "CoseShow(Clone)"));
-    }
-
     static GameServer.FightRoom EnterFight(GameRun run)
     {
-        ToHall(run, "Alice");
+        FightJobsTests.ToHall(run, "Alice");
         GameServer.FightRoom room;
         lock (run.Server.Sync) room = run.Server.StartFight(run.Server.Sessions.FindAll(s => s.Account != null), 1);
         Assert.True(run.WaitFor(null, "Name Text=\"Bot1\""), run.Tree());

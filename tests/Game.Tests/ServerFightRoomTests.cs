@@ -14,14 +14,6 @@ public class ServerFightRoomTests
     const string Ready = "Canvas/NormalLayer/TeamPanel/TeamPanel(Clone)/ReadyPage/";
     const string Matching = "Canvas/InfoLayer/PanelMatching/PanelMatching(Clone)/MaskingOut/Bg/";
 
-    static void ToHall(GameRun run, string name)
-    {
-        Assert.True(run.WaitFor("Canvas", "CreateRole"));
-        run.Do("type Canvas/NormalLayer/CreateRole/CreateRole(Clone)/PanelBg/InputField " + name);
-        run.Do("click Canvas/NormalLayer/CreateRole/CreateRole(Clone)/Button");
-        Assert.True(run.WaitFor("Canvas", "CoseShow(Clone)"));
-    }
-
     // The players in the hall are sent into a fight room with bots, as the matching does, and see the first bot.
     static GameServer.FightRoom StartFight(GameRun[] runs, int bots)
     {
@@ -48,7 +40,7 @@ public class ServerFightRoomTests
             GameServer.FightRoom room;
             using (var run = new GameRun("alice", server))
             {
-                ToHall(run, "Alice");
+                FightJobsTests.ToHall(run, "Alice");
                 room = StartFight(new[] { run }, 1);
             }
             Thread.Sleep(1500);                                         // the clock goes on without her
@@ -78,8 +70,8 @@ public class ServerFightRoomTests
         using (var alice = new GameRun("alice"))
         using (var bob = new GameRun("bob", alice.Server))
         {
-            ToHall(alice, "Alice");
-            ToHall(bob, "Bob");
+            FightJobsTests.ToHall(alice, "Alice");
+            FightJobsTests.ToHall(bob, "Bob");
             lock (alice.Server.Sync) { alice.Server.MatchWait = 0; alice.Server.MatchSize = 3; }
             TeamJobsTests.OpenTeam(alice);
             TeamJobsTests.Invite(alice, bob, "Member_0", "Bob");
@@ -100,7 +92,7 @@ public class ServerFightRoomTests
     {
         using (var run = new GameRun("alice"))
         {
-            ToHall(run, "Alice");
+            FightJobsTests.ToHall(run, "Alice");
             var log = new List<string>();
             OnLog(run, log.Add);
             var room = StartFight(new[] { run }, 1);
@@ -129,8 +121,8 @@ public class ServerFightRoomTests
         using (var bob = new GameRun("bob", alice.Server))
         {
             alice.Server.SkillDamage = 1000;
-            ToHall(alice, "Alice");
-            ToHall(bob, "Bob");
+            FightJobsTests.ToHall(alice, "Alice");
+            FightJobsTests.ToHall(bob, "Bob");
             var room = StartFight(new[] { alice, bob }, 1);
             lock (alice.Server.Sync) room.LeftTime = alice.Server.PlagueSeconds + 1;
             Assert.True(bob.WaitFor(Hud + "/TopLeftBg/map/Boss", "BossInMap(Clone)"));     // the last phase

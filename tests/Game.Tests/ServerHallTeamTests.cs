@@ -13,17 +13,6 @@ public class ServerHallTeamTests
     const string Tips = "Canvas/InfoLayer/TeamTips/TeamTips(Clone)/";
     const string Matching = "Canvas/InfoLayer/PanelMatching/PanelMatching(Clone)/MaskingOut/Bg/";
 
-    // Signs in a new account, creates its role through the CreateRole screen and waits in the hall.
-    static GameRun Enter(string account, string name, GameServer.Server server = null)
-    {
-        var run = new GameRun(account, server);
-        Assert.True(run.WaitFor("Canvas", "CreateRole"));
-        run.Do("type Canvas/NormalLayer/CreateRole/CreateRole(Clone)/PanelBg/InputField " + name);
-        run.Do("click Canvas/NormalLayer/CreateRole/CreateRole(Clone)/Button");
-        Assert.True(run.WaitFor("Canvas", "Text=\"" + name + "\""));
-        return run;
-    }
-
     // The player quits; Unity then destroys every object, and the game's NetworkManager closes its connection (OnDestroy).
     static void Quit(GameRun run)
     {
@@ -47,14 +36,14 @@ public class ServerHallTeamTests
     [Fact]
     public void LateEntrant_SeesAndTapsAHeroThatWalked()
     {
-        using (var alice = Enter("alice", "Alice"))
+        using (var alice = HallJobsTests.Enter("alice", "Alice"))
         {
             alice.Do("key D 1");
             alice.Do("wait 0.5");
             uint hero;
             lock (alice.Server.Sync) hero = alice.Server.SessionOf(alice.Server.Accounts["alice"]).EntityId;
             float[] at = HeroAt(alice, hero);
-            using (var bob = Enter("bob", "Bob", alice.Server))
+            using (var bob = HallJobsTests.Enter("bob", "Bob", alice.Server))
             {
                 Assert.True(bob.WaitFor(null, "Name Text=\"Alice\""));
                 float[] seen = HeroAt(bob, hero);
@@ -70,7 +59,7 @@ public class ServerHallTeamTests
     [Fact]
     public void NewHero_WalksLeftAndDown()
     {
-        using (var run = Enter("alice", "Alice"))
+        using (var run = HallJobsTests.Enter("alice", "Alice"))
         {
             int x, y;
             lock (run.Server.Sync) { x = run.Server.Accounts["alice"].HallX; y = run.Server.Accounts["alice"].HallY; }
@@ -88,8 +77,8 @@ public class ServerHallTeamTests
     [Fact]
     public void FightingPlayer_ShowsInGameInTheOthersHall_UntilTheFightEnds()
     {
-        using (var alice = Enter("alice", "Alice"))
-        using (var bob = Enter("bob", "Bob", alice.Server))
+        using (var alice = HallJobsTests.Enter("alice", "Alice"))
+        using (var bob = HallJobsTests.Enter("bob", "Bob", alice.Server))
         {
             lock (alice.Server.Sync)
             {
@@ -110,8 +99,8 @@ public class ServerHallTeamTests
     [Fact]
     public void Quitter_LeavesTheMatchFoundAndTheTeam()
     {
-        using (var alice = Enter("alice", "Alice"))
-        using (var bob = Enter("bob", "Bob", alice.Server))
+        using (var alice = HallJobsTests.Enter("alice", "Alice"))
+        using (var bob = HallJobsTests.Enter("bob", "Bob", alice.Server))
         {
             lock (alice.Server.Sync) alice.Server.MatchWait = 0;
             alice.Do("click " + Hall + "Matching");
@@ -142,7 +131,7 @@ public class ServerHallTeamTests
     [Fact]
     public void DailyTasks_NewPlayer_SeesTheExtraReward()
     {
-        using (var run = Enter("alice", "Alice"))
+        using (var run = HallJobsTests.Enter("alice", "Alice"))
         {
             run.Do("click " + Hall + "Every");
             Assert.True(run.WaitFor("Canvas/NormalLayer/EveryPanel/EveryPanel(Clone)/extraAward", "Text=\"100\""), run.Tree("Canvas/NormalLayer"));

@@ -104,9 +104,11 @@ public class SocialJobsTests
         run.Do("click " + FlagUI + "MidFloor/Mid1/Card_2/Normal_2");
         run.Do("click " + FlagUI + "MidFloor/Mid1/FlagBtn");
         Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return Acc(run, openId).InFlag == 1; }));
-        run.Do("wait 0.3");
-        run.Do("click " + FlagUI + "MidFloor/Mid1/FlagBtn");
-        Assert.True(run.WaitFor("Canvas", "TeamPanel"), run.Tree("Canvas"));
+        Assert.True(run.WaitUntil(() =>                                                 // pressed again until the raised flag's button leads on
+        {
+            run.Do("click " + FlagUI + "MidFloor/Mid1/FlagBtn");
+            return run.WaitFor("Canvas", "TeamPanel", 1);
+        }), run.Tree("Canvas"));
         FightJobsTests.Fight(run, name, 2);
     }
 
