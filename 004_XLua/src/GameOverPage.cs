@@ -406,43 +406,36 @@ public class GameOverPage : SceneBase
             nNum = Mathf.FloorToInt(m_buff.addExp / (3 * 3));
         }
 
-        m_InitalNumTemp += nNum;
-        // While the running value stays within the current level's cap, the bar fills as value
-        // over cap; e.g. 45 of 100 gives a fill of 0.45.
-        if (m_InitalNumTemp <= m_AllNum)
+        // The last step is clamped so the counter lands exactly on addExp instead of
+        // overshooting it.
+        if ((m_AddTemp + nNum) > m_buff.addExp)
         {
-            m_Page2Progress.fillAmount = (float)m_InitalNumTemp / (float)m_AllNum;
-            m_Page2ProgressNum.text = m_InitalNumTemp + " / " + m_AllNum;
+            nNum = m_buff.addExp - m_AddTemp;
         }
-        else
-        {
-            //需要播放升级动画,重置等级显示进度
-            object _upXp = MonoSingleton<CSVHelper>.instance.GetTableValueByKey("player_level", "level", m_LvTemp, "up_xp");
-            if (_upXp != null)
-            {
-                m_LvTemp += 1;
-                m_Page2Level.text = "Lv " + m_LvTemp;
-                m_InitalNumTemp =  1;
-                m_AllNum = (int)_upXp;
-            }       
-        }
+        m_AddTemp += nNum;
 
-        // m_AddTemp counts how much of addExp has been shown and starts at 1 when page 2 opens.
-        // The repeat stops only after it reaches addExp, so the bar can run one extra tick past
-        // the gained amount.
+        m_InitalNumTemp += nNum;
+        //需要播放升级动画,重置等级显示进度
+        // A full cap is a level-up, as the server counts it: what is over carries into the next
+        // level, whose up_xp is the new cap; the last level of the table keeps its cap.
+        object _upXp = MonoSingleton<CSVHelper>.instance.GetTableValueByKey("player_level", "level", m_LvTemp + 1, "up_xp");
+        while (m_InitalNumTemp >= m_AllNum && _upXp != null)
+        {
+            m_LvTemp += 1;
+            m_Page2Level.text = "Lv " + m_LvTemp;
+            m_InitalNumTemp -= m_AllNum;
+            m_AllNum = (int)_upXp;
+            _upXp = MonoSingleton<CSVHelper>.instance.GetTableValueByKey("player_level", "level", m_LvTemp + 1, "up_xp");
+        }
+        // The bar fills as value over cap; e.g. 45 of 100 gives a fill of 0.45.
+        m_Page2Progress.fillAmount = (float)m_InitalNumTemp / (float)m_AllNum;
+        m_Page2ProgressNum.text = m_InitalNumTemp + " / " + m_AllNum;
+
+        // m_AddTemp counts how much of addExp has been shown, from 0 when page 2 opens; the
+        // repeat stops once it reaches addExp.
         if (m_AddTemp >= m_buff.addExp)
         {
             CancelInvoke("Page2AddNum");
-        }
-        else
-        {
-            // The last step is clamped so the counter lands exactly on addExp instead of
-            // overshooting it.
-            if ((m_AddTemp + nNum) > m_buff.addExp)
-            {
-                nNum = m_buff.addExp - m_AddTemp;
-            }
-            m_AddTemp += nNum;
         }
     }
 
@@ -542,7 +535,7 @@ public class GameOverPage : SceneBase
                 m_Page2Progress.fillAmount = (float)m_InitalNumTemp / m_AllNum;
                 // Page2AddNum runs every 0.1 s until it cancels itself, or until the player taps
                 // through to page 3.
-                m_AddTemp = 1;
+                m_AddTemp = 0;
                 InvokeRepeating("Page2AddNum", 0.1f, 0.1f);
                 break;
 

@@ -50,8 +50,9 @@ public class Tips
         if (_tipsInfo.style == TipsType.roll)
         {
             // The message is queued. If a scroll is already running, it plays after the messages
-            // ahead of it.
+            // ahead of it. Each scene has its own tip layer, so the banner of this one is found or built.
             rollData.Enqueue(_tipsInfo.msg);
+            CreateRoll();
             rollTips.Show();
         }
         else

@@ -6,7 +6,7 @@ using static SocialJobsTests;
 using static StartJobsTests;
 using static TeamJobsTests;
 
-/// <summary>The game's own slips that play showed (issue 13): the hall back under the login, a chat line's age, the solo mode a match was started in (a refused team match: TeamJobsTests.Job5), the voice channel of a fight left early.</summary>
+/// <summary>The game's own slips that play showed (issue 13): the hall back under the login, a chat line's age, the solo mode a match was started in (a refused team match: TeamJobsTests.Job5), the voice channel of a fight left early; (issue 19) an announcement after a scene change.</summary>
 public class GameSlipsTests
 {
     [Fact]
@@ -99,6 +99,19 @@ public class GameSlipsTests
             Assert.True(bob.WaitFor("ControlCanvas/TopLeftBg/map/Boss", "BossInMap(Clone)"));
             lock (server.Sync) second.LeftTime = 1;
             Assert.True(bob.WaitFor("Canvas", "GameOverPage(Clone)"), bob.Tree("Canvas"));
+        }
+    }
+
+    [Fact]
+    public void Announcement_RollsAgainInTheHallAFightLeadsBackTo()
+    {
+        using (var run = HallJobsTests.Enter("roller", "Roller"))
+        {
+            lock (run.Server.Sync) run.Server.Announce(3, "今晚八点维护");                 // a line on the server's stdin
+            Assert.True(run.WaitFor("Canvas/TipLayer", "今晚八点维护"), run.Tree("Canvas/TipLayer"));
+            Play.Fight(run);
+            lock (run.Server.Sync) run.Server.Announce(3, "明早八点开服");
+            Assert.True(run.WaitFor("Canvas/TipLayer", "明早八点开服"), run.Tree("Canvas/TipLayer"));
         }
     }
 }

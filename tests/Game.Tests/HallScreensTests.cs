@@ -48,6 +48,20 @@ public class HallScreensTests
     }
 
     [Fact]
+    public void Bag_CollectionTab_ListsTheIllustratedSkills()
+    {
+        using (var run = Hall("reader"))
+        {
+            HallButton(run, "Bag");
+            Assert.True(run.WaitFor(Bag, "TypeBtn_2"), run.Tree("Canvas"));
+            run.Do("click " + Bag + "TypeBtn_2");
+            Assert.True(run.WaitFor(Bag + "ScrollBg", "BagItem_3"), run.Tree(Bag));
+            run.Do("click " + Bag + "ScrollBg/Scroll View/List/BagItem_3");
+            Assert.True(run.WaitFor(Bag + "Desc", "NameText Text=\"霹雳闪\""), run.Tree(Bag));     // the weapon's skill, after the hero's three
+        }
+    }
+
+    [Fact]
     public void Lottery_DrawsWithTheTicketWon_AndRefreshes()
     {
         using (var run = Hall("lucky"))
@@ -110,6 +124,7 @@ public class HallScreensTests
             HallButton(run, "Skin");
             Assert.True(run.WaitFor(role, "ToggleAll"), run.Tree("Canvas"));
             run.Do("wait 0.3");
+            Assert.DoesNotMatch(@"\b(equip|selected)\b", run.Tree(row));   // no skin in use yet: no cell is marked on opening
             run.Do("click " + role + "LeftTop/ToggleAll");
             run.Do("click " + row + "Skin_0/Icon");
             Assert.True(run.WaitFor(role + "Right", "GetButton"), run.Tree(role));
@@ -244,9 +259,11 @@ public class HallScreensTests
         using (var run = Hall("hero"))
         {
             Assert.True(run.WaitFor("Canvas/SceneLayer/HallUI(Clone)", "Text=\"0/100\""), run.Tree("Canvas/SceneLayer/HallUI(Clone)"));
-            string pages = Play.Fight(run);
+            Play.StartFight(run);
+            // 120 xp: level 2 (player_level 1's up_xp 100) with 20 of 200, where page 2's count ends; a star: the season table's 白银.
+            string pages = Play.EndFight(run, "LevelText Text=\"20 / 200\"");
             Assert.Contains("Text=\"获得经验 +120\"", pages);
-            // 120 xp: level 2 (player_level 1's up_xp 100) with 20 of 200; a star: the season table's 白银.
+            Assert.Contains("Level Text=\"Lv 2\"", pages);
             Assert.True(run.WaitFor("Canvas/SceneLayer/HallUI(Clone)", "Text=\"20/200\""), run.Tree("Canvas/SceneLayer/HallUI(Clone)"));
             const string info = Normal + "PlayerInfo/PlayerInfo(Clone)/";
             HallButton(run, "Head");

@@ -41,14 +41,15 @@ static class Play
         }
     }
 
-    /// <summary>Waits for the fight's end and clicks through the game-over pages back to the hall; returns what the xp, star and reward pages showed.</summary>
-    public static string EndFight(GameRun run)
+    /// <summary>Waits for the fight's end and clicks through the game-over pages back to the hall (on page 2, once its xp count shows page2Ends if given); returns what the xp, star and reward pages showed.</summary>
+    public static string EndFight(GameRun run, string page2Ends = null)
     {
         Assert.True(run.WaitFor(Page, "First"), run.Tree("Canvas"));
         string seen = "";
         foreach (string page in new[] { "First", "Second", "Third" })
         {
             run.Do("click " + Page + page);
+            if (page == "First" && page2Ends != null) Assert.True(run.WaitFor(Page + "Second", page2Ends), run.Tree(Page));
             run.Do("wait 0.5");
             seen += run.Tree(Page);
         }

@@ -77,7 +77,7 @@ public class ScreenButtonsTests
                 Assert.True(run.WaitFor("Canvas", "MusicSlider"), run.Tree("Canvas"));
                 string layer = HallScreensTests.PathOf(run, "SettingLayer(Clone)");
                 run.Do("slide " + layer + "/Voice/Music/MusicSlider 0.4");
-                run.Do("slide " + layer + "/Voice/Effect/EffectSlider 0.25");
+                run.Do("slide " + layer + "/Voice/Effect/EffectSlider 1.7");   // past its end: held at 1
                 run.Do("click " + layer + "/CloseBtn");
                 Assert.True(run.WaitUntil(() => { lock (server.Sync) return server.Accounts["ears"].Setting.Contains("\"3\":\"40\""); }), run.Tree("Canvas"));
             }
@@ -88,7 +88,7 @@ public class ScreenButtonsTests
                 Assert.True(run.WaitFor("Canvas", "MusicSlider"), run.Tree("Canvas"));
                 string voice = run.Tree(HallScreensTests.PathOf(run, "SettingLayer(Clone)") + "/Voice");
                 Assert.Contains("MusicSlider Slider=0.4", voice);
-                Assert.Contains("EffectSlider Slider=0.25", voice);
+                Assert.Matches(@"EffectSlider Slider=1(?![.\d])", voice);
             }
         }
         finally

@@ -99,12 +99,13 @@ namespace UnityEngine.UI
 
         float m_Value;
 
-        // The range lives in the missing prefab, so the value is kept as set. Fires onValueChanged when it changes.
+        // The range lives in the missing prefab; every slider of the game keeps Unity's default, 0..1, so the value is clamped to it. Fires onValueChanged when it changes.
         public float value
         {
             get { return m_Value; }
             set
             {
+                value = Mathf.Clamp01(value);
                 if (m_Value == value) return;
                 m_Value = value;
                 onValueChanged.Invoke(value);
