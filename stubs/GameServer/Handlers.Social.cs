@@ -495,11 +495,12 @@ namespace GameServer
                 if (ps != null)
                 {
                     Send(ps, 5913, open);
+                    ItemsProps(ps, p);
                 }
             }
         }
 
-        /// <summary>Puts num of item id (RewardItem) in the bag; coins (1) go to the money.</summary>
+        /// <summary>Puts num of item id (RewardItem) in the bag; coins (1) go to the money (the caller sends the new money, 5302).</summary>
         static REWARD_INFO_PROTO Grant(Account a, int itemId, int num)
         {
             if (itemId == 1)

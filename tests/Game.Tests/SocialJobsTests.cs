@@ -12,6 +12,7 @@ public class SocialJobsTests
     internal const string Friends = "Canvas/NormalLayer/FriendPanel/FriendPanel(Clone)/";
     internal const string Row = Friends + "ScrollBg/Scroll View/List/FriendItem_0/";
     const string FlagUI = "Canvas/NormalLayer/Flag/Flag(Clone)/";
+    const string Coins = "Canvas/SceneLayer/HallUI(Clone)/MoneyInfo/MoneyPos/MoneyNode(Clone)/CoinFloor";
 
     // Creates the role through the UI.
     static void Hall(GameRun run, string openId, string name)
@@ -286,8 +287,7 @@ public class SocialJobsTests
             int money;
             lock (run.Server.Sync) money = Acc(run, "alice").Money;
             ClaimFlag(run);
-            const string coins = "Canvas/SceneLayer/HallUI(Clone)/MoneyInfo/MoneyPos/MoneyNode(Clone)/CoinFloor";
-            Assert.True(run.WaitFor(coins, "Text=\"" + (money + 200) + "\""), run.Tree(coins));
+            Assert.True(run.WaitFor(Coins, "Text=\"" + (money + 200) + "\""), run.Tree(Coins));
             lock (run.Server.Sync)
             {
                 Assert.Equal(new[] { 0, 1, 2 }, new[] { Acc(run, "alice").InFlag, Acc(run, "alice").BoxNum, Acc(run, "alice").FlagTimes });
@@ -312,6 +312,8 @@ public class SocialJobsTests
             using (var bob = new GameRun("bob", alice.Server))
             {
                 Assert.True(bob.WaitFor("Canvas", "CoseShow(Clone)"), bob.Tree("Canvas"));
+                int money;
+                lock (alice.Server.Sync) money = Acc(bob, "bob").Money;
                 lock (alice.Server.Sync) alice.Server.GiftPower = 100;
                 OpenFriends(alice);
                 Assert.True(alice.WaitFor(Row, "Text=\"Bob\""), alice.Tree(Friends));
@@ -320,9 +322,11 @@ public class SocialJobsTests
                 alice.Do("click " + FlagUI + "MidFloor/Mid2/Chassis/Gift");
                 alice.Do("click " + FlagUI + "MidFloor/Mid2/Record");
                 Assert.True(alice.WaitFor(FlagUI + "MidFloor/Mid2/RecordFrame", "Alice</color>"), alice.Tree(FlagUI));
-                // The gift fills Bob's box: it opens for him (5913) and lights his Flag button; his own flag's box page puts it out.
+                // The gift fills Bob's box: it opens for him (5913), its coins reach his hall's money (5302), and it lights his Flag button;
+                // his own flag's box page puts it out.
                 const string dot = "Canvas/SceneLayer/HallUI(Clone)/Buttons/Flag";
                 Assert.True(bob.WaitFor(dot, "RedPoint(Clone)"), bob.Tree(dot));
+                Assert.True(bob.WaitFor(Coins, "Text=\"" + (money + 300) + "\""), bob.Tree(Coins));
                 ClickHall(bob, "Flag");
                 Assert.True(bob.WaitFor("Canvas", "Flag(Clone)"), bob.Tree("Canvas"));
                 bob.Do("wait 0.3");
