@@ -97,7 +97,8 @@ namespace GameServer
                     }
                     return true;
                 case 5900: // own flag
-                    if (a.InFlag == 0 && a.FlagChoices.Count == 0 && a.FlagTimes > 0 && FlagCards.Count > 0)
+                    // The next cards come while a finished flag awaits its claim too: the page deals them after the claim without asking again.
+                    if (a.InFlag != 1 && a.FlagChoices.Count == 0 && a.FlagTimes > 0 && FlagCards.Count > 0)
                     {
                         for (int i = 0; i < 3; i++)
                         {

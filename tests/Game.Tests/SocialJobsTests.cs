@@ -293,6 +293,12 @@ public class SocialJobsTests
                 Assert.Equal(new[] { 0, 1, 2 }, new[] { Acc(run, "alice").InFlag, Acc(run, "alice").BoxNum, Acc(run, "alice").FlagTimes });
                 Assert.Equal(money + 200, Acc(run, "alice").Money);
             }
+            // Back from the reward, the card button deals the next three cards that the page holds, not asking again.
+            run.Do("click " + FlagUI + "Reward/RewardGroup/GetReward");
+            run.Do("click " + FlagUI + "MidFloor/Mid1/CardBtn");
+            Assert.True(run.WaitFor(FlagUI + "MidFloor/Mid1", "Normal_2"), run.Tree(FlagUI));
+            Assert.Contains("常胜之旗", run.Tree(FlagUI + "MidFloor/Mid1/Card_0"));
+            Assert.Contains("猎手之旗", run.Tree(FlagUI + "MidFloor/Mid1/Card_1"));
         }
     }
 
