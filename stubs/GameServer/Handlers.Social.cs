@@ -97,7 +97,8 @@ namespace GameServer
                     }
                     return true;
                 case 5900: // own flag
-                    if (a.InFlag == 0 && a.FlagChoices.Count == 0 && a.FlagTimes > 0 && FlagCards.Count > 0)
+                    // The next cards come while a finished flag awaits its claim too: the page deals them after the claim without asking again.
+                    if (a.InFlag != 1 && a.FlagChoices.Count == 0 && a.FlagTimes > 0 && FlagCards.Count > 0)
                     {
                         for (int i = 0; i < 3; i++)
                         {
@@ -495,11 +496,12 @@ namespace GameServer
                 if (ps != null)
                 {
                     Send(ps, 5913, open);
+                    ItemsProps(ps, p);
                 }
             }
         }
 
-        /// <summary>Puts num of item id (RewardItem) in the bag; coins (1) go to the money.</summary>
+        /// <summary>Puts num of item id (RewardItem) in the bag; coins (1) go to the money (the caller sends the new money, 5302).</summary>
         static REWARD_INFO_PROTO Grant(Account a, int itemId, int num)
         {
             if (itemId == 1)
