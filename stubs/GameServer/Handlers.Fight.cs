@@ -320,9 +320,14 @@ namespace GameServer
                         room.BulletSkills.TryGetValue(req.bulletID, out skill);
                         room.BulletSkills.Remove(req.bulletID);
                         Fighter target = room.Fighters.Find(x => x.EntityId == req.targetID);
+                        FightMonster monster = room.Monsters.Find(x => x.EntityId == req.targetID);
                         if (target != null && !target.Dead && !target.Left && target.Camp != caster.Camp)
                         {
                             Hit(room, caster, target, Damage(caster, target, skill));
+                        }
+                        else if (monster != null)
+                        {
+                            HitMonster(room, caster, monster, Damage(caster, null, skill));
                         }
                         ToAll(room, 15308, new FIGHT_SC_DESTORY_BULLET_PROTO { bulletID = req.bulletID });
                     }
@@ -581,10 +586,10 @@ namespace GameServer
             return skill != 0 && skill == SkillAt(f, 30);
         }
 
-        /// <summary>A hit: the skill row's damage (a percent of the heroes' attack), raised by the caster's attack and lowered by the target's defence.</summary>
+        /// <summary>A hit: the skill row's damage (a percent of the heroes' attack), raised by the caster's attack and lowered by the target's defence (a monster, null, has none).</summary>
         int Damage(Fighter by, Fighter target, int skill)
         {
-            return SkillDamage * ItemsInt(ItemsRow("skill", skill), "damage") / 100 * (100 + Raise(by, "攻击提高")) / (100 + Raise(target, "防御提高"));
+            return SkillDamage * ItemsInt(ItemsRow("skill", skill), "damage") / 100 * (100 + Raise(by, "攻击提高")) / (100 + (target != null ? Raise(target, "防御提高") : 0));
         }
 
         /// <summary>What a hero's level buffs and rune slots raise, in percent: the runeStone rows whose desc says it, by their value.</summary>
@@ -653,13 +658,50 @@ namespace GameServer
             return new FightPBProp { propId = id, propInt = value, propString = "" };
         }
 
+        /// <summary>A hit's damage shows (15307) and the HP left (15003).</summary>
+        void Struck(FightRoom room, uint entity, int damage, int hpLeft)
+        {
+            ToAll(room, 15307, new FIGHT_SC_SKILL_EFFECT_PROTO { entityID = entity, damage = damage });
+            FIGHT_SC_PROP_UPDATE_PROTO hp = new FIGHT_SC_PROP_UPDATE_PROTO { entityID = entity };
+            hp.props.Add(Prop(4, hpLeft));
+            ToAll(room, 15003, hp);
+        }
+
+        /// <summary>A death (15006) counts for its killer: a kill and its points (15104, 15106); a hero's death (hero, else null) counts for him too.</summary>
+        void Killed(FightRoom room, Fighter by, uint dead, int reliveTime, Fighter hero)
+        {
+            by.Kills++;
+            by.Points += KillPoints;
+            ToAll(room, 15006, new FIGHT_SC_DEAD_PROTO { entityID = dead, killerID = by.EntityId, reliveTime = reliveTime });
+            SendPoints(room, by);
+            foreach (Fighter f in new[] { by, hero })
+            {
+                if (f != null)
+                {
+                    ToAll(room, 15104, new FIGHT_SC_KILL_COUNT_PROTO { entitID = f.EntityId, killCount = f.Kills, dieCount = f.Deaths });
+                }
+            }
+            ToAll(room, 15106, Scores(room));
+        }
+
+        /// <summary>A monster hit: at 0 HP it dies, for good, and leaves the map.</summary>
+        void HitMonster(FightRoom room, Fighter by, FightMonster m, int damage)
+        {
+            m.Hp = Math.Max(0, m.Hp - damage);
+            Struck(room, m.EntityId, damage, m.Hp);
+            if (m.Hp > 0)
+            {
+                return;
+            }
+            room.Monsters.Remove(m);
+            Killed(room, by, m.EntityId, 0, null);
+            ToAll(room, 15004, new FIGHT_SC_ENTITY_EXIT_PROTO { entityID = m.EntityId });
+        }
+
         void Hit(FightRoom room, Fighter by, Fighter target, int damage)
         {
             target.Hp = Math.Max(0, target.Hp - damage);
-            ToAll(room, 15307, new FIGHT_SC_SKILL_EFFECT_PROTO { entityID = target.EntityId, damage = damage });
-            FIGHT_SC_PROP_UPDATE_PROTO hp = new FIGHT_SC_PROP_UPDATE_PROTO { entityID = target.EntityId };
-            hp.props.Add(Prop(4, target.Hp));
-            ToAll(room, 15003, hp);
+            Struck(room, target.EntityId, damage, target.Hp);
             if (target.Hp > 0)
             {
                 return;
@@ -679,10 +721,7 @@ namespace GameServer
                 }
             }
             target.ReliveLeft = ReliveSeconds;
-            by.Kills++;
-            by.Points += KillPoints;
-            ToAll(room, 15006, new FIGHT_SC_DEAD_PROTO { entityID = target.EntityId, killerID = by.EntityId, reliveTime = ReliveSeconds });
-            SendPoints(room, by);
+            Killed(room, by, target.EntityId, ReliveSeconds, target);
             by.Level++;
             by.SkillPoints++;
             SendProp(room, by, 3, by.Level); // ROLE_LEVEL
@@ -694,11 +733,6 @@ namespace GameServer
                 choose.buffs.AddRange(by.BuffOffer);
                 Send(by.Session, 15007, choose);
             }
-            foreach (Fighter f in new[] { by, target })
-            {
-                ToAll(room, 15104, new FIGHT_SC_KILL_COUNT_PROTO { entitID = f.EntityId, killCount = f.Kills, dieCount = f.Deaths });
-            }
-            ToAll(room, 15106, Scores(room));
             if (room.Plague)
             {
                 CheckEnd(room);

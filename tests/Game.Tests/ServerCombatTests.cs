@@ -33,6 +33,29 @@ public class ServerCombatTests
     }
 
     [Fact]
+    public void Goblin_ShotAt_ShowsTheDamageDiesAndCountsForTheShooter()
+    {
+        using (var run = new GameRun("alice"))
+        {
+            FightJobsTests.ToHall(run, "Alice");
+            lock (run.Server.Sync) run.Server.StartFight(run.Server.Sessions.FindAll(s => s.Account != null), 0);   // no bot: the goblin is the enemy in reach
+            Assert.True(run.WaitFor(null, "GeBuLin1_Low(Clone)"), run.Tree());
+            Assert.True(run.WaitUntil(() =>                                                  // pressed again while the HUD's skills are still coming
+            {
+                run.Do("click " + Hud + "/ActiveSkillIcons/SkillButton0");
+                return run.WaitFor(null, "Text=\"-250\"", 0.5f);                           // 250 of its 500 HP
+            }), run.Tree());
+            Assert.True(run.WaitUntil(() =>
+            {
+                run.Do("click " + Hud + "/ActiveSkillIcons/SkillButton0");
+                return run.WaitFor(Hud + "/ScoreCount(Clone)/Kill_Text", "Text=\"1\"", 0.5f);
+            }), run.Tree(Hud));
+            Assert.True(run.WaitUntil(() => !run.Tree().Contains("GeBuLin1_Low(Clone)"), 2));   // dead, it leaves the map
+            Assert.Contains("scoreNum Text=\"100\"", run.Tree(Hud + "/PanelScoreRank"));
+        }
+    }
+
+    [Fact]
     public void LevelBuff_RaisesTheAttackShownAndTheHits()
     {
         using (var run = new GameRun("alice"))
