@@ -453,8 +453,12 @@ namespace GameServer
                         Send(s, 15406, new FIGHT_SC_DS_CNT_INFO_PROTO { cnt = me.Account.DsFightTimes });
                     }
                     break;
-                case 15407: // a taunt (a face or an action): no reply id exists
-                    me.Taunt = Proto.From<FIGHT_CS_TAUNT_PROTO>(body).taunt_id;
+                case 15407: // a taunt: everyone sees the face (buff effect 102) or the action (103) over the hero
+                    {
+                        FIGHT_CS_TAUNT_PROTO req = Proto.From<FIGHT_CS_TAUNT_PROTO>(body);
+                        me.Taunt = req.taunt_id;
+                        ToAll(room, 15309, new FIGHT_SC_BUFF_EFFECT_TRIGGER_PROTO { entityID = me.EntityId, buffID = req.taunt_type == 1 ? 102 : 103, param1 = req.taunt_id });
+                    }
                     break;
                 case 15112: // leave the fight
                     me.Left = true;

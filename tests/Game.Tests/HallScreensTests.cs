@@ -216,25 +216,65 @@ public class HallScreensTests
             Assert.True(run.WaitUntil(() => !run.Tree(dot).Contains("RedPoint(Clone)")), run.Tree(dot));
             run.Do("click " + express + "ButtonGroup/Btn3");
             Assert.True(run.WaitFor(express, "ActiveIcon_2"), run.Tree(express));
-            // The icon's blank placeholder starts with its Selected mark shown (a layout can't hide it), so the
-            // first click takes the mark off and the second puts the action in the first free action slot (4).
-            run.Do("click " + express + "MidFloor/ScrollView/Viewport/Content/ActiveIcon_2");
-            run.Do("wait 0.2");
-            run.Do("click " + express + "MidFloor/ScrollView/Viewport/Content/ActiveIcon_2");
-            Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return run.Server.Accounts["mime"].FaceCfg[3] == 2; }), run.Tree(express));
+            Equip(run, "mime", 2, 4);                                                       // the action in the first free action slot
             // In the next fight the expression ring taunts with it.
             run.Do("click " + express + "CloseBtn");
             Play.StartFight(run, 10);
-            Assert.True(run.WaitUntil(() =>                                                 // pressed again while the scene's load still holds windows back
-            {
-                run.Do("click ControlCanvas/ExpressionBtn(Clone)");
-                return run.WaitFor("Canvas", "ERound", 0.5f);
-            }, 10), run.Tree("Canvas"));
-            Assert.True(run.WaitUntil(() =>                                                 // pressed again until the slots (6405) have come
-            {
-                run.Do("click Canvas/NormalLayer/ExpressRound/ExpressRound(Clone)/ERound/Express_4");
-                lock (run.Server.Sync) return run.Server.Rooms[0].Fighters[0].Taunt == 2;
-            }, 5));
+            Taunt(run, "mime", 4, 2);
+        }
+    }
+
+    // The ring page's icon (a face's or action's id) goes in the first free slot of its side (1-3 faces, 4-6 actions). The icon's blank
+    // placeholder starts with its Selected mark shown (a layout can't hide it), so the first click takes the mark off and the second puts it in.
+    static void Equip(GameRun run, string account, int id, int slot)
+    {
+        const string icon = Normal + "Expression/Expression(Clone)/MidFloor/ScrollView/Viewport/Content/ActiveIcon_";
+        run.Do("click " + icon + id);
+        run.Do("wait 0.2");
+        run.Do("click " + icon + id);
+        Assert.True(run.WaitUntil(() => { lock (run.Server.Sync) return run.Server.Accounts[account].FaceCfg[slot - 1] == id; }), run.Tree("Canvas"));
+    }
+
+    // In a fight the expression ring's slot taunts with its face or action (15407), held by the server as the hero's taunt.
+    static void Taunt(GameRun run, string account, int slot, int id)
+    {
+        Assert.True(run.WaitUntil(() =>                                                     // pressed again while the scene's load still holds windows back
+        {
+            run.Do("click ControlCanvas/ExpressionBtn(Clone)");
+            return run.WaitFor("Canvas", "ERound", 0.5f);
+        }, 10), run.Tree("Canvas"));
+        Assert.True(run.WaitUntil(() =>                                                     // pressed again until the slots (6405) have come
+        {
+            run.Do("click Canvas/NormalLayer/ExpressRound/ExpressRound(Clone)/ERound/Express_" + slot);
+            lock (run.Server.Sync) return run.Server.Rooms[0].Fighters.Find(f => f.Account == run.Server.Accounts[account]).Taunt == id;
+        }, 5));
+    }
+
+    [Fact]
+    public void Taunt_TheRingsFaceShowsOverTheHeroOnAnotherPlayersScreen()
+    {
+        using (var mime = Hall("mime"))
+        using (var bob = Hall("bob", mime.Server))
+        {
+            Play.Fight(mime);                                                               // the win's face pieces
+            const string express = Normal + "Expression/Expression(Clone)/";
+            HallButton(mime, "Expression");
+            Assert.True(mime.WaitFor(express + "RightFloor/Unlock", "解锁"), mime.Tree("Canvas"));
+            mime.Do("click " + express + "ButtonGroup/Btn2");                                 // the faces page: 微笑 is won
+            Assert.True(mime.WaitFor(express + "ButtonGroup", "Btn2 Toggle=on"), mime.Tree(express));
+            mime.Do("click " + express + "RightFloor/Unlock");
+            Assert.True(mime.WaitUntil(() => { lock (mime.Server.Sync) return mime.Server.Accounts["mime"].Looks.Contains(1); }));
+            mime.Do("click " + express + "ButtonGroup/Btn3");
+            Assert.True(mime.WaitFor(express + "MidFloor/Bar", "已解锁动作"), mime.Tree(express));
+            mime.Do("click " + express + "MidFloor/Round/ERound/Express_1");                 // the faces' side of the ring
+            Assert.True(mime.WaitFor(express + "MidFloor/Bar", "已解锁表情"), mime.Tree(express));
+            Assert.True(mime.WaitFor(express, "ActiveIcon_1"), mime.Tree(express));
+            Equip(mime, "mime", 1, 1);
+            mime.Do("click " + express + "CloseBtn");
+            lock (mime.Server.Sync) mime.Server.FightSeconds = 60;
+            FightJobsTests.StartFight(new[] { mime, bob }, new[] { "mime", "bob" }, 0);
+            Taunt(mime, "mime", 1, 1);
+            Assert.True(bob.WaitUntil(() => System.Text.RegularExpressions.Regex.IsMatch(bob.Tree(), "Name Text=\"mime\"\\s+Face\\s"), 2), bob.Tree());   // over mime's hero
         }
     }
 
