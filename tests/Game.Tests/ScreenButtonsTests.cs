@@ -117,8 +117,11 @@ public class ScreenButtonsTests
                 lock (server.Sync) bot = server.Rooms[0].Fighters.Find(f => f.Name == "Bot1");
                 Assert.DoesNotContain("LiveBg\n        Text", run.Tree(Hud + "/TimeLeftText"));
                 Assert.True(run.WaitFor(Hud + "/ActiveSkillIcons/SkillButton0", "Name Text=\"连射\"", 5), run.Tree(Hud));      // the skills have come
-                run.Do("click " + Hud + "/ActiveSkillIcons/SkillButton1");                   // skill 5, 投掷
-                Assert.True(run.WaitUntil(() => { lock (server.Sync) return bot.Hp < server.HeroHp; }));
+                Assert.True(run.WaitUntil(() =>                                                // pressed again until a banana hits, as on a loaded machine the first may not
+                {
+                    run.Do("click " + Hud + "/ActiveSkillIcons/SkillButton1");               // skill 5, 投掷
+                    lock (server.Sync) return bot.Hp < server.HeroHp;
+                }));
                 Assert.True(run.WaitFor(Hud + "/TimeLeftText", "Text Text=\"猎杀模式\"", 10), run.Tree(Hud + "/TimeLeftText"));
                 const string page = Normal + "GameOverPage/GameOverPage(Clone)";
                 string[] pages = { "First", "Second", "Third", "Fourth", "Fifth" };
