@@ -52,8 +52,8 @@ public class AndroidMethod
 	{  
 		 try 
 		 {  
-				 // This ignores className and calls the static method on the UnityPlayer class.
-				 var javaPlayerClass=new AndroidJavaObject(AndroidDef.CalssName);  
+				 // This calls the static method on the class named by className.
+				 var javaPlayerClass=new AndroidJavaClass(className);  
 				 int result=javaPlayerClass.CallStatic<int>(methodName,args);  
 				 return result;   
 		 }catch(System.Exception e)  
