@@ -16,6 +16,7 @@ public class AssetBundleHelper {
 			// here.
 			File.Delete(filePath);
 		    StreamWriter sw = File.CreateText(filePath);
+		    sw.Close();
 		    if (File.Exists(filePath)) {
 		        Debug.Log("文件创建成功！");
 		    } else {
