@@ -11,17 +11,17 @@ public class AttackCircle
         //基础数据
         Vector3 position = player.position;//player位置
         Vector3 forward = player.forward;//player正朝向
-        // The sector is cut into MIN_ANGLE wedges and integer division drops the rest: 100 degrees
-        // gives 6 wedges covering 90 degrees, and under 15 degrees gives none, so the test is
-        // always false.
-        int divid = (int)(angle / MIN_ANGLE);//总分割份数
+        // The sector is cut into MIN_ANGLE wedges and the last wedge is trimmed to fit: 100 degrees
+        // gives 7 wedges, the last one 10 degrees wide, and under 15 degrees gives one narrow
+        // wedge.
+        int divid = Mathf.CeilToInt(angle / MIN_ANGLE);//总分割份数
         bool flag = false;
         // Each wedge is a triangle from the player to two points on the arc, so points near the
         // arc between the corners are missed.
         for (int i = 1; i <= divid; i++)
         {
             Vector3 v0 = Quaternion.Euler(0, -angle / 2 + MIN_ANGLE * (i - 1), 0) * forward * radius + position;//每一份与position组成的三角形左侧点
-            Vector3 v1 = Quaternion.Euler(0, -angle / 2 + MIN_ANGLE * i, 0) * forward * radius + position;//每一份与position组成的三角形右侧点
+            Vector3 v1 = Quaternion.Euler(0, Mathf.Min(-angle / 2 + MIN_ANGLE * i, angle / 2), 0) * forward * radius + position;//每一份与position组成的三角形右侧点
             flag = isINTriangle(target.position, position, v0,v1);
             if (flag)
                 break;
