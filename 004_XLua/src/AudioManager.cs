@@ -176,7 +176,7 @@ public class AudioManager : MonoBehaviour
         {
             return;
         }
-        AudioSource.PlayClipAtPoint(audioCilp, position);
+        AudioSource.PlayClipAtPoint(audioCilp, position, effectVolume);
     }
 
     public void PlaySound(int audioType, int audioID)
@@ -262,8 +262,9 @@ public class AudioManager : MonoBehaviour
 
     public void PlayAudio(string path, Vector3 vc)
     {
+        GetVolume();
         AudioClip clip = Resources.Load<AudioClip>(path);
-        AudioSource.PlayClipAtPoint(clip, vc);
+        AudioSource.PlayClipAtPoint(clip, vc, effectVolume);
     }
 
     public void PauseAudio()
