@@ -192,11 +192,9 @@ public class BackgroundSound : Sound {
             Destroy(m_audioSource.gameObject);
         }
 
-        // A folder under Assets/Resources means random folder mode and anything else is treated as
-        // a single clip; this path exists only where the project's Assets folder is present.
-        string resourceDir = Application.dataPath + "/Resources/" + fileName;
-
-        if(System.IO.Directory.Exists(resourceDir))
+        // A name that loads as a clip from Resources is played as a single clip; anything else is
+        // treated as a folder for random folder mode.
+        if(Resources.Load<AudioClip>(fileName) == null)
         {
             PlaySoundDir(fileName, delayTime);
         }
