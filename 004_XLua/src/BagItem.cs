@@ -13,6 +13,11 @@ public class BagItem : DynamicInfinityItem
     private Image bgImg;
     private Image numImg;
     private GameObject selectFrame;
+    private Vector3 bgScale;
+    private Vector2 bgSize;
+    private Vector2 iconSize;
+    private Vector3 framePos;
+    private Vector2 frameSize;
 
     public bool ShowFrame
     {
@@ -29,6 +34,11 @@ public class BagItem : DynamicInfinityItem
         icon = transform.Find("Icon").GetComponent<Image>();
         numText = transform.Find("Num").GetComponent<Text>();
         bgImg = transform.GetComponent<Image>();
+        bgScale = bgImg.transform.localScale;
+        bgSize = bgImg.rectTransform.sizeDelta;
+        iconSize = icon.rectTransform.sizeDelta;
+        framePos = selectFrame.transform.localPosition;
+        frameSize = selectFrame.GetComponent<Image>().rectTransform.sizeDelta;
         gameObject.GetComponent<Button>().onClick.AddListener(() =>
         {
             OnSelectHandler.Invoke(this);
@@ -46,6 +56,11 @@ public class BagItem : DynamicInfinityItem
             return;
         }
         bgImg.overrideSprite = ResourceManager.instance.m_atlasToos.Load(AtlasType.Frame, data.frame);
+        bgImg.transform.localScale = bgScale;
+        bgImg.rectTransform.sizeDelta = bgSize;
+        icon.rectTransform.sizeDelta = iconSize;
+        selectFrame.transform.localPosition = framePos;
+        selectFrame.GetComponent<Image>().rectTransform.sizeDelta = frameSize;
         // The count badge shows only for kind 0. Kind 2 clears the count text instead.
         numImg.gameObject.SetActive(data.kind == 0);
         if (data.kind == 0)
@@ -61,8 +76,8 @@ public class BagItem : DynamicInfinityItem
             bgImg.SetNativeSize();
             bgImg.transform.localScale = new Vector3(0.9f, 0.9f, 0);
             selectFrame.GetComponent<Image>().overrideSprite = ResourceManager.instance.m_atlasToos.Load(AtlasType.Frame_Stone, "xuanzhong");
-            // Kind 2 re-centres and resizes the selection frame. This is not undone for later kind
-            // 0 data, so a recycled cell keeps these settings.
+            // Kind 2 re-centres and resizes the selection frame. Later data restores the original
+            // layout, so a recycled cell does not keep these settings.
             selectFrame.transform.localPosition = Vector3.zero;
             selectFrame.GetComponent<Image>().SetNativeSize();
             bgImg.transform.localScale = new Vector3(0.9f, 0.9f, 0);
