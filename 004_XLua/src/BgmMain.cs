@@ -121,7 +121,7 @@ public class BgmMain : SceneBase
                             if (SubBGM[i].ID == id)
                             {
                                 flag = true;
-                                Transform trans = GetComposeItem(star.ToString());
+                                Transform trans = GetComposeItem(star == 44 ? "4s" : star.ToString());
                                 // Still enough copies of the picked track: keep the slot filled
                                 // and show owned/needed, for example 5/3.
                                 if (neednum <= SubBGM[i].Number)
@@ -156,7 +156,7 @@ public class BgmMain : SceneBase
                         //BGM不够
                         if (!flag)
                         {
-                            Transform trans = GetComposeItem(star.ToString());
+                            Transform trans = GetComposeItem(star == 44 ? "4s" : star.ToString());
                             trans.Find("AddBtn").Show();
                             trans.Find("Image").Hide();
                             string text = string.Empty;
@@ -601,16 +601,15 @@ public class BgmMain : SceneBase
 
             // The dictionary maps material grade to the chosen track ID, so each grade slot holds
             // one ID and the compose request reads them back by grade.
-            if (allPieceDic.ContainsKey(item.Star))
+            if (curPiece.name.Equals("4s"))
             {
-                // A second track of the same grade is stored under key 44, which the compose
-                // request sends as four_star_id2; a third pick of that grade makes Add throw
-                // because the key already exists.
-                allPieceDic.Add(44, item.ID);
+                // The second grade 4 slot is stored under key 44, which the compose
+                // request sends as four_star_id2; picking again replaces the earlier ID.
+                allPieceDic[44] = item.ID;
             }
             else
             {
-                allPieceDic.Add(item.Star, item.ID);
+                allPieceDic[item.Star] = item.ID;
             }
         }
         else
