@@ -113,9 +113,9 @@ public class BrodcastManager : MonoSingleton<BrodcastManager>
             List<EventHandleCallBack> list = null;
             eventDic.TryGetValue(EventID, out list);
             List<EventHandleCallBack> tempList = new List<EventHandleCallBack>();
-            foreach (EventHandleCallBack callBack in list)
+            foreach (EventHandleCallBack callBack in new List<EventHandleCallBack>(list))
             {
-                if (callBack.Target.ToString() == "null")
+                if (callBack.Target != null && callBack.Target.ToString() == "null")
                 {
                     tempList.Add(callBack);
                     continue;
