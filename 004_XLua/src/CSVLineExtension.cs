@@ -10,9 +10,9 @@ public static class CSVLineExtension
     /// </summary>
     public static void Remove(this IList<CSVLine> source, BackFuncB filter, Action<CSVLine> method = null)
     {
-        // IndexOf returns the first equal row, so a row repeated in the list yields the same index
-        // twice.
-        List<int> indexList = source.Where((CSVLine d) => { return filter(d); }).Select((CSVLine d) => { return source.IndexOf(d); }).ToList();
+        // Each row's own position is taken, so a row repeated in the list yields each of its indices
+        // once.
+        List<int> indexList = source.Select((CSVLine d, int idx) => { return filter(d) ? idx : -1; }).Where((int idx) => { return idx >= 0; }).ToList();
         indexList.Sort();
         // Removes from the highest index down so earlier indices stay valid.
         for (int i = indexList.Count - 1; i >= 0; i--)
