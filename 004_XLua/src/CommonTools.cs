@@ -564,8 +564,8 @@ internal class CommonTools
 
         string path = string.Empty;
 
-        // Android content is a jar URL inside the package. iOS uses the lowercase "/raw/" folder
-        // and desktop the lowercase "streamingassets" folder, both without a scheme.
+        // Android content is a jar URL inside the package, iOS a file URL to the capitalised
+        // "/Raw/" folder, and desktop the lowercase "streamingassets" folder without a scheme.
         switch (Application.platform)
         {
             case RuntimePlatform.Android:
@@ -573,7 +573,7 @@ internal class CommonTools
                 break;
 
             case RuntimePlatform.IPhonePlayer:
-                path = sb.AppendFormat("file://{0}/raw/", Application.dataPath).ToString();
+                path = sb.AppendFormat("file://{0}/Raw/", Application.dataPath).ToString();
                 break;
 
             case RuntimePlatform.WindowsEditor:
