@@ -278,9 +278,9 @@ public class CoseLayer : MonoBehaviour
             List<StructCoseMessage> structs = CoseMessageData.instance.GetChatData(m_CurrentPage);
             if (structs != null && structs.Count > 0)
             {
-                // Each copy leaves icon, target_id and chatType at zero. So chatType is never 1
-                // here and passes the filter in UpdateCoseShow, and a head click on a replayed
-                // line opens a card with icon and target zeroed.
+                // Each copy carries icon, target_id and chatType, so the filter in UpdateCoseShow
+                // applies to replayed lines and a head click on one opens a card with the
+                // stored icon and target.
                 for (int i = 0; i < structs.Count;i++) {
                     StructCoseMessage s = new StructCoseMessage();
                     s.name = structs[i].name;
@@ -288,6 +288,9 @@ public class CoseLayer : MonoBehaviour
                     s.player_id = structs[i].player_id;
                     s.speakContent = structs[i].speakContent;
                     s.chatTime = structs[i].chatTime;
+                    s.icon = structs[i].icon;
+                    s.target_id = structs[i].target_id;
+                    s.chatType = structs[i].chatType;
                     BrodcastManager.instance.Brosat(BroadCastIDEnum.Cose_Message, s);
                 }
             }
