@@ -112,6 +112,7 @@ public class EffectManager : MonoSingleton<EffectManager>
         // The camera must be switched back to the screen, or it keeps drawing into the texture.
         Camera.main.targetTexture = null;
         RenderTexture.active = null;
+        GameObject.Destroy(rt);
 
         Image shadow = whiteFlashGo.transform.Find("shadow").GetComponent<Image>();
         whiteFlashGo.transform.SetParent(parant);
@@ -131,6 +132,7 @@ public class EffectManager : MonoSingleton<EffectManager>
             {
                 whiteFlash.gameObject.SetActive(false);
                 GameObject.DestroyImmediate(whiteFlash.gameObject);
+                GameObject.Destroy(t);
             });
     }
 
