@@ -117,6 +117,7 @@ public class EmojiText : Text, IPointerClickHandler
             }
         }
 
+        m_OutputText = GetOutputText(text);
         // Keyed by the character index where a known key starts in m_OutputText. The quad loop
         // looks these up as i / 4, so it assumes one quad per character.
         Dictionary<int, EmojiInfo> emojiIndices = new Dictionary<int, EmojiInfo>();
