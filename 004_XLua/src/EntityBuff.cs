@@ -233,13 +233,16 @@ public class EntityBuff : MonoBehaviour
                 // it on the character, and it is registered in m_buffEffect so OnBuffEnd can
                 // remove it by key.
                 GameObject go = MonoSingleton<EffectManager>.instance.PlayEffect("Prefabs/Effect/Skill/SurrondBall", m_entity.m_root.position);
-                go.transform.localEulerAngles = Vector3.zero;
-                Follow follow = go.AddComponent<Follow>();
-                if (follow)
+                if (go)
                 {
-                    follow.SetFollowObject(m_entity.gameObject);
+                    go.transform.localEulerAngles = Vector3.zero;
+                    Follow follow = go.AddComponent<Follow>();
+                    if (follow)
+                    {
+                        follow.SetFollowObject(m_entity.gameObject);
+                    }
+                    m_entity.m_buffEffect.AddEffectObject("SurrondBall", go);
                 }
-                m_entity.m_buffEffect.AddEffectObject("SurrondBall", go);
                 break;
             case 13:    //沉默
                 AddEntityBuffEffect(m_entity, "MEffectPoint", "SilenceBuffEffect");
@@ -315,12 +318,14 @@ public class EntityBuff : MonoBehaviour
                 break;
             case 4004:   //极光雷云
                 GameObject cloud = AddEntityBuffEffect(m_entity, "TEffectPoint", "LightingCloud");
-                cloud.transform.localScale = Vector3.one;
+                if (cloud)
+                    cloud.transform.localScale = Vector3.one;
                 break;
             case 4005:    //禁止移动
             case 4009:
                 GameObject lighting = AddEntityBuffEffect(m_entity, "MEffectPoint", "LightingStop");
-                lighting.transform.localScale = Vector3.one;
+                if (lighting)
+                    lighting.transform.localScale = Vector3.one;
                 break;
             case 4010:  //十字形
                 AddEntityBuffEffect(m_entity, "MEffectPoint", "Cross");
@@ -360,8 +365,11 @@ public class EntityBuff : MonoBehaviour
                 // The effect's local rotation and position are reset so that it sits exactly on
                 // the attachment point.
                 GameObject dogEye = AddEntityBuffEffect(m_entity, "BEffectPoint", "DogEyeBuff");
-                dogEye.transform.localEulerAngles = Vector3.zero;
-                dogEye.transform.localPosition = Vector3.zero;
+                if (dogEye)
+                {
+                    dogEye.transform.localEulerAngles = Vector3.zero;
+                    dogEye.transform.localPosition = Vector3.zero;
+                }
                 break;
             case 30:	//护盾
                 AddEntityBuffEffect(m_entity, "BEffectPoint", "SeaweedEffect");
@@ -581,7 +589,8 @@ public class EntityBuff : MonoBehaviour
                 // attachment point's rotation. OnBuffEnd fires "JinQianDanMuOut" to leave this
                 // animation.
                 GameObject jinGe = AddEntityBuffEffect(m_entity, "MEffectPoint", "JinQianDanMu");
-                jinGe.transform.localEulerAngles = Vector3.zero;
+                if (jinGe)
+                    jinGe.transform.localEulerAngles = Vector3.zero;
                 
                 m_entity.PlayAni("JinQianDanMu");
                 break;
@@ -641,6 +650,7 @@ public class EntityBuff : MonoBehaviour
             case 3:    //流血
                 if (SceneManager.GetActiveScene().name.Equals(SceneType.Hall.ToString()))
                 {
+                    RemoveEntityBuffEffect(m_entity, "DsFire");
                 }else
                 {
                     RemoveEntityBuffEffect(m_entity, "BloodGround");
@@ -673,6 +683,7 @@ public class EntityBuff : MonoBehaviour
                 m_entity.m_buffEffect.RemoveEffectObject("SurrondBall");
                 break;
             case 13:    //沉默
+                RemoveEntityBuffEffect(m_entity, "SilenceBuffEffect");
                 break;
             case 15:
             case 4008:    //冰冻
@@ -846,6 +857,9 @@ public class EntityBuff : MonoBehaviour
                 break;
             case 94:
                 RemoveEntityBuffEffect(m_entity, "BlackCloseEyeSmoke");
+                break;
+            case 95:    //锁链冰封
+                RemoveEntityBuffEffect(m_entity, "IceLockBuff");
                 break;
             case 96:
                 m_entity.m_anim.SetTrigger("RunKeepOut");
