@@ -39,11 +39,14 @@ public class EntityBuffEffect : MonoBehaviour
 	//添加特效
 	public void AddEffectObject(string key,GameObject gameObject)
 	{
-		// A key whose object was already destroyed is not cleared here, so Add below throws on
-		// that duplicate key.
-		if(m_dic.ContainsKey(key) && m_dic[key])
+		// Any existing entry for the key is dropped, and its object destroyed if it still
+		// exists, so Add below never meets a duplicate key.
+		if(m_dic.ContainsKey(key))
 		{
-			Destroy(m_dic[key]);
+			if(m_dic[key])
+			{
+				Destroy(m_dic[key]);
+			}
 			m_dic.Remove(key);
 		}
 		
