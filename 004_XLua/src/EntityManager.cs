@@ -1250,12 +1250,12 @@ public class EntityManager : MonoSingleton<EntityManager>
                                 Entity tE = GetEntity(releaseSkill1.target);
                                 if(null != tE)
                                 {
-                                    Vector2 tp = tE.GetMapGridPos();
-                                    releaseSkill1.x = (int)tp.x;
-                                    releaseSkill1.y = (int)tp.y;
+                                    releaseSkill1.x = Mathf.RoundToInt(tE.m_root.position.x * 100);
+                                    releaseSkill1.y = Mathf.RoundToInt(tE.m_root.position.z * 100);
                                 }
                             }
-                            MapManager.instance.AddSceneEffect(releaseSkill1.skillID, releaseSkill1.x, releaseSkill1.y);
+                            Vector2 sceneGridPos = MapManager.instance.GetMapGridPos(new Vector3(releaseSkill1.x / 100.0f, MapDefine.defaultY, releaseSkill1.y / 100.0f), MapDirection.Center);
+                            MapManager.instance.AddSceneEffect(releaseSkill1.skillID, (int)sceneGridPos.x, (int)sceneGridPos.y);
                         }  
                     }
                     else
@@ -1323,9 +1323,8 @@ public class EntityManager : MonoSingleton<EntityManager>
                             Entity tE = GetEntity(releaseSkill.target);
                             if (null != tE)
                             {
-                                Vector2 tp = tE.GetMapGridPos();
-                                releaseSkill.x = (int)tp.x;
-                                releaseSkill.y = (int)tp.y;
+                                releaseSkill.x = Mathf.RoundToInt(tE.m_root.position.x * 100);
+                                releaseSkill.y = Mathf.RoundToInt(tE.m_root.position.z * 100);
                             }
                         }
                         Vector2 gridpos = MapManager.instance.GetMapGridPos(new Vector3(releaseSkill.x / 100.0f, MapDefine.defaultY, releaseSkill.y / 100.0f), MapDirection.Center);
@@ -1418,8 +1417,8 @@ public class EntityManager : MonoSingleton<EntityManager>
                             flyData.SetInt("gridY", (int)MonoSingleton<MapManager>.instance.GetMapGridPos(selfEntity.m_root.position, MapDirection.Center).y);
 
                             // weaponY is in hundredths: the root height plus 0.1 units, so a root
-                            // at 0.5 becomes 60. The caster is cast to Hero here.
-                            flyData.SetInt("weaponY", (int)((((Hero)selfEntity).m_root.position.y + 0.1f) * 100));
+                            // at 0.5 becomes 60.
+                            flyData.SetInt("weaponY", (int)((selfEntity.m_root.position.y + 0.1f) * 100));
 
                             flyData.SetInt("clientParam1", releaseSkill.clientParam1);
                             flyData.SetInt("clientParam2", releaseSkill.clientParam2);
@@ -1463,7 +1462,7 @@ public class EntityManager : MonoSingleton<EntityManager>
                             flyData.SetInt("targetGridX", (int)MonoSingleton<MapManager>.instance.GetMapGridPos(mousePos, MapDirection.Center).x);
                             flyData.SetInt("targetGridY", (int)MonoSingleton<MapManager>.instance.GetMapGridPos(mousePos, MapDirection.Center).y);
 
-                            flyData.SetInt("weaponY", (int)((((Hero)selfEntity).m_root.position.y + 0.1f) * 100));
+                            flyData.SetInt("weaponY", (int)((selfEntity.m_root.position.y + 0.1f) * 100));
 
 
                             flyData.SetInt("clientParam1", releaseSkill.clientParam1);
