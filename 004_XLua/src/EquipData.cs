@@ -315,8 +315,9 @@ public class EquipData : MonoSingleton<EquipData>
             }
         }
 
-        // Every remaining path also returns false.
-        return false;
+        // Full: with an item considered, none of its components is owned; with none, the slots
+        // count as full only when every owned item is top tier (above).
+        return curId != null;
     }
 
     /// <summary>
