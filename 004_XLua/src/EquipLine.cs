@@ -68,17 +68,21 @@ public class EquipLine : MonoBehaviour
         {
             return;
         }
-        // Walking left follows only buyEquipment1, so at most one part per column is linked; a
-        // second part in buyEquipment2 gets no line leftward.
+        // Walking left follows both buyEquipment1 and buyEquipment2, so each listed part in the
+        // previous column is linked.
         int equipID = (int)lineData[type][index]["buyEquipment1"];
+        int equipID2 = (int)lineData[type][index]["buyEquipment2"];
         List<string> leftBtnGroup = new List<string>();
         // lOrR is fixed at type - 1 for the whole loop; only j advances.
         for (int lOrR = type - 1, j = 0; j < lineData[lOrR].Count; j++)
         {
-            if ((int)lineData[lOrR][j]["id"] == equipID)
+            if ((int)lineData[lOrR][j]["id"] == equipID || (int)lineData[lOrR][j]["id"] == equipID2)
             {
                 leftBtnGroup.Add("EquipItem_" + lOrR + "_" + j);
-                break;
+                if (leftBtnGroup.Count == 2)
+                {
+                    break;
+                }
             }
         }
         // 如果对应的key没有左边的节点了，则不添加（这是已经递归到最左边了）
