@@ -105,6 +105,7 @@ public class ExpressData
         _isRed = false;
         activeRedNum = 0;
         faceRedNum = 0;
+        RedManager.instance.SetRedNum(RedManager.RedType.Expression, string.Empty, 0);
         SetExpressItemStatus((int)TableKind.ExpressAction);
         SetExpressItemStatus((int)TableKind.ExpressFace);
     }
