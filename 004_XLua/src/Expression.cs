@@ -74,6 +74,7 @@ public class Expression : SceneBase {
     protected override void OnDestroyFront() {
         base.OnDestroyFront();
         ExpressData.instance.expression = null;
+        MonoSingleton<NetworkManager>.instance.UnRegisterMessageHandler(new int[] { 6401, 6403 });
     }
 
     protected override void OnClick(GameObject click) {
