@@ -336,8 +336,8 @@ public class Flag : SceneBase
         m_curStatus = (int)Flag_Status.Fail;
         Button cardBtn = m_midBg1.Find("CardBtn").GetComponent<Button>();
         cardBtn.gameObject.SetActive(true);
-        // A listener is added on every call, so after a return from GetReward a single click can
-        // run the CardBtn case more than once.
+        // Earlier listeners are cleared first, so a single click runs the CardBtn case once.
+        cardBtn.onClick.RemoveAllListeners();
         cardBtn.onClick.AddListener(() => { myClick(cardBtn.gameObject); });
     }
     private void myClick(GameObject click, bool isSure = true)
@@ -559,9 +559,9 @@ public class Flag : SceneBase
             chest1.gameObject.SetActive(true);
         }
 
-        // Each call adds another listener to the same button. Only the GetReward case's handling
-        // runs on a click, and hiding the panel twice has no further effect.
+        // Earlier listeners are cleared first, so the GetReward case runs once per click.
         Button getReward = m_reward.Find("RewardGroup/GetReward").GetComponent<Button>();
+        getReward.onClick.RemoveAllListeners();
         getReward.onClick.AddListener(() => { myClick(getReward.gameObject); });
     }
     private void ShowReward1()
@@ -595,6 +595,7 @@ public class Flag : SceneBase
         m_red.gameObject.SetActive(false);
 
         Button getReward = m_reward.Find("RewardGroup/GetReward").GetComponent<Button>();
+        getReward.onClick.RemoveAllListeners();
         getReward.onClick.AddListener(() => { myClick(getReward.gameObject); });
     }
     private IEnumerator ShowReward2(LOGIC_SC_OPEN_FLAG_BOX_RET_PROTO buff,Transform rewardGroup)
