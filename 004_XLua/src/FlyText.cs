@@ -96,12 +96,12 @@ public class FlyText : MonoBehaviour
                 // Way 1 sets a fixed 1.3 scale, rises 110 units over 0.6s, then fades for 0.4s:
                 // freed after 1.0s.
                 m_root.localScale = new Vector3(1.3f, 1.3f, 1.3f) ;
-                seq.Append(m_root.DOLocalMoveY(m_root.position.y + 110.0f, 0.6f).SetEase(Ease.Linear));
+                seq.Append(m_root.DOLocalMoveY(m_root.localPosition.y + 110.0f, 0.6f).SetEase(Ease.Linear));
                 seq.Append(m_text.DOFade(0.0f, 0.4f));
                 seq.AppendCallback(new TweenCallback(DestroySelf));
                 break;
             case 2://技能攻击
-                seq.Append(m_root.DOLocalMoveY(m_root.position.y + 30f, 0.6f).SetEase(Ease.OutElastic))
+                seq.Append(m_root.DOLocalMoveY(m_root.localPosition.y + 30f, 0.6f).SetEase(Ease.OutElastic))
                    .AppendInterval(0.4f)
                    .Append(m_text.DOFade(0.0f, 0.2f));
                 seq.AppendCallback(new TweenCallback(DestroySelfEx));
