@@ -187,7 +187,14 @@ public class FriendItem : DynamicInfinityItem
         data = (StructFriendItemData)mData;
         currType = _type;
 
-        // An empty slot keeps the old visuals; only the type and data fields are cleared.
+        // A reused row drops the red-dot node it registered for a former chat entry before
+        // anything else.
+        if (!string.IsNullOrEmpty(redID))
+        {
+            MonoSingleton<RedManager>.instance.RemoveNode(redID);
+            redID = string.Empty;
+        }
+        // An empty slot keeps the old visuals; only the type, data and red-dot node are cleared.
         if (mData == null)
         {
             return;
@@ -195,12 +202,6 @@ public class FriendItem : DynamicInfinityItem
         objBtn1.SetActive(true);
         objBtn2.SetActive(true);
         infoText.gameObject.SetActive(false);
-        // A reused row drops the red-dot node it registered for a former chat entry before
-        // anything else.
-        if (!string.IsNullOrEmpty(redID))
-        {
-            MonoSingleton<RedManager>.instance.RemoveNode(redID);
-        }
         // The row is stretched to the scroll view width each time, since the view may have been
         // resized.
         itemRect.sizeDelta = new Vector2(friendPanel.scrollView.sizeDelta.x, itemRect.sizeDelta.y);
