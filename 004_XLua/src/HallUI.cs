@@ -175,7 +175,7 @@ public class HallUI : MonoBehaviour
         GameManager.instance.HallFinish();
     }
 
-    void OnDestory()
+    void OnDestroy()
     {
         int[] protocals = new int[]
         {
