@@ -33,8 +33,8 @@ public class HeadCell : MonoBehaviour
 			headName.text = string.Empty;
 			headFrame.transform.gameObject.SetActive (false);
 		} else {
-			// Listeners are added without removing older ones, so calling SetData twice with data
-			// fires every earlier callback too.
+			// Older listeners are removed before the new click handler is added.
+			selfBtn.onClick.RemoveAllListeners ();
 			if (data.clickCall != null) {
 				selfBtn.onClick.AddListener (() => {
 					data.clickCall (data);
