@@ -54,6 +54,8 @@ public class HeroAi : MonoBehaviour
     void HeroAiUpdate()
     {
         UpdateAutoSkill();
+        UpdateFight();
+        UpdatePath();
     }
 
     void UpdateAutoSkill() {
