@@ -347,7 +347,7 @@ public class HeroWithControl : Hero
     private void UpdateSpeed()
     {
         // Any move input, or buff 38 being active, accelerates the hero. Otherwise it brakes.
-        if (IsSameDirection() || IsSpeedKeep())
+        if (IsSpeedKeep() || IsSameDirection())
         {
             SpeedUp();
         }
@@ -456,7 +456,7 @@ public class HeroWithControl : Hero
 
     public void UpdateMove()
     {
-        if (!IsCanMove() && !IsSpeedKeep())
+        if (!IsSpeedKeep() && !IsCanMove())
         {
             return;
         }
