@@ -44,8 +44,9 @@ public class MemberItem : MonoBehaviour
 		if (data == null) {
 			Destroy (gameObject);
 		} else {
+			invitationBtn.onClick.RemoveAllListeners ();
 			if (data.clickCall != null) {
-				// Listeners pile up across repeated SetData calls on the same item.
+				// Only the latest data's callback stays bound to the button.
 				invitationBtn.onClick.AddListener (() => {
 					data.clickCall (data);
 				});
