@@ -188,7 +188,10 @@ public class MonsterAI : MonoBehaviour {
     {
         if(m_target==null)
         {
-            m_aiState = AIState.recover;
+            if (BackToPatrol())
+            {
+                m_aiState = AIState.recover;
+            }
             return;
         }
         if(isInFightRadius())
