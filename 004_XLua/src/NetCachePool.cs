@@ -74,9 +74,9 @@ public class NetCachePool
 
     public void Clear()
     {
-        for (int i = 0; i < idels.Count; i++)
+        for (int i = works.Count - 1; i >= 0; i--)
         {
-            Restore_Pack(idels[i]);
+            Restore_Pack(works[i]);
         }
     }
 }
