@@ -89,7 +89,7 @@ public class Poision : MonoBehaviour
     }
     public void SetPoisionOutPos(Vector3 pos)
     {
-        m_root.transform.localPosition = pos;
+        m_poisionOut.localPosition = pos;
     }
     public void SetPoisionOutRadius(float radius)
     {
