@@ -22,9 +22,11 @@ public class RangeSound : Sound
         m_sphereCollider = gameObject.GetComponent<SphereCollider>();
         if (m_sphereCollider == null)
         {
-            // Any collider entering or leaving toggles the sound; the added sphere is not set to
-            // m_range or marked as a trigger here.
+            // Any collider entering or leaving toggles the sound; the added sphere is set to
+            // m_range and marked as a trigger here.
             m_sphereCollider = gameObject.AddComponent(typeof(SphereCollider)) as SphereCollider;
+            m_sphereCollider.isTrigger = true;
+            m_sphereCollider.radius = m_range;
         }
 
         PlayMusic();
