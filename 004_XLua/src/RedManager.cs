@@ -79,16 +79,16 @@ public class RedManager : MonoSingleton<RedManager>
     public void SetRedNum(RedType _type, string _idx = "", int _num = 0)
     {
         redNum[_type + _idx] = _num;
-        // With a suffix, the bare type key becomes the sum of every other key containing the type
-        // name. FriendChat1 = 2 and FriendChat2 = 3 give FriendChat = 5. Matching is by substring,
-        // so FlagInvite keys also count toward Flag.
+        // With a suffix, the bare type key becomes the sum of every other key starting with the type
+        // name. FriendChat1 = 2 and FriendChat2 = 3 give FriendChat = 5. Keys of a longer type name,
+        // such as FlagInvite keys, do not count toward Flag.
         if (!string.IsNullOrEmpty(_idx))
         {
             int orgNum = 0;
 
             foreach (KeyValuePair<string, int> item in redNum)
             {
-                if (item.Key.IndexOf(_type + string.Empty) >= 0 && !item.Key.Equals(_type + string.Empty))
+                if (BelongsTo(item.Key, _type))
                 {
                     orgNum += item.Value;
                 } 
@@ -103,6 +103,25 @@ public class RedManager : MonoSingleton<RedManager>
         }
         //Brocast change
         MonoSingleton<BrodcastManager>.instance.Brosat(BroadCastIDEnum.Red_Change);
+    }
+
+    private static bool BelongsTo(string key, RedType type)
+    {
+        string name = type.ToString();
+        if (!key.StartsWith(name, StringComparison.Ordinal) || key.Equals(name))
+        {
+            return false;
+        }
+        foreach (RedType other in Enum.GetValues(typeof(RedType)))
+        {
+            string otherName = other.ToString();
+            if (otherName.Length > name.Length && otherName.StartsWith(name, StringComparison.Ordinal)
+                && key.StartsWith(otherName, StringComparison.Ordinal))
+            {
+                return false;
+            }
+        }
+        return true;
     }
 
     /**
