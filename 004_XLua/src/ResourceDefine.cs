@@ -19,11 +19,11 @@ public class ResourceDefine
     };
 
     /// <summary>
-    /// Built once from Application.dataPath when the class is first touched, not at compile time.
-    /// It points into the project's StreamingAssets folder, which holds true in the editor but not
-    /// in every player build.
+    /// Built once from Application.streamingAssetsPath when the class is first touched, not at compile time.
+    /// It points into the StreamingAssets location of the running platform, in the editor and in
+    /// player builds.
     /// </summary>
-    public static string PreLoadFilePath = Application.dataPath + "/StreamingAssets/PreLoad.dat";
+    public static string PreLoadFilePath = Application.streamingAssetsPath + "/PreLoad.dat";
 
     /// <summary>
     /// The three network panels below share the "Prefabs/UI/Network/" folder.
