@@ -14,6 +14,7 @@ public class RuneGoods : MonoBehaviour
 
     Button[] icons;
     FIGHT_SC_CHOOSE_LEVEL_BUFF_PROTO proto;
+    bool hasData;
     void Start()
     {
         icons = this.GetComponentsInChildren<Button>();
@@ -26,7 +27,10 @@ public class RuneGoods : MonoBehaviour
                 );
         }
         // Starts hidden and is shown only by SetData.
-        this.gameObject.SetActive(false);
+        if (hasData)
+            SetData(proto);
+        else
+            this.gameObject.SetActive(false);
     }
     /// <summary>
     /// A null proto fills the icons with rune ids 10, 11, 12 and so on. LongPress and ClickBuy then
@@ -36,9 +40,10 @@ public class RuneGoods : MonoBehaviour
     {
         this.gameObject.SetActive(true);
         proto = _proto;
+        hasData = true;
 
         // icons stays null until Start runs, so a SetData call before that only activates the
-        // object and sets no icons.
+        // object and stores the proto; Start then sets the icons.
         if (icons != null)
         {
             for (int i = 0; i < icons.Length; i++)
