@@ -232,9 +232,9 @@ public class RunePanel : SceneBase
             if (itemData == null)
                 return;
             data = itemData;
-            // The pin button only appears for stoneType 4 and is hidden when the shown rune is
+            // The pin button only appears for stoneType 3 and is hidden when the shown rune is
             // already pinned.
-            topBtn.gameObject.SetActive(!panel.topID.Equals(data["id"].ToString()) && (int)data["stoneType"] == 4);
+            topBtn.gameObject.SetActive(!panel.topID.Equals(data["id"].ToString()) && (int)data["stoneType"] == 3);
             descText.text = (string)data["desc"];
             if ((int)data["stoneType"] == 4)
             {
