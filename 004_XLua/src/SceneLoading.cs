@@ -56,9 +56,8 @@ public class SceneLoading : SceneBase
 		// 0.9 rather than 1.
 		m_Async.allowSceneActivation = false;
 		while (m_Async.progress < 0.9f) {
-			// startProgress is added onto the current value, so the target can reach past 90
-			// before the loop finishes.
-			toProgress = startProgress + (int)(m_Async.progress * 100);
+			// The target follows the current value, so it stays below 90 until the loop finishes.
+			toProgress = (int)(m_Async.progress * 100);
 			// Steps up one percent per frame, so the bar animates smoothly instead of jumping.
 			while (m_progress < toProgress) {
 				++m_progress;
