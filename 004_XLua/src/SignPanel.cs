@@ -184,7 +184,7 @@ public class SignPanel : SceneBase
 			MonoSingleton<WindowManager>.instance.CloseCurrent ();
 			break;
 		case "Day":
-			if (GetState (click) == Day_State.Now) {
+			if (GetState (click, arr [1] == "6" ? dataTab.Count - 1 : -1) == Day_State.Now) {
 				LOGIC_CS_DO_SIGN_PROTO proto = new LOGIC_CS_DO_SIGN_PROTO ();
 				// Sends the table id of today's row, not the slot index.
 				proto.signDays = (int)dataTab [signNum] ["id"];
