@@ -436,7 +436,9 @@ public class Skill : MonoBehaviour
     {
         // A break clears all armed timers, so pending effect and hurt events do not fire, but
         // m_time is kept.
-        SkillResetData();
+        m_isEffectAvailable = false;
+        m_isEffectExAvailable = false;
+        m_isHurtAvailable = false;
         if (m_handler != null)
         {
             m_handler(SkillEvent.BREAK);
