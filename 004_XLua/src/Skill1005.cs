@@ -66,8 +66,8 @@ public class Skill1005 : Skill
     {
         base.OnEffect(target,backData);
         GameObject obj = MonoSingleton<EffectManager>.instance.PlayEffect("Prefabs/Effect/Skill/FlyFreshBomb", ((Hero)m_entity).m_mainWeaponPoint.position);
-        // backData.pos is read here before the null check that follows.
-        obj.transform.LookAt(backData.pos);
+        // backData.pos is read only when range data is present.
+        if(backData != null) obj.transform.LookAt(backData.pos);
         if(backData != null)
         {
             // The flight takes m_delayHurtTime minus m_waitTime, so the bomb lands before or as
