@@ -60,15 +60,14 @@ public class Skill1022 : Skill
         base.OnEffect(target,backData);
         // clientParam1 carries the stage scaled down by 100. For example, 0.01 gives stage 1.
         // Going through a float can round down, so a value just under 0.01 gives 0.
-        float count = backData.clientParam1 * 100;
+        float count = backData != null ? backData.clientParam1 * 100 : 0;
         m_stateCount = (int)count;
         // Stage 1 dashes to the target over m_delayEffectExTime and sets the CD range time to
         // clientParam2/10. For example, 30 gives 3.
         if(m_stateCount == 1)
         {
             gameObject.GetComponent<Entity>().audioManager.PlaySound(6, "Sounds/Effects/Skill/10221");
-            // backData is already read above, so the null check after this does not guard those
-            // reads.
+            // Stage 1 comes only with backData, since a null backData gives stage 0 above.
             SetCDRangeTime(backData.clientParam2/10);
             if(backData != null)
             {
