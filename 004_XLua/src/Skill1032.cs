@@ -84,11 +84,13 @@ public class Skill1032 : Skill
     }
 
     /// <summary>
-    /// Interruption sends StopChanting only; no BreakSing trigger is set here.
+    /// Interruption sets the BreakSing trigger and sends StopChanting.
     /// </summary>
     public override void OnBreak()
     {
         base.OnBreak();
+
+        m_entity.m_anim.SetTrigger("BreakSing");
 
         if (m_entity.m_entityData.m_isMe)
         {
