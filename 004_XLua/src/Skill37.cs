@@ -56,13 +56,16 @@ public class Skill37 : Skill
         m_entity.PlayAni("PingDiGuo");
 
         // The prefab name ends in backData.level, so each level needs its own prefab, e.g. level 2
-        // loads ChiJiGuoSlash2. backData is read here even though the LookAt above allows it to be
+        // loads ChiJiGuoSlash2. Like the LookAt above, this needs backData, which may be
         // null.
-        GameObject go = MonoSingleton<EffectManager>.instance.PlayEffect("Prefabs/Effect/Skill/ChiJiGuoSlash"+ backData.level, m_entity.m_middlePoint.position);
-        // Parented with zeroed local transform so the slash moves with the caster.
-        go.transform.SetParent(m_entity.m_middlePoint);
-        go.transform.localPosition = new Vector3(0, 0, 0);
-        go.transform.localEulerAngles = Vector3.zero;
+        if (backData != null)
+        {
+            GameObject go = MonoSingleton<EffectManager>.instance.PlayEffect("Prefabs/Effect/Skill/ChiJiGuoSlash"+ backData.level, m_entity.m_middlePoint.position);
+            // Parented with zeroed local transform so the slash moves with the caster.
+            go.transform.SetParent(m_entity.m_middlePoint);
+            go.transform.localPosition = new Vector3(0, 0, 0);
+            go.transform.localEulerAngles = Vector3.zero;
+        }
 
     }
 
