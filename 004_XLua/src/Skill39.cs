@@ -96,8 +96,8 @@ public class Skill39 : Skill
 
 
         m_delayFireTime = 0;
-        // backData is read here even though the earlier check allows it to be null.
-        m_laser.transform.DOLookAt(backData.pos, 0.2f);
+        // backData is read here only when present, as in the earlier check.
+        if (backData != null) m_laser.transform.DOLookAt(backData.pos, 0.2f);
     }
 
     protected void DeleteEffect()
