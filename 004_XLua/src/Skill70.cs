@@ -54,8 +54,10 @@ public class Skill70 : Skill
 
         m_entity.PlayAni("PingDiGuo");
 
-        // The prefab name ends in backData.level, so each level needs its own prefab. backData is
-        // read here despite the earlier null check.
+        // The prefab name ends in backData.level, so each level needs its own prefab. Without
+        // aim data no slash effect is played.
+        if (backData == null)
+            return;
         GameObject go = MonoSingleton<EffectManager>.instance.PlayEffect("Prefabs/Effect/Skill/ChiJiGuoSlash"+ backData.level, m_entity.m_middlePoint.position);
         // Parented with zeroed local transform so the slash follows the caster.
         go.transform.SetParent(m_entity.m_middlePoint);
