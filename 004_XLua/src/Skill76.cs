@@ -83,21 +83,25 @@ public class Skill76 : Skill
 		{
 			m_entity.PlayAni("PingDiGuoSKill1");
 
-			// Dereferences backData.level, so stages 0 and 1 need non-null aim data.
-			GameObject effectObj = EffectManager.instance.PlayEffect ("Prefabs/Effect/Skill/ChiJiGuoSlash" + backData.level, m_entity.m_middlePoint.position);
-			effectObj.transform.SetParent (m_entity.m_middlePoint);
-			effectObj.transform.localPosition = new Vector3 (0f, 0f, 0f);
-			effectObj.transform.localEulerAngles = Vector3.zero;
+			// Dereferences backData.level, so the slash effect is only played with aim data.
+			if (backData != null) {
+				GameObject effectObj = EffectManager.instance.PlayEffect ("Prefabs/Effect/Skill/ChiJiGuoSlash" + backData.level, m_entity.m_middlePoint.position);
+				effectObj.transform.SetParent (m_entity.m_middlePoint);
+				effectObj.transform.localPosition = new Vector3 (0f, 0f, 0f);
+				effectObj.transform.localEulerAngles = Vector3.zero;
+			}
 
 		}
 		else if(m_stateCount == 1)
 		{
 			m_entity.PlayAni ("PingDiGuoSKill2");
 
-			GameObject effectObj = EffectManager.instance.PlayEffect ("Prefabs/Effect/Skill/ChiJiGuoSlash" + backData.level, m_entity.m_middlePoint.position);
-			effectObj.transform.SetParent (m_entity.m_middlePoint);
-			effectObj.transform.localPosition = new Vector3 (0f, 0f, 0f);
-			effectObj.transform.localEulerAngles = new Vector3 (0f, 0f, 180f);
+			if (backData != null) {
+				GameObject effectObj = EffectManager.instance.PlayEffect ("Prefabs/Effect/Skill/ChiJiGuoSlash" + backData.level, m_entity.m_middlePoint.position);
+				effectObj.transform.SetParent (m_entity.m_middlePoint);
+				effectObj.transform.localPosition = new Vector3 (0f, 0f, 0f);
+				effectObj.transform.localEulerAngles = new Vector3 (0f, 0f, 180f);
+			}
 		} 
 		else if(m_stateCount == 2)
 		{
