@@ -16,8 +16,8 @@ public class SkillData : Data
         Debuger.Log("InitDataByID id = " + id);
         Dictionary<int, CSVLine> retValue = null;
         retValue = DataManager.Instance.GetTableLineByKey("skill", "id", id);
-        Debuger.Log("getData end count = " + retValue.Count);
-        if (retValue != null && retValue[1] != null)
+        Debuger.Log("getData end count = " + (retValue != null ? retValue.Count : 0));
+        if (retValue != null && retValue.Count > 0)
         {
             foreach (KeyValuePair<string, object> item in retValue[1])
             {
