@@ -240,9 +240,9 @@ public class SoundManager : MonoSingleton<SoundManager>
     /// <param name="isPause"></param>
     public void PlayOrPauseBgMus(bool isPause)
     {
-        // Targets the most recently created sound. The indexer throws KeyNotFoundException if no
+        // Targets the most recently created sound. Nothing happens if no
         // sound was added yet or that id was removed.
-        if (m_soundList[m_idCreator] != null)
+        if (m_soundList.ContainsKey(m_idCreator) && m_soundList[m_idCreator] != null)
         {
             if (isPause)
             {
