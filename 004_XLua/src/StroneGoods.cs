@@ -38,6 +38,11 @@ public class StroneGoods : MonoBehaviour
     public void SetData(StoneList stoneList, WelvoVo.FIGHT_SC_BUY_RUNE_PROTO _proto)
     {
         gameObject.SetActive(true);
+        if (dirFlag == null)
+        {
+            proto = _proto;
+            return;
+        }
         Vector3 dirFlagPos = dirFlag.transform.localPosition;
         // The arrow points at the slot that is selected, else at the slot named by the offer.
         // Slots 0, 1, 2 (or index 1, 2, 3) give x offsets and z angles of -45, 0, 45.
