@@ -1034,8 +1034,8 @@ public class TouchControl : MonoBehaviour
 
         if (bFlag)
         {
-            // A new listener is added on every show. Hiding clears them all, so showing twice
-            // without a hide registers two pickups.
+            // Each show replaces any earlier listener, so only the latest entity is picked up.
+            pickUpBtnObject.GetComponent<UnityEngine.UI.Button>().onClick.RemoveAllListeners();
             pickUpBtnObject.GetComponent<UnityEngine.UI.Button>().onClick.AddListener(
                 ()=> { PickUpWeapon(entityID); }
                 );
