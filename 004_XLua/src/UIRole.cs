@@ -172,7 +172,7 @@ public class UIRole : SceneBase {
                     MonoSingleton<PanelManager>.instance.ShowPanel(PanelType.WeaponLevelUp, new object[] { proto.skin_id });
                     // Under "All" the grid keeps its cells and only the current cell's grey
                     // material is removed. Under any other filter the grid is rebuilt from
-                    // lockIds, the list shown by the Locked filter.
+                    // the list shown by the selected filter.
                     if (toggleAll.isOn)
                     {
                         RefreshRight(proto.skin_id);
@@ -181,7 +181,7 @@ public class UIRole : SceneBase {
                     else
                     {
                         RefreshRight(proto.skin_id);
-                        RefreshList(lockIds);
+                        RefreshList(toggleHad.isOn ? getIds : lockIds);
                     }
                     break;
                 }
@@ -198,7 +198,14 @@ public class UIRole : SceneBase {
                             break;
                         }
                     }
-                    curSkinItem.UseSkin();
+                    for (int i = 0; i < itemList.Count; i++)
+                    {
+                        if (itemList[i].SkinId == proto.skin_id && itemList[i].gameObject.activeSelf)
+                        {
+                            itemList[i].UseSkin();
+                            break;
+                        }
+                    }
                     RefreshRight(proto.skin_id);
                     // Kept so the next equip reply knows which cell to clear.
                     lastSkinId = proto.skin_id;
@@ -219,13 +226,13 @@ public class UIRole : SceneBase {
         {
             // One row already exists, so ceil(count/3) - 1 more are cloned. With 8 skins:
             // ceil(8/3) = 3 rows, 2 clones. On the last clone, 8 % 3 = 2 cells are kept and the
-            // third is hidden. A remainder of 0 falls to the full-row branch, which does not run
+            // third is hidden. A remainder of 0 falls to the full-row branch, which then also runs
             // on the last clone.
             for (int i = 0; i < Mathf.CeilToInt(data.Count / 3f) - 1; i++)
             {
                 GameObject row = Instantiate(rowItem, rowItem.transform.parent);
                 row.transform.SetAsLastSibling();
-                if (i == Mathf.CeilToInt(data.Count / 3f) - 2)
+                if (i == Mathf.CeilToInt(data.Count / 3f) - 2 && data.Count % 3 != 0)
                 {
                     if (data.Count % 3 == 1)
                     {
@@ -286,6 +293,10 @@ public class UIRole : SceneBase {
                 if (IsUseSkin(itemList[i].SkinId))
                 {
                     itemList[i].UseSkin();
+                }
+                else
+                {
+                    itemList[i].CancelSkin();
                 }
                 itemList[i].ImageDefault();
             }
