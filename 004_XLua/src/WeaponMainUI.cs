@@ -89,8 +89,11 @@ public class WeaponMainUI : SceneBase
             // gives 1*5+3-1 = 7.
             int index = i * 5 + curLevel - 1;
             if (index >= weaponList.Count)
+            {
                 Debug.Log("Weapon level is abnormal！");
-            // An out-of-range level is only logged, so this index throws just after.
+                index = weaponList.Count - 1;
+            }
+            // An out-of-range level is logged and falls back to the last row of the table.
             weaponItem.SetData(weaponList[index]);
             weaponItem.GetComponent<Button>().onClick.AddListener(() => { ClickItem(weaponItem.gameObject); });
         }
