@@ -173,11 +173,10 @@ public class TeamData
                 }
 
                 // Kick rights and friend flags are only refreshed when the update names a leader;
-                // leaderIndex is taken before the swaps, so the swaps can move a different player
-                // into that seat.
+                // the leader's seat is looked up again after the swaps.
                 if (leaderIndex != -1)
                 {
-                    bool isLeader = roleDatas[leaderIndex].player_id.ToString().Equals(UserData.instance.dbid);
+                    bool isLeader = IsLeader();
                     for (int i = 0; i < roleDatas.Length; i++)
                     {
                         roleDatas[i].isKick = isLeader; 
