@@ -81,11 +81,13 @@ public class Skill1035 : Skill
     }
 
     /// <summary>
-    /// Sends StopChanting without a BreakSing trigger.
+    /// Interruption sets the BreakSing trigger and sends StopChanting.
     /// </summary>
     public override void OnBreak()
     {
         base.OnBreak();
+
+        m_entity.m_anim.SetTrigger("BreakSing");
 
         if (m_entity.m_entityData.m_isMe)
         {
