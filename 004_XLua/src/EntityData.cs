@@ -22,7 +22,7 @@ public class EntityData : Data
     }
     /// <summary>
     /// Loads the monster, hero or item row for id. Other types set only m_entityType. Only the
-    /// entry under key 1 is read, and a non-null result without key 1 throws.
+    /// entry under key 1 is read.
     /// </summary>
     public void InitDataByID(EntityType entityType, int id)
     {
@@ -42,7 +42,7 @@ public class EntityData : Data
         {
             retValue = DataManager.Instance.GetTableLineByKey("item", "id", id);
         }
-        if (retValue != null && retValue[1] != null)
+        if (retValue != null && retValue.Count > 0)
         {
             foreach (KeyValuePair<string, object> item in retValue[1])
             {
@@ -65,7 +65,7 @@ public class EntityData : Data
         // id stays in place.
         Dictionary<int, CSVLine> retValue = null;
         retValue = DataManager.Instance.GetTableLineByKey(tableName, "id", id);
-        if (retValue != null && retValue[1] != null)
+        if (retValue != null && retValue.Count > 0)
         {
             foreach (KeyValuePair<string, object> item in retValue[1])
             {
@@ -90,7 +90,7 @@ public class EntityData : Data
         {
             retValue = DataManager.Instance.GetTableLineByKey("hero", "id", id);
         }
-        if (retValue != null && retValue[1] != null)
+        if (retValue != null && retValue.Count > 0)
         {
             foreach (KeyValuePair<string, object> item in retValue[1])
             {
