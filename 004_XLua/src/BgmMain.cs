@@ -60,7 +60,7 @@ public class BgmMain : SceneBase
         this.InitComponent();
 
         int[] serverRevList = { (int)Net_Event.LOGIC_SC_GET_BGM_RET, (int)Net_Event.LOGIC_SC_USE_BGM_RET, (int)Net_Event.LOGIC_SC_COMPOSE_BGM_RET };
-        MonoSingleton<NetworkManager>.instance.RegisterMsgHandler(serverRevList, new NetOnRecvMessageDelegate(NetBackcall));
+        SetNetRec(serverRevList);
         MonoSingleton<NetworkManager>.instance.SendMsg((int)Net_Event.LOGIC_CS_GET_BGM, new LOGIC_CS_GET_BGM_PROTO());
     }
 

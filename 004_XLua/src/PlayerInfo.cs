@@ -261,6 +261,12 @@ public class PlayerInfo : SceneBase
         InitPage();
     }
 
+    protected override void OnDestroyFront()
+    {
+        base.OnDestroyFront();
+        NetworkManager.instance.UnRegisterMessageHandler(new int[] { 6105 });
+    }
+
     /// <summary>
     /// 按照数据设置玩家个人信息
     /// </summary>

@@ -100,7 +100,7 @@ public class UIRole : SceneBase {
             (int)Net_Event.LOGIC_SC_USE_SKIN_RET,
         };
 
-        MonoSingleton<NetworkManager>.instance.RegisterMsgHandler(recvMsgArray, NetBackcall);
+        SetNetRec(recvMsgArray);
 
         //请求皮肤列表
         MonoSingleton<NetworkManager>.instance.SendMsg((int)Net_Event.LOGIC_CS_GET_OWN_SKIN, new LOGIC_CS_GET_OWN_SKIN_PROTO());

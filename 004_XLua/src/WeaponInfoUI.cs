@@ -90,7 +90,7 @@ public class WeaponInfoUI : SceneBase {
         {            
             (int)Net_Event.LOGIC_SC_WEAPON_UP_RET,
         };
-        MonoSingleton<NetworkManager>.instance.RegisterMsgHandler(recvMsgArray, NetBackcall);
+        SetNetRec(recvMsgArray);
     }
 
     private void ClickRoleObj(GameObject go)

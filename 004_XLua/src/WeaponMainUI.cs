@@ -33,7 +33,7 @@ public class WeaponMainUI : SceneBase
         int[] net = { 6301 };
         // Reply 6301 is registered before request 6300 goes out, so the answer cannot arrive
         // unhandled.
-        NetworkManager.instance.RegisterMsgHandler(net, NetBackcall);
+        SetNetRec(net);
 
         LOGIC_CS_GET_WEAPON_LEVEL_PROTO proto = new LOGIC_CS_GET_WEAPON_LEVEL_PROTO();
         NetworkManager.instance.SendMsg(6300, proto);
