@@ -326,12 +326,12 @@ internal class CommonTools
     public static string GetPersistentFilePath(string filename)
     {
         string path;
-        // Desktop players and editors keep data files in StreamingAssets under dataPath; every
-        // other platform uses persistentDataPath.
+        // Desktop players and editors keep data files in StreamingAssets; every other platform
+        // uses persistentDataPath.
         if (Application.platform == RuntimePlatform.OSXEditor || Application.platform == RuntimePlatform.OSXPlayer ||
             Application.platform == RuntimePlatform.WindowsPlayer || Application.platform == RuntimePlatform.WindowsEditor)
         {
-            path = Application.dataPath + "/StreamingAssets/" + filename;
+            path = Application.streamingAssetsPath + "/" + filename;
         }
         else if (Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android)
         {
