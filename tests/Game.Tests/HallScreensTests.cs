@@ -129,9 +129,15 @@ public class HallScreensTests
             run.Do("click " + row + "Skin_0/Icon");
             Assert.True(run.WaitFor(role + "Right", "GetButton"), run.Tree(role));
             Assert.Contains("Text=\"2/2\"", run.Tree(role + "Right"));
+            // Unlocked under the owned filter, the grid shows the owned skin alone.
+            run.Do("click " + role + "LeftTop/ToggleHad");
             run.Do("click " + role + "Right/GetButton");
             Assert.True(run.WaitFor(role + "Right", "UseButton"), run.Tree(role));
             Assert.True(run.WaitFor("Canvas", "WeaponLevelUp"), run.Tree("Canvas"));
+            Assert.Contains("Skin_0", run.Tree(row));
+            Assert.DoesNotContain("Skin_1", run.Tree(row));
+            // Used under the locked filter (skins 102, 103): no cell there is marked.
+            run.Do("click " + role + "LeftTop/ToggleLock");
             run.Do("click " + role + "Right/UseButton");
             Assert.True(run.WaitFor(role + "Right", "Using"), run.Tree(role));
             lock (run.Server.Sync)
@@ -141,11 +147,11 @@ public class HallScreensTests
                 Assert.Equal(101, a.Skin);
                 Assert.False(a.Items.ContainsKey(3001));
             }
-            // The filters: the locked ones leave two cells (skins 102, 103), the owned ones one (skin 101, in use).
-            Assert.Contains("Skin_2", run.Tree(row));
-            run.Do("click " + role + "LeftTop/ToggleLock");
             Assert.DoesNotContain("Skin_2", run.Tree(row));
             Assert.DoesNotContain("equip", run.Tree(row));
+            // The filters: all three cells, the owned ones one (skin 101, in use).
+            run.Do("click " + role + "LeftTop/ToggleAll");
+            Assert.Contains("Skin_2", run.Tree(row));
             run.Do("click " + role + "LeftTop/ToggleHad");
             Assert.DoesNotContain("Skin_1", run.Tree(row));
             Assert.Contains("equip", run.Tree(row));
@@ -334,6 +340,11 @@ public class HallScreensTests
             HallButton(run, "Rune");
             // Nothing pinned yet: the table's first compound rune (201) is pinned, so it leads the list ahead of 200.
             Assert.True(run.WaitFor(rune + "ScrollBg/Scroll View/List/RuneItem_0", "狂风符文"), run.Tree("Canvas"));
+            // Another compound rune shown, its pin button pins it ahead.
+            run.Do("click " + rune + "ScrollBg/Scroll View/List/RuneItem_1");
+            Assert.True(run.WaitFor(rune + "Desc", "TopBtn"), run.Tree(rune));
+            run.Do("click " + rune + "Desc/TopBtn");
+            Assert.True(run.WaitFor(rune + "ScrollBg/Scroll View/List/RuneItem_0", "雷霆符文"), run.Tree(rune));
             run.Do("click " + rune + "TypeBtn_1");
             Assert.True(run.WaitFor(rune + "ScrollBg", "力量符文"), run.Tree(rune));
             run.Do("click " + rune + "ScrollBg/Scroll View/List/RuneItem_0");
