@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
-/// <summary>The fight (notes/jobs.md C23, D24-D40): a player from the hall is put into a fight room with the server's bots.</summary>
+/// <summary>The fight: a player from the hall is put into a fight room with the server's bots.</summary>
 public class FightJobsTests
 {
     const string Hud = "ControlCanvas";

@@ -6,7 +6,7 @@ using static SocialJobsTests;
 using static StartJobsTests;
 using static TeamJobsTests;
 
-/// <summary>The game's own slips that play showed (issue 13): the hall back under the login, a chat line's age, the solo mode a match was started in (a refused team match: TeamJobsTests.Job5), the voice channel of a fight left early; (issue 19) an announcement after a scene change.</summary>
+/// <summary>The game's own slips that play showed: the hall back under the login, a chat line's age, the solo mode a match was started in (a refused team match: TeamJobsTests.MatchFound_OneAgrees_OtherRefuses_TheTeamRematches), the voice channel of a fight left early, an announcement after a scene change.</summary>
 public class GameSlipsTests
 {
     [Fact]

@@ -4,7 +4,7 @@ using System.Reflection;
 using System.Runtime.Loader;
 using Xunit;
 
-/// <summary>The hall (notes/jobs.md B12-B17): walking and meeting players, lines, world chat, server texts and red dots, server music.</summary>
+/// <summary>The hall: walking and meeting players, lines, world chat, server texts and red dots, server music.</summary>
 public class HallJobsTests
 {
     // Signs in a new account, creates its role through the CreateRole screen and waits for the hall.

@@ -2,7 +2,7 @@ using System;
 using GameServer;
 using Xunit;
 
-/// <summary>The hall's own screens (notes/jobs.md E44-E55): each from the player's start through the hall button that opens it.</summary>
+/// <summary>The hall's own screens: each from the player's start through the hall button that opens it.</summary>
 public class HallScreensTests
 {
     const string Normal = "Canvas/NormalLayer/";

@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>What a user needs on the screen (issue 16): each hall screen's own close button, the music screen's list tab,
+/// <summary>What a user needs on the screen: each hall screen's own close button, the music screen's list tab,
 /// a click's exception printed, the volume sliders, the login music, and in the fight the thrown banana, the last phase's text
 /// and the game-over pages.</summary>
 public class ScreenButtonsTests

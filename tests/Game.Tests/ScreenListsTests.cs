@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>What the screens hold as the prefabs would (issue 16): every row of a list, toggle groups, the expression ring and
+/// <summary>What the screens hold as the prefabs would: every row of a list, toggle groups, the expression ring and
 /// grid, and the player's path to the Nth clone of a name.</summary>
 public class ScreenListsTests
 {

@@ -3,7 +3,7 @@ using System.Reflection;
 using System.Runtime.Loader;
 using Xunit;
 
-/// <summary>The server stand-in's hall, team and task answers as the game reads them (issue 14: items 1-4, 17), with two or three players.</summary>
+/// <summary>The server stand-in's hall, team and task answers as the game reads them, with two or three players.</summary>
 public class ServerHallTeamTests
 {
     const string Hall = "Canvas/SceneLayer/HallUI(Clone)/Buttons/";

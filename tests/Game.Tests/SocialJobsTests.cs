@@ -5,7 +5,7 @@ using System.Threading;
 using GameServer;
 using Xunit;
 
-/// <summary>Friends, black list, private chat, pranks, achievements and flags (notes/jobs.md E56-E63), each from the player's start.</summary>
+/// <summary>Friends, black list, private chat, pranks, achievements and flags, each from the player's start.</summary>
 public class SocialJobsTests
 {
     const string Role = "Canvas/NormalLayer/CreateRole/CreateRole(Clone)/";

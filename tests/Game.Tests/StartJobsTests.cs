@@ -4,7 +4,7 @@ using System.Text;
 using System.Threading;
 using Xunit;
 
-/// <summary>The start (notes/jobs.md A): from the player's start through sign-in and role creation into the hall.</summary>
+/// <summary>The start: from the player's start through sign-in and role creation into the hall.</summary>
 public class StartJobsTests
 {
     internal const string Tip = "Canvas/InfoLayer/PanelTip/TipPanel(Clone)/PanelBg/";

@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>Team and matching (notes/jobs.md C18-C23): from the hall's Matching button to the fight's start.</summary>
+/// <summary>Team and matching: from the hall's Matching button to the fight's start.</summary>
 public class TeamJobsTests
 {
     internal const string Hall = "Canvas/SceneLayer/HallUI(Clone)/Buttons/";
@@ -48,7 +48,7 @@ public class TeamJobsTests
     }
 
     [Fact]
-    public void Job1_TeamScreen_SoloAndTeamModes()
+    public void TeamScreen_SoloAndTeamModes()
     {
         using (var run = EnterHall("alice", "Alice"))
         {
@@ -76,7 +76,7 @@ public class TeamJobsTests
         }
     }
     [Fact]
-    public void Job2_Invite_FriendsAndNearby_InviteeAgrees()
+    public void Invite_FriendsAndNearby_InviteeAgrees()
     {
         using (var bob = new GameRun("bob"))
         {
@@ -104,7 +104,7 @@ public class TeamJobsTests
         }
     }
     [Fact]
-    public void Job3_LeaderKicks_MemberLeaves()
+    public void LeaderKicks_MemberLeaves()
     {
         using (var alice = EnterHall("alice", "Alice"))
         using (var bob = EnterHall("bob", "Bob", alice.Server))
@@ -143,7 +143,7 @@ public class TeamJobsTests
     }
 
     [Fact]
-    public void Job4_Matching_TimerShows_CloseCancels()
+    public void Matching_TimerShows_CloseCancels()
     {
         using (var run = EnterHall("alice", "Alice"))
         {
@@ -169,7 +169,7 @@ public class TeamJobsTests
     }
 
     [Fact]
-    public void Job5_MatchFound_OneAgrees_OtherRefuses_TheTeamRematches()
+    public void MatchFound_OneAgrees_OtherRefuses_TheTeamRematches()
     {
         using (var alice = EnterHall("alice", "Alice"))
         using (var bob = EnterHall("bob", "Bob", alice.Server))
@@ -201,7 +201,7 @@ public class TeamJobsTests
     }
 
     [Fact]
-    public void Job6_AllConfirmed_FightLoads()
+    public void AllConfirmed_FightLoads()
     {
         using (var run = EnterHall("alice", "Alice"))
         {
