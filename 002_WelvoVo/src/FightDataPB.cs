@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using ProtoBuf;
 
 // Fight messages and records: runes, skill slots, deaths, props, score, DS targets.
-// Field numbers follow PelneMex's Read/Write for the types it covers; the others are numbered
+// Field numbers follow WelvoVoSerializer's Read/Write for the types it covers; the others are numbered
 // in the order the game code uses their members.
 namespace WelvoVo {
     [Serializable, ProtoContract(Name = @"FIGHT_CS_BUY_RUNE_PROTO")]

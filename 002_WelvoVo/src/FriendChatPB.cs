@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using ProtoBuf;
 
 // Friends, relations, chat and nearby players.
-// Field numbers follow PelneMex's Read/Write for the types it covers; the others are numbered
+// Field numbers follow WelvoVoSerializer's Read/Write for the types it covers; the others are numbered
 // in the order the game code uses their members.
 namespace WelvoVo {
     [Serializable, ProtoContract(Name = @"CAN_TEAM_PLAYER_PROTO")]

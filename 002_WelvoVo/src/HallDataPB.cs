@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using ProtoBuf;
 
 // Hall data: achievements, items, skins, faces, weapons, seasons, DS and rewards.
-// Field numbers follow PelneMex's Read/Write for the types it covers; the others are numbered
+// Field numbers follow WelvoVoSerializer's Read/Write for the types it covers; the others are numbered
 // in the order the game code uses their members.
 namespace WelvoVo {
     [Serializable, ProtoContract(Name = @"ACHIEVE_INFO_PROTO")]

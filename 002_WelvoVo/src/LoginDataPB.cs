@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using ProtoBuf;
 
 // Login messages, the frame header Package and the cached player record.
-// Field numbers follow PelneMex's Read/Write for the types it covers; the others are numbered
+// Field numbers follow WelvoVoSerializer's Read/Write for the types it covers; the others are numbered
 // in the order the game code uses their members.
 namespace WelvoVo {
     [Serializable, ProtoContract(Name = @"CACHE_DB_PLAYER")]

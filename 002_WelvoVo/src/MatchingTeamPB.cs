@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using ProtoBuf;
 
 // Team and matching messages.
-// Field numbers follow PelneMex's Read/Write for the types it covers; the others are numbered
+// Field numbers follow WelvoVoSerializer's Read/Write for the types it covers; the others are numbered
 // in the order the game code uses their members.
 namespace WelvoVo {
     [Serializable, ProtoContract(Name = @"MATCHING_CS_KICK_TEAMMEMBER_PROTO")]

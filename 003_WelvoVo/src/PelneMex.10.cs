@@ -1,4 +1,4 @@
-public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel {
+public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel {
     /// <summary>
     /// Reads one match-list reply. The message is created lazily on the first field header, so a
     /// caller-supplied instance is merged into rather than replaced.

@@ -4,7 +4,7 @@
 /// Write emits known fields in ascending field-number order, then any unknown fields kept from an
 /// earlier read.
 /// </summary>
-public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel
+public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
 {
     /// <summary>
     /// Reads the season data message. Fields 5 and 8 are repeated, and every other known field is a

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
-public sealed partial class PelneMex : TypeModel
+public sealed partial class WelvoVoSerializer : TypeModel
 {
     /// <summary>
     /// Writes this message's single varint field. A zero result is left out, so the message can be

@@ -3,7 +3,7 @@ using WelvoVo;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
-public sealed partial class PelneMex : TypeModel
+public sealed partial class WelvoVoSerializer : TypeModel
 {
     /// <summary>
     /// Fills obj from the reader, or builds a new instance when obj is null. The result is never
@@ -218,7 +218,7 @@ public sealed partial class PelneMex : TypeModel
             // written, so the token must be passed back to EndSubItem. Example: a 4-byte body goes
             // out as 1A 04 followed by those 4 bytes.
             SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object)achieveInfoProto, writer);
-            PelneMex.Write(achieveInfoProto, writer);
+            WelvoVoSerializer.Write(achieveInfoProto, writer);
             global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData((IExtensible)obj, writer);
@@ -265,7 +265,7 @@ public sealed partial class PelneMex : TypeModel
                         // then ReadFieldHeader stops at the end of the length-prefixed body, so
                         // the nested Read cannot run past it.
                         SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-                        ACHIEVE_INFO_PROTO achieveInfoProto = PelneMex.Read(objdst, reader);
+                        ACHIEVE_INFO_PROTO achieveInfoProto = WelvoVoSerializer.Read(objdst, reader);
                         global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                         ACHIEVE_INFO_PROTO objsrc = achieveInfoProto;
                         // Only a non-null result replaces achieve_info, so a null result leaves

@@ -19,7 +19,7 @@
 /// WelvoVo.LOGIN_CS_LOAD_PLAYER_PROTO
 /// WelvoVo.LOGIN_CS_LOGIN_VERIFY_PROTO
 /// </summary>
-public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel
+public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
 {
     /// <summary>
     /// Reads one message into instance, merging when instance is not null. Fields absent from the

@@ -1,7 +1,7 @@
 using ProtoBuf;
 using ProtoBuf.Meta;
 
-public sealed partial class PelneMex : TypeModel {
+public sealed partial class WelvoVoSerializer : TypeModel {
 
 	#region Read MATCHING_CS_CONFIRM_PROTO
 	/// <summary>

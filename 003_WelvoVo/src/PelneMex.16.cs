@@ -2,7 +2,7 @@ using WelvoVo;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
-public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel
+public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
 {
     /// <summary>
     /// Maps a numeric type key to the matching typed reader and returns the object that reader

@@ -1,7 +1,7 @@
 using ProtoBuf;
 using ProtoBuf.Meta;
 
-public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel
+public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
 {
     /// <summary>
     /// Reads FIGHT2_SC_LEFT_TIME_PROTO, with field numbers matching its Write.

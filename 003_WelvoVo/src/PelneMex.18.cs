@@ -1,7 +1,7 @@
 using ProtoBuf;
 using ProtoBuf.Meta;
 
-public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel
+public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
 {
     /// <summary>
     /// Writes LOGIC_CS_GET_ACHIEVE_GRADE_RWD_PROTO: its one field, grade, then any preserved unknown fields.

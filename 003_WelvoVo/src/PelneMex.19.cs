@@ -1,7 +1,7 @@
 using ProtoBuf;
 using ProtoBuf.Meta;
 
-public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel
+public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
 {
     /// <summary>
     /// Writes LOGIC_CS_GET_RELATION_FRESH_DATA_PROTO: no fields of its own, only then any preserved unknown fields.

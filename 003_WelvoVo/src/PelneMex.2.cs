@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel {
+public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel {
   /// <summary>
   /// Reads one buff-trigger message. A null obj makes the reader create the instance; a non-null
   /// obj is filled in place. Fields absent from the stream keep whatever value obj already had.

@@ -1,7 +1,7 @@
 using ProtoBuf;
 using ProtoBuf.Meta;
 
-public sealed partial class PelneMex : TypeModel {
+public sealed partial class WelvoVoSerializer : TypeModel {
 
 	#region Read LOGIN_CS_LOGIN_VERIFY_PROTO
 	private static WelvoVo.LOGIN_CS_LOGIN_VERIFY_PROTO Read(WelvoVo.LOGIN_CS_LOGIN_VERIFY_PROTO instance, ProtoReader source) {

@@ -1,7 +1,7 @@
 using ProtoBuf;
 using ProtoBuf.Meta;
 
-public sealed partial class PelneMex : TypeModel {
+public sealed partial class WelvoVoSerializer : TypeModel {
 	#region Write MATCHING_SC_TEAM_UPDATE_MEMBER_DATA
 	private static void Write(WelvoVo.MATCHING_SC_TEAM_UPDATE_MEMBER_DATA instance, ProtoWriter dest) {
 		if(instance.GetType()!=typeof(WelvoVo.MATCHING_SC_TEAM_UPDATE_MEMBER_DATA)) ThrowUnexpectedSubtype(typeof(WelvoVo.MATCHING_SC_TEAM_UPDATE_MEMBER_DATA), instance.GetType());

@@ -3,7 +3,7 @@ using global::System.Collections.Generic;
 using global::ProtoBuf;
 using global::ProtoBuf.Meta;
 
-public sealed partial class PelneMex : TypeModel {
+public sealed partial class WelvoVoSerializer : TypeModel {
 	/// <summary>
 	/// Builds or fills a FIGHT_SC_ENTITY_ENTER_PROTO from the current message. A null instance is
 	/// created at the first field, or at the end for an empty message, so the result is never null.

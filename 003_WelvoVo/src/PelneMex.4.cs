@@ -2,7 +2,7 @@
 
 using global::System;
 
-public sealed partial class PelneMex :
+public sealed partial class WelvoVoSerializer :
     ProtoBuf.Meta.TypeModel
 {
     /// <summary>

@@ -1,6 +1,6 @@
 using ProtoBuf;
 using ProtoBuf.Meta;
-public sealed partial class PelneMex: ProtoBuf.Meta.TypeModel
+public sealed partial class WelvoVoSerializer: ProtoBuf.Meta.TypeModel
 {
     /// <summary>
     /// Reads FIGHT_SC_SKILL_EFFECT_PROTO: field 1 as uint, fields 2 and 3 as int, field 4 as bool.

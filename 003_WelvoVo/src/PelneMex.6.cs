@@ -3,7 +3,7 @@ using WelvoVo;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
-public sealed partial class PelneMex : TypeModel
+public sealed partial class WelvoVoSerializer : TypeModel
 {
     /// <summary>
     /// Reads a message that declares no fields of its own. Every field header found is kept as

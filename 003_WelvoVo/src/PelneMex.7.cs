@@ -2,7 +2,7 @@ using System;
 using ProtoBuf.Meta;
 using WelvoVo;
 
-public sealed partial class PelneMex : TypeModel
+public sealed partial class WelvoVoSerializer : TypeModel
 {
   /// <summary>
   /// Reads into obj when a caller passes one, so incoming fields overwrite or merge into it. The
@@ -57,7 +57,7 @@ public sealed partial class PelneMex : TypeModel
             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
             // A null target means each element is built as a fresh object rather than merged into
             // an existing one.
-            ACHIEVE_INFO_PROTO new_obj = PelneMex.Read((ACHIEVE_INFO_PROTO) null, source);
+            ACHIEVE_INFO_PROTO new_obj = WelvoVoSerializer.Read((ACHIEVE_INFO_PROTO) null, source);
             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
             items.Add(new_obj);
           }
@@ -94,7 +94,7 @@ public sealed partial class PelneMex : TypeModel
       // prefix. The nested Write must run between Start and End, and these calls must stay in this
       // order.
       global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object) player_info, dest);
-      PelneMex.Write(player_info, dest);
+      WelvoVoSerializer.Write(player_info, dest);
       global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
     }
     // Unknown fields collected while reading are re-emitted after the known ones, so a message
@@ -117,7 +117,7 @@ public sealed partial class PelneMex : TypeModel
           global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
           // The current value is passed in, so a second field 1 in the same stream merges into the
           // first sub-message instead of replacing it.
-          PLAYER_INFO_PROTO new_obj = PelneMex.Read(player_info, source);
+          PLAYER_INFO_PROTO new_obj = WelvoVoSerializer.Read(player_info, source);
           global::ProtoBuf.ProtoReader.EndSubItem(token, source);
           PLAYER_INFO_PROTO player_info_1 = new_obj;
           // The field is assigned only when the nested read produced an object. A null result
@@ -151,7 +151,7 @@ public sealed partial class PelneMex : TypeModel
     {
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
       global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object) player_info, dest);
-      PelneMex.Write(player_info, dest);
+      WelvoVoSerializer.Write(player_info, dest);
       global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible) obj, dest);
@@ -170,7 +170,7 @@ public sealed partial class PelneMex : TypeModel
             global::ProtoBuf.ProtoReader.NoteObject((object) (obj = new LOGIC_SC_APPLY_FRIEND_RET_PROTO()), source);
           player_info = obj.player_info;
           global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
-          PLAYER_INFO_PROTO new_obj = PelneMex.Read(player_info, source);
+          PLAYER_INFO_PROTO new_obj = WelvoVoSerializer.Read(player_info, source);
           global::ProtoBuf.ProtoReader.EndSubItem(token, source);
           PLAYER_INFO_PROTO player_info_1 = new_obj;
           if (player_info_1 != null)

@@ -2,7 +2,7 @@ using System;
 using ProtoBuf;
 using ProtoBuf.Meta;
 using WelvoVo;
-public sealed partial class PelneMex : TypeModel
+public sealed partial class WelvoVoSerializer : TypeModel
 {
   /// <summary>
   /// Reads fields until ReadFieldHeader returns 0 at the end of the message or sub-item. A
@@ -349,7 +349,7 @@ public sealed partial class PelneMex : TypeModel
         // token must be ended in reverse order of starting. Leaving one open corrupts every length
         // after it.
         var token = ProtoBuf.ProtoWriter.StartSubItem(current, dest);
-        PelneMex.Write(current, dest);
+        WelvoVoSerializer.Write(current, dest);
         ProtoBuf.ProtoWriter.EndSubItem(token, dest);
       }
     }
@@ -382,7 +382,7 @@ public sealed partial class PelneMex : TypeModel
             var token = ProtoBuf.ProtoReader.StartSubItem(source);
             // Passing null makes the nested Read build a fresh element for every entry, so entries
             // never share an object.
-            var item = PelneMex.Read((WelvoVo.ITEM_DATA_PROTO)null, source);
+            var item = WelvoVoSerializer.Read((WelvoVo.ITEM_DATA_PROTO)null, source);
             ProtoBuf.ProtoReader.EndSubItem(token, source);
             item_list.Add(item);
           }
@@ -431,7 +431,7 @@ public sealed partial class PelneMex : TypeModel
       {
         ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
         var token = ProtoBuf.ProtoWriter.StartSubItem(current, dest);
-        PelneMex.Write(current, dest);
+        WelvoVoSerializer.Write(current, dest);
         ProtoBuf.ProtoWriter.EndSubItem(token, dest);
       }
     }
@@ -476,7 +476,7 @@ public sealed partial class PelneMex : TypeModel
           do
           {
             var token = ProtoBuf.ProtoReader.StartSubItem(source);
-            var item = PelneMex.Read((WelvoVo.LOGIC_BGM_PROTO)null, source);
+            var item = WelvoVoSerializer.Read((WelvoVo.LOGIC_BGM_PROTO)null, source);
             ProtoBuf.ProtoReader.EndSubItem(token, source);
             bgm_list.Add(item);
           }
@@ -511,7 +511,7 @@ public sealed partial class PelneMex : TypeModel
       {
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
         var token = ProtoBuf.ProtoWriter.StartSubItem(current, dest);
-        PelneMex.Write(current, dest);
+        WelvoVoSerializer.Write(current, dest);
         ProtoBuf.ProtoWriter.EndSubItem(token, dest);
       }
     }
@@ -538,7 +538,7 @@ public sealed partial class PelneMex : TypeModel
           do
           {
             var token = ProtoBuf.ProtoReader.StartSubItem(source);
-            var item = PelneMex.Read((WelvoVo.CAN_TEAM_PLAYER_PROTO)null, source);
+            var item = WelvoVoSerializer.Read((WelvoVo.CAN_TEAM_PLAYER_PROTO)null, source);
             ProtoBuf.ProtoReader.EndSubItem(token, source);
             player_list.Add(item);
           }
@@ -573,7 +573,7 @@ public sealed partial class PelneMex : TypeModel
       {
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
         var token = ProtoBuf.ProtoWriter.StartSubItem(current, dest);
-        PelneMex.Write(current, dest);
+        WelvoVoSerializer.Write(current, dest);
         ProtoBuf.ProtoWriter.EndSubItem(token, dest);
       }
     }
@@ -600,7 +600,7 @@ public sealed partial class PelneMex : TypeModel
           do
           {
             var token = ProtoBuf.ProtoReader.StartSubItem(source);
-            var item = PelneMex.Read((WelvoVo.CHAT_INFO_PROTO)null, source);
+            var item = WelvoVoSerializer.Read((WelvoVo.CHAT_INFO_PROTO)null, source);
             ProtoBuf.ProtoReader.EndSubItem(token, source);
             chat_info.Add(item);
           }
@@ -634,7 +634,7 @@ public sealed partial class PelneMex : TypeModel
     {
       ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
       var token = ProtoBuf.ProtoWriter.StartSubItem(reward, dest);
-      PelneMex.Write(reward, dest);
+      WelvoVoSerializer.Write(reward, dest);
       ProtoBuf.ProtoWriter.EndSubItem(token, dest);
     }
     ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
@@ -659,7 +659,7 @@ public sealed partial class PelneMex : TypeModel
           // it, which is the protobuf rule for embedded messages.
           var subItem = instance.reward;
           var token = ProtoBuf.ProtoReader.StartSubItem(source);
-          var readReward = PelneMex.Read(subItem, source);
+          var readReward = WelvoVoSerializer.Read(subItem, source);
           ProtoBuf.ProtoReader.EndSubItem(token, source);
           var reward = readReward;
           // Reward is assigned only when the nested Read returns non-null, so an existing reward

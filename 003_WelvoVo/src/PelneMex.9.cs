@@ -1,4 +1,4 @@
-public sealed partial class PelneMex : global::ProtoBuf.Meta.TypeModel
+public sealed partial class WelvoVoSerializer : global::ProtoBuf.Meta.TypeModel
 {
     /// <summary>
     /// Writes the daily counters and the repeated friend ids for this reply. Scalar fields are

@@ -1,6 +1,6 @@
 using System;
 
-public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel {
+public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel {
 
     /// <summary>
     /// Writes each nonzero field under fixed numbers 1 to 8. These numbers must match the peer's;

@@ -1,5 +1,4 @@
-global using WelvoVoSerializer = PelneMex;
-public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel
+public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
 {
     /// <summary>
     /// Maps each registered message or record type to its fixed index. The capacity of 222 equals
@@ -15,7 +14,7 @@ public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel
     /// instance reads the shared static table, so creating several models costs nothing extra and
     /// they all see the same type-to-index mapping.
     /// </summary>
-    public PelneMex()
+    public WelvoVoSerializer()
     {
     }
     /// <summary>
@@ -27,7 +26,7 @@ public sealed partial class PelneMex : ProtoBuf.Meta.TypeModel
     /// A duplicated line below will therefore stop every serialization through this model from
     /// working, not just the one for that type.
     /// </summary>
-    static PelneMex()
+    static WelvoVoSerializer()
     {
         // Indices start at 0 and go up by exactly one per line, with no gaps, up to 221. The index
         // is the only value stored against each type, so it must stay stable for as long as

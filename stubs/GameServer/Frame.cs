@@ -9,7 +9,7 @@ namespace GameServer
     /// <summary>Message bodies and frame headers through the game's own TypeModel.</summary>
     public static class Proto
     {
-        static readonly TypeModel Model = new PelneMex(); // the model the game calls WelvoVoSerializer
+        static readonly TypeModel Model = new WelvoVoSerializer();
 
         public static byte[] ToBytes(object msg)
         {

@@ -12,7 +12,7 @@ using Xunit;
 /// </summary>
 public class FrameCodecTests : IClassFixture<FrameCodecTests.Link>
 {
-    static readonly PelneMex Model = new PelneMex(); // the model the game calls WelvoVoSerializer
+    static readonly WelvoVoSerializer Model = new WelvoVoSerializer();
 
     static byte[] ToBytes(object msg)
     {

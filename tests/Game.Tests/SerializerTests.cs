@@ -4,10 +4,10 @@ using Xunit;
 
 namespace Game.Tests;
 
-// The serializer as the game calls it (ProtobufHelper.ToPB / ToProtoBuf<T>): the precompiled model PelneMex.
+// The serializer as the game calls it (ProtobufHelper.ToPB / ToProtoBuf<T>): the precompiled model WelvoVoSerializer.
 public class SerializerTests
 {
-    static readonly TypeModel Model = new PelneMex();
+    static readonly TypeModel Model = new WelvoVoSerializer();
 
     static byte[] ToBytes(object proto)
     {

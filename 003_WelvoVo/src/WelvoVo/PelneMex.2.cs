@@ -3,7 +3,7 @@ using WelvoVo;
     using ProtoBuf.Meta;
     using System;
 
-    public sealed partial class PelneMex : TypeModel
+    public sealed partial class WelvoVoSerializer : TypeModel
     {
         /// <summary>
         /// Writes one message with no fields of its own, so the output holds only the unknown

@@ -230,7 +230,7 @@ using WelvoVo;
     ///     <para>	- WelvoVo.TASK_DATA_PROTO	</para>
     ///     <para>	- WelvoVo.WEAPON_LEVEL_PROTO	</para>
     /// </remarks>
-    public sealed partial class PelneMex : global::ProtoBuf.Meta.TypeModel {
+    public sealed partial class WelvoVoSerializer : global::ProtoBuf.Meta.TypeModel {
         
         /// <summary>
         /// Writes one message into dest. The key picks the message type and so which Write overload

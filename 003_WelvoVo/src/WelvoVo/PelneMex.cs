@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using ProtoBuf.Meta;
 using ProtoBuf;
 using WelvoVo;
-public sealed partial class PelneMex : TypeModel
+public sealed partial class WelvoVoSerializer : TypeModel
 {
         /// <summary>
         /// Writes each non-default field in ascending field-number order, then any retained unknown
