@@ -193,7 +193,7 @@ public class CoseInfoData:MonoBehaviour {
         Debuger.ALog("点点点点点点点点点点点点点  2   " + s, null);
     }
 
-    void Func() {
+    void OnTextClick() {
         
     }
 
@@ -253,7 +253,7 @@ public class CoseInfoData:MonoBehaviour {
         if (text != null && head != null)
         {
             text.SetFunc((a) => {
-                Func();
+                OnTextClick();
             });
             head.overrideSprite = MonoSingleton<ResourceManager>.instance.m_atlasToos.Load(AtlasType.Hall, "zhujue_1");
             Vector2 tempSize = new Vector2(text.preferredWidth + 50, text.preferredHeight + 15);

@@ -1505,8 +1505,8 @@ public class Entity : MonoBehaviour
                     break;
 
                 case (int)EntityProp.ROLE_ADDPVP_HP:
-                    float ppp = m_entityData.GetInt((int)EntityProp.ROLE_ADDHP + string.Empty) + (int)value;
-                    m_bloodSlider.UpdatehSlider(m_entityData.GetInt((int)EntityProp.ROLE_HP + string.Empty), m_entityData.GetInt((int)EntityProp.ROLE_HP + string.Empty), m_entityData.GetInt((int)EntityProp.ROLE_MAX_HP + string.Empty), ppp);
+                    float addHp = m_entityData.GetInt((int)EntityProp.ROLE_ADDHP + string.Empty) + (int)value;
+                    m_bloodSlider.UpdatehSlider(m_entityData.GetInt((int)EntityProp.ROLE_HP + string.Empty), m_entityData.GetInt((int)EntityProp.ROLE_HP + string.Empty), m_entityData.GetInt((int)EntityProp.ROLE_MAX_HP + string.Empty), addHp);
                     break;
 
                 case (int)EntityProp.ROLE_ENERGY:
@@ -1524,7 +1524,6 @@ public class Entity : MonoBehaviour
                 // 30 of 120 gives 0.25.
                 case (int)EntityProp.PLAYER_SUPER_ENERGY:
                     Debuger.DLog("PLAYER_SUPER_ENERGY:" + (int)value);
-                    float superempercent = (int)value;
                     if ( m_entityData.GetInt((int)EntityProp.PLAYER_SUPER_ENERGY_MAX + string.Empty) > 0) {
                         int lv = m_entityData.GetInt((int)EntityProp.PLAYER_SUPER_ENERGY_MAX + string.Empty);
                         float superPer = (int)value * 1f / lv;

@@ -1618,10 +1618,10 @@ public class EntityManager : MonoSingleton<EntityManager>
                 if(null != blowPiCoin)
                 {
                     //爆炸动画
-                    Transform fav = blowPiCoin.transform.Find("PiPing(Clone)");
-                    if(null != fav)
+                    Transform piPing = blowPiCoin.transform.Find("PiPing(Clone)");
+                    if(null != piPing)
                     {
-                        Animator ator = fav.GetComponent<Animator>();
+                        Animator ator = piPing.GetComponent<Animator>();
                         if(null != ator)
                         {
                             ator.Play("Fight");

@@ -69,7 +69,7 @@ public class Laser : MonoBehaviour
     }
     private Vector3 buf;
     private float bi;
-    private float bnop;
+    private float pointCount;
     private float noise;
     /// <summary>
     /// Builds numberOfPoint+1 evenly spaced points from start to target; both ends are included, so
@@ -79,14 +79,14 @@ public class Laser : MonoBehaviour
     {
 
         buf = m_targetPos - transform.position;
-        bnop = numberOfPoint;
+        pointCount = numberOfPoint;
         points.Add(transform.position);
         for (int i = 1; i < numberOfPoint; i++)
         {
             bi = (float)i;
 
 
-            points.Add(buf * (bi / bnop) + transform.position);
+            points.Add(buf * (bi / pointCount) + transform.position);
             Debug.Log(i / numberOfPoint);
         }
         points.Add(m_targetPos);

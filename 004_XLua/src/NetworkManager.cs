@@ -132,15 +132,15 @@ public class NetworkManager : MonoSingleton<NetworkManager>
     public string[] GetIPs()
     {
         string ips = PlayerPrefs.GetString("CUSTOM_NET_IP");
-        List<string> sbips = ips.Split('#').ToList();
+        List<string> ipList = ips.Split('#').ToList();
         // A stored string without '#' is taken as unset, and the built-in list is written back in
         // its place.
-        if (sbips.Count == 1)
+        if (ipList.Count == 1)
         {
-            sbips = IP_Config.IPS.ToList();
+            ipList = IP_Config.IPS.ToList();
             PlayerPrefs.SetString("CUSTOM_NET_IP", string.Join("#", IP_Config.IPS));
         }
-        string[] listips = sbips.Where(x => x != string.Empty && x != null).ToArray();
+        string[] listips = ipList.Where(x => x != string.Empty && x != null).ToArray();
         return listips;
     }
 

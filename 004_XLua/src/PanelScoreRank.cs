@@ -36,11 +36,11 @@ public class PanelScoreRank : MonoBehaviour
         }
     }
 
-    private void ShowScore(FIGHT2_SC_SCORE_PROTO propf)
+    private void ShowScore(FIGHT2_SC_SCORE_PROTO scoreProto)
     {
         // One row is shown per score entry, and rows are never trimmed. If a later message has
         // fewer entries, the extra clones keep their old contents.
-        int iScoreNum = propf.entitySocre.Count;
+        int iScoreNum = scoreProto.entitySocre.Count;
         int mainTeamId = -1;
         var tmpWc = MonoSingleton<HeroManager>.instance.m_heroWC;
         if (null == m_rankClone)
@@ -79,7 +79,7 @@ public class PanelScoreRank : MonoBehaviour
                 // The entity is looked up among heroes first and then in the entity work list. If
                 // it is found in neither, the row gets an empty name and the team icon keeps its
                 // previous state.
-                Hero tmph = MonoSingleton<HeroManager>.instance.GetHero(propf.entitySocre[i].entityID);
+                Hero tmph = MonoSingleton<HeroManager>.instance.GetHero(scoreProto.entitySocre[i].entityID);
                 if (null != tmph)
                 {
                     playerName = tmph.m_entityData.GetString(2 + string.Empty);
@@ -99,7 +99,7 @@ public class PanelScoreRank : MonoBehaviour
                 }
                 else
                 {
-                    var tmpE = MonoSingleton<EntityManager>.instance.WorkListGet(propf.entitySocre[i].entityID);
+                    var tmpE = MonoSingleton<EntityManager>.instance.WorkListGet(scoreProto.entitySocre[i].entityID);
                     if (null != tmpE)
                     {
                         playerName = tmpE.m_entityData.GetString(2 + string.Empty);
@@ -121,15 +121,15 @@ public class PanelScoreRank : MonoBehaviour
                 // The local player's row also sets the separate "my rank" label.
                 if (bSelf)
                 {
-                    int iRank = (int)propf.entitySocre[i].rank;
+                    int iRank = (int)scoreProto.entitySocre[i].rank;
                     m_rankText.text = string.Empty + iRank;
                     bShow = true;
                 }
                 m_rankClone[i].Find("regBg").gameObject.SetActive(bSelf);
                 m_rankClone[i].Find("buleBg").gameObject.SetActive(!bSelf);
-                m_rankClone[i].Find("rankNum").gameObject.GetComponent<Text>().text = propf.entitySocre[i].rank.ToString();
+                m_rankClone[i].Find("rankNum").gameObject.GetComponent<Text>().text = scoreProto.entitySocre[i].rank.ToString();
                 m_rankClone[i].Find("name").gameObject.GetComponent<Text>().text = playerName;
-                int itime = propf.entitySocre[i].socre;
+                int itime = scoreProto.entitySocre[i].socre;
                 string strTime = itime.ToString();
                 // A score of -1 is a sentinel and is shown as the JuPi string instead of a number.
                 if (itime.Equals(-1))
@@ -161,8 +161,8 @@ public class PanelScoreRank : MonoBehaviour
         Debuger.Log("nMessageID="+nMessageID);
         if (nMessageID == 15106)
         {
-            FIGHT2_SC_SCORE_PROTO propf = ProtobufHelper.ToProtoBuf<FIGHT2_SC_SCORE_PROTO>(pBuffer, nSize);
-            ShowScore(propf);
+            FIGHT2_SC_SCORE_PROTO scoreProto = ProtobufHelper.ToProtoBuf<FIGHT2_SC_SCORE_PROTO>(pBuffer, nSize);
+            ShowScore(scoreProto);
             return;
         }
     }

@@ -37,13 +37,13 @@ public class SkyNetPacket : INetPacket, Pool_Unit
         // The length excludes its own 2 bytes; in the 28-byte example it is 26. Int16 limits the
         // frame to 32767 bytes.
         Int16 nDataLen = (Int16)(this.m_Buffer.Length - System.Runtime.InteropServices.Marshal.SizeOf(typeof(Int16)));  /// 把int16放进去的这一块的前部分的包体长度
-        byte[] lenDroit = System.BitConverter.GetBytes(nDataLen);
+        byte[] lenBytes = System.BitConverter.GetBytes(nDataLen);
         // BitConverter follows the machine's byte order; reversing it gives big-endian on
         // little-endian devices.
-        Array.Reverse(lenDroit);
+        Array.Reverse(lenBytes);
 
-        Array.Copy(lenDroit, 0, this.m_Buffer, 0, lenDroit.Length);
-        nCopyIdx += lenDroit.Length;
+        Array.Copy(lenBytes, 0, this.m_Buffer, 0, lenBytes.Length);
+        nCopyIdx += lenBytes.Length;
 
         // The header length must fit in one byte, so the header can be at most 255 bytes.
         this.m_Buffer[nCopyIdx++] = (byte)pHeadBuf.Length;

@@ -20,7 +20,7 @@ public class Thunder : MonoBehaviour
 
     Vector3 buf = new Vector3 ();
     float bi;
-    float bnop;
+    float pointCount;
     float noise;
 
     public Color showColor;
@@ -90,14 +90,14 @@ public class Thunder : MonoBehaviour
     void creatPointBuf()
     {
         buf = targetPoint.position - this.transform.position;
-        bnop = numberOfPoint;
+        pointCount = numberOfPoint;
 
         // Adds numberOfPoint-1 evenly spaced points from the first step to just short of the
         // target; the target is appended after, so 10 gives 10 points in all.
         for (int i = 1; i < numberOfPoint; i++)
         {
             bi = i;
-            points.Add(buf * (bi / bnop) + transform.position);
+            points.Add(buf * (bi / pointCount) + transform.position);
             // Integer division: this logs 0 for every i below numberOfPoint.
             Debug.Log(i/ numberOfPoint);
         }

@@ -166,19 +166,19 @@ public class TopRightBack : MonoBehaviour
         m_intleftTime--;
     }
 
-    private void showScore(FIGHT2_SC_SCORE_PROTO propf)
+    private void showScore(FIGHT2_SC_SCORE_PROTO scoreProto)
     {
-        int myRanck = propf.entitySocre.Count;
+        int myRanck = scoreProto.entitySocre.Count;
         int myScore = 0;
         HeroWithControl localPlayer = MonoSingleton<HeroManager>.instance.m_heroWC;
         if (localPlayer != null)
         {
-            for (int j = 0; j < propf.entitySocre.Count; j++)
+            for (int j = 0; j < scoreProto.entitySocre.Count; j++)
             {
-                if (localPlayer.m_entityData.m_entityID == propf.entitySocre[j].entityID)
+                if (localPlayer.m_entityData.m_entityID == scoreProto.entitySocre[j].entityID)
                 {
-                    myRanck = propf.entitySocre[j].rank;
-                    myScore = propf.entitySocre[j].socre;
+                    myRanck = scoreProto.entitySocre[j].rank;
+                    myScore = scoreProto.entitySocre[j].socre;
                 }
             }
         }

@@ -210,8 +210,8 @@ public class WeaponInfoUI : SceneBase {
         // With "301;302;303" at lv 2, skill 302 is used. lv must be between 1 and the entry count.
         if (activiNum.IndexOf(";") != -1)
         {
-            string[] activiNu2 = activiNum.Split(';');
-            skilID = int.Parse(activiNu2[(int)curItem["lv"] - 1]);
+            string[] activeIds = activiNum.Split(';');
+            skilID = int.Parse(activeIds[(int)curItem["lv"] - 1]);
         }
         else
         {
@@ -261,14 +261,14 @@ public class WeaponInfoUI : SceneBase {
         levelText.text = "Lv." + curItem["lv"].ToString();
 
         //升级所需材料数
-        float nummm = BagData.instance.GetNum((int)curItem["prop"]);
-        float maxmmm = 0;
+        float pieceNum = BagData.instance.GetNum((int)curItem["prop"]);
+        float pieceMax = 0;
         // A missing or blank num counts as 0. That hides the upgrade button and slider and shows a
         // full bar.
         if (curItem["num"] != null && !string.IsNullOrEmpty(curItem["num"].ToString()))
-            maxmmm = (int)curItem["num"];
+            pieceMax = (int)curItem["num"];
 
-        if (maxmmm == 0)
+        if (pieceMax == 0)
         {
             pieceSlider.value = 1;
             upBtn.gameObject.Hide();
@@ -278,8 +278,8 @@ public class WeaponInfoUI : SceneBase {
         else
         {
             // Clamped to 1 as on the skin screen; the text still shows the raw counts.
-            pieceSlider.value = nummm / maxmmm > 1 ? 1 : nummm / maxmmm;
-            sliderText.text = (int)nummm + "/" + (int)maxmmm;
+            pieceSlider.value = pieceNum / pieceMax > 1 ? 1 : pieceNum / pieceMax;
+            sliderText.text = (int)pieceNum + "/" + (int)pieceMax;
         }
     }
 

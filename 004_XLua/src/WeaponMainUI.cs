@@ -68,8 +68,8 @@ public class WeaponMainUI : SceneBase
         List<CSVLine> weaponList = CSVHelper.instance.SelectFrom("weapon").ToList();
         // The table holds five rows, one per level, for each weapon. With 23 rows, CeilToInt(4.6)
         // makes 5 items, and the template is the first of them.
-        int johCount = Mathf.CeilToInt(weaponList.Count / 5.0f);
-        for (int i = 0; i < johCount - 1; i++)
+        int weaponCount = Mathf.CeilToInt(weaponList.Count / 5.0f);
+        for (int i = 0; i < weaponCount - 1; i++)
         {
             GameObject instainObj = GameObject.Instantiate<GameObject>(itemObj, itemObj.transform.parent);
             itemList.Add(instainObj);

@@ -9,29 +9,29 @@ public sealed partial class WelvoVoSerializer : TypeModel
         /// Writes each non-default field in ascending field-number order, then any retained unknown
         /// fields.
         /// </summary>
-        private static void Write(global::WelvoVo.ACHIEVE_INFO_PROTO gk, ProtoWriter pw)
+        private static void Write(global::WelvoVo.ACHIEVE_INFO_PROTO obj, ProtoWriter pw)
         {
                 // Only the exact type is accepted. A subclass would carry members this fixed
                 // layout never writes, so it throws instead of being silently truncated.
-                if (((object)gk).GetType() != typeof(global::WelvoVo.ACHIEVE_INFO_PROTO)) ThrowUnexpectedSubtype(typeof(global::WelvoVo.ACHIEVE_INFO_PROTO), ((object)gk).GetType());
+                if (((object)obj).GetType() != typeof(global::WelvoVo.ACHIEVE_INFO_PROTO)) ThrowUnexpectedSubtype(typeof(global::WelvoVo.ACHIEVE_INFO_PROTO), ((object)obj).GetType());
                 // Field numbers 1 to 4 are the wire contract. Renumbering or reusing one breaks
                 // every message written with the old numbers.
-                int num = gk.achieve_id;
+                int num = obj.achieve_id;
                 // Zero is never written, so the receiver cannot tell an explicit zero from a
                 // missing field. A negative int32 still goes out as a ten-byte varint because it
                 // is sign-extended to 64 bits, while 300 takes two bytes, 0xAC 0x02. The header
                 // here is (1 << 3) | 0 = 0x08.
                 if (num != default(int)) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, pw); ProtoWriter.WriteInt32(num, pw); }
-                num = gk.is_done;
+                num = obj.is_done;
                 if (num != default(int)) { ProtoWriter.WriteFieldHeader(2, WireType.Variant, pw); ProtoWriter.WriteInt32(num, pw); }
-                num = gk.is_rwd;
+                num = obj.is_rwd;
                 if (num != default(int)) { ProtoWriter.WriteFieldHeader(3, WireType.Variant, pw); ProtoWriter.WriteInt32(num, pw); }
-                num = gk.degree_cnt;
+                num = obj.degree_cnt;
                 if (num != default(int)) { ProtoWriter.WriteFieldHeader(4, WireType.Variant, pw); ProtoWriter.WriteInt32(num, pw); }
                 // Unknown fields captured on read are written after the known ones, so fields this
                 // model does not declare pass through unchanged. A protobuf reader attaches no
                 // meaning to field order inside a message.
-                ProtoWriter.AppendExtensionData(gk, pw);
+                ProtoWriter.AppendExtensionData(obj, pw);
         }
         /// <summary>
         /// Reads fields until ReadFieldHeader returns 0 at the end of the message, merging them
@@ -50,24 +50,24 @@ public sealed partial class WelvoVoSerializer : TypeModel
                                 // the reader through NoteObject before any value is assigned. The
                                 // guard repeats in every case because any field may arrive first.
                                 if (obj == null) ProtoReader.NoteObject(obj = new global::WelvoVo.ACHIEVE_INFO_PROTO(), pr);
-                                int trudge = pr.ReadInt32();
+                                int num = pr.ReadInt32();
                                 // If field 1 appears more than once, the last value read wins.
-                                obj.achieve_id = trudge;
+                                obj.achieve_id = num;
                                 break;
                         case 2:
                                 if (obj == null) ProtoReader.NoteObject(obj = new global::WelvoVo.ACHIEVE_INFO_PROTO(), pr);
-                                trudge = pr.ReadInt32();
-                                obj.is_done = trudge;
+                                num = pr.ReadInt32();
+                                obj.is_done = num;
                                 break;
                         case 3:
                                 if (obj == null) ProtoReader.NoteObject(obj = new global::WelvoVo.ACHIEVE_INFO_PROTO(), pr);
-                                trudge = pr.ReadInt32();
-                                obj.is_rwd = trudge;
+                                num = pr.ReadInt32();
+                                obj.is_rwd = num;
                                 break;
                         case 4:
                                 if (obj == null) ProtoReader.NoteObject(obj = new global::WelvoVo.ACHIEVE_INFO_PROTO(), pr);
-                                trudge = pr.ReadInt32();
-                                obj.degree_cnt = trudge;
+                                num = pr.ReadInt32();
+                                obj.degree_cnt = num;
                                 break;
                         default:
                                 if (obj == null) ProtoReader.NoteObject(obj = new global::WelvoVo.ACHIEVE_INFO_PROTO(), pr);
@@ -255,32 +255,32 @@ public sealed partial class WelvoVoSerializer : TypeModel
                 if (obj == null) ProtoReader.NoteObject(obj = new global::WelvoVo.CAN_TEAM_PLAYER_PROTO(), pr);
                 return obj;
         }
-        private static void Write(global::WelvoVo.CHAT_INFO_PROTO gi, ProtoWriter pw)
+        private static void Write(global::WelvoVo.CHAT_INFO_PROTO obj, ProtoWriter pw)
         {
-                if (((object)gi).GetType() != typeof(global::WelvoVo.CHAT_INFO_PROTO)) ThrowUnexpectedSubtype(typeof(global::WelvoVo.CHAT_INFO_PROTO), ((object)gi).GetType());
-                int num = gi.chat_type;
+                if (((object)obj).GetType() != typeof(global::WelvoVo.CHAT_INFO_PROTO)) ThrowUnexpectedSubtype(typeof(global::WelvoVo.CHAT_INFO_PROTO), ((object)obj).GetType());
+                int num = obj.chat_type;
                 if (num != default(int)) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, pw); ProtoWriter.WriteInt32(num, pw); }
                 // chat_contex keeps its existing spelling. Only field number 2 travels on the
                 // wire, so renaming the member leaves the format unchanged.
-                string s = gi.chat_contex;
+                string s = obj.chat_contex;
                 if (s != null) { if (s != "") { ProtoWriter.WriteFieldHeader(2, WireType.String, pw); ProtoWriter.WriteString(s, pw); } }
                 // player_id and target_id are both 64-bit varints. Swapping field numbers 3 and 4
                 // would silently exchange the two ids on the other side.
-                long lon = gi.player_id;
+                long lon = obj.player_id;
                 if (lon != default(long)) { ProtoWriter.WriteFieldHeader(3, WireType.Variant, pw); ProtoWriter.WriteInt64(lon, pw); }
-                lon = gi.target_id;
+                lon = obj.target_id;
                 if (lon != default(long)) { ProtoWriter.WriteFieldHeader(4, WireType.Variant, pw); ProtoWriter.WriteInt64(lon, pw); }
-                s = gi.name;
+                s = obj.name;
                 if (s != null) { if (s != "") { ProtoWriter.WriteFieldHeader(5, WireType.String, pw); ProtoWriter.WriteString(s, pw); } }
-                num = gi.level;
+                num = obj.level;
                 if (num != default(int)) { ProtoWriter.WriteFieldHeader(6, WireType.Variant, pw); ProtoWriter.WriteInt32(num, pw); }
-                num = gi.icon;
+                num = obj.icon;
                 if (num != default(int)) { ProtoWriter.WriteFieldHeader(7, WireType.Variant, pw); ProtoWriter.WriteInt32(num, pw); }
-                num = gi.chat_time;
+                num = obj.chat_time;
                 if (num != default(int)) { ProtoWriter.WriteFieldHeader(8, WireType.Variant, pw); ProtoWriter.WriteInt32(num, pw); }
-                num = gi.entityID;
+                num = obj.entityID;
                 if (num != default(int)) { ProtoWriter.WriteFieldHeader(9, WireType.Variant, pw); ProtoWriter.WriteInt32(num, pw); }
-                ProtoWriter.AppendExtensionData(gi, pw);
+                ProtoWriter.AppendExtensionData(obj, pw);
         }
         private static global::WelvoVo.CHAT_INFO_PROTO Read(global::WelvoVo.CHAT_INFO_PROTO obj, ProtoReader pr)
         {
@@ -288,48 +288,48 @@ public sealed partial class WelvoVoSerializer : TypeModel
                 {
                         case 1:
                                 if (obj == null) ProtoReader.NoteObject(obj = new global::WelvoVo.CHAT_INFO_PROTO(), pr);
-                                int trudge = pr.ReadInt32();
-                                obj.chat_type = trudge;
+                                int num = pr.ReadInt32();
+                                obj.chat_type = num;
                                 break;
                         case 2:
                                 if (obj == null) ProtoReader.NoteObject(obj = new global::WelvoVo.CHAT_INFO_PROTO(), pr);
-                                string trudge2 = pr.ReadString();
-                                if (trudge2 != null) obj.chat_contex = trudge2;
+                                string s = pr.ReadString();
+                                if (s != null) obj.chat_contex = s;
                                 break;
                         case 3:
                                 if (obj == null) ProtoReader.NoteObject(obj = new global::WelvoVo.CHAT_INFO_PROTO(), pr);
-                                long snort = pr.ReadInt64();
-                                obj.player_id = snort;
+                                long lon = pr.ReadInt64();
+                                obj.player_id = lon;
                                 break;
                         case 4:
                                 if (obj == null) ProtoReader.NoteObject(obj = new global::WelvoVo.CHAT_INFO_PROTO(), pr);
-                                snort = pr.ReadInt64();
-                                obj.target_id = snort;
+                                lon = pr.ReadInt64();
+                                obj.target_id = lon;
                                 break;
                         case 5:
                                 if (obj == null) ProtoReader.NoteObject(obj = new global::WelvoVo.CHAT_INFO_PROTO(), pr);
-                                trudge2 = pr.ReadString();
-                                if (trudge2 != null) obj.name = trudge2;
+                                s = pr.ReadString();
+                                if (s != null) obj.name = s;
                                 break;
                         case 6:
                                 if (obj == null) ProtoReader.NoteObject(obj = new global::WelvoVo.CHAT_INFO_PROTO(), pr);
-                                trudge = pr.ReadInt32();
-                                obj.level = trudge;
+                                num = pr.ReadInt32();
+                                obj.level = num;
                                 break;
                         case 7:
                                 if (obj == null) ProtoReader.NoteObject(obj = new global::WelvoVo.CHAT_INFO_PROTO(), pr);
-                                trudge = pr.ReadInt32();
-                                obj.icon = trudge;
+                                num = pr.ReadInt32();
+                                obj.icon = num;
                                 break;
                         case 8:
                                 if (obj == null) ProtoReader.NoteObject(obj = new global::WelvoVo.CHAT_INFO_PROTO(), pr);
-                                trudge = pr.ReadInt32();
-                                obj.chat_time = trudge;
+                                num = pr.ReadInt32();
+                                obj.chat_time = num;
                                 break;
                         case 9:
                                 if (obj == null) ProtoReader.NoteObject(obj = new global::WelvoVo.CHAT_INFO_PROTO(), pr);
-                                trudge = pr.ReadInt32();
-                                obj.entityID = trudge;
+                                num = pr.ReadInt32();
+                                obj.entityID = num;
                                 break;
                         default:
                                 if (obj == null) ProtoReader.NoteObject(obj = new global::WelvoVo.CHAT_INFO_PROTO(), pr);

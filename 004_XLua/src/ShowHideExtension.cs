@@ -4,7 +4,7 @@ using UnityEngine.UI;
 /// <summary>
 /// 显示/隐藏扩展方法
 /// </summary>
-public static class BelvitorExtension
+public static class ShowHideExtension
 {
     /// <summary>
     /// These act on the whole GameObject, so hiding a Transform or Button also deactivates all its
