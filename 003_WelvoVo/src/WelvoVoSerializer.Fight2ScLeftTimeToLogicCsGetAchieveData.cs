@@ -13,23 +13,20 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT2_SC_LEFT_TIME_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT2_SC_LEFT_TIME_PROTO(), reader);
-                        var tmp0 = reader.ReadInt32();
-                        obj.leftTime = tmp0;
+                        obj.leftTime = reader.ReadInt32();
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -42,8 +39,8 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.FIGHT2_SC_LOAD_SCENE_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.FIGHT2_SC_LOAD_SCENE_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.FIGHT2_SC_LOAD_SCENE_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.FIGHT2_SC_LOAD_SCENE_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.FIGHT2_SC_LOAD_SCENE_PROTO), obj.GetType());
         {
             System.Collections.Generic.List<int> list = obj.heros;
             if (list != null)
@@ -55,7 +52,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                 }
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -68,12 +65,11 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT2_SC_LOAD_SCENE_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
@@ -100,7 +96,6 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                         }
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -113,8 +108,8 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.FIGHT2_SC_MOVE_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.FIGHT2_SC_MOVE_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.FIGHT2_SC_MOVE_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.FIGHT2_SC_MOVE_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.FIGHT2_SC_MOVE_PROTO), obj.GetType());
         {
             uint val = obj.entityID;
             if (val != default(uint))
@@ -187,7 +182,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -200,87 +195,76 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT2_SC_MOVE_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT2_SC_MOVE_PROTO(), reader);
-                        var tmp0 = reader.ReadUInt32();
-                        obj.entityID = tmp0;
+                        obj.entityID = reader.ReadUInt32();
                         break;
                     }
                 case 2:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT2_SC_MOVE_PROTO(), reader);
-                        var tmp1 = reader.ReadInt32();
-                        obj.x = tmp1;
+                        obj.x = reader.ReadInt32();
                         break;
                     }
                 case 3:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT2_SC_MOVE_PROTO(), reader);
-                        var tmp2 = reader.ReadInt32();
-                        obj.y = tmp2;
+                        obj.y = reader.ReadInt32();
                         break;
                     }
                 case 4:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT2_SC_MOVE_PROTO(), reader);
-                        var tmp3 = reader.ReadInt32();
-                        obj.nextX = tmp3;
+                        obj.nextX = reader.ReadInt32();
                         break;
                     }
                 case 5:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT2_SC_MOVE_PROTO(), reader);
-                        var tmp4 = reader.ReadInt32();
-                        obj.nextY = tmp4;
+                        obj.nextY = reader.ReadInt32();
                         break;
                     }
                 case 6:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT2_SC_MOVE_PROTO(), reader);
-                        var tmp5 = reader.ReadInt32();
-                        obj.dir = tmp5;
+                        obj.dir = reader.ReadInt32();
                         break;
                     }
                 case 7:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT2_SC_MOVE_PROTO(), reader);
-                        var tmp6 = reader.ReadInt32();
-                        obj.speed = tmp6;
+                        obj.speed = reader.ReadInt32();
                         break;
                     }
                 case 8:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT2_SC_MOVE_PROTO(), reader);
-                        var tmp7 = reader.ReadInt32();
-                        obj.dirX = tmp7;
+                        obj.dirX = reader.ReadInt32();
                         break;
                     }
                 case 9:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT2_SC_MOVE_PROTO(), reader);
-                        var tmp8 = reader.ReadInt32();
-                        obj.dirY = tmp8;
+                        obj.dirY = reader.ReadInt32();
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -293,8 +277,8 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.FIGHT2_SC_SCORE_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.FIGHT2_SC_SCORE_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.FIGHT2_SC_SCORE_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.FIGHT2_SC_SCORE_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.FIGHT2_SC_SCORE_PROTO), obj.GetType());
         {
             System.Collections.Generic.List<WelvoVo.FIGHT2_ENTITY_SCORE_DATA> list = obj.entitySocre;
             if (list != null)
@@ -308,7 +292,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                 }
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -321,12 +305,11 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT2_SC_SCORE_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
@@ -346,7 +329,6 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                         } while (reader.TryReadFieldHeader(field));
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -359,8 +341,8 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.FightPBProp obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.FightPBProp))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.FightPBProp), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.FightPBProp))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.FightPBProp), obj.GetType());
         {
             int val = obj.propId;
             if (val != default(int))
@@ -385,7 +367,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteString(val, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -398,28 +380,25 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FightPBProp(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FightPBProp(), reader);
-                        var tmp0 = reader.ReadInt32();
-                        obj.propId = tmp0;
+                        obj.propId = reader.ReadInt32();
                         break;
                     }
                 case 2:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FightPBProp(), reader);
-                        var tmp1 = reader.ReadInt32();
-                        obj.propInt = tmp1;
+                        obj.propInt = reader.ReadInt32();
                         break;
                     }
                 case 3:
@@ -431,7 +410,6 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                             obj.propString = tmp2;
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -444,8 +422,8 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.INJECT_RECORD_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.INJECT_RECORD_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.INJECT_RECORD_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.INJECT_RECORD_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.INJECT_RECORD_PROTO), obj.GetType());
         {
             string val = obj.name;
             if (val != null && val != "")
@@ -470,7 +448,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -483,12 +461,11 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.INJECT_RECORD_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
@@ -504,19 +481,16 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.INJECT_RECORD_PROTO(), reader);
-                        var tmp1 = reader.ReadInt32();
-                        obj.inject_num = tmp1;
+                        obj.inject_num = reader.ReadInt32();
                         break;
                     }
                 case 3:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.INJECT_RECORD_PROTO(), reader);
-                        var tmp2 = reader.ReadInt32();
-                        obj.inject_time = tmp2;
+                        obj.inject_time = reader.ReadInt32();
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -529,8 +503,8 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.ITEM_DATA_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.ITEM_DATA_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.ITEM_DATA_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.ITEM_DATA_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.ITEM_DATA_PROTO), obj.GetType());
         {
             int val = obj.item_id;
             if (val != default(int))
@@ -555,7 +529,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -568,39 +542,34 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.ITEM_DATA_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.ITEM_DATA_PROTO(), reader);
-                        var tmp0 = reader.ReadInt32();
-                        obj.item_id = tmp0;
+                        obj.item_id = reader.ReadInt32();
                         break;
                     }
                 case 2:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.ITEM_DATA_PROTO(), reader);
-                        var tmp1 = reader.ReadInt32();
-                        obj.item_num = tmp1;
+                        obj.item_num = reader.ReadInt32();
                         break;
                     }
                 case 3:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.ITEM_DATA_PROTO(), reader);
-                        var tmp2 = reader.ReadInt32();
-                        obj.update_time = tmp2;
+                        obj.update_time = reader.ReadInt32();
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -613,8 +582,8 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LINE_LIST_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LINE_LIST_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LINE_LIST_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.LINE_LIST_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LINE_LIST_PROTO), obj.GetType());
         {
             int val = obj.line_num;
             if (val != default(int))
@@ -631,7 +600,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -644,31 +613,27 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LINE_LIST_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LINE_LIST_PROTO(), reader);
-                        var tmp0 = reader.ReadInt32();
-                        obj.line_num = tmp0;
+                        obj.line_num = reader.ReadInt32();
                         break;
                     }
                 case 2:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LINE_LIST_PROTO(), reader);
-                        var tmp1 = reader.ReadInt32();
-                        obj.line_state = tmp1;
+                        obj.line_state = reader.ReadInt32();
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -681,8 +646,8 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_BGM_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_BGM_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_BGM_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_BGM_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_BGM_PROTO), obj.GetType());
         {
             int val = obj.bgm_id;
             if (val != default(int))
@@ -699,7 +664,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -712,31 +677,27 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_BGM_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_BGM_PROTO(), reader);
-                        var tmp0 = reader.ReadInt32();
-                        obj.bgm_id = tmp0;
+                        obj.bgm_id = reader.ReadInt32();
                         break;
                     }
                 case 2:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_BGM_PROTO(), reader);
-                        var tmp1 = reader.ReadInt32();
-                        obj.num = tmp1;
+                        obj.num = reader.ReadInt32();
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -749,8 +710,8 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_ACTIVE_TALENT_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_ACTIVE_TALENT_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_ACTIVE_TALENT_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_ACTIVE_TALENT_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_ACTIVE_TALENT_PROTO), obj.GetType());
         {
             int val = obj.index;
             if (val != default(int))
@@ -767,7 +728,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -780,31 +741,27 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_ACTIVE_TALENT_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_ACTIVE_TALENT_PROTO(), reader);
-                        var tmp0 = reader.ReadInt32();
-                        obj.index = tmp0;
+                        obj.index = reader.ReadInt32();
                         break;
                     }
                 case 2:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_ACTIVE_TALENT_PROTO(), reader);
-                        var tmp1 = reader.ReadInt32();
-                        obj.talentID = tmp1;
+                        obj.talentID = reader.ReadInt32();
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -817,8 +774,8 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_APPLY_FRIEND_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_APPLY_FRIEND_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_APPLY_FRIEND_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_APPLY_FRIEND_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_APPLY_FRIEND_PROTO), obj.GetType());
         {
             string val = obj.name_or_id;
             if (val != null && val != "")
@@ -827,7 +784,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteString(val, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -840,12 +797,11 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_APPLY_FRIEND_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
@@ -857,7 +813,6 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                             obj.name_or_id = tmp0;
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -870,8 +825,8 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_CHANGE_LIST_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_CHANGE_LIST_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_CHANGE_LIST_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_CHANGE_LIST_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_CHANGE_LIST_PROTO), obj.GetType());
         {
             int val = obj.line_num;
             if (val != default(int))
@@ -880,7 +835,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -893,23 +848,20 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_CHANGE_LIST_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_CHANGE_LIST_PROTO(), reader);
-                        var tmp0 = reader.ReadInt32();
-                        obj.line_num = tmp0;
+                        obj.line_num = reader.ReadInt32();
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -922,8 +874,8 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_CHOOSE_FLAG_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_CHOOSE_FLAG_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_CHOOSE_FLAG_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_CHOOSE_FLAG_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_CHOOSE_FLAG_PROTO), obj.GetType());
         {
             int val = obj.index;
             if (val != default(int))
@@ -932,7 +884,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -945,23 +897,20 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_CHOOSE_FLAG_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_CHOOSE_FLAG_PROTO(), reader);
-                        var tmp0 = reader.ReadInt32();
-                        obj.index = tmp0;
+                        obj.index = reader.ReadInt32();
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -974,8 +923,8 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_COMPOSE_BGM_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_COMPOSE_BGM_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_COMPOSE_BGM_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_COMPOSE_BGM_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_COMPOSE_BGM_PROTO), obj.GetType());
         {
             int val = obj.target_star;
             if (val != default(int))
@@ -1024,7 +973,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -1037,63 +986,55 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_COMPOSE_BGM_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_COMPOSE_BGM_PROTO(), reader);
-                        var tmp0 = reader.ReadInt32();
-                        obj.target_star = tmp0;
+                        obj.target_star = reader.ReadInt32();
                         break;
                     }
                 case 2:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_COMPOSE_BGM_PROTO(), reader);
-                        var tmp1 = reader.ReadInt32();
-                        obj.one_star_id = tmp1;
+                        obj.one_star_id = reader.ReadInt32();
                         break;
                     }
                 case 3:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_COMPOSE_BGM_PROTO(), reader);
-                        var tmp2 = reader.ReadInt32();
-                        obj.two_star_id = tmp2;
+                        obj.two_star_id = reader.ReadInt32();
                         break;
                     }
                 case 4:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_COMPOSE_BGM_PROTO(), reader);
-                        var tmp3 = reader.ReadInt32();
-                        obj.three_star_id = tmp3;
+                        obj.three_star_id = reader.ReadInt32();
                         break;
                     }
                 case 5:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_COMPOSE_BGM_PROTO(), reader);
-                        var tmp4 = reader.ReadInt32();
-                        obj.four_star_id1 = tmp4;
+                        obj.four_star_id1 = reader.ReadInt32();
                         break;
                     }
                 case 6:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_COMPOSE_BGM_PROTO(), reader);
-                        var tmp5 = reader.ReadInt32();
-                        obj.four_star_id2 = tmp5;
+                        obj.four_star_id2 = reader.ReadInt32();
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -1106,8 +1047,8 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_DEAL_RELATION_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_DEAL_RELATION_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_DEAL_RELATION_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_DEAL_RELATION_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_DEAL_RELATION_PROTO), obj.GetType());
         {
             long val = obj.player_id;
             if (val != default(long))
@@ -1132,7 +1073,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteString(val, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -1145,28 +1086,25 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_DEAL_RELATION_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_DEAL_RELATION_PROTO(), reader);
-                        var tmp0 = reader.ReadInt64();
-                        obj.player_id = tmp0;
+                        obj.player_id = reader.ReadInt64();
                         break;
                     }
                 case 2:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_DEAL_RELATION_PROTO(), reader);
-                        var tmp1 = reader.ReadInt32();
-                        obj.deal_type = tmp1;
+                        obj.deal_type = reader.ReadInt32();
                         break;
                     }
                 case 3:
@@ -1178,7 +1116,6 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                             obj.name = tmp2;
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -1191,8 +1128,8 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_DO_SIGN_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_DO_SIGN_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_DO_SIGN_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_DO_SIGN_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_DO_SIGN_PROTO), obj.GetType());
         {
             int val = obj.signDays;
             if (val != default(int))
@@ -1201,7 +1138,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -1214,23 +1151,20 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_DO_SIGN_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_DO_SIGN_PROTO(), reader);
-                        var tmp0 = reader.ReadInt32();
-                        obj.signDays = tmp0;
+                        obj.signDays = reader.ReadInt32();
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -1243,8 +1177,8 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_DS_PLAYER_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_DS_PLAYER_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_DS_PLAYER_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_DS_PLAYER_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_DS_PLAYER_PROTO), obj.GetType());
         {
             long val = obj.tar_player_id;
             if (val != default(long))
@@ -1269,7 +1203,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -1282,39 +1216,34 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_DS_PLAYER_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_DS_PLAYER_PROTO(), reader);
-                        var tmp0 = reader.ReadInt64();
-                        obj.tar_player_id = tmp0;
+                        obj.tar_player_id = reader.ReadInt64();
                         break;
                     }
                 case 2:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_DS_PLAYER_PROTO(), reader);
-                        var tmp1 = reader.ReadInt32();
-                        obj.ds_scene = tmp1;
+                        obj.ds_scene = reader.ReadInt32();
                         break;
                     }
                 case 3:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_DS_PLAYER_PROTO(), reader);
-                        var tmp2 = reader.ReadInt32();
-                        obj.ds_type = tmp2;
+                        obj.ds_type = reader.ReadInt32();
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -1327,9 +1256,9 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_GET_ACHIEVE_DATA_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_GET_ACHIEVE_DATA_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_ACHIEVE_DATA_PROTO), ((object)obj).GetType());
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_GET_ACHIEVE_DATA_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_ACHIEVE_DATA_PROTO), obj.GetType());
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -1342,15 +1271,13 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_GET_ACHIEVE_DATA_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)

@@ -14,25 +14,25 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel {
 			int tmp30 = obj.skillID;
 			// Zero is never written, so a reader merging into an existing object keeps its earlier
 			// skillID. Sending 0 cannot clear a nonzero value that was already there.
-			if(tmp30 != (int)0) {
+			if(tmp30 != 0) {
 				// The header is (field << 3) | wire type, so field 1 as a varint is the byte 0x08.
 				// Field numbers up to 15 fit in one header byte, and every field here does.
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, ProtoBuf.WireType.Variant, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp30, dest);
 			}
 		}
 		{ // target
 			// target is unsigned. Values up to 127 take one byte, and 4294967295 takes five.
 			uint tmp34 = obj.target;
-			if(tmp34 != (uint)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)2, ProtoBuf.WireType.Variant, dest);
+			if(tmp34 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteUInt32(tmp34, dest);
 			}
 		}
 		{ // x
 			int tmp36 = obj.x;
-			if(tmp36 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)3, ProtoBuf.WireType.Variant, dest);
+			if(tmp36 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 				// x is signed and written as a plain varint, not zigzag. The value -1 takes 10
 				// bytes on the wire, while 1 takes one byte.
 				ProtoBuf.ProtoWriter.WriteInt32(tmp36, dest);
@@ -40,36 +40,36 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel {
 		}
 		{ // y
 			int tmp38 = obj.y;
-			if(tmp38 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)4, ProtoBuf.WireType.Variant, dest);
+			if(tmp38 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp38, dest);
 			}
 		}
 		{ // clientParam1
 			int tmp40 = obj.clientParam1;
-			if(tmp40 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)5, ProtoBuf.WireType.Variant, dest);
+			if(tmp40 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp40, dest);
 			}
 		}
 		{ // clientParam2
 			int tmp42 = obj.clientParam2;
-			if(tmp42 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)6, ProtoBuf.WireType.Variant, dest);
+			if(tmp42 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp42, dest);
 			}
 		}
 		{ // clientParam3
 			int tmp44 = obj.clientParam3;
-			if(tmp44 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)7, ProtoBuf.WireType.Variant, dest);
+			if(tmp44 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp44, dest);
 			}
 		}
 		{ // clientParam4
 			int tmp46 = obj.clientParam4;
-			if(tmp46 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)8, ProtoBuf.WireType.Variant, dest);
+			if(tmp46 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp46, dest);
 			}
 		}
@@ -94,57 +94,49 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel {
                         // field is stored. Every case repeats this check because any field may
                         // come first.
                         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_CS_USE_SKILL_PROTO(), source);
-                        int tmp30 = source.ReadInt32();
-                        obj.skillID = tmp30;
+                        obj.skillID = source.ReadInt32();
                         break;
                     }
                 case 2:
                     {
                         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_CS_USE_SKILL_PROTO(), source);
-                        uint tmp34 = source.ReadUInt32();
-                        obj.target = tmp34;
+                        obj.target = source.ReadUInt32();
                         break;
                     }
                 case 3:
                     {
                         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_CS_USE_SKILL_PROTO(), source);
-                        int tmp36 = source.ReadInt32();
-                        obj.x = tmp36;
+                        obj.x = source.ReadInt32();
                         break;
                     }
                 case 4:
                     {
                         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_CS_USE_SKILL_PROTO(), source);
-                        int tmp38 = source.ReadInt32();
-                        obj.y = tmp38;
+                        obj.y = source.ReadInt32();
                         break;
                     }
                 case 5:
                     {
                         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_CS_USE_SKILL_PROTO(), source);
-                        int tmp40 = source.ReadInt32();
-                        obj.clientParam1 = tmp40;
+                        obj.clientParam1 = source.ReadInt32();
                         break;
                     }
                 case 6:
                     {
                         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_CS_USE_SKILL_PROTO(), source);
-                        int tmp42 = source.ReadInt32();
-                        obj.clientParam2 = tmp42;
+                        obj.clientParam2 = source.ReadInt32();
                         break;
                     }
                 case 7:
                     {
                         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_CS_USE_SKILL_PROTO(), source);
-                        int tmp44 = source.ReadInt32();
-                        obj.clientParam3 = tmp44;
+                        obj.clientParam3 = source.ReadInt32();
                         break;
                     }
                 case 8:
                     {
                         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_CS_USE_SKILL_PROTO(), source);
-                        int tmp46 = source.ReadInt32();
-                        obj.clientParam4 = tmp46;
+                        obj.clientParam4 = source.ReadInt32();
                         break;
                     }
                 // Field numbers not listed above are stored on obj instead of being dropped. This
@@ -170,29 +162,29 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel {
 		if(obj.GetType() != typeof(WelvoVo.FIGHT_END_DATA)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.FIGHT_END_DATA), obj.GetType());
 		{ // entityID
 			uint tmp8 = obj.entityID;
-			if(tmp8 != (uint)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, ProtoBuf.WireType.Variant, dest);
+			if(tmp8 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteUInt32(tmp8, dest);
 			}
 		}
 		{ // kill
 			int tmp10 = obj.kill;
-			if(tmp10 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)2, ProtoBuf.WireType.Variant, dest);
+			if(tmp10 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp10, dest);
 			}
 		}
 		{ // dead
 			int tmp12 = obj.dead;
-			if(tmp12 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)3, ProtoBuf.WireType.Variant, dest);
+			if(tmp12 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp12, dest);
 			}
 		}
 		{ // deadTime
 			int tmp14 = obj.deadTime;
-			if(tmp14 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)4, ProtoBuf.WireType.Variant, dest);
+			if(tmp14 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp14, dest);
 			}
 		}
@@ -209,29 +201,25 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel {
                 case 1:
                     {
                         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_END_DATA(), source);
-                        uint tmp8 = source.ReadUInt32();
-                        obj.entityID = tmp8;
+                        obj.entityID = source.ReadUInt32();
                         break;
                     }
                 case 2:
                     {
                         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_END_DATA(), source);
-                        int tmp10 = source.ReadInt32();
-                        obj.kill = tmp10;
+                        obj.kill = source.ReadInt32();
                         break;
                     }
                 case 3:
                     {
                         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_END_DATA(), source);
-                        int tmp12 = source.ReadInt32();
-                        obj.dead = tmp12;
+                        obj.dead = source.ReadInt32();
                         break;
                     }
                 case 4:
                     {
                         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_END_DATA(), source);
-                        int tmp14 = source.ReadInt32();
-                        obj.deadTime = tmp14;
+                        obj.deadTime = source.ReadInt32();
                         break;
                     }
                 default:
@@ -253,15 +241,15 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel {
 		if(obj.GetType() != typeof(WelvoVo.FIGHT_RELISE_SKILL_BULLET_DATA)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.FIGHT_RELISE_SKILL_BULLET_DATA), obj.GetType());
 		{ // targetID
 			uint tmp16 = obj.targetID;
-			if(tmp16 != (uint)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, ProtoBuf.WireType.Variant, dest);
+			if(tmp16 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteUInt32(tmp16, dest);
 			}
 		}
 		{ // bulletID
 			int tmp18 = obj.bulletID;
-			if(tmp18 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)2, ProtoBuf.WireType.Variant, dest);
+			if(tmp18 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp18, dest);
 			}
 		}
@@ -278,15 +266,13 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel {
                 case 1:
                     {
                         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_RELISE_SKILL_BULLET_DATA(), source);
-                        uint tmp16 = source.ReadUInt32();
-                        obj.targetID = tmp16;
+                        obj.targetID = source.ReadUInt32();
                         break;
                     }
                 case 2:
                     {
                         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_RELISE_SKILL_BULLET_DATA(), source);
-                        int tmp18 = source.ReadInt32();
-                        obj.bulletID = tmp18;
+                        obj.bulletID = source.ReadInt32();
                         break;
                     }
                 default:
@@ -310,7 +296,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel {
 		{ // player_id
 			long tmp48 = obj.player_id;
 			if(tmp48 != (long)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, ProtoBuf.WireType.Variant, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 				// A negative player_id takes 10 bytes as a varint, and long.MaxValue takes nine.
 				ProtoBuf.ProtoWriter.WriteInt64(tmp48, dest);
 			}
@@ -320,7 +306,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel {
 			// Null and "" are both skipped, so a reader cannot tell them apart. The receiving
 			// object keeps whatever name it held before.
 			if(tmp52 != null && tmp52 != "") {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)2, ProtoBuf.WireType.String, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
 				// The string is written as a byte-length prefix followed by UTF-8 bytes. For
 				// example, "abc" becomes a length byte of 3 and three data bytes.
 				ProtoBuf.ProtoWriter.WriteString(tmp52, dest);
@@ -328,78 +314,78 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel {
 		}
 		{ // model_id
 			int tmp54 = obj.model_id;
-			if(tmp54 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)3, ProtoBuf.WireType.Variant, dest);
+			if(tmp54 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp54, dest);
 			}
 		}
 		{ // weapon
 			int tmp56 = obj.weapon;
-			if(tmp56 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)4, ProtoBuf.WireType.Variant, dest);
+			if(tmp56 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp56, dest);
 			}
 		}
 		{ // rank
 			int tmp58 = obj.rank;
-			if(tmp58 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)5, ProtoBuf.WireType.Variant, dest);
+			if(tmp58 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp58, dest);
 			}
 		}
 		{ // kill
 			int tmp60 = obj.kill;
-			if(tmp60 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)6, ProtoBuf.WireType.Variant, dest);
+			if(tmp60 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp60, dest);
 			}
 		}
 		{ // dead
 			int tmp62 = obj.dead;
-			if(tmp62 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)7, ProtoBuf.WireType.Variant, dest);
+			if(tmp62 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp62, dest);
 			}
 		}
 		{ // point
 			int tmp64 = obj.point;
-			if(tmp64 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)8, ProtoBuf.WireType.Variant, dest);
+			if(tmp64 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp64, dest);
 			}
 		}
 		{ // comp_rune
 			int tmp66 = obj.comp_rune;
-			if(tmp66 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)9, ProtoBuf.WireType.Variant, dest);
+			if(tmp66 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp66, dest);
 			}
 		}
 		{ // rune1
 			int tmp68 = obj.rune1;
-			if(tmp68 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)10, ProtoBuf.WireType.Variant, dest);
+			if(tmp68 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp68, dest);
 			}
 		}
 		{ // rune2
 			int tmp70 = obj.rune2;
-			if(tmp70 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)11, ProtoBuf.WireType.Variant, dest);
+			if(tmp70 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp70, dest);
 			}
 		}
 		{ // rune3
 			int tmp72 = obj.rune3;
-			if(tmp72 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)12, ProtoBuf.WireType.Variant, dest);
+			if(tmp72 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp72, dest);
 			}
 		}
 		{ // big_pi
 			int tmp74 = obj.big_pi;
-			if(tmp74 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)13, ProtoBuf.WireType.Variant, dest);
+			if(tmp74 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(13, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp74, dest);
 			}
 		}
@@ -408,7 +394,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel {
 			// honour follows the same rule as name. Its header is (14 << 3) | 2 = 114, still a
 			// single byte.
 			if(tmp78 != null && tmp78 != "") {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)14, ProtoBuf.WireType.String, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(14, ProtoBuf.WireType.String, dest);
 				ProtoBuf.ProtoWriter.WriteString(tmp78, dest);
 			}
 		}
@@ -425,8 +411,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel {
                 case 1:
                     {
                         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_RESULT_DATA(), source);
-                        long tmp48 = source.ReadInt64();
-                        obj.player_id = tmp48;
+                        obj.player_id = source.ReadInt64();
                         break;
                     }
                 case 2:
@@ -441,78 +426,67 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel {
                 case 3:
                     {
                         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_RESULT_DATA(), source);
-                        int tmp54 = source.ReadInt32();
-                        obj.model_id = tmp54;
+                        obj.model_id = source.ReadInt32();
                         break;
                     }
                 case 4:
                     {
                         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_RESULT_DATA(), source);
-                        int tmp56 = source.ReadInt32();
-                        obj.weapon = tmp56;
+                        obj.weapon = source.ReadInt32();
                         break;
                     }
                 case 5:
                     {
                         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_RESULT_DATA(), source);
-                        int tmp58 = source.ReadInt32();
-                        obj.rank = tmp58;
+                        obj.rank = source.ReadInt32();
                         break;
                     }
                 case 6:
                     {
                         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_RESULT_DATA(), source);
-                        int tmp60 = source.ReadInt32();
-                        obj.kill = tmp60;
+                        obj.kill = source.ReadInt32();
                         break;
                     }
                 case 7:
                     {
                         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_RESULT_DATA(), source);
-                        int tmp62 = source.ReadInt32();
-                        obj.dead = tmp62;
+                        obj.dead = source.ReadInt32();
                         break;
                     }
                 case 8:
                     {
                         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_RESULT_DATA(), source);
-                        int tmp64 = source.ReadInt32();
-                        obj.point = tmp64;
+                        obj.point = source.ReadInt32();
                         break;
                     }
                 case 9:
                     {
                         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_RESULT_DATA(), source);
-                        int tmp66 = source.ReadInt32();
-                        obj.comp_rune = tmp66;
+                        obj.comp_rune = source.ReadInt32();
                         break;
                     }
                 case 10:
                     {
                         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_RESULT_DATA(), source);
-                        int tmp68 = source.ReadInt32();
-                        obj.rune1 = tmp68;
+                        obj.rune1 = source.ReadInt32();
                         break;
                     }
                 case 11:
                     {
                         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_RESULT_DATA(), source);
-                        int tmp70 = source.ReadInt32();
-                        obj.rune2 = tmp70;
+                        obj.rune2 = source.ReadInt32();
                         break;
                     }
                 case 12:
                     {
                         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_RESULT_DATA(), source);
-                        int tmp72 = source.ReadInt32();
-                        obj.rune3 = tmp72;
+                        obj.rune3 = source.ReadInt32();
                         break;
                     }
                 case 13:
                     {
                         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_RESULT_DATA(), source);
-                        int tmp74 = source.ReadInt32();
-                        obj.big_pi = tmp74;
+                        obj.big_pi = source.ReadInt32();
                         break;
                     }
                 case 14:
@@ -542,15 +516,15 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel {
 		if(obj.GetType() != typeof(WelvoVo.FIGHT_SC_BE_DS_PROTO)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.FIGHT_SC_BE_DS_PROTO), obj.GetType());
 		{ // dser
 			int tmp20 = obj.dser;
-			if(tmp20 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, ProtoBuf.WireType.Variant, dest);
+			if(tmp20 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp20, dest);
 			}
 		}
 		{ // index
 			int tmp22 = obj.index;
-			if(tmp22 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)2, ProtoBuf.WireType.Variant, dest);
+			if(tmp22 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp22, dest);
 			}
 		}
@@ -567,15 +541,13 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel {
                 case 1:
                     {
                         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_SC_BE_DS_PROTO(), source);
-                        int tmp20 = source.ReadInt32();
-                        obj.dser = tmp20;
+                        obj.dser = source.ReadInt32();
                         break;
                     }
                 case 2:
                     {
                         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_SC_BE_DS_PROTO(), source);
-                        int tmp22 = source.ReadInt32();
-                        obj.index = tmp22;
+                        obj.index = source.ReadInt32();
                         break;
                     }
                 default:
@@ -598,22 +570,22 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel {
 		if(obj.GetType() != typeof(WelvoVo.FIGHT_SC_BLOW_PI_PROTO)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.FIGHT_SC_BLOW_PI_PROTO), obj.GetType());
 		{ // entity_id
 			uint tmp0 = obj.entity_id;
-			if(tmp0 != (uint)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, ProtoBuf.WireType.Variant, dest);
+			if(tmp0 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteUInt32(tmp0, dest);
 			}
 		}
 		{ // new_x
 			int tmp2 = obj.new_x;
-			if(tmp2 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)2, ProtoBuf.WireType.Variant, dest);
+			if(tmp2 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp2, dest);
 			}
 		}
 		{ // new_y
 			int tmp4 = obj.new_y;
-			if(tmp4 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)3, ProtoBuf.WireType.Variant, dest);
+			if(tmp4 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp4, dest);
 			}
 		}
@@ -630,22 +602,19 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel {
                 case 1:
                     {
                         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_SC_BLOW_PI_PROTO(), source);
-                        uint tmp0 = source.ReadUInt32();
-                        obj.entity_id = tmp0;
+                        obj.entity_id = source.ReadUInt32();
                         break;
                     }
                 case 2:
                     {
                         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_SC_BLOW_PI_PROTO(), source);
-                        int tmp2 = source.ReadInt32();
-                        obj.new_x = tmp2;
+                        obj.new_x = source.ReadInt32();
                         break;
                     }
                 case 3:
                     {
                         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_SC_BLOW_PI_PROTO(), source);
-                        int tmp4 = source.ReadInt32();
-                        obj.new_y = tmp4;
+                        obj.new_y = source.ReadInt32();
                         break;
                     }
                 default:
@@ -670,43 +639,43 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel {
 			// entityID is unsigned like the other entity ids here, so it is written with
 			// WriteUInt32, and the reader must use ReadUInt32.
 			uint tmp24 = obj.entityID;
-			if(tmp24 != (uint)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, ProtoBuf.WireType.Variant, dest);
+			if(tmp24 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteUInt32(tmp24, dest);
 			}
 		}
 		{ // buffID
 			int tmp26 = obj.buffID;
-			if(tmp26 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)2, ProtoBuf.WireType.Variant, dest);
+			if(tmp26 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp26, dest);
 			}
 		}
 		{ // param1
 			int tmp28 = obj.param1;
-			if(tmp28 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)3, ProtoBuf.WireType.Variant, dest);
+			if(tmp28 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp28, dest);
 			}
 		}
 		{ // param2
 			int tmp30 = obj.param2;
-			if(tmp30 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)4, ProtoBuf.WireType.Variant, dest);
+			if(tmp30 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp30, dest);
 			}
 		}
 		{ // param3
 			int tmp32 = obj.param3;
-			if(tmp32 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)5, ProtoBuf.WireType.Variant, dest);
+			if(tmp32 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp32, dest);
 			}
 		}
 		{ // param4
 			int tmp34 = obj.param4;
-			if(tmp34 != (int)0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader((int)6, ProtoBuf.WireType.Variant, dest);
+			if(tmp34 != 0) {
+				ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp34, dest);
 			}
 		}

@@ -134,8 +134,7 @@ public sealed partial class WelvoVoSerializer : TypeModel {
 					instance = new global::WelvoVo.FIGHT_SC_ENTITY_EXIT_PROTO();
 					ProtoReader.NoteObject(instance, source);
 				}
-				uint uintValue = source.ReadUInt32();
-				instance.entityID = uintValue;
+				instance.entityID = source.ReadUInt32();
 				continue;
 			}
 			if(instance == null) {

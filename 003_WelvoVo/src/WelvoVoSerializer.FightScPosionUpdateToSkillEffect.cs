@@ -42,7 +42,7 @@ public sealed partial class WelvoVoSerializer :
         }
         // Unknown fields captured by Read are written back after the known ones, so a message
         // passed through this code keeps fields it does not understand.
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)value, dest);
+        ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
     }
     /// <summary>
     /// The value passed in may be null or an existing instance. Only fields present on the wire are
@@ -62,29 +62,25 @@ public sealed partial class WelvoVoSerializer :
                 if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_POSION_UPDATE_PROTO(), source);
                 // int32 uses plain varint, not zigzag: a negative value such as -1 takes 10 bytes
                 // on the wire, while 0 to 127 take one.
-                int tmp1 = source.ReadInt32();
-                value.x = tmp1;
+                value.x = source.ReadInt32();
                 break;
             case 2:
                 if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_POSION_UPDATE_PROTO(), source);
-                int tmp2 = source.ReadInt32();
-                value.y = tmp2;
+                value.y = source.ReadInt32();
                 break;
             case 3:
                 if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_POSION_UPDATE_PROTO(), source);
-                int tmp3 = source.ReadInt32();
-                value.radius = tmp3;
+                value.radius = source.ReadInt32();
                 break;
             case 4:
                 if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_POSION_UPDATE_PROTO(), source);
-                int tmp4 = source.ReadInt32();
-                value.speed = tmp4;
+                value.speed = source.ReadInt32();
                 break;
             default:
                 if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_POSION_UPDATE_PROTO(), source);
                 // Field numbers not listed above are stored in the instance's extension data
                 // instead of being dropped; this requires the type to implement IExtensible.
-                source.AppendExtensionData((ProtoBuf.IExtensible)value);
+                source.AppendExtensionData(value);
                 break;
         }
         // An empty message or block still yields a new instance, so Read never returns null.
@@ -117,7 +113,7 @@ public sealed partial class WelvoVoSerializer :
                 ProtoBuf.ProtoWriter.EndSubItem(token, dest);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)value, dest);
+        ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
     }
     private static global::WelvoVo.FIGHT_SC_PROP_UPDATE_PROTO Read(global::WelvoVo.FIGHT_SC_PROP_UPDATE_PROTO value, ProtoBuf.ProtoReader source)
     {
@@ -126,8 +122,7 @@ public sealed partial class WelvoVoSerializer :
         {
             case 1:
                 if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_PROP_UPDATE_PROTO(), source);
-                uint tmp1 = source.ReadUInt32();
-                value.entityID = tmp1;
+                value.entityID = source.ReadUInt32();
                 break;
             case 2:
                 if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_PROP_UPDATE_PROTO(), source);
@@ -152,7 +147,7 @@ public sealed partial class WelvoVoSerializer :
                 break;
             default:
                 if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_PROP_UPDATE_PROTO(), source);
-                source.AppendExtensionData((ProtoBuf.IExtensible)value);
+                source.AppendExtensionData(value);
                 break;
         }
         if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_PROP_UPDATE_PROTO(), source);
@@ -226,7 +221,7 @@ public sealed partial class WelvoVoSerializer :
             if (val != (default(int))) ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Variant, dest);
             if (val != (default(int))) ProtoBuf.ProtoWriter.WriteInt32(val, dest);
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)value, dest);
+        ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
     }
     private static global::WelvoVo.FIGHT_SC_RELEASE_SKILL_PROTO Read(global::WelvoVo.FIGHT_SC_RELEASE_SKILL_PROTO value, ProtoBuf.ProtoReader source)
     {
@@ -235,28 +230,23 @@ public sealed partial class WelvoVoSerializer :
         {
             case 1:
                 if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_RELEASE_SKILL_PROTO(), source);
-                uint tmp1 = source.ReadUInt32();
-                value.entityID = tmp1;
+                value.entityID = source.ReadUInt32();
                 break;
             case 2:
                 if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_RELEASE_SKILL_PROTO(), source);
-                int tmp2 = source.ReadInt32();
-                value.skillID = tmp2;
+                value.skillID = source.ReadInt32();
                 break;
             case 3:
                 if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_RELEASE_SKILL_PROTO(), source);
-                int tmp3 = source.ReadInt32();
-                value.level = tmp3;
+                value.level = source.ReadInt32();
                 break;
             case 4:
                 if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_RELEASE_SKILL_PROTO(), source);
-                int tmp4 = source.ReadInt32();
-                value.x = tmp4;
+                value.x = source.ReadInt32();
                 break;
             case 5:
                 if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_RELEASE_SKILL_PROTO(), source);
-                int tmp5 = source.ReadInt32();
-                value.y = tmp5;
+                value.y = source.ReadInt32();
                 break;
             case 6:
                 if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_RELEASE_SKILL_PROTO(), source);
@@ -275,32 +265,27 @@ public sealed partial class WelvoVoSerializer :
                 break;
             case 7:
                 if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_RELEASE_SKILL_PROTO(), source);
-                uint tmp6 = source.ReadUInt32();
-                value.target = tmp6;
+                value.target = source.ReadUInt32();
                 break;
             case 8:
                 if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_RELEASE_SKILL_PROTO(), source);
-                int tmp7 = source.ReadInt32();
-                value.clientParam1 = tmp7;
+                value.clientParam1 = source.ReadInt32();
                 break;
             case 9:
                 if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_RELEASE_SKILL_PROTO(), source);
-                int tmp8 = source.ReadInt32();
-                value.clientParam2 = tmp8;
+                value.clientParam2 = source.ReadInt32();
                 break;
             case 10:
                 if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_RELEASE_SKILL_PROTO(), source);
-                int tmp9 = source.ReadInt32();
-                value.clientParam3 = tmp9;
+                value.clientParam3 = source.ReadInt32();
                 break;
             case 11:
                 if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_RELEASE_SKILL_PROTO(), source);
-                int tmp10 = source.ReadInt32();
-                value.clientParam4 = tmp10;
+                value.clientParam4 = source.ReadInt32();
                 break;
             default:
                 if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_RELEASE_SKILL_PROTO(), source);
-                source.AppendExtensionData((ProtoBuf.IExtensible)value);
+                source.AppendExtensionData(value);
                 break;
         }
         if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_RELEASE_SKILL_PROTO(), source);
@@ -329,7 +314,7 @@ public sealed partial class WelvoVoSerializer :
             if (val != (default(int))) ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
             if (val != (default(int))) ProtoBuf.ProtoWriter.WriteInt32(val, dest);
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)value, dest);
+        ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
     }
     private static global::WelvoVo.FIGHT_SC_RELIVE_PROTO Read(global::WelvoVo.FIGHT_SC_RELIVE_PROTO value, ProtoBuf.ProtoReader source)
     {
@@ -338,27 +323,23 @@ public sealed partial class WelvoVoSerializer :
         {
             case 1:
                 if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_RELIVE_PROTO(), source);
-                uint tmp1 = source.ReadUInt32();
-                value.entityID = tmp1;
+                value.entityID = source.ReadUInt32();
                 break;
             case 2:
                 if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_RELIVE_PROTO(), source);
-                int tmp2 = source.ReadInt32();
-                value.hp = tmp2;
+                value.hp = source.ReadInt32();
                 break;
             case 3:
                 if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_RELIVE_PROTO(), source);
-                int tmp3 = source.ReadInt32();
-                value.x = tmp3;
+                value.x = source.ReadInt32();
                 break;
             case 4:
                 if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_RELIVE_PROTO(), source);
-                int tmp4 = source.ReadInt32();
-                value.y = tmp4;
+                value.y = source.ReadInt32();
                 break;
             default:
                 if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_RELIVE_PROTO(), source);
-                source.AppendExtensionData((ProtoBuf.IExtensible)value);
+                source.AppendExtensionData(value);
                 break;
         }
         if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_RELIVE_PROTO(), source);
@@ -379,7 +360,7 @@ public sealed partial class WelvoVoSerializer :
             if (val != (default(int))) ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
             if (val != (default(int))) ProtoBuf.ProtoWriter.WriteInt32(val, dest);
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)value, dest);
+        ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
     }
     private static global::WelvoVo.FIGHT_SC_ROOM_INFO_PROTO Read(global::WelvoVo.FIGHT_SC_ROOM_INFO_PROTO value, ProtoBuf.ProtoReader source)
     {
@@ -388,17 +369,15 @@ public sealed partial class WelvoVoSerializer :
         {
             case 1:
                 if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_ROOM_INFO_PROTO(), source);
-                long tmp1 = source.ReadInt64();
-                value.room_id = tmp1;
+                value.room_id = source.ReadInt64();
                 break;
             case 2:
                 if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_ROOM_INFO_PROTO(), source);
-                int tmp2 = source.ReadInt32();
-                value.battle_type = tmp2;
+                value.battle_type = source.ReadInt32();
                 break;
             default:
                 if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_ROOM_INFO_PROTO(), source);
-                source.AppendExtensionData((ProtoBuf.IExtensible)value);
+                source.AppendExtensionData(value);
                 break;
         }
         if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_ROOM_INFO_PROTO(), source);
@@ -422,7 +401,7 @@ public sealed partial class WelvoVoSerializer :
             if (val != (default(int))) ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
             if (val != (default(int))) ProtoBuf.ProtoWriter.WriteInt32(val, dest);
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)value, dest);
+        ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
     }
     private static global::WelvoVo.FIGHT_SC_RUNE_UPDATE_PROTO Read(global::WelvoVo.FIGHT_SC_RUNE_UPDATE_PROTO value, ProtoBuf.ProtoReader source)
     {
@@ -454,12 +433,11 @@ public sealed partial class WelvoVoSerializer :
                 break;
             case 2:
                 if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_RUNE_UPDATE_PROTO(), source);
-                int tmp1 = source.ReadInt32();
-                value.compundRune = tmp1;
+                value.compundRune = source.ReadInt32();
                 break;
             default:
                 if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_RUNE_UPDATE_PROTO(), source);
-                source.AppendExtensionData((ProtoBuf.IExtensible)value);
+                source.AppendExtensionData(value);
                 break;
         }
         if (value == null) ProtoBuf.ProtoReader.NoteObject(value = new global::WelvoVo.FIGHT_SC_RUNE_UPDATE_PROTO(), source);
@@ -490,7 +468,7 @@ public sealed partial class WelvoVoSerializer :
             if (val != (default(bool))) ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
             if (val != (default(bool))) ProtoBuf.ProtoWriter.WriteBoolean(val, dest);
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)value, dest);
+        ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
     }
 }
 

@@ -16,7 +16,6 @@ public sealed partial class WelvoVoSerializer: ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         // The target is created lazily, on the first field. A caller-supplied obj
@@ -28,42 +27,37 @@ public sealed partial class WelvoVoSerializer: ProtoBuf.Meta.TypeModel
                         // Unknown field numbers are kept as extension data instead of being
                         // dropped, so fields this model does not know survive a read followed by a
                         // write. The cast throws if the type does not implement IExtensible.
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_SC_SKILL_EFFECT_PROTO(), reader);
-                        var tmp0 = reader.ReadUInt32();
-                        obj.entityID = tmp0;
+                        obj.entityID = reader.ReadUInt32();
                         break;
                     }
                 case 2:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_SC_SKILL_EFFECT_PROTO(), reader);
-                        var tmp1 = reader.ReadInt32();
-                        obj.damage = tmp1;
+                        obj.damage = reader.ReadInt32();
                         break;
                     }
                 case 3:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_SC_SKILL_EFFECT_PROTO(), reader);
-                        var tmp2 = reader.ReadInt32();
-                        obj.heal = tmp2;
+                        obj.heal = reader.ReadInt32();
                         break;
                     }
                 case 4:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_SC_SKILL_EFFECT_PROTO(), reader);
-                        var tmp3 = reader.ReadBoolean();
-                        obj.isCrit = tmp3;
+                        obj.isCrit = reader.ReadBoolean();
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         // Creating the instance here means an empty message, with no fields on the wire, still
@@ -83,8 +77,8 @@ public sealed partial class WelvoVoSerializer: ProtoBuf.Meta.TypeModel
     {
         // Only the exact type is accepted. A subclass would lose any members this method does not
         // write, so it throws instead. Passing null throws a NullReferenceException from GetType.
-        if (((object)obj).GetType() != typeof(WelvoVo.FIGHT_SC_SKILL_UPDATE_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.FIGHT_SC_SKILL_UPDATE_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.FIGHT_SC_SKILL_UPDATE_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.FIGHT_SC_SKILL_UPDATE_PROTO), obj.GetType());
         {
             int val = obj.skillID;
             // Zero is never written. This keeps the message small, but the reader cannot tell a
@@ -142,7 +136,7 @@ public sealed partial class WelvoVoSerializer: ProtoBuf.Meta.TypeModel
         }
         // Unknown fields captured by Read are written after the known ones, so they pass through
         // unchanged.
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -156,63 +150,55 @@ public sealed partial class WelvoVoSerializer: ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_SC_SKILL_UPDATE_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_SC_SKILL_UPDATE_PROTO(), reader);
-                        var tmp0 = reader.ReadInt32();
-                        obj.skillID = tmp0;
+                        obj.skillID = reader.ReadInt32();
                         break;
                     }
                 case 2:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_SC_SKILL_UPDATE_PROTO(), reader);
-                        var tmp1 = reader.ReadInt32();
-                        obj.level = tmp1;
+                        obj.level = reader.ReadInt32();
                         break;
                     }
                 case 3:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_SC_SKILL_UPDATE_PROTO(), reader);
-                        var tmp2 = reader.ReadInt32();
-                        obj.index = tmp2;
+                        obj.index = reader.ReadInt32();
                         break;
                     }
                 case 4:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_SC_SKILL_UPDATE_PROTO(), reader);
-                        var tmp3 = reader.ReadInt32();
-                        obj.coolDown = tmp3;
+                        obj.coolDown = reader.ReadInt32();
                         break;
                     }
                 case 5:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_SC_SKILL_UPDATE_PROTO(), reader);
-                        var tmp4 = reader.ReadInt32();
-                        obj.count = tmp4;
+                        obj.count = reader.ReadInt32();
                         break;
                     }
                 case 6:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_SC_SKILL_UPDATE_PROTO(), reader);
-                        var tmp5 = reader.ReadInt32();
-                        obj.soltLevel = tmp5;
+                        obj.soltLevel = reader.ReadInt32();
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -225,8 +211,8 @@ public sealed partial class WelvoVoSerializer: ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.FIGHT_SC_UPDATE_GAME_STATE_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.FIGHT_SC_UPDATE_GAME_STATE_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.FIGHT_SC_UPDATE_GAME_STATE_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.FIGHT_SC_UPDATE_GAME_STATE_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.FIGHT_SC_UPDATE_GAME_STATE_PROTO), obj.GetType());
         {
             // A state of 0 is not written, so it can only be observed on a freshly created object.
             int val = obj.state;
@@ -236,7 +222,7 @@ public sealed partial class WelvoVoSerializer: ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -250,23 +236,20 @@ public sealed partial class WelvoVoSerializer: ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_SC_UPDATE_GAME_STATE_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_SC_UPDATE_GAME_STATE_PROTO(), reader);
-                        var tmp0 = reader.ReadInt32();
-                        obj.state = tmp0;
+                        obj.state = reader.ReadInt32();
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -280,8 +263,8 @@ public sealed partial class WelvoVoSerializer: ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.FIGHT_SC_USE_SKILL_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.FIGHT_SC_USE_SKILL_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.FIGHT_SC_USE_SKILL_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.FIGHT_SC_USE_SKILL_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.FIGHT_SC_USE_SKILL_PROTO), obj.GetType());
         {
             // entityID and target are uint and use WriteUInt32, which takes at most five bytes
             // even above int.MaxValue. The Read side uses ReadUInt32 for fields 1 and 4, and the
@@ -374,7 +357,7 @@ public sealed partial class WelvoVoSerializer: ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -388,103 +371,90 @@ public sealed partial class WelvoVoSerializer: ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_SC_USE_SKILL_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_SC_USE_SKILL_PROTO(), reader);
-                        var tmp0 = reader.ReadUInt32();
-                        obj.entityID = tmp0;
+                        obj.entityID = reader.ReadUInt32();
                         break;
                     }
                 case 2:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_SC_USE_SKILL_PROTO(), reader);
-                        var tmp1 = reader.ReadInt32();
-                        obj.skillID = tmp1;
+                        obj.skillID = reader.ReadInt32();
                         break;
                     }
                 case 3:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_SC_USE_SKILL_PROTO(), reader);
-                        var tmp2 = reader.ReadInt32();
-                        obj.result = tmp2;
+                        obj.result = reader.ReadInt32();
                         break;
                     }
                 case 4:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_SC_USE_SKILL_PROTO(), reader);
-                        var tmp3 = reader.ReadUInt32();
-                        obj.target = tmp3;
+                        obj.target = reader.ReadUInt32();
                         break;
                     }
                 case 5:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_SC_USE_SKILL_PROTO(), reader);
-                        var tmp4 = reader.ReadInt32();
-                        obj.x = tmp4;
+                        obj.x = reader.ReadInt32();
                         break;
                     }
                 case 6:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_SC_USE_SKILL_PROTO(), reader);
-                        var tmp5 = reader.ReadInt32();
-                        obj.y = tmp5;
+                        obj.y = reader.ReadInt32();
                         break;
                     }
                 case 7:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_SC_USE_SKILL_PROTO(), reader);
-                        var tmp6 = reader.ReadInt32();
-                        obj.level = tmp6;
+                        obj.level = reader.ReadInt32();
                         break;
                     }
                 case 8:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_SC_USE_SKILL_PROTO(), reader);
-                        var tmp7 = reader.ReadInt32();
-                        obj.clientParam1 = tmp7;
+                        obj.clientParam1 = reader.ReadInt32();
                         break;
                     }
                 case 9:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_SC_USE_SKILL_PROTO(), reader);
-                        var tmp8 = reader.ReadInt32();
-                        obj.clientParam2 = tmp8;
+                        obj.clientParam2 = reader.ReadInt32();
                         break;
                     }
                 case 10:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_SC_USE_SKILL_PROTO(), reader);
-                        var tmp9 = reader.ReadInt32();
-                        obj.clientParam3 = tmp9;
+                        obj.clientParam3 = reader.ReadInt32();
                         break;
                     }
                 case 11:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT_SC_USE_SKILL_PROTO(), reader);
-                        var tmp10 = reader.ReadInt32();
-                        obj.clientParam4 = tmp10;
+                        obj.clientParam4 = reader.ReadInt32();
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -498,9 +468,9 @@ public sealed partial class WelvoVoSerializer: ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.FIGHT2_CS_LOAD_SCENE_CONFIRM_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.FIGHT2_CS_LOAD_SCENE_CONFIRM_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.FIGHT2_CS_LOAD_SCENE_CONFIRM_PROTO), ((object)obj).GetType());
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        if (obj.GetType() != typeof(WelvoVo.FIGHT2_CS_LOAD_SCENE_CONFIRM_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.FIGHT2_CS_LOAD_SCENE_CONFIRM_PROTO), obj.GetType());
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -513,16 +483,14 @@ public sealed partial class WelvoVoSerializer: ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 // With no known fields, every field read lands in extension data.
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT2_CS_LOAD_SCENE_CONFIRM_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -535,8 +503,8 @@ public sealed partial class WelvoVoSerializer: ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.FIGHT2_CS_MOVE_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.FIGHT2_CS_MOVE_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.FIGHT2_CS_MOVE_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.FIGHT2_CS_MOVE_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.FIGHT2_CS_MOVE_PROTO), obj.GetType());
         {
             // Coordinates of 0 are omitted like any other zero. A move to x = 0 therefore depends
             // on the reader starting from an object whose x is already 0.
@@ -603,7 +571,7 @@ public sealed partial class WelvoVoSerializer: ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -616,79 +584,69 @@ public sealed partial class WelvoVoSerializer: ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT2_CS_MOVE_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT2_CS_MOVE_PROTO(), reader);
-                        var tmp0 = reader.ReadInt32();
-                        obj.x = tmp0;
+                        obj.x = reader.ReadInt32();
                         break;
                     }
                 case 2:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT2_CS_MOVE_PROTO(), reader);
-                        var tmp1 = reader.ReadInt32();
-                        obj.y = tmp1;
+                        obj.y = reader.ReadInt32();
                         break;
                     }
                 case 3:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT2_CS_MOVE_PROTO(), reader);
-                        var tmp2 = reader.ReadInt32();
-                        obj.nextX = tmp2;
+                        obj.nextX = reader.ReadInt32();
                         break;
                     }
                 case 4:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT2_CS_MOVE_PROTO(), reader);
-                        var tmp3 = reader.ReadInt32();
-                        obj.nextY = tmp3;
+                        obj.nextY = reader.ReadInt32();
                         break;
                     }
                 case 5:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT2_CS_MOVE_PROTO(), reader);
-                        var tmp4 = reader.ReadInt32();
-                        obj.dir = tmp4;
+                        obj.dir = reader.ReadInt32();
                         break;
                     }
                 case 6:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT2_CS_MOVE_PROTO(), reader);
-                        var tmp5 = reader.ReadInt32();
-                        obj.speed = tmp5;
+                        obj.speed = reader.ReadInt32();
                         break;
                     }
                 case 7:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT2_CS_MOVE_PROTO(), reader);
-                        var tmp6 = reader.ReadInt32();
-                        obj.dirX = tmp6;
+                        obj.dirX = reader.ReadInt32();
                         break;
                     }
                 case 8:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT2_CS_MOVE_PROTO(), reader);
-                        var tmp7 = reader.ReadInt32();
-                        obj.dirY = tmp7;
+                        obj.dirY = reader.ReadInt32();
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -701,8 +659,8 @@ public sealed partial class WelvoVoSerializer: ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.FIGHT2_ENTITY_SCORE_DATA obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.FIGHT2_ENTITY_SCORE_DATA))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.FIGHT2_ENTITY_SCORE_DATA), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.FIGHT2_ENTITY_SCORE_DATA))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.FIGHT2_ENTITY_SCORE_DATA), obj.GetType());
         {
             uint val = obj.entityID;
             if (val != default(uint))
@@ -727,7 +685,7 @@ public sealed partial class WelvoVoSerializer: ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -740,39 +698,34 @@ public sealed partial class WelvoVoSerializer: ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT2_ENTITY_SCORE_DATA(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT2_ENTITY_SCORE_DATA(), reader);
-                        var tmp0 = reader.ReadUInt32();
-                        obj.entityID = tmp0;
+                        obj.entityID = reader.ReadUInt32();
                         break;
                     }
                 case 2:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT2_ENTITY_SCORE_DATA(), reader);
-                        var tmp1 = reader.ReadInt32();
-                        obj.socre = tmp1;
+                        obj.socre = reader.ReadInt32();
                         break;
                     }
                 case 3:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.FIGHT2_ENTITY_SCORE_DATA(), reader);
-                        var tmp2 = reader.ReadInt32();
-                        obj.rank = tmp2;
+                        obj.rank = reader.ReadInt32();
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -785,8 +738,8 @@ public sealed partial class WelvoVoSerializer: ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.FIGHT2_SC_LEFT_TIME_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.FIGHT2_SC_LEFT_TIME_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.FIGHT2_SC_LEFT_TIME_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.FIGHT2_SC_LEFT_TIME_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.FIGHT2_SC_LEFT_TIME_PROTO), obj.GetType());
         {
             // A leftTime of 0 is not written. A receiver decoding into a fresh object still sees
             // 0, but one decoding into a reused object keeps the old value.
@@ -797,6 +750,6 @@ public sealed partial class WelvoVoSerializer: ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 }

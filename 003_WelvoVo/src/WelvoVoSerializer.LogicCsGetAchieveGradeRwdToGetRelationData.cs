@@ -8,8 +8,8 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_GET_ACHIEVE_GRADE_RWD_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_GET_ACHIEVE_GRADE_RWD_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_ACHIEVE_GRADE_RWD_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_GET_ACHIEVE_GRADE_RWD_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_ACHIEVE_GRADE_RWD_PROTO), obj.GetType());
         {
             int val = obj.grade;
             if (val != default(int))
@@ -18,7 +18,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -31,23 +31,20 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_GET_ACHIEVE_GRADE_RWD_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_GET_ACHIEVE_GRADE_RWD_PROTO(), reader);
-                        var tmp0 = reader.ReadInt32();
-                        obj.grade = tmp0;
+                        obj.grade = reader.ReadInt32();
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -60,8 +57,8 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_GET_ACHIEVE_RWD_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_GET_ACHIEVE_RWD_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_ACHIEVE_RWD_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_GET_ACHIEVE_RWD_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_ACHIEVE_RWD_PROTO), obj.GetType());
         {
             int val = obj.achieve_id;
             if (val != default(int))
@@ -70,7 +67,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -83,23 +80,20 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_GET_ACHIEVE_RWD_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_GET_ACHIEVE_RWD_PROTO(), reader);
-                        var tmp0 = reader.ReadInt32();
-                        obj.achieve_id = tmp0;
+                        obj.achieve_id = reader.ReadInt32();
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -112,9 +106,9 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_GET_BGM_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_GET_BGM_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_BGM_PROTO), ((object)obj).GetType());
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_GET_BGM_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_BGM_PROTO), obj.GetType());
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -127,15 +121,13 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_GET_BGM_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -148,9 +140,9 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_GET_CAN_TEAM_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_GET_CAN_TEAM_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_CAN_TEAM_PROTO), ((object)obj).GetType());
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_GET_CAN_TEAM_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_CAN_TEAM_PROTO), obj.GetType());
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -163,15 +155,13 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_GET_CAN_TEAM_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -184,9 +174,9 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_GET_DO_PRIZE_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_GET_DO_PRIZE_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_DO_PRIZE_PROTO), ((object)obj).GetType());
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_GET_DO_PRIZE_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_DO_PRIZE_PROTO), obj.GetType());
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -199,15 +189,13 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_GET_DO_PRIZE_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -220,9 +208,9 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_GET_DS_DATA_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_GET_DS_DATA_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_DS_DATA_PROTO), ((object)obj).GetType());
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_GET_DS_DATA_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_DS_DATA_PROTO), obj.GetType());
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -235,15 +223,13 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_GET_DS_DATA_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -256,8 +242,8 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_GET_FLAG_BOX_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_GET_FLAG_BOX_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_FLAG_BOX_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_GET_FLAG_BOX_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_FLAG_BOX_PROTO), obj.GetType());
         {
             long val = obj.player_id;
             if (val != default(long))
@@ -266,7 +252,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteInt64(val, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -279,23 +265,20 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_GET_FLAG_BOX_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_GET_FLAG_BOX_PROTO(), reader);
-                        var tmp0 = reader.ReadInt64();
-                        obj.player_id = tmp0;
+                        obj.player_id = reader.ReadInt64();
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -308,9 +291,9 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_GET_FLAG_DATA_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_GET_FLAG_DATA_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_FLAG_DATA_PROTO), ((object)obj).GetType());
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_GET_FLAG_DATA_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_FLAG_DATA_PROTO), obj.GetType());
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -323,15 +306,13 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_GET_FLAG_DATA_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -344,9 +325,9 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_GET_FRESH_PRIZE_POOL_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_GET_FRESH_PRIZE_POOL_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_FRESH_PRIZE_POOL_PROTO), ((object)obj).GetType());
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_GET_FRESH_PRIZE_POOL_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_FRESH_PRIZE_POOL_PROTO), obj.GetType());
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -359,15 +340,13 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_GET_FRESH_PRIZE_POOL_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -380,8 +359,8 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_GET_INJECT_RECORD_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_GET_INJECT_RECORD_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_INJECT_RECORD_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_GET_INJECT_RECORD_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_INJECT_RECORD_PROTO), obj.GetType());
         {
             long val = obj.tar_player_id;
             if (val != default(long))
@@ -390,7 +369,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteInt64(val, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -403,23 +382,20 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_GET_INJECT_RECORD_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_GET_INJECT_RECORD_PROTO(), reader);
-                        var tmp0 = reader.ReadInt64();
-                        obj.tar_player_id = tmp0;
+                        obj.tar_player_id = reader.ReadInt64();
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -432,9 +408,9 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_GET_LINE_LIST_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_GET_LINE_LIST_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_LINE_LIST_PROTO), ((object)obj).GetType());
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_GET_LINE_LIST_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_LINE_LIST_PROTO), obj.GetType());
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -447,15 +423,13 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_GET_LINE_LIST_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -468,9 +442,9 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_GET_NEAR_MATCH_DATA_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_GET_NEAR_MATCH_DATA_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_NEAR_MATCH_DATA_PROTO), ((object)obj).GetType());
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_GET_NEAR_MATCH_DATA_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_NEAR_MATCH_DATA_PROTO), obj.GetType());
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -483,15 +457,13 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_GET_NEAR_MATCH_DATA_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -504,9 +476,9 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_GET_NEAR_PLAYER_DATA_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_GET_NEAR_PLAYER_DATA_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_NEAR_PLAYER_DATA_PROTO), ((object)obj).GetType());
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_GET_NEAR_PLAYER_DATA_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_NEAR_PLAYER_DATA_PROTO), obj.GetType());
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -519,15 +491,13 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_GET_NEAR_PLAYER_DATA_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -540,9 +510,9 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_GET_OWN_FACE_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_GET_OWN_FACE_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_OWN_FACE_PROTO), ((object)obj).GetType());
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_GET_OWN_FACE_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_OWN_FACE_PROTO), obj.GetType());
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -555,15 +525,13 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_GET_OWN_FACE_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -576,9 +544,9 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_GET_OWN_SKIN_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_GET_OWN_SKIN_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_OWN_SKIN_PROTO), ((object)obj).GetType());
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_GET_OWN_SKIN_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_OWN_SKIN_PROTO), obj.GetType());
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -591,15 +559,13 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_GET_OWN_SKIN_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -612,9 +578,9 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_GET_PRIZE_DATA_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_GET_PRIZE_DATA_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_PRIZE_DATA_PROTO), ((object)obj).GetType());
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_GET_PRIZE_DATA_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_PRIZE_DATA_PROTO), obj.GetType());
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -627,15 +593,13 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_GET_PRIZE_DATA_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -648,8 +612,8 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_GET_RELATION_DATA_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_GET_RELATION_DATA_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_RELATION_DATA_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_GET_RELATION_DATA_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_RELATION_DATA_PROTO), obj.GetType());
         {
             int val = obj.data_type;
             if (val != default(int))
@@ -658,7 +622,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -671,23 +635,20 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_GET_RELATION_DATA_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_GET_RELATION_DATA_PROTO(), reader);
-                        var tmp0 = reader.ReadInt32();
-                        obj.data_type = tmp0;
+                        obj.data_type = reader.ReadInt32();
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)

@@ -8,9 +8,9 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_GET_RELATION_FRESH_DATA_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_GET_RELATION_FRESH_DATA_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_RELATION_FRESH_DATA_PROTO), ((object)obj).GetType());
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_GET_RELATION_FRESH_DATA_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_RELATION_FRESH_DATA_PROTO), obj.GetType());
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -23,15 +23,13 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_GET_RELATION_FRESH_DATA_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -44,8 +42,8 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_GET_RELATION_FRESH_DATA_RET_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_GET_RELATION_FRESH_DATA_RET_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_RELATION_FRESH_DATA_RET_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_GET_RELATION_FRESH_DATA_RET_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_RELATION_FRESH_DATA_RET_PROTO), obj.GetType());
         {
             System.Collections.Generic.List<WelvoVo.RELATION_FRESH_DATA_PROTO> list = obj.play_list;
             if (list != null)
@@ -59,7 +57,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                 }
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -72,12 +70,11 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_GET_RELATION_FRESH_DATA_RET_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
@@ -97,7 +94,6 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                         } while (reader.TryReadFieldHeader(field));
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -110,8 +106,8 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_GET_SEAZON_DATA_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_GET_SEAZON_DATA_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_SEAZON_DATA_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_GET_SEAZON_DATA_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_SEAZON_DATA_PROTO), obj.GetType());
         {
             long val = obj.target_id;
             if (val != default(long))
@@ -128,7 +124,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -141,31 +137,27 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_GET_SEAZON_DATA_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_GET_SEAZON_DATA_PROTO(), reader);
-                        var tmp0 = reader.ReadInt64();
-                        obj.target_id = tmp0;
+                        obj.target_id = reader.ReadInt64();
                         break;
                     }
                 case 2:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_GET_SEAZON_DATA_PROTO(), reader);
-                        var tmp1 = reader.ReadInt32();
-                        obj.battle_type = tmp1;
+                        obj.battle_type = reader.ReadInt32();
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -178,8 +170,8 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_GET_SEAZON_HONOR_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_GET_SEAZON_HONOR_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_SEAZON_HONOR_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_GET_SEAZON_HONOR_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_SEAZON_HONOR_PROTO), obj.GetType());
         {
             long val = obj.target_id;
             if (val != default(long))
@@ -188,7 +180,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteInt64(val, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -201,23 +193,20 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_GET_SEAZON_HONOR_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_GET_SEAZON_HONOR_PROTO(), reader);
-                        var tmp0 = reader.ReadInt64();
-                        obj.target_id = tmp0;
+                        obj.target_id = reader.ReadInt64();
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -230,9 +219,9 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_GET_SERVER_CHAT_MSG_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_GET_SERVER_CHAT_MSG_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_SERVER_CHAT_MSG_PROTO), ((object)obj).GetType());
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_GET_SERVER_CHAT_MSG_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_SERVER_CHAT_MSG_PROTO), obj.GetType());
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -245,15 +234,13 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_GET_SERVER_CHAT_MSG_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -266,9 +253,9 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_GET_TASK_DATA_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_GET_TASK_DATA_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_TASK_DATA_PROTO), ((object)obj).GetType());
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_GET_TASK_DATA_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_TASK_DATA_PROTO), obj.GetType());
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -281,15 +268,13 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_GET_TASK_DATA_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -302,9 +287,9 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_GET_WEAPON_LEVEL_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_GET_WEAPON_LEVEL_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_WEAPON_LEVEL_PROTO), ((object)obj).GetType());
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_GET_WEAPON_LEVEL_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GET_WEAPON_LEVEL_PROTO), obj.GetType());
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -317,15 +302,13 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_GET_WEAPON_LEVEL_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -338,8 +321,8 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_GM_COMMAND_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_GM_COMMAND_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GM_COMMAND_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_GM_COMMAND_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_GM_COMMAND_PROTO), obj.GetType());
         {
             string val = obj.param;
             if (val != null && val != "")
@@ -348,7 +331,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteString(val, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -361,12 +344,11 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_GM_COMMAND_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
@@ -378,7 +360,6 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                             obj.param = tmp0;
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -391,8 +372,8 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_INJECT_POWER_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_INJECT_POWER_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_INJECT_POWER_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_INJECT_POWER_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_INJECT_POWER_PROTO), obj.GetType());
         {
             long val = obj.player_id;
             if (val != default(long))
@@ -401,7 +382,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteInt64(val, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -414,23 +395,20 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_INJECT_POWER_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_INJECT_POWER_PROTO(), reader);
-                        var tmp0 = reader.ReadInt64();
-                        obj.player_id = tmp0;
+                        obj.player_id = reader.ReadInt64();
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -443,8 +421,8 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_INVITE_OPEN_FLAG_BOX_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_INVITE_OPEN_FLAG_BOX_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_INVITE_OPEN_FLAG_BOX_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_INVITE_OPEN_FLAG_BOX_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_INVITE_OPEN_FLAG_BOX_PROTO), obj.GetType());
         {
             string val = obj.friend_list;
             if (val != null && val != "")
@@ -453,7 +431,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteString(val, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -466,12 +444,11 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_INVITE_OPEN_FLAG_BOX_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
@@ -483,7 +460,6 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                             obj.friend_list = tmp0;
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -496,8 +472,8 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_MATCH_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_MATCH_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_MATCH_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_MATCH_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_MATCH_PROTO), obj.GetType());
         {
             int val = obj.match_type;
             if (val != default(int))
@@ -514,7 +490,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteBoolean(val, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -527,31 +503,27 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_MATCH_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_MATCH_PROTO(), reader);
-                        var tmp0 = reader.ReadInt32();
-                        obj.match_type = tmp0;
+                        obj.match_type = reader.ReadInt32();
                         break;
                     }
                 case 2:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_MATCH_PROTO(), reader);
-                        var tmp1 = reader.ReadBoolean();
-                        obj.team_alone = tmp1;
+                        obj.team_alone = reader.ReadBoolean();
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -564,8 +536,8 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_MOVE2_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_MOVE2_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_MOVE2_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_MOVE2_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_MOVE2_PROTO), obj.GetType());
         {
             int val = obj.x;
             if (val != default(int))
@@ -630,7 +602,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -643,79 +615,69 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_MOVE2_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_MOVE2_PROTO(), reader);
-                        var tmp0 = reader.ReadInt32();
-                        obj.x = tmp0;
+                        obj.x = reader.ReadInt32();
                         break;
                     }
                 case 2:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_MOVE2_PROTO(), reader);
-                        var tmp1 = reader.ReadInt32();
-                        obj.y = tmp1;
+                        obj.y = reader.ReadInt32();
                         break;
                     }
                 case 3:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_MOVE2_PROTO(), reader);
-                        var tmp2 = reader.ReadInt32();
-                        obj.nextX = tmp2;
+                        obj.nextX = reader.ReadInt32();
                         break;
                     }
                 case 4:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_MOVE2_PROTO(), reader);
-                        var tmp3 = reader.ReadInt32();
-                        obj.nextY = tmp3;
+                        obj.nextY = reader.ReadInt32();
                         break;
                     }
                 case 5:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_MOVE2_PROTO(), reader);
-                        var tmp4 = reader.ReadInt32();
-                        obj.dir = tmp4;
+                        obj.dir = reader.ReadInt32();
                         break;
                     }
                 case 6:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_MOVE2_PROTO(), reader);
-                        var tmp5 = reader.ReadInt32();
-                        obj.speed = tmp5;
+                        obj.speed = reader.ReadInt32();
                         break;
                     }
                 case 7:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_MOVE2_PROTO(), reader);
-                        var tmp6 = reader.ReadInt32();
-                        obj.dirX = tmp6;
+                        obj.dirX = reader.ReadInt32();
                         break;
                     }
                 case 8:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_MOVE2_PROTO(), reader);
-                        var tmp7 = reader.ReadInt32();
-                        obj.dirY = tmp7;
+                        obj.dirY = reader.ReadInt32();
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -728,9 +690,9 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_PICK_BOX_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_PICK_BOX_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_PICK_BOX_PROTO), ((object)obj).GetType());
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_PICK_BOX_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_PICK_BOX_PROTO), obj.GetType());
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -743,15 +705,13 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_PICK_BOX_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -764,9 +724,9 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_PICK_DS_REWARD_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_PICK_DS_REWARD_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_PICK_DS_REWARD_PROTO), ((object)obj).GetType());
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_PICK_DS_REWARD_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_PICK_DS_REWARD_PROTO), obj.GetType());
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -779,15 +739,13 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_PICK_DS_REWARD_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -800,8 +758,8 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_PICK_TASK_REWARD_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_PICK_TASK_REWARD_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_PICK_TASK_REWARD_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_PICK_TASK_REWARD_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_PICK_TASK_REWARD_PROTO), obj.GetType());
         {
             int val = obj.reward_index;
             if (val != default(int))
@@ -810,7 +768,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -823,23 +781,20 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_PICK_TASK_REWARD_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_PICK_TASK_REWARD_PROTO(), reader);
-                        var tmp0 = reader.ReadInt32();
-                        obj.reward_index = tmp0;
+                        obj.reward_index = reader.ReadInt32();
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -852,8 +807,8 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_READ_CHAT_MSG_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_READ_CHAT_MSG_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_READ_CHAT_MSG_PROTO), ((object)obj).GetType());
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_READ_CHAT_MSG_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_READ_CHAT_MSG_PROTO), obj.GetType());
         {
             long val = obj.player_id;
             if (val != default(long))
@@ -862,7 +817,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteInt64(val, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -875,23 +830,20 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
         {
             switch (num)
             {
-#pragma warning disable CS0169
                 default:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_READ_CHAT_MSG_PROTO(), reader);
-                        reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                         break;
                     }
                 case 1:
                     {
                         if (obj == null)
                             ProtoBuf.ProtoReader.NoteObject(obj = new WelvoVo.LOGIC_CS_READ_CHAT_MSG_PROTO(), reader);
-                        var tmp0 = reader.ReadInt64();
-                        obj.player_id = tmp0;
+                        obj.player_id = reader.ReadInt64();
                         break;
                     }
-#pragma warning restore CS0169
             }
         }
         if (obj == null)
@@ -904,8 +856,8 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_CS_REQUEST_TALENT_PROTO obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(WelvoVo.LOGIC_CS_REQUEST_TALENT_PROTO))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_REQUEST_TALENT_PROTO), ((object)obj).GetType());
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+        if (obj.GetType() != typeof(WelvoVo.LOGIC_CS_REQUEST_TALENT_PROTO))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_CS_REQUEST_TALENT_PROTO), obj.GetType());
+        ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 }

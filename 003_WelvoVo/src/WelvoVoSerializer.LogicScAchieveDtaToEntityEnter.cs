@@ -66,7 +66,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
         default:
           if (obj == null)
             global::ProtoBuf.ProtoReader.NoteObject((object) (obj = new LOGIC_SC_ACHIEVE_DTA_PROTO()), source);
-          source.AppendExtensionData((global::ProtoBuf.IExtensible) obj);
+          source.AppendExtensionData(obj);
           continue;
       }
     // An empty message (no fields at all) still yields a new object, so this method never returns
@@ -80,8 +80,8 @@ public sealed partial class WelvoVoSerializer : TypeModel
   {
     // The field layout is fixed for this exact type. A derived instance is rejected with an
     // exception instead of being written without its extra members.
-    if (((object) obj).GetType() != typeof (LOGIC_SC_ADD_BLACK_RET_PROTO))
-      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (LOGIC_SC_ADD_BLACK_RET_PROTO), ((object) obj).GetType());
+    if (obj.GetType() != typeof (LOGIC_SC_ADD_BLACK_RET_PROTO))
+      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (LOGIC_SC_ADD_BLACK_RET_PROTO), obj.GetType());
     // A null player_info writes nothing, and the reader then leaves the field at its current
     // value.
     PLAYER_INFO_PROTO player_info = obj.player_info;
@@ -99,7 +99,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
     }
     // Unknown fields collected while reading are re-emitted after the known ones, so a message
     // read and written again keeps them.
-    global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible) obj, dest);
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
   }
 
   private static WelvoVo.LOGIC_SC_ADD_BLACK_RET_PROTO Read(LOGIC_SC_ADD_BLACK_RET_PROTO obj, global::ProtoBuf.ProtoReader source)
@@ -133,7 +133,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
         default:
           if (obj == null)
             global::ProtoBuf.ProtoReader.NoteObject((object) (obj = new LOGIC_SC_ADD_BLACK_RET_PROTO()), source);
-          source.AppendExtensionData((global::ProtoBuf.IExtensible) obj);
+          source.AppendExtensionData(obj);
           continue;
       }
     }
@@ -144,8 +144,8 @@ public sealed partial class WelvoVoSerializer : TypeModel
 
   private static void Write(LOGIC_SC_APPLY_FRIEND_RET_PROTO obj, global::ProtoBuf.ProtoWriter dest)
   {
-    if (((object) obj).GetType() != typeof (LOGIC_SC_APPLY_FRIEND_RET_PROTO))
-      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (LOGIC_SC_APPLY_FRIEND_RET_PROTO), ((object) obj).GetType());
+    if (obj.GetType() != typeof (LOGIC_SC_APPLY_FRIEND_RET_PROTO))
+      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (LOGIC_SC_APPLY_FRIEND_RET_PROTO), obj.GetType());
     PLAYER_INFO_PROTO player_info = obj.player_info;
     if (player_info != null)
     {
@@ -154,7 +154,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
       WelvoVoSerializer.Write(player_info, dest);
       global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
     }
-    global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible) obj, dest);
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
   }
 
   private static WelvoVo.LOGIC_SC_APPLY_FRIEND_RET_PROTO Read(LOGIC_SC_APPLY_FRIEND_RET_PROTO obj, global::ProtoBuf.ProtoReader source)
@@ -182,7 +182,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
         default:
           if (obj == null)
             global::ProtoBuf.ProtoReader.NoteObject((object) (obj = new LOGIC_SC_APPLY_FRIEND_RET_PROTO()), source);
-          source.AppendExtensionData((global::ProtoBuf.IExtensible) obj);
+          source.AppendExtensionData(obj);
           continue;
       }
     }
@@ -196,8 +196,8 @@ public sealed partial class WelvoVoSerializer : TypeModel
   /// </summary>
   private static void Write(LOGIC_SC_BOX_REWARD_RET_PROTO obj, global::ProtoBuf.ProtoWriter dest)
   {
-    if (((object) obj).GetType() != typeof (LOGIC_SC_BOX_REWARD_RET_PROTO))
-      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (LOGIC_SC_BOX_REWARD_RET_PROTO), ((object) obj).GetType());
+    if (obj.GetType() != typeof (LOGIC_SC_BOX_REWARD_RET_PROTO))
+      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (LOGIC_SC_BOX_REWARD_RET_PROTO), obj.GetType());
     int num1 = obj.reward_id;
     // Zero is the wire default and is not written. A reader that never sees the field keeps the
     // property's default, so zero still round-trips to zero.
@@ -212,7 +212,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(num2, dest);
     }
-    global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible) obj, dest);
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
   }
 
   private static WelvoVo.LOGIC_SC_BOX_REWARD_RET_PROTO Read(LOGIC_SC_BOX_REWARD_RET_PROTO obj, global::ProtoBuf.ProtoReader source)
@@ -234,7 +234,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
         default:
           if (obj == null)
             global::ProtoBuf.ProtoReader.NoteObject((object) (obj = new LOGIC_SC_BOX_REWARD_RET_PROTO()), source);
-          source.AppendExtensionData((global::ProtoBuf.IExtensible) obj);
+          source.AppendExtensionData(obj);
           continue;
       }
     if (obj == null)
@@ -244,15 +244,15 @@ public sealed partial class WelvoVoSerializer : TypeModel
 
   private static void Write(LOGIC_SC_CHOOSE_FLAG_RET_PROTO obj, global::ProtoBuf.ProtoWriter dest)
   {
-    if (((object) obj).GetType() != typeof (LOGIC_SC_CHOOSE_FLAG_RET_PROTO))
-      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (LOGIC_SC_CHOOSE_FLAG_RET_PROTO), ((object) obj).GetType());
+    if (obj.GetType() != typeof (LOGIC_SC_CHOOSE_FLAG_RET_PROTO))
+      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (LOGIC_SC_CHOOSE_FLAG_RET_PROTO), obj.GetType());
     int num = obj.index;
     if (num != 0)
     {
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
     }
-    global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible) obj, dest);
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
   }
 
   private static WelvoVo.LOGIC_SC_CHOOSE_FLAG_RET_PROTO Read(LOGIC_SC_CHOOSE_FLAG_RET_PROTO obj, global::ProtoBuf.ProtoReader source)
@@ -269,7 +269,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
         default:
           if (obj == null)
             global::ProtoBuf.ProtoReader.NoteObject((object) (obj = new LOGIC_SC_CHOOSE_FLAG_RET_PROTO()), source);
-          source.AppendExtensionData((global::ProtoBuf.IExtensible) obj);
+          source.AppendExtensionData(obj);
           continue;
       }
     if (obj == null)
@@ -279,15 +279,15 @@ public sealed partial class WelvoVoSerializer : TypeModel
 
   private static void Write(LOGIC_SC_COMPOSE_BGM_RET_PROTO obj, global::ProtoBuf.ProtoWriter dest)
   {
-    if (((object) obj).GetType() != typeof (LOGIC_SC_COMPOSE_BGM_RET_PROTO))
-      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (LOGIC_SC_COMPOSE_BGM_RET_PROTO), ((object) obj).GetType());
+    if (obj.GetType() != typeof (LOGIC_SC_COMPOSE_BGM_RET_PROTO))
+      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (LOGIC_SC_COMPOSE_BGM_RET_PROTO), obj.GetType());
     int num = obj.bgm_id;
     if (num != 0)
     {
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
     }
-    global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible) obj, dest);
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
   }
 
   private static WelvoVo.LOGIC_SC_COMPOSE_BGM_RET_PROTO Read(LOGIC_SC_COMPOSE_BGM_RET_PROTO obj, global::ProtoBuf.ProtoReader source)
@@ -304,7 +304,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
         default:
           if (obj == null)
             global::ProtoBuf.ProtoReader.NoteObject((object) (obj = new LOGIC_SC_COMPOSE_BGM_RET_PROTO()), source);
-          source.AppendExtensionData((global::ProtoBuf.IExtensible) obj);
+          source.AppendExtensionData(obj);
           continue;
       }
     if (obj == null)
@@ -314,8 +314,8 @@ public sealed partial class WelvoVoSerializer : TypeModel
 
   private static void Write(LOGIC_SC_DEAL_RELATION_RET_PROTO obj, global::ProtoBuf.ProtoWriter dest)
   {
-    if (((object) obj).GetType() != typeof (LOGIC_SC_DEAL_RELATION_RET_PROTO))
-      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (LOGIC_SC_DEAL_RELATION_RET_PROTO), ((object) obj).GetType());
+    if (obj.GetType() != typeof (LOGIC_SC_DEAL_RELATION_RET_PROTO))
+      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (LOGIC_SC_DEAL_RELATION_RET_PROTO), obj.GetType());
     int num1 = obj.deal_type;
     if (num1 != 0)
     {
@@ -330,7 +330,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt64(num2, dest);
     }
-    global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible) obj, dest);
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
   }
 
   private static WelvoVo.LOGIC_SC_DEAL_RELATION_RET_PROTO Read(LOGIC_SC_DEAL_RELATION_RET_PROTO obj, global::ProtoBuf.ProtoReader source)
@@ -352,7 +352,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
         default:
           if (obj == null)
             global::ProtoBuf.ProtoReader.NoteObject((object) (obj = new LOGIC_SC_DEAL_RELATION_RET_PROTO()), source);
-          source.AppendExtensionData((global::ProtoBuf.IExtensible) obj);
+          source.AppendExtensionData(obj);
           continue;
       }
     if (obj == null)
@@ -362,9 +362,9 @@ public sealed partial class WelvoVoSerializer : TypeModel
 
   private static void Write(LOGIC_SC_DO_SIGN_RETURN_PROTO obj, global::ProtoBuf.ProtoWriter dest)
   {
-    if (((object) obj).GetType() != typeof (LOGIC_SC_DO_SIGN_RETURN_PROTO))
-      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (LOGIC_SC_DO_SIGN_RETURN_PROTO), ((object) obj).GetType());
-    global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible) obj, dest);
+    if (obj.GetType() != typeof (LOGIC_SC_DO_SIGN_RETURN_PROTO))
+      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (LOGIC_SC_DO_SIGN_RETURN_PROTO), obj.GetType());
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
   }
 
   /// <summary>
@@ -380,7 +380,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
     {
       if (obj == null)
         global::ProtoBuf.ProtoReader.NoteObject((object) (obj = new LOGIC_SC_DO_SIGN_RETURN_PROTO()), source);
-      source.AppendExtensionData((global::ProtoBuf.IExtensible) obj);
+      source.AppendExtensionData(obj);
     }
     if (obj == null)
       global::ProtoBuf.ProtoReader.NoteObject((object) (obj = new LOGIC_SC_DO_SIGN_RETURN_PROTO()), source);
@@ -389,8 +389,8 @@ public sealed partial class WelvoVoSerializer : TypeModel
 
   private static void Write(LOGIC_SC_DS_PLAYER_RET_PROTO obj, global::ProtoBuf.ProtoWriter dest)
   {
-    if (((object) obj).GetType() != typeof (LOGIC_SC_DS_PLAYER_RET_PROTO))
-      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (LOGIC_SC_DS_PLAYER_RET_PROTO), ((object) obj).GetType());
+    if (obj.GetType() != typeof (LOGIC_SC_DS_PLAYER_RET_PROTO))
+      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (LOGIC_SC_DS_PLAYER_RET_PROTO), obj.GetType());
     long num1 = obj.tar_player_id;
     if (num1 != 0L)
     {
@@ -421,7 +421,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(num5, dest);
     }
-    global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible) obj, dest);
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
   }
 
   private static WelvoVo.LOGIC_SC_DS_PLAYER_RET_PROTO Read(LOGIC_SC_DS_PLAYER_RET_PROTO obj, global::ProtoBuf.ProtoReader source)
@@ -458,7 +458,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
         default:
           if (obj == null)
             global::ProtoBuf.ProtoReader.NoteObject((object) (obj = new LOGIC_SC_DS_PLAYER_RET_PROTO()), source);
-          source.AppendExtensionData((global::ProtoBuf.IExtensible) obj);
+          source.AppendExtensionData(obj);
           continue;
       }
     if (obj == null)
@@ -472,8 +472,8 @@ public sealed partial class WelvoVoSerializer : TypeModel
   /// </summary>
   private static void Write(LOGIC_SC_ENTITY_ENTER_PROTO obj, global::ProtoBuf.ProtoWriter dest)
   {
-    if (((object) obj).GetType() != typeof (LOGIC_SC_ENTITY_ENTER_PROTO))
-      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (LOGIC_SC_ENTITY_ENTER_PROTO), ((object) obj).GetType());
+    if (obj.GetType() != typeof (LOGIC_SC_ENTITY_ENTER_PROTO))
+      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (LOGIC_SC_ENTITY_ENTER_PROTO), obj.GetType());
     // false is the default and is not written. Only true puts field 1 on the wire.
     bool num1 = obj.isMe;
     if (num1)
@@ -577,6 +577,6 @@ public sealed partial class WelvoVoSerializer : TypeModel
       global::ProtoBuf.ProtoWriter.WriteString(buff, dest);
     }
     // Extension data always comes last, after field 15.
-    global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible) obj, dest);
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
   }
 }

@@ -34,8 +34,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
           {
             ProtoBuf.ProtoReader.NoteObject(instance = new WelvoVo.LOGIC_SC_ENTITY_ENTER_PROTO(), source);
           }
-          uint entityID = source.ReadUInt32();
-          instance.entityID = entityID;
+          instance.entityID = source.ReadUInt32();
           continue;
         case 3:
           if(instance == null)
@@ -137,8 +136,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
             ProtoBuf.ProtoReader.NoteObject(instance = new WelvoVo.LOGIC_SC_ENTITY_ENTER_PROTO(), source);
           }
           // The player id is the only 64-bit field in this message and is read as an int64 varint.
-          long player_id = source.ReadInt64();
-          instance.player_id = player_id;
+          instance.player_id = source.ReadInt64();
           continue;
         case 15:
           if(instance == null)
@@ -210,8 +208,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
           {
             ProtoBuf.ProtoReader.NoteObject(instance = new WelvoVo.LOGIC_SC_ENTITY_EXIT_PROTO(), source);
           }
-          uint entityID = source.ReadUInt32();
-          instance.entityID = entityID;
+          instance.entityID = source.ReadUInt32();
           continue;
         default:
           if(instance == null)

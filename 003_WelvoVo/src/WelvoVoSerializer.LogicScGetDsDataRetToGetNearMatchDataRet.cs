@@ -8,9 +8,9 @@ public sealed partial class WelvoVoSerializer : global::ProtoBuf.Meta.TypeModel
     {
         // Only the exact type is accepted. A derived instance would carry fields this serializer
         // has no numbers for, so it throws instead of silently dropping them.
-        if(((object)obj).GetType() != typeof(WelvoVo.LOGIC_SC_GET_DS_DATA_RET_PROTO))
+        if(obj.GetType() != typeof(WelvoVo.LOGIC_SC_GET_DS_DATA_RET_PROTO))
         {
-            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_SC_GET_DS_DATA_RET_PROTO), ((object)obj).GetType());
+            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_SC_GET_DS_DATA_RET_PROTO), obj.GetType());
         }
         int val;
         global::System.Collections.Generic.List<long> list;
@@ -45,7 +45,7 @@ public sealed partial class WelvoVoSerializer : global::ProtoBuf.Meta.TypeModel
         }
         // Retained unknown fields go after all known ones. They are written as they were captured,
         // not merged with the known fields above.
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, dest);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
     }
     /// <summary>
     /// Merges the message into obj, or into a new instance if obj is null. Fields absent from the
@@ -74,7 +74,7 @@ public sealed partial class WelvoVoSerializer : global::ProtoBuf.Meta.TypeModel
                         // before any of its fields are read.
                         global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
-                    source.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+                    source.AppendExtensionData(obj);
                     break;
                 case 1:
                 {
@@ -168,9 +168,9 @@ public sealed partial class WelvoVoSerializer : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_SC_GET_FLAG_BOX_RET_PROTO obj, global::ProtoBuf.ProtoWriter dest)
     {
-        if(((object)obj).GetType() != typeof(WelvoVo.LOGIC_SC_GET_FLAG_BOX_RET_PROTO))
+        if(obj.GetType() != typeof(WelvoVo.LOGIC_SC_GET_FLAG_BOX_RET_PROTO))
         {
-            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_SC_GET_FLAG_BOX_RET_PROTO), ((object)obj).GetType());
+            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_SC_GET_FLAG_BOX_RET_PROTO), obj.GetType());
         }
         int val;
         if((val = obj.cur_box_id) != default(int))
@@ -201,7 +201,7 @@ public sealed partial class WelvoVoSerializer : global::ProtoBuf.Meta.TypeModel
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt64(var, dest);
         }
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, dest);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
     }
     /// <summary>
     /// Reads the box state. Fields missing from the stream keep their current values on obj.
@@ -221,7 +221,7 @@ public sealed partial class WelvoVoSerializer : global::ProtoBuf.Meta.TypeModel
                         obj = new WelvoVo.LOGIC_SC_GET_FLAG_BOX_RET_PROTO();
                         global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
-                    source.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+                    source.AppendExtensionData(obj);
                     break;
                 case 1:
                 {
@@ -292,9 +292,9 @@ public sealed partial class WelvoVoSerializer : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_SC_GET_FLAG_DATA_RET_PROTO obj, global::ProtoBuf.ProtoWriter dest)
     {
-        if(((object)obj).GetType() != typeof(WelvoVo.LOGIC_SC_GET_FLAG_DATA_RET_PROTO))
+        if(obj.GetType() != typeof(WelvoVo.LOGIC_SC_GET_FLAG_DATA_RET_PROTO))
         {
-            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_SC_GET_FLAG_DATA_RET_PROTO), ((object)obj).GetType());
+            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_SC_GET_FLAG_DATA_RET_PROTO), obj.GetType());
         }
         int val;
         global::System.Collections.Generic.List<int> list;
@@ -338,7 +338,7 @@ public sealed partial class WelvoVoSerializer : global::ProtoBuf.Meta.TypeModel
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(val, dest);
         }
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, dest);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
     }
     /// <summary>
     /// Reads the flag event state. A nested task and repeated entries merge into what obj already
@@ -359,7 +359,7 @@ public sealed partial class WelvoVoSerializer : global::ProtoBuf.Meta.TypeModel
                         obj = new WelvoVo.LOGIC_SC_GET_FLAG_DATA_RET_PROTO();
                         global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
-                    source.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+                    source.AppendExtensionData(obj);
                     break;
                 case 1:
                 {
@@ -478,9 +478,9 @@ public sealed partial class WelvoVoSerializer : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_SC_GET_FRESH_PRIZE_POOL_RET_PROTO obj, global::ProtoBuf.ProtoWriter dest)
     {
-        if(((object)obj).GetType() != typeof(WelvoVo.LOGIC_SC_GET_FRESH_PRIZE_POOL_RET_PROTO))
+        if(obj.GetType() != typeof(WelvoVo.LOGIC_SC_GET_FRESH_PRIZE_POOL_RET_PROTO))
         {
-            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_SC_GET_FRESH_PRIZE_POOL_RET_PROTO), ((object)obj).GetType());
+            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_SC_GET_FRESH_PRIZE_POOL_RET_PROTO), obj.GetType());
         }
         int val;
         global::System.Collections.Generic.List<int> list;
@@ -497,7 +497,7 @@ public sealed partial class WelvoVoSerializer : global::ProtoBuf.Meta.TypeModel
                 global::ProtoBuf.ProtoWriter.WriteInt32(var, dest);
             }
         }
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, dest);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
     }
     /// <summary>
     /// Reads the refresh counter and prize pool ids. Pool ids are appended to any already present.
@@ -517,7 +517,7 @@ public sealed partial class WelvoVoSerializer : global::ProtoBuf.Meta.TypeModel
                         obj = new WelvoVo.LOGIC_SC_GET_FRESH_PRIZE_POOL_RET_PROTO();
                         global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
-                    source.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+                    source.AppendExtensionData(obj);
                     break;
                 case 1:
                 {
@@ -576,9 +576,9 @@ public sealed partial class WelvoVoSerializer : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_SC_GET_INJECT_RECORD_RET_PROTO obj, global::ProtoBuf.ProtoWriter dest)
     {
-        if(((object)obj).GetType() != typeof(WelvoVo.LOGIC_SC_GET_INJECT_RECORD_RET_PROTO))
+        if(obj.GetType() != typeof(WelvoVo.LOGIC_SC_GET_INJECT_RECORD_RET_PROTO))
         {
-            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_SC_GET_INJECT_RECORD_RET_PROTO), ((object)obj).GetType());
+            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_SC_GET_INJECT_RECORD_RET_PROTO), obj.GetType());
         }
         global::System.Collections.Generic.List<WelvoVo.INJECT_RECORD_PROTO> list;
         if((list = obj.record_list) != null)
@@ -593,7 +593,7 @@ public sealed partial class WelvoVoSerializer : global::ProtoBuf.Meta.TypeModel
                 global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
             }
         }
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, dest);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
     }
     /// <summary>
     /// Reads the contribution records. Each one is appended as a new element.
@@ -611,7 +611,7 @@ public sealed partial class WelvoVoSerializer : global::ProtoBuf.Meta.TypeModel
                         obj = new WelvoVo.LOGIC_SC_GET_INJECT_RECORD_RET_PROTO();
                         global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
-                    source.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+                    source.AppendExtensionData(obj);
                     break;
                 case 1:
                 {
@@ -656,9 +656,9 @@ public sealed partial class WelvoVoSerializer : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_SC_GET_LINE_LIST_RET_PROTO obj, global::ProtoBuf.ProtoWriter dest)
     {
-        if(((object)obj).GetType() != typeof(WelvoVo.LOGIC_SC_GET_LINE_LIST_RET_PROTO))
+        if(obj.GetType() != typeof(WelvoVo.LOGIC_SC_GET_LINE_LIST_RET_PROTO))
         {
-            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_SC_GET_LINE_LIST_RET_PROTO), ((object)obj).GetType());
+            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_SC_GET_LINE_LIST_RET_PROTO), obj.GetType());
         }
         global::System.Collections.Generic.List<WelvoVo.LINE_LIST_PROTO> list;
         int val;
@@ -677,7 +677,7 @@ public sealed partial class WelvoVoSerializer : global::ProtoBuf.Meta.TypeModel
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(val, dest);
         }
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, dest);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
     }
     /// <summary>
     /// Reads the line list and the own line id. Lines are appended as new elements.
@@ -697,7 +697,7 @@ public sealed partial class WelvoVoSerializer : global::ProtoBuf.Meta.TypeModel
                         obj = new WelvoVo.LOGIC_SC_GET_LINE_LIST_RET_PROTO();
                         global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
-                    source.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+                    source.AppendExtensionData(obj);
                     break;
                 case 1:
                 {
@@ -748,9 +748,9 @@ public sealed partial class WelvoVoSerializer : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WelvoVo.LOGIC_SC_GET_NEAR_MATCH_DATA_RET_PROTO obj, global::ProtoBuf.ProtoWriter dest)
     {
-        if(((object)obj).GetType() != typeof(WelvoVo.LOGIC_SC_GET_NEAR_MATCH_DATA_RET_PROTO))
+        if(obj.GetType() != typeof(WelvoVo.LOGIC_SC_GET_NEAR_MATCH_DATA_RET_PROTO))
         {
-            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_SC_GET_NEAR_MATCH_DATA_RET_PROTO), ((object)obj).GetType());
+            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(WelvoVo.LOGIC_SC_GET_NEAR_MATCH_DATA_RET_PROTO), obj.GetType());
         }
         global::System.Collections.Generic.List<WelvoVo.CAN_TEAM_PLAYER_PROTO> list;
         if((list = obj.player_list) != null)
@@ -765,6 +765,6 @@ public sealed partial class WelvoVoSerializer : global::ProtoBuf.Meta.TypeModel
                 global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
             }
         }
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, dest);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
     }
 }

@@ -57,8 +57,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                         }
                         // Field 2 is read as a 64-bit varint. Writing it with a 32-bit call would
                         // truncate ids above int.MaxValue.
-                        long target_id = source.ReadInt64();
-                        obj.target_id = target_id;
+                        obj.target_id = source.ReadInt64();
                         continue;
                     }
                 case 3:
@@ -619,8 +618,7 @@ public sealed partial class WelvoVoSerializer : ProtoBuf.Meta.TypeModel
                         }
                         // The field is read as unsigned to match WriteUInt32, so values above
                         // int.MaxValue survive the round trip.
-                        uint entityID = source.ReadUInt32();
-                        obj.entityID = entityID;
+                        obj.entityID = source.ReadUInt32();
                         continue;
                     }
                 case 2:

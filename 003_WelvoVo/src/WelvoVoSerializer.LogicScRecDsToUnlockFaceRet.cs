@@ -39,7 +39,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
                             }
                             // Keeps the raw bytes of the current field on obj through IExtensible,
                             // so a later Write can re-emit them unchanged.
-                            reader.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+                            reader.AppendExtensionData(obj);
                         }
                         else
                         {
@@ -110,8 +110,8 @@ public sealed partial class WelvoVoSerializer : TypeModel
         // Only the exact type is accepted. A derived instance would lose any members this method
         // does not know, so ThrowUnexpectedSubtype rejects it. Calling GetType also requires obj
         // to be non-null.
-        if (((object)extensible).GetType() != typeof(LOGIC_SC_RES_ACHIEVE_GRADE_RWD_PROTO))
-            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(LOGIC_SC_RES_ACHIEVE_GRADE_RWD_PROTO), ((object)extensible).GetType());
+        if (extensible.GetType() != typeof(LOGIC_SC_RES_ACHIEVE_GRADE_RWD_PROTO))
+            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(LOGIC_SC_RES_ACHIEVE_GRADE_RWD_PROTO), extensible.GetType());
         int num1 = obj.grade;
         // Zero is the default and is not written. The reader then keeps the member's default, so 0
         // and absent look the same on the wire. Example: grade 300 is written as 08 AC 02, and
@@ -133,7 +133,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
         // Unknown fields kept by an earlier Read are written after the known ones, so a message
         // passes through with fields this type does not map. Protobuf readers accept fields in any
         // order.
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((IExtensible)obj, writer);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     private static LOGIC_SC_RES_ACHIEVE_GRADE_RWD_PROTO Read(LOGIC_SC_RES_ACHIEVE_GRADE_RWD_PROTO obj, global::ProtoBuf.ProtoReader reader)
@@ -153,7 +153,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
                         global::ProtoBuf.ProtoReader.NoteObject(value, reader);
                         obj = value;
                     }
-                    reader.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+                    reader.AppendExtensionData(obj);
                     break;
                 }
                 if (obj == null)
@@ -193,8 +193,8 @@ public sealed partial class WelvoVoSerializer : TypeModel
     private static void Write(LOGIC_SC_RES_ACHIEVE_RWD_PROTO obj, global::ProtoBuf.ProtoWriter writer)
     {
         IExtensible extensible = obj;
-        if (((object)extensible).GetType() != typeof(LOGIC_SC_RES_ACHIEVE_RWD_PROTO))
-            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(LOGIC_SC_RES_ACHIEVE_RWD_PROTO), ((object)extensible).GetType());
+        if (extensible.GetType() != typeof(LOGIC_SC_RES_ACHIEVE_RWD_PROTO))
+            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(LOGIC_SC_RES_ACHIEVE_RWD_PROTO), extensible.GetType());
         int num1 = obj.achieve_id;
         if (num1 != 0)
         {
@@ -221,7 +221,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
             WelvoVoSerializer.Write(achieveInfoProto, writer);
             global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
         }
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((IExtensible)obj, writer);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -247,7 +247,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
                             global::ProtoBuf.ProtoReader.NoteObject(value, reader);
                             obj = value;
                         }
-                        reader.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                     }
                     else
                     {
@@ -313,15 +313,15 @@ public sealed partial class WelvoVoSerializer : TypeModel
     private static void Write(LOGIC_SC_SEAZON_ADMIRE_RET_PROTO obj, global::ProtoBuf.ProtoWriter writer)
     {
         IExtensible extensible = obj;
-        if (((object)extensible).GetType() != typeof(LOGIC_SC_SEAZON_ADMIRE_RET_PROTO))
-            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(LOGIC_SC_SEAZON_ADMIRE_RET_PROTO), ((object)extensible).GetType());
+        if (extensible.GetType() != typeof(LOGIC_SC_SEAZON_ADMIRE_RET_PROTO))
+            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(LOGIC_SC_SEAZON_ADMIRE_RET_PROTO), extensible.GetType());
         int num = obj.choice;
         if (num != 0)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(num, writer);
         }
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((IExtensible)obj, writer);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     private static LOGIC_SC_SEAZON_ADMIRE_RET_PROTO Read(LOGIC_SC_SEAZON_ADMIRE_RET_PROTO obj, global::ProtoBuf.ProtoReader reader)
@@ -338,7 +338,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
                     global::ProtoBuf.ProtoReader.NoteObject(value, reader);
                     obj = value;
                 }
-                reader.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+                reader.AppendExtensionData(obj);
                 break;
             case false:
                 if (obj == null)
@@ -347,8 +347,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
                     global::ProtoBuf.ProtoReader.NoteObject(value, reader);
                     obj = value;
                 }
-                int num = reader.ReadInt32();
-                obj.choice = num;
+                obj.choice = reader.ReadInt32();
                 break;
             }
         }
@@ -368,8 +367,8 @@ public sealed partial class WelvoVoSerializer : TypeModel
     private static void Write(LOGIC_SC_SEND_CLIENT_TEXT_PROTO obj, global::ProtoBuf.ProtoWriter writer)
     {
         IExtensible extensible = obj;
-        if (((object)extensible).GetType() != typeof(LOGIC_SC_SEND_CLIENT_TEXT_PROTO))
-            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(LOGIC_SC_SEND_CLIENT_TEXT_PROTO), ((object)extensible).GetType());
+        if (extensible.GetType() != typeof(LOGIC_SC_SEND_CLIENT_TEXT_PROTO))
+            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(LOGIC_SC_SEND_CLIENT_TEXT_PROTO), extensible.GetType());
         int num1 = obj.sysId;
         if (num1 != 0)
         {
@@ -421,7 +420,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
             // length and the bytes.
             global::ProtoBuf.ProtoWriter.WriteString(str, writer);
         }
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((IExtensible)obj, writer);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
@@ -451,7 +450,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
                                     global::ProtoBuf.ProtoReader.NoteObject(value, reader);
                                     obj = value;
                                 }
-                                reader.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+                                reader.AppendExtensionData(obj);
                             }
                             else
                             {
@@ -541,8 +540,8 @@ public sealed partial class WelvoVoSerializer : TypeModel
     private static void Write(LOGIC_SC_SET_DESC_RET_PROTO obj, global::ProtoBuf.ProtoWriter writer)
     {
         IExtensible extensible = obj;
-        if (((object)extensible).GetType() != typeof(LOGIC_SC_SET_DESC_RET_PROTO))
-            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(LOGIC_SC_SET_DESC_RET_PROTO), ((object)extensible).GetType());
+        if (extensible.GetType() != typeof(LOGIC_SC_SET_DESC_RET_PROTO))
+            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(LOGIC_SC_SET_DESC_RET_PROTO), extensible.GetType());
         string str = obj.desc;
         // Example: desc "hi" is written as 0A 02 68 69, that is the header, the length, then the
         // UTF-8 bytes.
@@ -551,7 +550,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
             global::ProtoBuf.ProtoWriter.WriteString(str, writer);
         }
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((IExtensible)obj, writer);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     private static LOGIC_SC_SET_DESC_RET_PROTO Read(LOGIC_SC_SET_DESC_RET_PROTO obj, global::ProtoBuf.ProtoReader reader)
@@ -568,7 +567,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
                     global::ProtoBuf.ProtoReader.NoteObject(value, reader);
                     obj = value;
                 }
-                reader.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+                reader.AppendExtensionData(obj);
                 break;
             case false:
                 if (obj == null)
@@ -604,8 +603,8 @@ public sealed partial class WelvoVoSerializer : TypeModel
     private static void Write(LOGIC_SC_SIGN_UPDATE_PROTO obj, global::ProtoBuf.ProtoWriter writer)
     {
         IExtensible extensible = obj;
-        if (((object)extensible).GetType() != typeof(LOGIC_SC_SIGN_UPDATE_PROTO))
-            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(LOGIC_SC_SIGN_UPDATE_PROTO), ((object)extensible).GetType());
+        if (extensible.GetType() != typeof(LOGIC_SC_SIGN_UPDATE_PROTO))
+            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(LOGIC_SC_SIGN_UPDATE_PROTO), extensible.GetType());
         int num1 = obj.signDays;
         if (num1 != 0)
         {
@@ -618,7 +617,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(num2, writer);
         }
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((IExtensible)obj, writer);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     private static LOGIC_SC_SIGN_UPDATE_PROTO Read(LOGIC_SC_SIGN_UPDATE_PROTO obj, global::ProtoBuf.ProtoReader reader)
@@ -638,7 +637,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
                         global::ProtoBuf.ProtoReader.NoteObject(value, reader);
                         obj = value;
                     }
-                    reader.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+                    reader.AppendExtensionData(obj);
                     break;
                 }
                 if (obj == null)
@@ -678,8 +677,8 @@ public sealed partial class WelvoVoSerializer : TypeModel
     private static void Write(LOGIC_SC_SYS_FLAG_FRIEND_PROTO obj, global::ProtoBuf.ProtoWriter writer)
     {
         IExtensible extensible = obj;
-        if (((object)extensible).GetType() != typeof(LOGIC_SC_SYS_FLAG_FRIEND_PROTO))
-            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(LOGIC_SC_SYS_FLAG_FRIEND_PROTO), ((object)extensible).GetType());
+        if (extensible.GetType() != typeof(LOGIC_SC_SYS_FLAG_FRIEND_PROTO))
+            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(LOGIC_SC_SYS_FLAG_FRIEND_PROTO), extensible.GetType());
         int num1 = obj.friend_id;
         if (num1 != 0)
         {
@@ -692,7 +691,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(num2, writer);
         }
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((IExtensible)obj, writer);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     private static LOGIC_SC_SYS_FLAG_FRIEND_PROTO Read(LOGIC_SC_SYS_FLAG_FRIEND_PROTO obj, global::ProtoBuf.ProtoReader reader)
@@ -712,7 +711,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
                         global::ProtoBuf.ProtoReader.NoteObject(value, reader);
                         obj = value;
                     }
-                    reader.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+                    reader.AppendExtensionData(obj);
                     break;
                 }
                 if (obj == null)
@@ -751,8 +750,8 @@ public sealed partial class WelvoVoSerializer : TypeModel
     private static void Write(LOGIC_SC_TALENT_UPDATE_PROTO obj, global::ProtoBuf.ProtoWriter writer)
     {
         IExtensible extensible = obj;
-        if (((object)extensible).GetType() != typeof(LOGIC_SC_TALENT_UPDATE_PROTO))
-            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(LOGIC_SC_TALENT_UPDATE_PROTO), ((object)extensible).GetType());
+        if (extensible.GetType() != typeof(LOGIC_SC_TALENT_UPDATE_PROTO))
+            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(LOGIC_SC_TALENT_UPDATE_PROTO), extensible.GetType());
         int num1 = obj.mainTalent;
         if (num1 != 0)
         {
@@ -772,7 +771,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(num3, writer);
         }
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((IExtensible)obj, writer);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     private static LOGIC_SC_TALENT_UPDATE_PROTO Read(LOGIC_SC_TALENT_UPDATE_PROTO obj, global::ProtoBuf.ProtoReader reader)
@@ -794,7 +793,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
                             global::ProtoBuf.ProtoReader.NoteObject(value, reader);
                             obj = value;
                         }
-                        reader.AppendExtensionData((global::ProtoBuf.IExtensible)obj);
+                        reader.AppendExtensionData(obj);
                     }
                     else
                     {
@@ -847,8 +846,8 @@ public sealed partial class WelvoVoSerializer : TypeModel
     private static void Write(LOGIC_SC_UNLOCK_FACE_RET_PROTO obj, global::ProtoBuf.ProtoWriter writer)
     {
         IExtensible extensible = obj;
-        if (((object)extensible).GetType() != typeof(LOGIC_SC_UNLOCK_FACE_RET_PROTO))
-            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(LOGIC_SC_UNLOCK_FACE_RET_PROTO), ((object)extensible).GetType());
+        if (extensible.GetType() != typeof(LOGIC_SC_UNLOCK_FACE_RET_PROTO))
+            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(LOGIC_SC_UNLOCK_FACE_RET_PROTO), extensible.GetType());
         int num1 = obj.face_id;
         if (num1 != 0)
         {
@@ -861,6 +860,6 @@ public sealed partial class WelvoVoSerializer : TypeModel
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(num2, writer);
         }
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((IExtensible)obj, writer);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
 }

@@ -13,7 +13,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
         {
                 // Only the exact type is accepted. A subclass would carry members this fixed
                 // layout never writes, so it throws instead of being silently truncated.
-                if (((object)obj).GetType() != typeof(global::WelvoVo.ACHIEVE_INFO_PROTO)) ThrowUnexpectedSubtype(typeof(global::WelvoVo.ACHIEVE_INFO_PROTO), ((object)obj).GetType());
+                if (obj.GetType() != typeof(global::WelvoVo.ACHIEVE_INFO_PROTO)) ThrowUnexpectedSubtype(typeof(global::WelvoVo.ACHIEVE_INFO_PROTO), obj.GetType());
                 // Field numbers 1 to 4 are the wire contract. Renumbering or reusing one breaks
                 // every message written with the old numbers.
                 int num = obj.achieve_id;
@@ -84,7 +84,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
         }
         private static void Write(global::WelvoVo.CACHE_DB_PLAYER obj, ProtoWriter pw)
         {
-                if (((object)obj).GetType() != typeof(global::WelvoVo.CACHE_DB_PLAYER)) ThrowUnexpectedSubtype(typeof(global::WelvoVo.CACHE_DB_PLAYER), ((object)obj).GetType());
+                if (obj.GetType() != typeof(global::WelvoVo.CACHE_DB_PLAYER)) ThrowUnexpectedSubtype(typeof(global::WelvoVo.CACHE_DB_PLAYER), obj.GetType());
                 // Field numbers 1 to 14 must match the stored cache records. Changing any of them
                 // makes existing cached players decode into the wrong members or into extension
                 // data.
@@ -210,7 +210,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
         }
         private static void Write(global::WelvoVo.CAN_TEAM_PLAYER_PROTO obj, ProtoWriter pw)
         {
-                if (((object)obj).GetType() != typeof(global::WelvoVo.CAN_TEAM_PLAYER_PROTO)) ThrowUnexpectedSubtype(typeof(global::WelvoVo.CAN_TEAM_PLAYER_PROTO), ((object)obj).GetType());
+                if (obj.GetType() != typeof(global::WelvoVo.CAN_TEAM_PLAYER_PROTO)) ThrowUnexpectedSubtype(typeof(global::WelvoVo.CAN_TEAM_PLAYER_PROTO), obj.GetType());
                 // player_id is a 64-bit varint. Ids up to 127 take one byte, while any negative id
                 // takes ten.
                 long lon = obj.player_id;
@@ -229,8 +229,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
                 {
                         case 1:
                                 if (obj == null) ProtoReader.NoteObject(obj = new global::WelvoVo.CAN_TEAM_PLAYER_PROTO(), pr);
-                                long lon = pr.ReadInt64();
-                                obj.player_id = lon;
+                                obj.player_id = pr.ReadInt64();
                                 break;
                         case 2:
                                 if (obj == null) ProtoReader.NoteObject(obj = new global::WelvoVo.CAN_TEAM_PLAYER_PROTO(), pr);
@@ -239,8 +238,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
                                 break;
                         case 3:
                                 if (obj == null) ProtoReader.NoteObject(obj = new global::WelvoVo.CAN_TEAM_PLAYER_PROTO(), pr);
-                                int num = pr.ReadInt32();
-                                obj.level = num;
+                                obj.level = pr.ReadInt32();
                                 break;
                         case 4:
                                 if (obj == null) ProtoReader.NoteObject(obj = new global::WelvoVo.CAN_TEAM_PLAYER_PROTO(), pr);
@@ -257,7 +255,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
         }
         private static void Write(global::WelvoVo.CHAT_INFO_PROTO obj, ProtoWriter pw)
         {
-                if (((object)obj).GetType() != typeof(global::WelvoVo.CHAT_INFO_PROTO)) ThrowUnexpectedSubtype(typeof(global::WelvoVo.CHAT_INFO_PROTO), ((object)obj).GetType());
+                if (obj.GetType() != typeof(global::WelvoVo.CHAT_INFO_PROTO)) ThrowUnexpectedSubtype(typeof(global::WelvoVo.CHAT_INFO_PROTO), obj.GetType());
                 int num = obj.chat_type;
                 if (num != default(int)) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, pw); ProtoWriter.WriteInt32(num, pw); }
                 // chat_contex keeps its existing spelling. Only field number 2 travels on the
@@ -341,7 +339,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
         }
         private static void Write(global::WelvoVo.FIGHT_CS_BUY_RUNE_PROTO obj, ProtoWriter pw)
         {
-                if (((object)obj).GetType() != typeof(global::WelvoVo.FIGHT_CS_BUY_RUNE_PROTO)) ThrowUnexpectedSubtype(typeof(global::WelvoVo.FIGHT_CS_BUY_RUNE_PROTO), ((object)obj).GetType());
+                if (obj.GetType() != typeof(global::WelvoVo.FIGHT_CS_BUY_RUNE_PROTO)) ThrowUnexpectedSubtype(typeof(global::WelvoVo.FIGHT_CS_BUY_RUNE_PROTO), obj.GetType());
                 // With index 0 only extension data is written, so the message can be zero bytes
                 // long. Read then still returns a new object with index 0.
                 int num = obj.index;
@@ -354,8 +352,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
                 {
                         case 1:
                                 if (obj == null) ProtoReader.NoteObject(obj = new global::WelvoVo.FIGHT_CS_BUY_RUNE_PROTO(), pr);
-                                int value = pr.ReadInt32();
-                                obj.index = value;
+                                obj.index = pr.ReadInt32();
                                 break;
                         default:
                                 if (obj == null) ProtoReader.NoteObject(obj = new global::WelvoVo.FIGHT_CS_BUY_RUNE_PROTO(), pr);
@@ -367,7 +364,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
         }
         private static void Write(global::WelvoVo.FIGHT_CS_CHANGE_TEMP_SKILL_SLOT_PROTO obj, ProtoWriter pw)
         {
-                if (((object)obj).GetType() != typeof(global::WelvoVo.FIGHT_CS_CHANGE_TEMP_SKILL_SLOT_PROTO)) ThrowUnexpectedSubtype(typeof(global::WelvoVo.FIGHT_CS_CHANGE_TEMP_SKILL_SLOT_PROTO), ((object)obj).GetType());
+                if (obj.GetType() != typeof(global::WelvoVo.FIGHT_CS_CHANGE_TEMP_SKILL_SLOT_PROTO)) ThrowUnexpectedSubtype(typeof(global::WelvoVo.FIGHT_CS_CHANGE_TEMP_SKILL_SLOT_PROTO), obj.GetType());
                 int num = obj.index;
                 if (num != default(int)) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, pw); ProtoWriter.WriteInt32(num, pw); }
                 ProtoWriter.AppendExtensionData(obj, pw);
@@ -378,8 +375,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
                 {
                         case 1:
                                 if (obj == null) ProtoReader.NoteObject(obj = new global::WelvoVo.FIGHT_CS_CHANGE_TEMP_SKILL_SLOT_PROTO(), pr);
-                                int value = pr.ReadInt32();
-                                obj.index = value;
+                                obj.index = pr.ReadInt32();
                                 break;
                         default:
                                 if (obj == null) ProtoReader.NoteObject(obj = new global::WelvoVo.FIGHT_CS_CHANGE_TEMP_SKILL_SLOT_PROTO(), pr);
@@ -391,7 +387,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
         }
         private static void Write(global::WelvoVo.FIGHT_CS_CHOOSE_LEVEL_BUFF_RET_PROTO obj, ProtoWriter pw)
         {
-                if (((object)obj).GetType() != typeof(global::WelvoVo.FIGHT_CS_CHOOSE_LEVEL_BUFF_RET_PROTO)) ThrowUnexpectedSubtype(typeof(global::WelvoVo.FIGHT_CS_CHOOSE_LEVEL_BUFF_RET_PROTO), ((object)obj).GetType());
+                if (obj.GetType() != typeof(global::WelvoVo.FIGHT_CS_CHOOSE_LEVEL_BUFF_RET_PROTO)) ThrowUnexpectedSubtype(typeof(global::WelvoVo.FIGHT_CS_CHOOSE_LEVEL_BUFF_RET_PROTO), obj.GetType());
                 // A buff of 0 is indistinguishable from an absent field on the receiving side.
                 int num = obj.buff;
                 if (num != default(int)) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, pw); ProtoWriter.WriteInt32(num, pw); }
@@ -403,8 +399,7 @@ public sealed partial class WelvoVoSerializer : TypeModel
                 {
                         case 1:
                                 if (obj == null) ProtoReader.NoteObject(obj = new global::WelvoVo.FIGHT_CS_CHOOSE_LEVEL_BUFF_RET_PROTO(), pr);
-                                int value = pr.ReadInt32();
-                                obj.buff = value;
+                                obj.buff = pr.ReadInt32();
                                 break;
                         default:
                                 if (obj == null) ProtoReader.NoteObject(obj = new global::WelvoVo.FIGHT_CS_CHOOSE_LEVEL_BUFF_RET_PROTO(), pr);

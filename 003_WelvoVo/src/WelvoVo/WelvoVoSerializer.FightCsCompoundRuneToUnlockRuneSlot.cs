@@ -110,8 +110,7 @@ using WelvoVo;
                     }
                     // If field 1 appears more than once, each read overwrites the last, so the
                     // final occurrence wins.
-                    int value = source.ReadInt32();
-                    obj.target = value;
+                    obj.target = source.ReadInt32();
                 }
                 else if (field == 2)
                 {
@@ -121,8 +120,7 @@ using WelvoVo;
                         ProtoReader.NoteObject(item, source);
                         obj = item;
                     }
-                    int value = source.ReadInt32();
-                    obj.index = value;
+                    obj.index = source.ReadInt32();
                 }
                 else
                 {
@@ -179,8 +177,7 @@ using WelvoVo;
                         ProtoReader.NoteObject(item, source);
                         obj = item;
                     }
-                    int value = source.ReadInt32();
-                    obj.runeid = value;
+                    obj.runeid = source.ReadInt32();
                 }
                 else
                 {
@@ -294,8 +291,7 @@ using WelvoVo;
                         ProtoReader.NoteObject(item, source);
                         obj = item;
                     }
-                    int value = source.ReadInt32();
-                    obj.skillID = value;
+                    obj.skillID = source.ReadInt32();
                 }
                 else
                 {
@@ -386,8 +382,7 @@ using WelvoVo;
                         ProtoReader.NoteObject(item, source);
                         obj = item;
                     }
-                    int value = source.ReadInt32();
-                    obj.skillID = value;
+                    obj.skillID = source.ReadInt32();
                 }
                 else
                 {
@@ -442,8 +437,7 @@ using WelvoVo;
                     }
                     // The unsigned read must match the unsigned write. Reading this field as Int32
                     // would turn ids above int.MaxValue negative.
-                    uint value = source.ReadUInt32();
-                    obj.entityID = value;
+                    obj.entityID = source.ReadUInt32();
                 }
                 else
                 {
@@ -505,8 +499,7 @@ using WelvoVo;
                         obj = item;
                     }
                     // A later duplicate of field 1 replaces an earlier one.
-                    uint entityID = source.ReadUInt32();
-                    obj.entityID = entityID;
+                    obj.entityID = source.ReadUInt32();
                 }
                 else if (field == 2)
                 {
@@ -516,8 +509,7 @@ using WelvoVo;
                         ProtoReader.NoteObject(item, source);
                         obj = item;
                     }
-                    int index = source.ReadInt32();
-                    obj.index = index;
+                    obj.index = source.ReadInt32();
                 }
                 else
                 {
@@ -571,8 +563,7 @@ using WelvoVo;
                         ProtoReader.NoteObject(item, source);
                         obj = item;
                     }
-                    int value = source.ReadInt32();
-                    obj.runeid = value;
+                    obj.runeid = source.ReadInt32();
                 }
                 else
                 {
@@ -633,8 +624,7 @@ using WelvoVo;
                         ProtoReader.NoteObject(item, source);
                         obj = item;
                     }
-                    int value = source.ReadInt32();
-                    obj.taunt_type = value;
+                    obj.taunt_type = source.ReadInt32();
                 }
                 else if (field == 2)
                 {
@@ -644,8 +634,7 @@ using WelvoVo;
                         ProtoReader.NoteObject(item, source);
                         obj = item;
                     }
-                    int value = source.ReadInt32();
-                    obj.taunt_id = value;
+                    obj.taunt_id = source.ReadInt32();
                 }
                 else
                 {
@@ -720,8 +709,7 @@ using WelvoVo;
                         ProtoReader.NoteObject(item, source);
                         obj = item;
                     }
-                    int value = source.ReadInt32();
-                    obj.bulletID = value;
+                    obj.bulletID = source.ReadInt32();
                 }
                 else if (field == 2)
                 {
@@ -731,8 +719,7 @@ using WelvoVo;
                         ProtoReader.NoteObject(item, source);
                         obj = item;
                     }
-                    uint targetID = source.ReadUInt32();
-                    obj.targetID = targetID;
+                    obj.targetID = source.ReadUInt32();
                 }
                 else if (field == 3)
                 {
@@ -742,8 +729,7 @@ using WelvoVo;
                         ProtoReader.NoteObject(item, source);
                         obj = item;
                     }
-                    int value = source.ReadInt32();
-                    obj.blockX = value;
+                    obj.blockX = source.ReadInt32();
                 }
                 else if (field == 4)
                 {
@@ -811,8 +797,7 @@ using WelvoVo;
                         ProtoReader.NoteObject(item, source);
                         obj = item;
                     }
-                    int value = source.ReadInt32();
-                    obj.index = value;
+                    obj.index = source.ReadInt32();
                 }
                 else
                 {
