@@ -353,7 +353,7 @@ namespace GameServer
                             me.SkillPoints--;
                             me.SlotLevels[index]++;
                             Send(s, 15303, new FIGHT_SC_SKILL_UPDATE_PROTO { skillID = SkillAt(me, index), index = index, count = 1, soltLevel = me.SlotLevels[index] });
-                            SendProp(room, me, 170, me.SkillPoints); // PLAYER_SKILL_POINT
+                            SendProp(room, me, (int)EntityProp.PLAYER_SKILL_POINT, me.SkillPoints);
                         }
                     }
                     break;
@@ -428,8 +428,8 @@ namespace GameServer
                             ToAll(room, 15004, new FIGHT_SC_ENTITY_EXIT_PROTO { entityID = item.EntityId });
                             me.Weapon = DropWeapon;
                             FIGHT_SC_PROP_UPDATE_PROTO weapon = new FIGHT_SC_PROP_UPDATE_PROTO { entityID = me.EntityId };
-                            weapon.props.Add(Prop(121, 1)); // ROLE_MAIN_WEAPON_LEVEL
-                            weapon.props.Add(Prop(118, me.Weapon)); // ROLE_MAIN_WEAPON_ID
+                            weapon.props.Add(Prop((int)EntityProp.ROLE_MAIN_WEAPON_LEVEL, 1));
+                            weapon.props.Add(Prop((int)EntityProp.ROLE_MAIN_WEAPON_ID, me.Weapon));
                             ToAll(room, 15003, weapon);
                             Send(s, 15303, new FIGHT_SC_SKILL_UPDATE_PROTO { skillID = me.Weapon, index = 1, count = 1, soltLevel = me.SlotLevels[1] });
                         }
@@ -530,37 +530,37 @@ namespace GameServer
                 entityID = f.EntityId,
                 x = f.X / 20, // the map's grid cells are 0.2 units
                 y = f.Y / 20,
-                type = 1, // EntityType.HERO
+                type = (int)EntityType.HERO,
             };
-            e.props.Add(Prop(1, f.Hero)); // ROLE_MODEL
-            e.props.Add(new FightPBProp { propId = 2, propString = f.Name }); // ROLE_NAME
-            e.props.Add(Prop(3, 1)); // ROLE_LEVEL
-            e.props.Add(Prop(4, f.Hp)); // ROLE_HP
-            e.props.Add(Prop(5, HeroHp)); // ROLE_MAX_HP
-            e.props.Add(Prop(9, f.Camp)); // ROLE_CAMPID
+            e.props.Add(Prop((int)EntityProp.ROLE_MODEL, f.Hero));
+            e.props.Add(new FightPBProp { propId = (int)EntityProp.ROLE_NAME, propString = f.Name });
+            e.props.Add(Prop((int)EntityProp.ROLE_LEVEL, 1));
+            e.props.Add(Prop((int)EntityProp.ROLE_HP, f.Hp));
+            e.props.Add(Prop((int)EntityProp.ROLE_MAX_HP, HeroHp));
+            e.props.Add(Prop((int)EntityProp.ROLE_CAMPID, f.Camp));
             e.props.AddRange(Stats(f));
-            e.props.Add(Prop(168, f.Points)); // PLAYER_POINT
+            e.props.Add(Prop((int)EntityProp.PLAYER_POINT, f.Points));
             return e;
         }
 
         FIGHT_SC_ENTITY_ENTER_PROTO ItemEnter(FightItem item)
         {
-            FIGHT_SC_ENTITY_ENTER_PROTO e = new FIGHT_SC_ENTITY_ENTER_PROTO { entityID = item.EntityId, x = item.X, y = item.Y, type = 4 }; // EntityType.ITEM
-            e.props.Add(Prop(1, item.Item)); // ROLE_MODEL: the item table's id
-            e.props.Add(new FightPBProp { propId = 2, propString = ItemsRow("item", item.Item)["name"] }); // ROLE_NAME
-            e.props.Add(Prop(174, item.Type)); // ITEM_F_TYPE
-            e.props.Add(new FightPBProp { propId = 176, propString = item.Effect }); // ITEM_EFFECT_NAME
-            e.props.Add(Prop(178, 1)); // ITEM_QUALITY
-            e.props.Add(Prop(179, item.Touch ? 1 : 0)); // ITEM_TOUCH: taken with the pick-up button
+            FIGHT_SC_ENTITY_ENTER_PROTO e = new FIGHT_SC_ENTITY_ENTER_PROTO { entityID = item.EntityId, x = item.X, y = item.Y, type = (int)EntityType.ITEM };
+            e.props.Add(Prop((int)EntityProp.ROLE_MODEL, item.Item)); // the item table's id
+            e.props.Add(new FightPBProp { propId = (int)EntityProp.ROLE_NAME, propString = ItemsRow("item", item.Item)["name"] });
+            e.props.Add(Prop((int)EntityProp.ITEM_F_TYPE, item.Type));
+            e.props.Add(new FightPBProp { propId = (int)EntityProp.ITEM_EFFECT_NAME, propString = item.Effect });
+            e.props.Add(Prop((int)EntityProp.ITEM_QUALITY, 1));
+            e.props.Add(Prop((int)EntityProp.ITEM_TOUCH, item.Touch ? 1 : 0)); // taken with the pick-up button
             return e;
         }
 
         FIGHT_SC_ENTITY_ENTER_PROTO MonsterEnter(FightMonster m)
         {
-            FIGHT_SC_ENTITY_ENTER_PROTO e = new FIGHT_SC_ENTITY_ENTER_PROTO { entityID = m.EntityId, x = m.X, y = m.Y, type = 3 }; // EntityType.MONSTER
-            e.props.Add(Prop(1, m.Monster)); // ROLE_MODEL: the monster table's id
-            e.props.Add(Prop(4, m.Hp)); // ROLE_HP
-            e.props.Add(Prop(5, m.Hp)); // ROLE_MAX_HP
+            FIGHT_SC_ENTITY_ENTER_PROTO e = new FIGHT_SC_ENTITY_ENTER_PROTO { entityID = m.EntityId, x = m.X, y = m.Y, type = (int)EntityType.MONSTER };
+            e.props.Add(Prop((int)EntityProp.ROLE_MODEL, m.Monster)); // the monster table's id
+            e.props.Add(Prop((int)EntityProp.ROLE_HP, m.Hp));
+            e.props.Add(Prop((int)EntityProp.ROLE_MAX_HP, m.Hp));
             return e;
         }
 
@@ -613,14 +613,14 @@ namespace GameServer
             return sum;
         }
 
-        /// <summary>The props a hero's buffs and runes change: attack and defence (ROLE_AT_PERCENT, ROLE_AT_DF_PERCENT, the hero info) and move speed.</summary>
+        /// <summary>The props a hero's buffs and runes change: attack and defence (the hero info) and move speed.</summary>
         List<FightPBProp> Stats(Fighter f)
         {
             return new List<FightPBProp>
             {
-                Prop(78, Raise(f, "攻击提高")),
-                Prop(80, Raise(f, "防御提高")),
-                Prop(26, MoveSpeed * (100 + Raise(f, "移动速度提高")) / 100), // ROLE_MOVE_SPEED, x1000
+                Prop((int)EntityProp.ROLE_AT_PERCENT, Raise(f, "攻击提高")),
+                Prop((int)EntityProp.ROLE_AT_DF_PERCENT, Raise(f, "防御提高")),
+                Prop((int)EntityProp.ROLE_MOVE_SPEED, MoveSpeed * (100 + Raise(f, "移动速度提高")) / 100), // x1000
             };
         }
 
@@ -630,8 +630,8 @@ namespace GameServer
             if (f.Session != null)
             {
                 FIGHT_SC_PROP_UPDATE_PROTO energy = new FIGHT_SC_PROP_UPDATE_PROTO { entityID = f.EntityId };
-                energy.props.Add(Prop(172, SuperEnergy)); // PLAYER_SUPER_ENERGY_MAX
-                energy.props.Add(Prop(171, f.Energy)); // PLAYER_SUPER_ENERGY
+                energy.props.Add(Prop((int)EntityProp.PLAYER_SUPER_ENERGY_MAX, SuperEnergy));
+                energy.props.Add(Prop((int)EntityProp.PLAYER_SUPER_ENERGY, f.Energy));
                 Send(f.Session, 15003, energy);
             }
         }
@@ -667,7 +667,7 @@ namespace GameServer
         {
             ToAll(room, 15307, new FIGHT_SC_SKILL_EFFECT_PROTO { entityID = entity, damage = damage });
             FIGHT_SC_PROP_UPDATE_PROTO hp = new FIGHT_SC_PROP_UPDATE_PROTO { entityID = entity };
-            hp.props.Add(Prop(4, hpLeft));
+            hp.props.Add(Prop((int)EntityProp.ROLE_HP, hpLeft));
             ToAll(room, 15003, hp);
         }
 
@@ -728,8 +728,8 @@ namespace GameServer
             Killed(room, by, target.EntityId, ReliveSeconds, target);
             by.Level++;
             by.SkillPoints++;
-            SendProp(room, by, 3, by.Level); // ROLE_LEVEL
-            SendProp(room, by, 170, by.SkillPoints); // PLAYER_SKILL_POINT
+            SendProp(room, by, (int)EntityProp.ROLE_LEVEL, by.Level);
+            SendProp(room, by, (int)EntityProp.PLAYER_SKILL_POINT, by.SkillPoints);
             if (by.Session != null)
             {
                 FIGHT_SC_CHOOSE_LEVEL_BUFF_PROTO choose = new FIGHT_SC_CHOOSE_LEVEL_BUFF_PROTO();
@@ -761,8 +761,8 @@ namespace GameServer
         void SendPoints(FightRoom room, Fighter f)
         {
             FIGHT_SC_PROP_UPDATE_PROTO points = new FIGHT_SC_PROP_UPDATE_PROTO { entityID = f.EntityId };
-            points.props.Add(Prop(168, f.Points)); // PLAYER_POINT
-            points.props.Add(Prop(169, f.Points)); // PLAYER_ACCUMULATE_POINT
+            points.props.Add(Prop((int)EntityProp.PLAYER_POINT, f.Points));
+            points.props.Add(Prop((int)EntityProp.PLAYER_ACCUMULATE_POINT, f.Points));
             ToAll(room, 15003, points);
         }
 

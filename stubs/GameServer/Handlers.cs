@@ -217,7 +217,7 @@ namespace GameServer
                 mapID = a.Line,
                 x = a.HallX,
                 y = a.HallY,
-                type = 1, // EntityType.HERO
+                type = (int)EntityType.HERO,
                 modelID = a.Model,
                 skinID = a.Skin,
                 level = a.Level,
