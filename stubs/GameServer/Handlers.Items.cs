@@ -473,7 +473,7 @@ namespace GameServer
             return ItemsTable(table).FindAll(r => ItemsInt(r, column) == value);
         }
 
-        /// <summary>The game's table 004_XLua/Resources/Table/NAME.csv (header row, type row, '#' lines skipped), read once.</summary>
+        /// <summary>The game's table Game/Resources/Table/NAME.csv (header row, type row, '#' lines skipped), read once.</summary>
         List<Dictionary<string, string>> ItemsTable(string name)
         {
             List<Dictionary<string, string>> rows;
@@ -483,11 +483,11 @@ namespace GameServer
             }
             rows = new List<Dictionary<string, string>>();
             DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory);
-            while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "004_XLua")))
+            while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "Game", "Resources")))
             {
                 dir = dir.Parent;
             }
-            string file = dir == null ? null : Path.Combine(dir.FullName, "004_XLua", "Resources", "Table", name + ".csv");
+            string file = dir == null ? null : Path.Combine(dir.FullName, "Game", "Resources", "Table", name + ".csv");
             if (file != null && File.Exists(file))
             {
                 string[] header = null;

@@ -1,4 +1,4 @@
-// Stand-in for Unity's assets and Resources: text assets read from 004_XLua/Resources, everything else a blank named placeholder.
+// Stand-in for Unity's assets and Resources: text assets read from Game/Resources, everything else a blank named placeholder.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -118,11 +118,11 @@ namespace UnityEngine
         // Untyped: the text asset when a file is there, else a blank prefab.
         public static Object Load(string path) => Load(path, null);
 
-        // An atlas: its blank texture and a blank sprite for each name listed in 004_XLua/Resources/<path>.atlas (names, '#' lines skipped).
+        // An atlas: its blank texture and a blank sprite for each name listed in Game/Resources/<path>.atlas (names, '#' lines skipped).
         public static Object[] LoadAll(string path)
         {
             var all = new List<Object> { Load(path, typeof(Texture2D)) };
-            string file = Path.Combine(Engine.rootDir, "004_XLua", "Resources", path.Replace('\\', '/') + ".atlas");
+            string file = Path.Combine(Engine.rootDir, "Game", "Resources", path.Replace('\\', '/') + ".atlas");
             if (File.Exists(file))
                 foreach (string line in File.ReadAllLines(file))
                     if (!line.StartsWith("#"))
@@ -162,7 +162,7 @@ namespace UnityEngine
             return asset;
         }
 
-        // A blank prefab; where 004_XLua/Resources/<path>.prefab is there, it lists the prefab's children
+        // A blank prefab; where Game/Resources/<path>.prefab is there, it lists the prefab's children
         // ("child/path Type Type ...", "." the root, %20 a space in a name) and the components they hold, as the prefab would,
         // with the object's tag ("tag=NAME"), trigger colliders ("isTrigger"), local position ("pos=X,Y"), size ("size=W,H"),
         // its toggle on ("isOn"), the object inactive ("hidden"), "exact" among the types: that object holds no others,
@@ -236,7 +236,7 @@ namespace UnityEngine
 
         static string LayoutFile(string path)
         {
-            string file = Path.Combine(Engine.rootDir, "004_XLua", "Resources", path.Replace('\\', '/') + ".prefab");
+            string file = Path.Combine(Engine.rootDir, "Game", "Resources", path.Replace('\\', '/') + ".prefab");
             return File.Exists(file) ? file : null;
         }
 
@@ -265,10 +265,10 @@ namespace UnityEngine
             }
         }
 
-        // 004_XLua/Resources/<path>.<any extension>
+        // Game/Resources/<path>.<any extension>
         static string FindFile(string path)
         {
-            string full = Path.Combine(Engine.rootDir, "004_XLua", "Resources", path.Replace('\\', '/'));
+            string full = Path.Combine(Engine.rootDir, "Game", "Resources", path.Replace('\\', '/'));
             string dir = Path.GetDirectoryName(full), name = Path.GetFileName(full);
             if (!Directory.Exists(dir)) return null;
             foreach (string f in Directory.GetFiles(dir, name + ".*"))

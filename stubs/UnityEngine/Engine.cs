@@ -13,7 +13,7 @@ namespace UnityEngine
         // Seconds of game time per Tick().
         public static float frameTime = 1f / 30f;
 
-        // The folder that holds 004_XLua (Resources are read from 004_XLua/Resources under it).
+        // The folder that holds Game (Resources are read from Game/Resources under it).
         // Found by walking up from the program's base directory unless the host sets it.
         public static string rootDir = FindRoot();
 
@@ -345,7 +345,7 @@ namespace UnityEngine
         static string FindRoot()
         {
             for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
-                if (Directory.Exists(Path.Combine(dir.FullName, "004_XLua"))) return dir.FullName;
+                if (Directory.Exists(Path.Combine(dir.FullName, "Game", "Resources"))) return dir.FullName;
             return Directory.GetCurrentDirectory();
         }
     }

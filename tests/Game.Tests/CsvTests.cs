@@ -27,7 +27,7 @@ public class CsvTests
         CSVTable loaded = CSVHelper.instance.SelectFrom(Name);
         if (loaded != null) return loaded;
         string root = Path.Combine(Path.GetTempPath(), "CsvTests_" + System.Guid.NewGuid().ToString("N"));
-        string dir = Path.Combine(root, "004_XLua", "Resources", "Table");
+        string dir = Path.Combine(root, "Game", "Resources", "Table");
         Directory.CreateDirectory(dir);
         File.WriteAllText(Path.Combine(dir, Name + ".csv"), Text);
         string oldRoot = Engine.rootDir;
