@@ -13,7 +13,6 @@ public static class CSVLineExtension
         // Each row's own position is taken, so a row repeated in the list yields each of its indices
         // once.
         List<int> indexList = source.Select((CSVLine d, int idx) => { return filter(d) ? idx : -1; }).Where((int idx) => { return idx >= 0; }).ToList();
-        indexList.Sort();
         // Removes from the highest index down so earlier indices stay valid.
         for (int i = indexList.Count - 1; i >= 0; i--)
         {
