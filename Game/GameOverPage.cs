@@ -231,9 +231,7 @@ public class GameOverPage : SceneBase
                 rank.gameObject.SetActive(true);
                 SetRank(m_MyInfo, m_Page5.Find("Floor/Bg/SelfCell"));
                 rank.GetComponent<Image>().overrideSprite = MonoSingleton<ResourceManager>.instance.m_atlasToos.Load(AtlasType.GameOverPage, "jiesuan_dikuang_01");
-                // The self cell was parented under Floor/Bg, so this path does not find it under
-                // m_Page5.
-                ShowHonour(m_MyInfo, m_Page5.Find("SelfCell/HeadBg/HonourScroll/Viewport"));
+                ShowHonour(m_MyInfo, m_Page5.Find("Floor/Bg/SelfCell/HeadBg/HonourScroll/Viewport"));
             }
             else
             {

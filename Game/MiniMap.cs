@@ -610,8 +610,9 @@ public class MiniMap : MonoBehaviour
                 index++;
             }
         }
-        // The cleanup runs only when at least one living hero was seen. When the monster list
-        // calls this with type MONSTER, index stays 0, so monster heads are never pruned here.
+        // The cleanup runs only when at least one living hero was seen, and spares the heads of
+        // monsters still present. When the monster list calls this with type MONSTER, index stays
+        // 0, so monster heads are never pruned here.
         if (index > 0)
         {
             List<uint> IDlist = new List<uint>();
@@ -619,7 +620,7 @@ public class MiniMap : MonoBehaviour
             // enumerating its keys would throw.
             foreach (var ID in d_headImg.Keys)
             {
-                if (!oldDataList.ContainsValue(ID))
+                if (!oldDataList.ContainsValue(ID) && !MonsterManager.instance.m_monsterList.ContainsKey(ID))
                 {
                     IDlist.Add(ID);
                 }
@@ -663,7 +664,7 @@ public class MiniMap : MonoBehaviour
             int camp = _hero.m_entityData.GetInt((int)EntityProp.ROLE_CAMPID + "");
             if (_hero.IsAlive())
             {
-                if (d_headImg.ContainsKey(id) || ad_id == id && ds_id == id || camp == selfCamp)
+                if (d_headImg.ContainsKey(id))
                 {
                     d_headImg[id].transform.localPosition = new Vector3(_hero.m_root.position.x / 45 * mapSize[0],
                         _hero.m_root.position.z / 45 * mapSize[1], 1);

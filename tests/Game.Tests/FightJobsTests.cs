@@ -329,6 +329,7 @@ public class FightJobsTests
             run.Do("click " + page + "/Fourth");
             Assert.Contains("Name Text=\"Bot1\"", run.Tree(page + "/Fifth/Floor"));                // the rank list
             Assert.Contains("Name Text=\"Alice\"", run.Tree(page + "/Fifth/Floor2/NameFloor"));    // the player's own row, found by dbid
+            Assert.Contains("Honour0", run.Tree(page + "/Fifth/Floor/Bg/SelfCell/HeadBg"));         // its honours in its own cell
             run.Do("click " + page + "/Fifth/Btn2");
             Assert.True(run.WaitFor("Canvas", "HallUI"));
         }

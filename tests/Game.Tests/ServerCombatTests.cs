@@ -26,8 +26,13 @@ public class ServerCombatTests
     {
         using (var run = new GameRun("alice"))
         {
+            run.Server.SkillDamage = 1000;
             EnterFight(run);
             Assert.True(run.WaitFor(null, "GeBuLin1_Low(Clone)"), run.Tree());            // the goblin of the monster table
+            Assert.Contains("headImg", run.Tree(Hud + "/TopLeftBg/map/Monster"));
+            run.Do("click " + Hud + "/ActiveSkillIcons/SkillButton0");                       // the bot dies: the heroes' heads are refreshed
+            Assert.True(run.WaitFor(Hud + "/ScoreCount(Clone)/Kill_Text", "Text=\"1\""), run.Tree(Hud));
+            run.Do("wait 0.5");
             Assert.Contains("headImg", run.Tree(Hud + "/TopLeftBg/map/Monster"));
         }
     }
