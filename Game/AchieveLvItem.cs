@@ -27,11 +27,10 @@ class AchieveLvItem : DynamicInfinityItem
         nameText = Find<Text>( "Name" );
         getBtn = Find<Button>( "GetBtn" );
         getBtnText = Find<Text>( "GetBtn/Text" );
-        // The listener reads data when clicked, so it always uses the row most recently set. It
-        // passes id minus one, e.g. row 4 sends 3.
+        // The listener reads data when clicked, so it always claims the row most recently set.
         getBtn.onClick.AddListener( () =>
         {
-            AchievementData.instance.GetGrade((int)data[ "id" ] -1);
+            AchievementData.instance.GetGrade((int)data[ "id" ]);
         } );
         awardCell = transform.Find( "Reward" ).gameObject.AddComponent<AwardCell>();
     }
@@ -56,12 +55,12 @@ class AchieveLvItem : DynamicInfinityItem
 
         WelvoVo.LOGIC_SC_ACHIEVE_DTA_PROTO achieveSer =  AchievementData.instance.GetServerData();
 
-        // A row is claimed when its id is at or below reward_grade, claimable when reached but not
-        // yet rewarded, and locked above achieve_grade.
+        // A row is claimed when its id is below reward_grade, the next grade to claim, claimable
+        // when reached but not yet rewarded, and locked above achieve_grade.
         int state = 0;
         if ( achieveSer.achieve_grade >= ( int )data[ "id" ] )
         {
-            if ( ( int )data[ "id" ] <= achieveSer.reward_grade )
+            if ( ( int )data[ "id" ] < achieveSer.reward_grade )
             {
                 state = 0;
             }

@@ -284,7 +284,8 @@ public class NetSocketConnect : INetConnect
         }
         if (ips == null || ips.Length == 0)
         {
-            Debuger.Note("<color=red>网络连接地址错误！</color>" + ips.ToString());
+            Debuger.Note("<color=red>网络连接地址错误！</color>" + ip);
+            return;
         }
         IPEndPoint iep = new IPEndPoint(ips[0], portnumber);
         m_Socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
@@ -479,7 +480,7 @@ public class NetSocketConnect : INetConnect
         catch (Exception)
         {
             SetState(ENUM_SOCKET_STATE.CONNECT_FAILED);
-            Debuger.Note("网络数据异常 messageID：" + pack.protoid + " sessionID:" + pack.session + "  缓存池长度："
+            Debuger.Note("网络数据异常 messageID：" + (pack == null ? 0 : pack.protoid) + " sessionID:" + (pack == null ? 0 : pack.session) + "  缓存池长度："
                 + listLen + " 总数据包长度：" + totalLen + " pack长度：" + packLenght);
         }
 
@@ -525,11 +526,11 @@ public class NetSocketConnect : INetConnect
         SkyNetPacket sendpacket = null;
         lock (m_SendObject)
         {
-            // The packet is taken under the lock, but BeginSend runs outside it.
+            // The packet is read under the lock, but BeginSend runs outside it. It stays first in
+            // the queue until SendCallback has sent it, so a SendMessage meanwhile only queues.
             if (m_SendPackList.Count != 0)
             {
                 sendpacket = m_SendPackList.First.Value;
-                m_SendPackList.RemoveFirst();
             }
         }
         if (sendpacket != null)
@@ -568,9 +569,13 @@ public class NetSocketConnect : INetConnect
                 m_unSendTotalBytes += (uint)iSendLen;
             }
 
-            if (m_SendPackList.Count >= 1)
+            lock (m_SendObject)
             {
-                __SendFunc();
+                m_SendPackList.RemoveFirst();
+                if (m_SendPackList.Count >= 1)
+                {
+                    __SendFunc();
+                }
             }
         }
         catch (Exception e)

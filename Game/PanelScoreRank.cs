@@ -23,6 +23,12 @@ public class PanelScoreRank : MonoBehaviour
         MonoSingleton<BrodcastManager>.instance.RegedistEventCallBack(BroadCastIDEnum.GameStatus, SetRankPanelActive);
     }
 
+    private void OnDestroy()
+    {
+        // The score handler goes with the panel, so a later 15106 does not reach it.
+        NetworkManager.instance.UnRegisterMessageHandler(new int[] { 15106 });
+    }
+
     public void SetRankPanelActive(BroadCastIDEnum eventID, params object[] args)
     {
         if (eventID == BroadCastIDEnum.GameStatus && args.Length > 0)

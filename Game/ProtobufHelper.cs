@@ -16,7 +16,7 @@ internal class ProtobufHelper
 		using (MemoryStream stream = new MemoryStream())
 		{
 			Serializer.Serialize(stream, t);
-			return UTF8Encoding.UTF8.GetString(stream.ToArray());
+			return System.Convert.ToBase64String(stream.ToArray());
 		}
 	}
 
@@ -31,7 +31,7 @@ internal class ProtobufHelper
 
 	public static T Deserialize<T>(string content)
 	{
-		using (MemoryStream stream = new MemoryStream(UTF8Encoding.UTF8.GetBytes(content)))
+		using (MemoryStream stream = new MemoryStream(System.Convert.FromBase64String(content)))
 		{
 			T result = Serializer.Deserialize<T>(stream);
 			return result;

@@ -44,7 +44,11 @@ public class Skill1 : Skill
             ((Hero)m_entity).m_gunRoot.LookAt(backData.pos);
         }
 
-        // The flash is cast to Hero without checking the type, so a non-hero entity throws here.
+        // Only a hero has the muzzle the flash plays at.
+        if (m_entity.m_entityData.m_entityType != EntityType.HERO)
+        {
+            return;
+        }
         GameObject prefab = MonoSingleton<EffectManager>.instance.PlayEffect("Prefabs/Effect/Skill/GatlinFireSmall", ((Hero)m_entity).m_gunFireRoot.position);
         // Parenting to the muzzle with zero local offset and rotation makes the flash follow and
         // face the gun.

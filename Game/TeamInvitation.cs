@@ -58,6 +58,12 @@ public class TeamInvitation : MonoBehaviour
         MonoSingleton<NetworkManager>.instance.RegisterMsgHandler(messageids, NetBackcall);
     }
 
+    void OnDestroy()
+    {
+        // The reply handler goes with the panel, so a 5305 after it is closed does not reach it.
+        MonoSingleton<NetworkManager>.instance.UnRegisterMessageHandler(new int[] { 5305 });
+    }
+
     /// <summary>
     /// Replaces the shown list with the returned players, all marked online since the reply carries
     /// no state.

@@ -35,6 +35,7 @@ public class Thunder : MonoBehaviour
         line = gameObject.GetComponent<LineRenderer>();
 
         onStart();
+        curTime = Time.time;
     }
 
     void onStart()
@@ -44,20 +45,17 @@ public class Thunder : MonoBehaviour
 
         points = new List<Vector3>();
         creatPointBuf();
-        curTime = Time.time;
     }
 
 
 
     void Update()
     {
-        // The path is rebuilt every frame, so the line follows both ends as they move; curTime is
-        // also reset each frame.
+        // The path is rebuilt every frame, so the line follows both ends as they move.
         onStart();
 
 
-        // Because onStart resets curTime just before this check, the elapsed time is near zero and
-        // onDie runs only when leftTime is zero or less.
+        // curTime is set once in Start, so onDie runs once leftTime seconds have passed.
         if (Time.time - curTime < leftTime)
         {
             show();
