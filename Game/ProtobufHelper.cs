@@ -1,5 +1,4 @@
 using System.IO;
-using System.Text;
 using ProtoBuf;
 using ProtoBuf.Meta;
 using UnityEngine;
